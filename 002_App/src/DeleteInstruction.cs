@@ -1,0 +1,25 @@
+using Bytecode;
+using OpCodes;
+
+class DeleteInstruction : Instruction
+{
+    internal DeleteInstruction() : base(NodeKind.Delete) { }
+
+    /// <summary>
+    /// Pops two operands and pushes one result, so stack depth drops by one.
+    /// </summary>
+    internal override int PopCount
+    {
+        get { return 2; }
+    }
+
+    internal override int PushCount
+    {
+        get { return 1; }
+    }
+
+    public override string ToString()
+    {
+        return "delete";
+    }
+}

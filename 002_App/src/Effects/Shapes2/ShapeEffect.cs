@@ -1,0 +1,222 @@
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using JSgOr1t5ergTLo1b61R;
+using NikwX8UyHcmooiNTV0I;
+using Presentation.Animation;
+using Presentation.Animation.Timeline;
+using PowerPointAnimation;
+using Tree.Core;
+using Zix6hlXqDPEU6kUkrKU;
+using ZDlyGFHDLIyIC3Mnub4;
+
+namespace Effects.Shapes2
+{
+	internal sealed class ShapeEffect : TimelineAnimation
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal ShapeEffect(ShapeAnimation animation, ShapeFrame frame, ushort depth, ChainNode node, int startFrame, int endFrame, AnimationTimelineBuilder timelineBuilder, bool isEntry) : base(animation, frame, depth, node, startFrame, endFrame, timelineBuilder, isEntry)
+		{
+			this.Animation = animation;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void ApplyTiming(ChainNode node)
+		{
+			base.ApplyTiming(node);
+			// On the preview's first frame, this adds an unmasked slide copy and records the slide
+			// index in the pending values.
+			if (this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview())
+			{
+				ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
+				if (startFrame != null)
+				{
+					startFrame.SetDepth((ushort)this.GetSlideIndex());
+				}
+				node.GetPendingValues().Add((int)this.GetSlideIndex());
+				this.GetTiming().GetChildren().Append(startFrame);
+			}
+			// This counts the frames since the effect started, and is zero on the first frame.
+			int frameOffset = this.GetTimingFrames() - this.GetStartFrameIndex();
+			ShapeFrame currentFrame = this.GetSlide().Clone() as ShapeFrame;
+			if (currentFrame != null)
+			{
+				currentFrame.SetDepth((ushort)this.GetSlideIndex());
+				currentFrame.SetMasked(true);
+			}
+			// The mask sits one depth below the slide copy and clips up to the slide's depth. Its
+			// bars and box sit further below it.
+			ShapeFrame maskFrame = new ShapeFrame(this.GetEasing().GetTimeline(), true);
+			maskFrame.SetDepth((ushort)(this.GetSlideIndex() - 1));
+			maskFrame.SetClipDepth(this.GetSlideIndex());
+			// This marks the first frame the masked copy appears. That is offset 1 when the
+			// preview copy took offset 0, and offset 0 otherwise.
+			if ((frameOffset == 1 && this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview()) || (frameOffset == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
+			{
+				if (currentFrame != null)
+				{
+					currentFrame.SetPlaceNew(true);
+				}
+			}
+			int barHeight;
+			int barWidth;
+			// Out while enabled and In while disabled draw four edge bars. Every other case draws
+			// one centre box.
+			if ((this.GetIsEnabled() && this.GetDirectionKind() == AnimationDirectionKind.Out) || (!this.GetIsEnabled() && this.GetDirectionKind() == AnimationDirectionKind.In))
+			{
+				// The last frame adds no bars, so the mask layer stays empty there.
+				if (frameOffset < this.Duration - 1)
+				{
+					// The first frame uses 1×1 bars.
+					if (frameOffset == 0)
+					{
+						barHeight = 1;
+						barWidth = 1;
+					}
+					else if (this.GetIsEnabled() && this.GetDirectionKind() == AnimationDirectionKind.Out)
+					{
+						// Bars thin from half the size by a truncated step. Height 400 over 5
+						// frames gives a step of 50, so offset 1 yields 200 − 100 = 100.
+						barHeight = (int)((float)currentFrame.GetShape().GetBounds().Height / 2f) - (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+						barWidth = (int)((float)currentFrame.GetShape().GetBounds().Width / 2f) - (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					}
+					else
+					{
+						// Bars thicken by the same step, so offset 1 yields 100.
+						barHeight = (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+						barWidth = (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					}
+					int topLeft = currentFrame.GetShape().GetBounds().Left;
+					int topTop = currentFrame.GetShape().GetBounds().Top;
+					int topWidth = currentFrame.GetShape().GetBounds().Width;
+					int topHeight = barHeight;
+					// Every size is clamped to at least 1, so no rectangle is empty or negative.
+					if (topWidth < 1)
+					{
+						topWidth = 1;
+					}
+					if (topHeight < 1)
+					{
+						topHeight = 1;
+					}
+					Rectangle topRect = new Rectangle(topLeft, topTop, topWidth, topHeight);
+					GeometryBuilder topGeometry = new GeometryBuilder(topRect);
+					topGeometry.AddRectangle(topRect);
+					AnimationTarget topBar = new AnimationTarget(this.GetTiming().GetOwner(), topGeometry.GetGeometry(), true);
+					topBar.SetDepth((ushort)(this.GetSlideIndex() - 2));
+					int bottomLeft = currentFrame.GetShape().GetBounds().Left;
+					// The bottom and right bars are anchored to the far edge by subtracting their
+					// thickness.
+					int bottomTop = currentFrame.GetShape().GetBounds().Top + currentFrame.GetShape().GetBounds().Height - barHeight;
+					int bottomWidth = currentFrame.GetShape().GetBounds().Width;
+					int bottomHeight = barHeight;
+					if (bottomWidth < 1)
+					{
+						bottomWidth = 1;
+					}
+					if (bottomHeight < 1)
+					{
+						bottomHeight = 1;
+					}
+					Rectangle bottomRect = new Rectangle(bottomLeft, bottomTop, bottomWidth, bottomHeight);
+					GeometryBuilder bottomGeometry = new GeometryBuilder(bottomRect);
+					bottomGeometry.AddRectangle(bottomRect);
+					AnimationTarget bottomBar = new AnimationTarget(this.GetTiming().GetOwner(), bottomGeometry.GetGeometry(), true);
+					bottomBar.SetDepth((ushort)(this.GetSlideIndex() - 3));
+					int leftLeft = currentFrame.GetShape().GetBounds().Left;
+					int leftTop = currentFrame.GetShape().GetBounds().Top;
+					int leftWidth = barWidth;
+					int leftHeight = currentFrame.GetShape().GetBounds().Height;
+					if (leftWidth < 1)
+					{
+						leftWidth = 1;
+					}
+					if (leftHeight < 1)
+					{
+						leftHeight = 1;
+					}
+					Rectangle leftRect = new Rectangle(leftLeft, leftTop, leftWidth, leftHeight);
+					GeometryBuilder leftGeometry = new GeometryBuilder(leftRect);
+					leftGeometry.AddRectangle(leftRect);
+					AnimationTarget leftBar = new AnimationTarget(this.GetTiming().GetOwner(), leftGeometry.GetGeometry(), true);
+					leftBar.SetDepth((ushort)(this.GetSlideIndex() - 4));
+					int rightLeft = currentFrame.GetShape().GetBounds().Left + currentFrame.GetShape().GetBounds().Width - barWidth;
+					int rightTop = currentFrame.GetShape().GetBounds().Top;
+					int rightWidth = barWidth;
+					int rightHeight = currentFrame.GetShape().GetBounds().Height;
+					if (rightWidth < 1)
+					{
+						rightWidth = 1;
+					}
+					if (rightHeight < 1)
+					{
+						rightHeight = 1;
+					}
+					Rectangle rightRect = new Rectangle(rightLeft, rightTop, rightWidth, rightHeight);
+					GeometryBuilder rightGeometry = new GeometryBuilder(rightRect);
+					rightGeometry.AddRectangle(rightRect);
+					AnimationTarget rightBar = new AnimationTarget(this.GetTiming().GetOwner(), rightGeometry.GetGeometry(), true);
+					rightBar.SetDepth((ushort)(this.GetSlideIndex() - 5));
+					maskFrame.GetChildren().Append(topBar);
+					maskFrame.GetChildren().Append(bottomBar);
+					maskFrame.GetChildren().Append(leftBar);
+					maskFrame.GetChildren().Append(rightBar);
+				}
+			}
+			else
+			{
+				// Enabled In grows the insets, so the box shrinks toward the centre. Otherwise the
+				// insets shrink from half the size and the box grows to the full bounds.
+				int insetY;
+				int insetX;
+				if (this.GetIsEnabled() && this.GetDirectionKind() == AnimationDirectionKind.In)
+				{
+					// With width 400 over 5 frames the step is 50, so offset 1 gives an inset of
+					// 100 and a box 200 wide.
+					insetY = (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					insetX = (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+				}
+				else
+				{
+					insetY = (int)(currentFrame.GetShape().GetBounds().Height / 2f) - (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					insetX = (int)(currentFrame.GetShape().GetBounds().Width / 2f) - (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+				}
+				int centerLeft = currentFrame.GetShape().GetBounds().Left + insetX;
+				int centerTop = currentFrame.GetShape().GetBounds().Top + insetY;
+				int centerWidth = currentFrame.GetShape().GetBounds().Width - 2 * insetX;
+				int centerHeight = currentFrame.GetShape().GetBounds().Height - 2 * insetY;
+				// This also covers negative sizes when twice the inset exceeds the bounds.
+				if (centerWidth <= 1)
+				{
+					centerWidth = 1;
+				}
+				if (centerHeight <= 1)
+				{
+					centerHeight = 1;
+				}
+				Rectangle centerRect = new Rectangle(centerLeft, centerTop, centerWidth, centerHeight);
+				GeometryBuilder centerGeometry = new GeometryBuilder(centerRect);
+				centerGeometry.AddRectangle(centerRect);
+				AnimationTarget centerBox = new AnimationTarget(this.GetTiming().GetOwner(), centerGeometry.GetGeometry(), true);
+				centerBox.SetDepth((ushort)(this.GetSlideIndex() - 2));
+				maskFrame.GetChildren().Append(centerBox);
+			}
+			if (this.GetTimingFrames() == this.EndFrameIndex && currentFrame != null)
+			{
+				currentFrame.SetFinal(true);
+			}
+			// The mask is appended before the copy it clips.
+			node.GetChildren().Append(maskFrame);
+			// Before the end frame the copy is always added. At the end frame it is added only
+			// when disabled.
+			if (this.GetTimingFrames() < this.EndFrameIndex)
+			{
+				node.GetChildren().Append(currentFrame);
+				return;
+			}
+			if (this.GetTimingFrames() == this.EndFrameIndex && !this.GetIsEnabled())
+			{
+				node.GetChildren().Append(currentFrame);
+			}
+		}
+	}
+}

@@ -1,0 +1,503 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Xml;
+using DgyTsZH4HJkut2ijRHV;
+using dIZXQ0WBfDsM4Vtj1UF;
+using fX0CKfjVMRgjBndboAB;
+using j6ijDNjxnyarhpxCYDG;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using Microsoft.Office.Interop.PowerPoint;
+using nJ5Gr8rZLJ3FosRtCxR;
+using NorvoLix.Converters;
+using SlideAnimation;
+using SlideTransitions3;
+using Tree.Binary;
+using Tree.Core;
+using ZDlyGFHDLIyIC3Mnub4;
+using Zix6hlXqDPEU6kUkrKU;
+
+namespace FontNameTable
+{
+	internal class NameRecord
+	{
+		private short platformId;
+
+		private short encodingId;
+
+		private short languageId;
+
+		private short nameId;
+
+		private short length;
+
+		private short offset;
+
+		private string recordString;
+
+		internal virtual short EncodingId
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return encodingId;
+			}
+		}
+
+		internal virtual short LanguageId
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return languageId;
+			}
+		}
+
+		internal virtual short NameId
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return nameId;
+			}
+		}
+
+		internal virtual short PlatformId
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return platformId;
+			}
+		}
+
+		internal virtual string RecordString
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return recordString;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal NameRecord(BinaryReader reader)
+		{
+			// Fields are read in the stored order of the font name record, each as a big-endian
+			// 16-bit value. The string itself is read later by ReadRecordString.
+			platformId = BigEndianReader.ReadInt16Raw(reader);
+			encodingId = BigEndianReader.ReadInt16Raw(reader);
+			languageId = BigEndianReader.ReadInt16Raw(reader);
+			nameId = BigEndianReader.ReadInt16Raw(reader);
+			length = BigEndianReader.ReadInt16Raw(reader);
+			// The offset is a signed short, so values above 32767 become negative.
+			offset = BigEndianReader.ReadInt16Raw(reader);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void ReadRecordString(BinaryReader reader, int storageOffset)
+		{
+			StringBuilder builder = new StringBuilder();
+			// The string lies at the storage offset plus this record's own offset, measured from
+			// the start of the stream.
+			reader.BaseStream.Seek(storageOffset + offset, SeekOrigin.Begin);
+			if (this.platformId == 0)
+			{
+				// Platforms 0 and 3 store two bytes per character, so half the byte length is
+				// read. reader.ReadChar decodes using the reader's own encoding, not a fixed
+				// big-endian UTF-16.
+				for (int i = 0; i < length / 2; i++)
+				{
+					builder.Append(reader.ReadChar());
+				}
+			}
+			else if (this.platformId == 1)
+			{
+				// Platforms 1 and 2 use one byte per character, and each byte is widened directly
+				// to a char.
+				for (int j = 0; j < length; j++)
+				{
+					builder.Append((char)reader.ReadByte());
+				}
+			}
+			else if (this.platformId == 2)
+			{
+				for (int k = 0; k < length; k++)
+				{
+					builder.Append((char)reader.ReadByte());
+				}
+			}
+			else if (this.platformId == 3)
+			{
+				// On platform 3 a decoding or end-of-stream failure keeps whatever characters were
+				// read before the failure.
+				try
+				{
+					for (int l = 0; l < length / 2; l++)
+					{
+						char c = reader.ReadChar();
+						builder.Append(c);
+					}
+				}
+				catch
+				{
+				}
+			}
+			recordString = builder.ToString();
+		}
+	}
+}
+
+namespace SlideExport
+{
+	internal class SlideXmlExporter
+	{
+		private List<Slide> slides;
+
+		private XmlWriter slidesWriter;
+
+		private FenviTecConverter converter;
+
+		private string outputDirectory;
+
+		private string presentationPath;
+
+		private readonly List<Queue<int>> framesNumbers;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal SlideXmlExporter(List<Slide> slides, List<Queue<int>> framesNumbers, FenviTecConverter converter, string presentationPath)
+		{
+			this.slides = slides;
+			this.converter = converter;
+			outputDirectory = converter.OutputDirectory;
+			this.presentationPath = presentationPath;
+			this.framesNumbers = framesNumbers;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void CreateSlidesWriter()
+		{
+			XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
+			xmlWriterSettings.Encoding = Encoding.UTF8;
+			// The output file takes the presentation's base name with an .xml extension in the
+			// converter's output directory, and an existing file of that name is overwritten.
+			string text = outputDirectory + "\\" + Path.GetFileNameWithoutExtension(presentationPath) + ".xml";
+			slidesWriter = XmlWriter.Create(text, xmlWriterSettings);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void WriteSlides()
+		{
+			slidesWriter.WriteStartElement("Slides");
+			slidesWriter.WriteElementString("SlidesCount", slides.Count.ToString());
+			int num = 0;
+			foreach (Slide item in slides)
+			{
+				// Slide elements are numbered from 1 while Shape elements below are numbered from
+				// 0.
+				slidesWriter.WriteStartElement("Slide" + (num + 1));
+				slidesWriter.WriteStartElement("Transitions");
+				slidesWriter.WriteElementString("Transition", item.SlideShowTransition.EntryEffect.ToString());
+				slidesWriter.WriteEndElement();
+				slidesWriter.WriteStartElement("Animations");
+				foreach (Effect item2 in item.TimeLine.MainSequence)
+				{
+					slidesWriter.WriteStartElement("Effect");
+					if (item2.EffectType != Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectMediaPlay && item2.EffectType != Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectMediaStop && item2.EffectType != Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectMediaPause)
+					{
+						// One queued frame number is consumed per non-media effect, so the queue
+						// for slide num must hold exactly as many entries as there are such
+						// effects, in sequence order. If there are fewer, Dequeue throws, and
+						// Export catches and prints the exception, leaving the XML incomplete.
+						slidesWriter.WriteAttributeString("frameNumber", framesNumbers[num].Dequeue().ToString());
+					}
+					slidesWriter.WriteValue(item2.EffectType.ToString());
+					slidesWriter.WriteEndElement();
+				}
+				slidesWriter.WriteEndElement();
+				slidesWriter.WriteStartElement("Shapes");
+				int num2 = 0;
+				foreach (Shape shape in item.Shapes)
+				{
+					slidesWriter.WriteStartElement("Shape" + num2);
+					slidesWriter.WriteElementString("Type", shape.Type.ToString());
+					if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
+					{
+						try
+						{
+							// Vertical tab is used as the in-paragraph line break in text ranges,
+							// so it is turned into a newline for the XML. If reading the text
+							// throws, the Content element is omitted.
+							string text = shape.TextFrame.TextRange.Text.Replace("\v", "\n");
+							slidesWriter.WriteElementString("Content", text);
+						}
+						catch
+						{
+						}
+					}
+					else
+					{
+						slidesWriter.WriteElementString("Content", shape.Name);
+					}
+					slidesWriter.WriteEndElement();
+					num2++;
+				}
+				slidesWriter.WriteEndElement();
+				slidesWriter.WriteEndElement();
+				num++;
+			}
+			slidesWriter.WriteEndElement();
+			// Closing happens only on the success path. If WriteSlides throws, the writer is left
+			// open.
+			CloseSlidesWriter();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void CloseSlidesWriter()
+		{
+			slidesWriter.Flush();
+			slidesWriter.Close();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void Export()
+		{
+			try
+			{
+				CreateSlidesWriter();
+				WriteSlides();
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex);
+			}
+		}
+	}
+}
+
+namespace SlideTransitions
+{
+	internal sealed class ShapeCopyTransition : SlideTransitions2.TransitionBase
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ShapeCopyTransition(SlideShowTransition transitionEffect, TransitionBuilder builder, int passes)
+			: base(transitionEffect, builder, passes)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Animate(ChainNode element, int pass, ChainNode nextElement)
+		{
+			if (GetContext().GetSlideInfo().IsFirstSlide())
+			{
+				// On the first slide, pass 0 reuses the pending shape from an earlier pass. Any
+				// later pass replaces it with a hidden clone of the current item.
+				if (pass == 0)
+				{
+					element.GetChildren().Add(GetPendingShape());
+				}
+				else
+				{
+					SetPendingShape(GetCurrentItem().Clone() as AnimationTarget);
+					if (GetPendingShape() != null)
+					{
+						GetPendingShape().SetVisible(false);
+						element.GetChildren().Add(GetPendingShape());
+					}
+				}
+			}
+			else
+			{
+				ConvertedElement backgroundCopy = null;
+				foreach (ConvertedElement item in nextElement.GetOwner().GetDictionary().GetCharacter(nextElement.GetOwner().GetBackgroundId())
+					.GetChildren())
+				{
+					// SlideObject children are skipped here and in the two loops below, so only
+					// the other children are copied.
+					if (!(item is SlideObject))
+					{
+						backgroundCopy = item.Clone();
+						backgroundCopy.SetIsClone(true);
+						// Background and master copies are shown only on the first pass.
+						backgroundCopy.SetVisible(pass == 0);
+						element.GetChildren().Add(backgroundCopy);
+					}
+				}
+				ConvertedElement masterCopy = null;
+				foreach (ConvertedElement item2 in nextElement.GetOwner().GetDictionary().GetCharacter(nextElement.GetOwner().GetMasterId())
+					.GetChildren())
+				{
+					if (!(item2 is SlideObject))
+					{
+						masterCopy = item2.Clone();
+						masterCopy.SetIsClone(true);
+						masterCopy.SetVisible(pass == 0);
+						element.GetChildren().Add(masterCopy);
+					}
+				}
+				ConvertedElement previousCopy = null;
+				foreach (SlideEntry item3 in GetContext().GetTimeline()
+					.GetEntries())
+				{
+					// Only the entry whose number is one less than the current slide supplies the
+					// outgoing content, and its copies start hidden.
+					if (item3.GetSlideNumber() != GetContext().GetSlideInfo().GetSlideNumber() - 1)
+					{
+						continue;
+					}
+					foreach (ConvertedElement item4 in GetContext().GetTimeline().GetDictionary().GetCharacter(item3.GetCharacterId())
+						.GetChildren())
+					{
+						if (!(item4 is SlideObject))
+						{
+							previousCopy = item4.Clone();
+							previousCopy.SetIsClone(true);
+							previousCopy.SetVisible(false);
+							element.GetChildren().Add(previousCopy);
+						}
+					}
+				}
+			}
+			// This is the width moved per pass, in twentieths of a pixel, with integer division
+			// done before scaling. A width of 720 and a step duration of 7 give 720/7 = 102, times
+			// 20 = 2040.
+			int num = GetContext().GetSlideInfo().GetBounds().Width / GetStepDuration() * 20;
+			float[,] array = new float[3, 3]
+			{
+				{ 1f, 0f, 0f },
+				{ 0f, 1f, 0f },
+				{ 0f, 0f, 1f }
+			};
+			// The horizontal translation starts one step short of the full width and shrinks by
+			// num each pass. With width 720 and num 2040, pass 0 gives 14400 - 2040 = 12360.
+			array[0, 2] = GetContext().GetSlideInfo().GetBounds()
+				.Width * 20 - num * (pass + 1);
+			float[,] matrix = array;
+			ShapeFrame frame = GetFrontFrame().Clone() as ShapeFrame;
+			// Only the first pass forces the cloned front frame visible. Later passes keep
+			// whatever visibility the clone carries.
+			if (pass == 0 && frame != null)
+			{
+				frame.SetVisible(true);
+			}
+			if (frame != null)
+			{
+				frame.SetIsClone(true);
+				frame.SetMatrix(new TransformMatrix(matrix));
+				element.GetChildren().Add(frame);
+			}
+		}
+	}
+}
+
+namespace SectorTransitions
+{
+	internal abstract class SectorTransitionBase : ar.TransitionBase
+	{
+		private const double StartAngle = -Math.PI / 2.0;
+
+		private const double FullCircle = Math.PI * 2.0;
+
+		private readonly float radius;
+
+		protected abstract int SectorCount { get; }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected SectorTransitionBase(SlideShowTransition oppositeEffect, TransitionBuilder builder, int passes, TransitionContext context)
+			: base(oppositeEffect, builder, passes, context, SectorMode.Mask)
+		{
+			// Using the longer slide side as the radius makes the triangles from the centre reach
+			// past every edge of the slide.
+			radius = ((GetSlideSize().Width > GetSlideSize().Height) ? GetSlideSize().Width : GetSlideSize().Height);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private LineSegment GetChord(double angleFrom, double angleTo)
+		{
+			// Angle 0 is moved to -π/2, so sectors start at the top of the slide when Y grows
+			// downward.
+			angleFrom += StartAngle;
+			angleTo += StartAngle;
+			int num0 = Convert.ToInt32((double)radius * Math.Cos(angleFrom)) + GetSlideCenter().X;
+			int num = Convert.ToInt32((double)radius * Math.Sin(angleFrom)) + GetSlideCenter().Y;
+			int num2 = Convert.ToInt32((double)radius * Math.Cos(angleTo)) + GetSlideCenter().X;
+			int num3 = Convert.ToInt32((double)radius * Math.Sin(angleTo)) + GetSlideCenter().Y;
+			// The start point uses angleFrom and the end point uses angleTo, so each chord runs in
+			// the direction of the sweep.
+			Point newPoint = new Point(num0, num);
+			Point newPoint2 = new Point(num2, num3);
+			return new LineSegment(newPoint, newPoint2);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void BuildPath(int numberOfFrame, float opacity, GeometryBuilder graphics)
+		{
+			int sectorCount = SectorCount;
+			double num = FullCircle / (double)sectorCount;
+			// Every frame from 0 through numberOfFrame is redrawn, so the mask is cumulative and
+			// the swept area grows as the frame number rises.
+			for (double num2 = 0.0; num2 <= (double)numberOfFrame; num2 += 1.0)
+			{
+				for (int i = 0; i < sectorCount; i++)
+				{
+					// The wedge for frame f of sector i spans one frame's share of that sector.
+					// With 3 sectors and a step duration of 10, frame 2 of sector 1 runs from
+					// 2/10*2π/3 + 2π/3 to 3/10*2π/3 + 2π/3.
+					double angleFrom = num2 / (double)GetStepDuration() * FullCircle / (double)sectorCount + num * (double)i;
+					double angleTo = (num2 + 1.0) / (double)GetStepDuration() * FullCircle / (double)sectorCount + num * (double)i;
+					LineSegment chord = GetChord(angleFrom, angleTo);
+					graphics.AddTriangle(GetSlideCenter(), chord.GetStart(), chord.GetEnd());
+				}
+			}
+		}
+	}
+}
+
+namespace ThreeSectorTransitions
+{
+	internal class ThreeSectorTransition : SectorTransitions.SectorTransitionBase
+	{
+		protected override int SectorCount
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 3;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ThreeSectorTransition(SlideShowTransition oppositeEffect, TransitionBuilder builder, int passes, TransitionContext context)
+			: base(oppositeEffect, builder, passes, context)
+		{
+		}
+	}
+}
+
+namespace TwoSectorTransitions2
+{
+	internal class TwoSectorTransition : ar.TransitionBase
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TwoSectorTransition(SlideShowTransition oppositeEffect, TransitionBuilder builder, int passes, TransitionContext context)
+			: base(oppositeEffect, builder, passes, context, SectorMode.Mask)
+		{
+		}
+	}
+}
+
+namespace StripTransitions
+{
+	internal class StripTransition : ar.TransitionBase
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public StripTransition(SlideShowTransition oppositeEffect, TransitionBuilder builder, int passes, TransitionContext context)
+			: base(oppositeEffect, builder, passes, context, SectorMode.Mask)
+		{
+		}
+	}
+}

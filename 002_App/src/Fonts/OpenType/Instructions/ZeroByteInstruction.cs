@@ -1,0 +1,36 @@
+namespace Fonts.OpenType.Instructions
+{
+    using System.IO;
+    using System.Runtime.CompilerServices;
+    
+    
+    internal class ZeroByteInstruction : InstructionSet.FillStyle
+    {
+        
+        internal ZeroByteInstruction() : 
+                base(OpcodeKinds.Opcode.EffectNeg7)
+        {
+        }
+        
+        internal override int ByteCount
+        {
+            get
+            {
+                return 0;
+            }
+        }
+        
+        internal override void Compile(BinaryWriter writer)
+        {
+        }
+        
+        public override string ToString()
+        {
+            return StringDecoder.Decode("ZQBuAGQAIAB3AGkAdABoAA==");
+        }
+        
+        static ZeroByteInstruction()
+        {
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using M7Fm1uZeyuCEApmxr5i;
+using System.Drawing;
+using bb;
+using g;
+using TagWriters;
+using System.Runtime.CompilerServices;
+
+namespace Placements
+{
+	/// <summary>
+	/// Places a drawable on the timeline with a depth, optional colours, a position and a scale.
+	/// </summary>
+	internal sealed class PlacedObject : Element
+	{
+		private float scale;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal PlacedObject()
+		{
+			Init();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal PlacedObject(DrawableBase drawable)
+		{
+			Init();
+			SetOwner(drawable);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal PlacedObject(DrawableBase drawable, int depth)
+		{
+			Init();
+			SetOwner(drawable);
+			ly25RjhgL(depth);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal PlacedObject(DrawableBase drawable, int depth, Point position)
+		{
+			Init();
+			SetOwner(drawable);
+			ly25RjhgL(depth);
+			ox97sH1ep(position);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal PlacedObject(DrawableBase drawable, int depth, uint fillColor, uint lineColor)
+		{
+			Init();
+			SetOwner(drawable);
+			ly25RjhgL(depth);
+			// Only this overload sets the scale to 1. The other overloads leave it at the float
+			// default of 0, so a placement built by them counts as having a scale to serialize.
+			SetScale(1f);
+			akdXwOcOY(fillColor);
+			oDb816pZW(lineColor);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal PlacedObject(DrawableBase drawable, int depth, uint fillColor, uint lineColor, Point position)
+		{
+			Init();
+			SetOwner(drawable);
+			ly25RjhgL(depth);
+			akdXwOcOY(fillColor);
+			oDb816pZW(lineColor);
+			ox97sH1ep(position);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void Init()
+		{
+			base.Init();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal bool ShouldSerializeScale()
+		{
+			// A scale of exactly 1 is treated as the default and is not serialized.
+			return scale != 1f;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal float GetScale()
+		{
+			return scale;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetScale(float value)
+		{
+			scale = value;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal DrawableBase GetOwner()
+		{
+			return (DrawableBase)X2Lsf0hvU();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetOwner(DrawableBase drawable)
+		{
+			RZT4ouRca(drawable);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal override PlaceMode GetPlaceMode()
+		{
+			return PlaceMode.PlaceObject;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal override void Compile(TagWriterBase writer)
+		{
+			writer.Visit(this);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override object Clone()
+		{
+			PlacedObject copy = new PlacedObject();
+			qbPrl7uof(copy);
+			// The scale is copied only when it differs from 1. A copy of an object with scale 1
+			// keeps the constructor default of 0 instead.
+			if (ShouldSerializeScale())
+			{
+				copy.SetScale(GetScale());
+			}
+			return copy;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+namespace Playback
+{
+	/// <summary>
+	/// Declares no PopCount or PushCount of its own, so the resolver uses the base values.
+	/// </summary>
+	internal class PlayInstruction : Bytecode.Instruction
+	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal PlayInstruction() : base(OpCodes.NodeKind.Play)
+		{
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override string ToString()
+		{
+			return "play";
+		}
+	}
+}

@@ -1,0 +1,25 @@
+namespace RightClipTransitions
+{
+    using Geometry;
+    using Microsoft.Office.Interop.PowerPoint;
+    using SlideTransitions3;
+    using System.Drawing;
+    using System.Runtime.CompilerServices;
+    using TransitionContexts;
+    using Transitions;
+
+    internal sealed class RightClipTransition : TransitionBase
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public RightClipTransition(SlideShowTransition transition, TransitionBuilder builder, int index, TransitionContext context) : base(transition, builder, index, context)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void DrawFrame(int frame, float progress, GeometryBuilder geometry)
+        {
+            Rectangle rectangle = new Rectangle(0, 0, (int)((1f - progress) * base.GetSlideSize().Width), base.GetSlideSize().Height);
+            geometry.AddRectangle(rectangle);
+        }
+    }
+}

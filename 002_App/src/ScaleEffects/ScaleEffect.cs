@@ -1,0 +1,83 @@
+using System.Runtime.CompilerServices;
+
+namespace ScaleEffects
+{
+/// <summary>
+/// 效果接口
+/// </summary>
+	internal sealed class ScaleEffect : Presentation.Animation.Timeline.TimelineAnimation
+	{
+		/// <summary>
+		/// 根据参数构造效果接口
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal ScaleEffect(Presentation.Animation.ShapeAnimation e, JSgOr1t5ergTLo1b61R.ShapeFrame m, ushort spid, Tree.Core.ChainNode s, int st, int et, PowerPointAnimation.AnimationTimelineBuilder aValue, bool flag) : base(e, m, spid, s, st, et, aValue, flag)
+		{
+			this.Animation = e;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		/// <summary>
+		/// 跳动动画效果的播放
+		/// </summary>
+		public override void ApplyTiming(Tree.Core.ChainNode e)
+		{
+			base.ApplyTiming(e);
+			float scaleRate = 50;
+			if (GetEasing().GetPlaybackOptions().wVvRpgNya().TimeLine.MainSequence.Count > 0)
+			{
+				scaleRate = GetEasing().GetPlaybackOptions().wVvRpgNya().TimeLine.MainSequence[1].Behaviors[1].ScaleEffect.ByX;
+			}
+
+			var shp = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
+			shp.EpR9Am1Hy(base.GetSlideIndex());
+			shp.iEiLhnjLl(true);
+			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
+			if (playCounts == 0 && base.GetIsPreview())
+			{
+				var newShape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
+				newShape.EpR9Am1Hy(base.GetSlideIndex());
+				base.GetTiming().GetChildren().k5yNtQa03(newShape);
+				e.GetPendingValues().Add(base.GetSlideIndex());
+			}
+
+			// Unlike the sibling effects, this flag is set on the second frame (k == 1), not the
+			// first.
+			if (playCounts == 1)
+			{
+				shp.yY7K0fPVF(true);
+			}
+
+			float zoomVal;
+			// A rate above 100% grows the shape and any other rate shrinks it. For example, 150%
+			// over 10 frames at k 9 gives a zoom of 2.5.
+			if ((scaleRate / 100) > 1)
+			{
+				zoomVal = 1 + (scaleRate / 100) / Duration * (playCounts + 1);
+			}
+			else
+			{
+				zoomVal = 1 - (scaleRate / 100) / Duration * (playCounts + 1);
+			}
+
+			float[,] value = new float[3, 3];
+			// Scaling about the top-left corner is offset by this amount, so the shape stays
+			// centred.
+			float offsetX = (shp.pgCjlOVaU().MA5AoGJ5Q().Left * (1 - zoomVal) + (shp.pgCjlOVaU().MA5AoGJ5Q().Width - shp.pgCjlOVaU().MA5AoGJ5Q().Width * zoomVal) / 2) * 20;
+			float offsetY = (shp.pgCjlOVaU().MA5AoGJ5Q().Top * (1 - zoomVal) + (shp.pgCjlOVaU().MA5AoGJ5Q().Height - shp.pgCjlOVaU().MA5AoGJ5Q().Height * zoomVal) / 2) * 20;
+			value[0, 0] = zoomVal;
+			value[0, 2] = offsetX;
+			value[1, 1] = zoomVal;
+			value[1, 2] = offsetY;
+			value[2, 2] = 1;
+			shp.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(value));
+			shp.EpR9Am1Hy(base.GetSlideIndex());
+			e.GetChildren().k5yNtQa03(shp);
+			if (base.GetTimingFrames() == base.EndFrameIndex)
+			{
+				shp.ZrggHF33y(true);
+			}
+		}
+	}
+
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using Transforms;
+using Microsoft.Office.Interop.PowerPoint;
+using Frames;
+using AnimationTargets;
+using TransitionContexts;
+using Geometry;
+using Numerics;
+using SlideTransitions3;
+using TransitionEffects;
+
+namespace StripeEffects;
+
+internal class CombHorizontalEffect : TransformTransitionBase
+{
+    /// <summary>
+    /// Band height in slide units. The two masks alternate bands of this height so the two groups
+    /// interleave.
+    /// </summary>
+    private const int StripeHeight = 54;
+
+    private readonly Rectangle slideBounds;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public CombHorizontalEffect(SlideShowTransition transition, TransitionBuilder builder, int index)
+        : base(transition, builder, index, false)
+    {
+        slideBounds = new Rectangle(0, 0, GetSlideSize().Width, GetSlideSize().Height);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private AnimationTarget CreateStripeMask(TransitionContext context, bool offsetStripes)
+    {
+        GeometryBuilder builder = new GeometryBuilder(slideBounds);
+        AnimationTarget mask = new AnimationTarget(context, builder.Build(), true);
+        mask.SetDepth(1);
+        // In the Flash depth model this mask clips the layers from depth 2 up to 9998, which
+        // covers the slide copies appended after it.
+        mask.SetClipDepth(9998);
+        // Bands step by twice the height, so the even and odd masks tile the slide without
+        // overlap. For a height of 540, bands start at 0, 108, 216, 324 and 432, or at 54, 162,
+        // 270, 378 and 486.
+        int top = (offsetStripes ? StripeHeight : 0);
+        while (top < GetSlideSize().Height)
+        {
+            builder.AddRectangle(new Rectangle(0, top, GetSlideSize().Width, StripeHeight));
+            top += StripeHeight * 2;
+        }
+
+        return mask;
+    }
+
+    /// <summary>
+    /// 插入过渡关键算法：隔行扫描
+    /// 将背景图分为两部分，一部分从左边进去，一部分从右边进去
+    /// </summary>
+    /// <param name="index"></param>
+    /// <param name="time"></param>
+    /// <param name="startSprite"></param>
+    /// <param name="endSprite"></param>
+    /// <param name="startPiece"></param>
+    /// <param name="endPiece"></param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void ComputeFrames(int index, float time, ShapeFrame startSprite, ShapeFrame endSprite, ref bool startPiece, ref bool endPiece)
+    {
+        // This effect builds its own frame into the pending list, so both piece flags are cleared.
+        endPiece = false;
+        startPiece = false;
+        ShapeFrame root = new ShapeFrame(GetToFrame().GetContext(), true);
+        ShapeFrame leftwardGroup = new ShapeFrame(root.GetContext(), true);
+        ShapeFrame rightwardGroup = new ShapeFrame(root.GetContext(), true);
+        ShapeFrame fromLeftward = GetFromFrame().Clone() as ShapeFrame;
+        ShapeFrame toLeftward = GetToFrame().Clone() as ShapeFrame;
+        ShapeFrame fromRightward = GetFromFrame().Clone() as ShapeFrame;
+        ShapeFrame toRightward = GetToFrame().Clone() as ShapeFrame;
+        if (fromLeftward != null && toLeftward != null && fromRightward != null && toRightward != null)
+        {
+            // The offset grows from 0 to minus the full width. At time 0.5 on a 720-wide slide it
+            // is -360 before scaling.
+            int offset = -NumericHelper.ScaleInteger(Convert.ToInt32((float)GetSlideSize().Width * time));
+            TransformMatrix fromLeftwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
+            TransformMatrix toLeftwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
+            TransformMatrix fromRightwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
+            TransformMatrix toRightwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
+            fromLeftward.SetMatrix(fromLeftwardMatrix);
+            toLeftward.SetMatrix(toLeftwardMatrix);
+            fromRightward.SetMatrix(fromRightwardMatrix);
+            toRightward.SetMatrix(toRightwardMatrix);
+            fromLeftwardMatrix.Translate(offset, 0);
+            // The incoming copy trails the outgoing one by exactly one slide width, so the pair
+            // moves left as a unit. The rightward group mirrors this.
+            toLeftwardMatrix.Translate(NumericHelper.ScaleInteger(GetSlideSize().Width) + offset, 0);
+            fromRightwardMatrix.Translate(-offset, 0);
+            toRightwardMatrix.Translate(-NumericHelper.ScaleInteger(GetSlideSize().Width) - offset, 0);
+            // Each mask is appended before its slide copies so that it sits below them and clips
+            // them.
+            leftwardGroup.GetChildren().Append(CreateStripeMask(toLeftward.GetContext(), false));
+            rightwardGroup.GetChildren().Append(CreateStripeMask(toRightward.GetContext(), true));
+            leftwardGroup.GetChildren().Append(fromLeftward);
+            leftwardGroup.GetChildren().Append(toLeftward);
+            rightwardGroup.GetChildren().Append(fromRightward);
+            rightwardGroup.GetChildren().Append(toRightward);
+        }
+
+        root.GetChildren().Append(leftwardGroup);
+        root.GetChildren().Append(rightwardGroup);
+        GetPendingFrames().Add(root);
+    }
+}

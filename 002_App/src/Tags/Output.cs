@@ -1,0 +1,63 @@
+using System.Xml; 
+using System.IO; 
+ 
+namespace Tags { 
+	using BitIO;
+	/// <summary>
+	/// Abstract class for a generic tag.
+	/// </summary>
+	internal abstract class SwfTag {
+		/// <summary>
+		/// Returns the numeric code that identifies this kind of tag.
+		/// </summary>
+		internal abstract int GetTagCode();
+		internal abstract void WriteData( BinaryWriter writer);
+		internal abstract void ReadData( BinaryDataReader reader);
+		internal abstract void Serialize( XmlWriter writer);
+	}
+} 
+
+
+
+
+
+namespace BasicTags {
+	/// <summary>
+	/// Tag without content.
+	/// </summary>
+	internal class EmptyTag : Tags.SwfTag{
+		#region [-- Constructors --]
+		internal EmptyTag() {
+		}
+		#endregion
+		#region [-- Implementing --]
+		internal override int GetTagCode() {
+			// Zero is the code for this empty tag.
+			return 0;
+		}
+
+		/// <summary>
+		/// An empty tag has no body, so nothing is written.
+		/// </summary>
+		internal override void WriteData( BinaryWriter writer)
+		{
+			}
+
+		/// <summary>
+		/// This reads and discards fields of 17, 5 and 8 bits, 30 bits in all, so the reader is
+		/// left past this tag.
+		/// </summary>
+		internal override void ReadData( BitIO.BinaryDataReader reader)
+		{
+			reader.ReadBits(17);
+			reader.ReadBits(5);
+			reader.ReadBits(8);
+		}
+
+		internal override void Serialize( XmlWriter writer)
+		{
+			}
+		#endregion
+
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Drawing;
+using Microsoft.Office.Interop.PowerPoint;
+using System.Xml.Linq;
+
+namespace Transitions.Quadrant
+{
+    /// <summary>
+    /// Quadrant wipe: four corner rectangles that shrink toward the corners as progress grows,
+    /// opening a cross from the centre.
+    /// </summary>
+    class QuadrantWipe :  TransitionBase
+    {
+        
+        public  QuadrantWipe( Microsoft.Office.Interop.PowerPoint.SlideShowTransition transition, SlideTransitions3.TransitionBuilder builder, int index,  TransitionContext context ): base(transition, builder, index, context, ( SectorMode ) 1 )
+        {
+  
+        }
+
+        protected override void RenderFrame( int frame, float progress,  GeometryBuilder geometry)
+        {
+            int offsetX;
+            int offsetY;
+            int width;
+            int height;
+            int right;
+            int bottom;
+
+            // The value returned by nv() is treated as the half-size point. At progress 0 each
+            // quadrant is that size, and at progress 1 it reaches zero. With nv() at (400,300) and
+            // progress 0.25: offset (100,75), size 300x225, right quadrants start at x=500.
+            System.Drawing.Point centerForX = nv();
+            offsetX = System.Convert.ToInt32(centerForX.X * progress);
+
+            Point centerForY = nv();
+            offsetY = System.Convert.ToInt32(centerForY.Y * progress);
+            Point centerForWidth = nv();
+            width = centerForWidth.X - offsetX;
+            Point centerForHeight = nv();
+            height = centerForHeight.Y - offsetY;
+            Point centerForRight = nv();
+            right = centerForRight.X + offsetX;
+            bottom = nv().Y + offsetY;
+
+            // Width and height stay non-negative only while progress is at most 1.
+            System.Drawing.Rectangle topLeft = new Rectangle(0, 0, width, height);
+            System.Drawing.Rectangle topRight = new Rectangle(right, 0, width, height);
+            Rectangle bottomRight = new Rectangle(right, bottom, width, height);
+            Rectangle bottomLeft = new Rectangle(0, bottom, width, height);
+
+            geometry.OCge5k861(topLeft);
+            geometry.OCge5k861(topRight);
+            geometry.OCge5k861(bottomRight);
+            geometry.OCge5k861(bottomLeft);
+        }
+    }
+}

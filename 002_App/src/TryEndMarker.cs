@@ -1,0 +1,25 @@
+using System.IO;
+using Bytecode;
+using OpCodes;
+
+class TryEndMarker : Instruction
+{
+    internal TryEndMarker() : base(NodeKind.TrycatchFinally) { }
+
+    public override string ToString()
+    {
+        return "finally ";
+    }
+
+    /// <summary>
+    /// Marker only: it occupies zero bytes and Compile writes nothing.
+    /// </summary>
+    internal override int ByteCount
+    {
+        get { return 0; }
+    }
+
+    internal override void Compile(BinaryWriter writer)
+    {
+    }
+}

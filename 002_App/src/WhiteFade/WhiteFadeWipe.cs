@@ -1,0 +1,46 @@
+using System.Runtime.CompilerServices;
+using JSgOr1t5ergTLo1b61R;
+using MtkQ65459tmeDsgyXGA;
+using Presentation.Animation;
+using Presentation.Animation.Timeline;
+using PowerPointAnimation;
+using Tree.Core;
+
+namespace WhiteFade
+{
+	internal sealed class WhiteFadeWipe : TimelineAnimation
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal WhiteFadeWipe(ShapeAnimation processor, ShapeFrame position, ushort chart_index, ChainNode produce, int duration, int colors, AnimationTimelineBuilder file_based_format, bool opaque) : base(processor, position, chart_index, produce, duration, colors, file_based_format, opaque)
+		{
+			this.Animation = processor;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void ApplyTiming(ChainNode stream)
+		{
+			base.ApplyTiming(stream);
+			// Clones the slide every frame at the slide's depth. It is flagged new only on the
+			// start frame and removed on the end frame.
+			ShapeFrame point = this.GetSlide().Clone() as ShapeFrame;
+			point.SetDepth(this.GetSlideIndex());
+			point.SetIsPlaced(true);
+			if (this.GetTimingFrames() == this.GetStartFrameIndex())
+			{
+				point.SetIsNew(true);
+			}
+			point.SetDepth(this.GetSlideIndex());
+			point.SetColor(new ArgbColor(256, 256, 256, 255));
+			// Adds 150 to red, green and blue in the color transform, which lightens the clone
+			// toward white.
+			point.GetColorTransform().SetRedAdd(150);
+			point.GetColorTransform().SetGreenAdd(150);
+			point.GetColorTransform().SetBlueAdd(150);
+			stream.GetChildren().Append(point);
+			if (this.GetTimingFrames() == this.EndFrameIndex)
+			{
+				point.SetIsRemoved(true);
+			}
+		}
+	}
+}
