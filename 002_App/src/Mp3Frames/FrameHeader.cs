@@ -81,13 +81,12 @@ namespace Mp3Frames
         }
 
         /// <summary>
-        /// Channel mode 3 gives 1 channel; modes 0 and 2 give 2; mode 1 gives 3 as written.
+        /// Channel mode 3 (single channel) gives 1 channel; stereo, joint stereo and dual channel give 2.
         /// </summary>
         public int ChannelCount()
         {
             switch (ChannelMode())
             {
-                case 1: return 3;
                 case 2: return 2;
                 case 3: return 1;
             }
