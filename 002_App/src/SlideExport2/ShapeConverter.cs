@@ -190,7 +190,7 @@ namespace SlideExport2
         {
             // Adjustment indexes and their origin differ between PowerPoint 2003 and later
             // versions, so each gets its own table of offsets.
-            if (FenviTecConverter.installedVersion == qRFNj3WhrmJCenQWHaV.ConverterVersion.PowerPoint2003)
+            if (FenviTecConverter.installedVersion == ConverterVersion.PowerPoint2003)
             {
                 switch (shape.AutoShapeType)
                 {
@@ -476,7 +476,7 @@ namespace SlideExport2
                 // PowerPoint 2010 exposes sound through LinkFormat; earlier versions use
                 // SoundFormat, exporting embedded sound to a temporary file when no source path is
                 // available.
-                if (FenviTecConverter.installedVersion == qRFNj3WhrmJCenQWHaV.ConverterVersion.PowerPoint2010)
+                if (FenviTecConverter.installedVersion == ConverterVersion.PowerPoint2010)
                 {
                     sourcePath = mobjShape.LinkFormat.SourceFullName;
                 }

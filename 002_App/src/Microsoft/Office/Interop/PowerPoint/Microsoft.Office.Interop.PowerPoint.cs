@@ -2,7 +2,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     
     /// <summary>
-    /// Type-equivalent COM interface: the runtime matches it to the server's interface by this
+    /// COM interface: the runtime matches it to the server's interface by this
     /// GUID, so the GUID must stay exactly as registered. Early-bound calls on a dual interface go
     /// through vtable slots in declaration order, and late-bound calls go through the DispIds.
     /// Reordering members or editing an id sends calls to the wrong member without any compile
@@ -11,7 +11,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934E7-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface ScaleEffect {
         
         [System.Runtime.InteropServices.DispIdAttribute(2003)]
@@ -31,7 +30,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     /// Sequence reference use the ids given here.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934DE-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     public interface Sequence : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
@@ -67,7 +65,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     }
     
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493480-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     public interface ShadowFormat {
@@ -89,7 +86,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("9149347A-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface ShapeRange : System.Collections.IEnumerable {
         
         /// <summary>
@@ -109,7 +105,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     }
     
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493475-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     public interface Shapes : System.Collections.IEnumerable {
@@ -158,7 +153,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Reflection.DefaultMemberAttribute("Item")]
     [System.Runtime.InteropServices.GuidAttribute("9149346B-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface SlideRange : System.Collections.IEnumerable {
         
         /// <summary>
@@ -175,7 +169,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("9149345A-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface SlideShowSettings {
         
         /// <summary>
@@ -202,7 +195,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     }
     
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493471-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     public interface SlideShowTransition {
@@ -259,7 +251,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493469-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface Slides : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
         
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
@@ -292,7 +283,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493473-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface SoundFormat {
         
         /// <summary>
@@ -318,7 +308,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934B9-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface Tags : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
         
         /// <summary>
@@ -336,7 +325,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493482-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface TextEffectFormat {
         
         [System.Runtime.InteropServices.DispIdAttribute(103)]
@@ -367,7 +355,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493484-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface TextFrame {
         
         /// <summary>
@@ -456,7 +443,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934F9-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface TextFrame2 {
         
         [System.Runtime.InteropServices.DispIdAttribute(109)]
@@ -488,7 +474,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Reflection.DefaultMemberAttribute("Text")]
     [System.Runtime.InteropServices.GuidAttribute("9149348F-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface TextRange : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
         
         [System.Runtime.InteropServices.DispIdAttribute(11)]
@@ -613,7 +598,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934DC-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface TimeLine {
         
         /// <summary>
@@ -631,7 +615,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934E0-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface Timing {
         
         /// <summary>
@@ -685,7 +668,6 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Reflection.DefaultMemberAttribute("Name")]
     [System.Runtime.InteropServices.GuidAttribute("91493442-5A91-11CF-8700-00AA0060263B")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface _Application {
         
         /// <summary>

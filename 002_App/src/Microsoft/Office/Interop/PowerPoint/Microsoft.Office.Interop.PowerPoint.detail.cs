@@ -5,12 +5,11 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	#region _SlideClass
 
 	/// <summary>
-	/// Embedded COM interop type; the GUID and the DispIds must match the PowerPoint type library,
+	/// COM interop type; the GUID and the DispIds must match the PowerPoint type library,
 	/// because calls are dispatched by these ids and not by member names.
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
 	[GuidAttribute("9149346A-5A91-11CF-8700-00AA0060263B")]
-	[TypeIdentifierAttribute()]
 	public interface _Slide {
 		
 		[DispId(2003)]
