@@ -3,7 +3,7 @@ namespace BinaryRecords2
 	using System;
 	using System.IO;
 	using Tree.Binary;
-	using t8Ws0dsPW4EObHctpuf;
+	using FormatTables;
 	using FontTables;
 
 

@@ -4,7 +4,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 
 using CmapReading;
-using t8Ws0dsPW4EObHctpuf;
+using FormatTables;
 using Tree.Binary;
 
 internal class SegmentSubtable : CmapSubtable
@@ -45,7 +45,7 @@ internal class SegmentSubtable : CmapSubtable
         // For example, a subtable at 100 with formatOffset 12 is read from position 112. A count
         // of 0 gives empty arrays.
         reader.BaseStream.Seek(offset + formatOffset, SeekOrigin.Begin);
-        formatTable = FormatTable.ZlSr3Nk5S(reader);
+        formatTable = FormatTable.Read(reader);
         for (int i = 0; i < count; i++)
         {
             offsetTables[i] = new OffsetTableFormat.OffsetTable(reader, offset + subtableOffsets[i]);

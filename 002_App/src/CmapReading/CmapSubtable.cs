@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using orf7CiHZ8ktP7UXV6ax;
 using Tree.Binary;
 
-internal abstract class CmapSubtable : TiJoslHtkJAru5PlQke
+internal abstract class CmapSubtable : LookupSubtable
 {
     /// <summary>
     /// Seeks to an absolute stream offset and reads the big-endian format field. Only format 1 is

@@ -26,7 +26,7 @@ namespace CoverageTables
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal override int FindIndex(int glyphId)
+        internal override int IndexOf(int glyphId)
         {
             // Linear search with no assumption about order; if an id appears twice, the first
             // position wins.

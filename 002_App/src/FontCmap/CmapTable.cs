@@ -6,12 +6,12 @@ namespace FontCmap
 	/// Reads a font's character-map table: the encoding records, then the subtable each one points
 	/// to.
 	/// </summary>
-	internal class CmapTable : Ja1KudrAEW9UGqa49LQ.SubTable
+	internal class CmapTable : SubTable
 	{
 		private int version;
 		private int numTables;
 		private CmapEncoding.CmapEncodingRecord[] encodingRecords;
-		private x.CmapSubtable[] subtables;
+		private LookupTables.RangeTableBase[] subtables;
 		public virtual int Type
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -21,7 +21,7 @@ namespace FontCmap
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal CmapTable(MxpSCPr3TvGAMoXWN4W.TableDirectoryEntry record, BinaryReader reader)
+		protected internal CmapTable(TableDirectoryEntry record, BinaryReader reader)
 		{
 			reader.BaseStream.Seek(record.Offset, SeekOrigin.Begin);
 			// Start of the table. The encoding record offsets are relative to this position.
@@ -30,7 +30,7 @@ namespace FontCmap
 			this.version = Tree.Binary.BigEndianReader.ReadUInt16(reader);
 			this.numTables = Tree.Binary.BigEndianReader.ReadUInt16(reader);
 			this.encodingRecords = new CmapEncoding.CmapEncodingRecord[this.numTables];
-			this.subtables = new x.CmapSubtable[this.numTables];
+			this.subtables = new LookupTables.RangeTableBase[this.numTables];
 			// The records sit back to back after the header, so all are read before any seek.
 			for (int subtable = 0; subtable < this.numTables; subtable++)
 			{
@@ -42,11 +42,11 @@ namespace FontCmap
 				reader.BaseStream.Seek(i + this.encodingRecords[k].Offset, SeekOrigin.Begin);
 				// The format is read first, so the factory gets the reader just past it.
 				int format = Tree.Binary.BigEndianReader.ReadUInt16(reader);
-				this.subtables[k] = x.CmapSubtable.H05rYUkOm(format, reader);
+				this.subtables[k] = LookupTables.RangeTableBase.H05rYUkOm(format, reader);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual x.CmapSubtable FindSubtable(short platformId, short encodingId)
+		public virtual LookupTables.RangeTableBase FindSubtable(short platformId, short encodingId)
 		{
 			// The first record that matches both ids wins. Null is returned when none matches.
 			for (int i = 0; i < this.numTables; i++)

@@ -1,8 +1,8 @@
 namespace FontTables
 {
-    using BaseTables;
-    using Format1Tables;
+    using BinaryRecords2;
     using Format2Tables;
+    using orf7CiHZ8ktP7UXV6ax;
     using System.IO;
     using System.Runtime.CompilerServices;
     using Tree.Binary;
@@ -11,7 +11,7 @@ namespace FontTables
     /// Base for lookup tables whose layout is chosen by a leading 16-bit format number read
     /// big-endian.
     /// </summary>
-    internal abstract class FontTable : TableBase
+    internal abstract class FontTable : LookupSubtable
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static FontTable ReadTable(BinaryReader reader, int offset)

@@ -10,7 +10,7 @@ namespace GlyphTables
 		private Lookups.LookupTable[] lookups;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal GlyphTable(System.IO.BinaryReader reader, int offset, Fonts.FontData font)
+		internal GlyphTable(System.IO.BinaryReader reader, int offset, Fonts.ILookupSubtableFactory font)
 		{
 			// Offsets in the list are relative to this table's start, so the stream is placed
 			// there first.
@@ -31,12 +31,12 @@ namespace GlyphTables
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal virtual Lookups.LookupTable GetLookup(Features.FeatureTable feature, int index)
+		internal virtual Lookups.LookupTable GetLookup(App.Fonts.Lookup.LookupTable feature, int index)
 		{
 			// An index at or past the feature's lookup count yields null rather than an exception.
 			if (feature.LookupCount > index)
 			{
-				int lookupIndex = feature.GetLookupIndex(index);
+				int lookupIndex = feature.GetEntry(index);
 				return lookups[lookupIndex];
 			}
 			return null;

@@ -2,7 +2,6 @@ namespace GlyphTables2
 {
     using Glyphs;
     using LocationTables;
-    using SubTables;
     using System.IO;
     using System.Runtime.CompilerServices;
     using TableDirectory;
@@ -28,9 +27,9 @@ namespace GlyphTables2
             }
             glyphs = new Glyph[glyphCount];
             MemoryStream stream = new MemoryStream(data);
-            // First pass builds glyphs with a non-negative contour count; the second pass builds
-            // the negative ones. Those in the second pass may refer back through this table to
-            // glyphs the first pass already built.
+            // First pass builds the simple glyphs (non-negative contour count); the second pass
+            // builds the composite ones (negative count). Those in the second pass refer back
+            // through this table to glyphs the first pass already built.
             for (int i = 0; i < glyphCount; i++)
             {
                 int start = locations.GetOffset(i);
@@ -43,7 +42,7 @@ namespace GlyphTables2
                     short contourCount = (short)((stream.ReadByte() << 8) | stream.ReadByte());
                     if (contourCount >= 0)
                     {
-                        glyphs[i] = new CompositeGlyphs.CompositeGlyph(this, contourCount, stream);
+                        glyphs[i] = new SimpleGlyphs.SimpleGlyph(this, contourCount, stream);
                     }
                 }
                 else
@@ -61,7 +60,7 @@ namespace GlyphTables2
                     short contourCount = (short)((stream.ReadByte() << 8) | stream.ReadByte());
                     if (contourCount < 0)
                     {
-                        glyphs[j] = new SimpleGlyphs.SimpleGlyph(this, stream);
+                        glyphs[j] = new CompositeGlyphs.CompositeGlyph(this, stream);
                     }
                 }
                 else

@@ -1,6 +1,5 @@
 namespace LocationTables
 {
-    using SubTables;
     using System.IO;
     using System.Runtime.CompilerServices;
     using TableDirectory;

@@ -9,7 +9,7 @@ namespace MetricsTables
 	/// Font horizontal header: line metrics, caret slope and the count of horizontal metrics, all
 	/// read big-endian.
 	/// </summary>
-	internal class HorizontalHeaderTable : Ja1KudrAEW9UGqa49LQ.SubTable
+	internal class HorizontalHeaderTable : SubTable
 	{
 		internal virtual short AdvanceWidthMax
 		{
@@ -121,7 +121,7 @@ namespace MetricsTables
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal HorizontalHeaderTable(MxpSCPr3TvGAMoXWN4W.TableDirectoryEntry entry, BinaryReader reader)
+		protected internal HorizontalHeaderTable(TableDirectoryEntry entry, BinaryReader reader)
 		{
 			// Seeks from the stream start, so the reader's earlier position does not matter. The
 			// fields below are consecutive, so their read order must match the layout.

@@ -6,7 +6,7 @@ internal class OffsetTable{
   private int count;
 
   private int[] offsets;
-  private bj.Record[] records;
+  private GlyphTables3.Record[] records;
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal OffsetTable(System.IO.BinaryReader reader, int tableOffset)
     {
@@ -17,7 +17,7 @@ internal class OffsetTable{
         // Count is an unsigned 16-bit value, so both arrays hold 0 to 65535 entries; a zero count
         // skips both loops.
         offsets = new int[count];
-        records = new bj.Record[count];
+        records = new GlyphTables3.Record[count];
         for (int i = 0; i < count; i++)
         {
             offsets[i] = Tree.Binary.BigEndianReader.ReadUInt16(reader);
@@ -27,7 +27,7 @@ internal class OffsetTable{
         for (int i = 0; i < count; i++)
         {
             reader.BaseStream.Seek((long)(tableOffset + offsets[i]), System.IO.SeekOrigin.Begin);
-            records[i] = new bj.Record(reader);
+            records[i] = new GlyphTables3.Record(reader);
         }
     }
 }

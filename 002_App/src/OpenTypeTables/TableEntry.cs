@@ -3,13 +3,13 @@ using System.IO;
 
 namespace OpenTypeTables
 {
-	internal class TableEntry : cMYsvEaCL2cPL01P9OY.F2MvOvaDoyGgBM9dY6R
+	internal class TableEntry : SubTable
 	{
 		/// <summary>
 		/// Only positions the reader at the entry's offset from the stream start. Nothing is read
 		/// here.
 		/// </summary>
-		protected internal TableEntry(GYpqcQK2LMOY73W8eAP.kyQYReKwCSadUHR5MVr de, BinaryReader br)
+		protected internal TableEntry(TableDirectoryEntry de, BinaryReader br)
 		{
 			br.BaseStream.Seek((long)de.Offset, SeekOrigin.Begin);
 		}

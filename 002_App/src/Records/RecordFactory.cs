@@ -1,5 +1,11 @@
+using App.Fonts.Tables;
+using dgxdWpaPIsIWbei6ffn;
+using FontCmap;
+using Fonts.OpenType.Gsub;
+using FontTables2;
 using GlyphTables2;
 using LocationTables;
+using MetricsTables;
 using System.IO;
 
 namespace Records
@@ -39,7 +45,7 @@ namespace Records
                     result = new CvtTable(info, reader);
                     break;
                 case 1718642541: // "fpgm"
-                    result = new FpgmTable(info, reader);
+                    result = new FeatureTable(info, reader);
                     break;
                 case 1735162214: // "glyf"
                     result = new GlyphTable(info, reader);
@@ -48,10 +54,10 @@ namespace Records
                     result = new HeadTable(info, reader);
                     break;
                 case 1751672161: // "hhea"
-                    result = new HheaTable(info, reader);
+                    result = new HorizontalHeaderTable(info, reader);
                     break;
                 case 1752003704: // "hmtx"
-                    result = new HmtxTable(info, reader);
+                    result = new MetricsTable(info, reader);
                     break;
                 case 1801810542: // "kern"
                     result = new KernTable(info, reader);

@@ -1,36 +1,34 @@
 using System;
 using System.IO;
-using f198FcaapGlRVoGU8DI;
-using GXQUXXaIydXnps5TYAu;
-using cMYsvEaCL2cPL01P9OY;
-using GYpqcQK2LMOY73W8eAP;
+using FontNameTable;
+using Tree.Binary;
 
 namespace dgxdWpaPIsIWbei6ffn
 {
-	class NameTable : F2MvOvaDoyGgBM9dY6R
+	class NameTable : SubTable
 	{
 		short format;
 		short count;
 		short stringOffset;
-		ShLp8maKUE5fEMnP3oV[] records = null;
+		NameRecord[] records = null;
 
-		internal NameTable( kyQYReKwCSadUHR5MVr de, System.IO.BinaryReader br )
+		internal NameTable( TableDirectoryEntry de, System.IO.BinaryReader br )
 		{
 			br.BaseStream.Seek( de.Offset, System.IO.SeekOrigin.Begin );
 
-			format = SwfReadHelper.HiGOyWnpX( br );
+			format = BigEndianReader.ReadInt16Raw( br );
 
-			count = SwfReadHelper.HiGOyWnpX( br );
-			stringOffset = SwfReadHelper.HiGOyWnpX( br );
+			count = BigEndianReader.ReadInt16Raw( br );
+			stringOffset = BigEndianReader.ReadInt16Raw( br );
 
-			records = new ShLp8maKUE5fEMnP3oV[ count ];
+			records = new NameRecord[ count ];
 			for ( int inh = 0; inh < count; inh++ ) 
 			{
-				records[ inh ] = new ShLp8maKUE5fEMnP3oV( br );
+				records[ inh ] = new NameRecord( br );
 			}
 			for ( int inh = 0; inh < count; inh++ ) 
 			{
-				records[ inh ].OBRQ9sKHF8( br, de.Offset + stringOffset );
+				records[ inh ].ReadRecordString( br, de.Offset + stringOffset );
 			}
 		}
 

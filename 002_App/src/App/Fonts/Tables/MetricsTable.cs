@@ -1,6 +1,5 @@
 namespace App.Fonts.Tables
 {
-    using MxpSCPr3TvGAMoXWN4W;
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
@@ -9,7 +8,7 @@ namespace App.Fonts.Tables
     /// Per-glyph metrics. The raw bytes are read at construction but decoded only when Decode
     /// supplies the counts.
     /// </summary>
-    internal class MetricsTable : Ja1KudrAEW9UGqa49LQ.SubTable
+    internal class MetricsTable : SubTable
     {
         private byte[] rawData;
         private int[] longMetrics;

@@ -3,6 +3,7 @@ namespace Fonts.OpenType.Directory
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
+    using Tree.Binary;
     
     
     internal class FontDirectory
@@ -18,20 +19,20 @@ namespace Fonts.OpenType.Directory
         
         private short rangeShift;
         
-        private DirectoryEntry[] tableRecords;
+        private TableDirectoryEntry[] tableRecords;
         
         internal FontDirectory(BinaryReader br)
         {
             int index;
-            this.version = SwfReadHelper.ReadInt(br);
-            this.numTables = SwfReadHelper.ReadShort(br);
-            this.searchRange = SwfReadHelper.ReadShort(br);
-            this.entrySelector = SwfReadHelper.ReadShort(br);
-            this.rangeShift = SwfReadHelper.ReadShort(br);
-            this.tableRecords = new DirectoryEntry[((int)(this.numTables))];
+            this.version = BigEndianReader.ReadInt32(br);
+            this.numTables = BigEndianReader.ReadInt16(br);
+            this.searchRange = BigEndianReader.ReadInt16(br);
+            this.entrySelector = BigEndianReader.ReadInt16(br);
+            this.rangeShift = BigEndianReader.ReadInt16(br);
+            this.tableRecords = new TableDirectoryEntry[((int)(this.numTables))];
             for (index = 0; (index < this.numTables); index = (index + 1))
             {
-                this.tableRecords[index] = new DirectoryEntry(br);
+                this.tableRecords[index] = new TableDirectoryEntry(br);
             }
         }
         
@@ -75,12 +76,12 @@ namespace Fonts.OpenType.Directory
             }
         }
         
-        internal virtual DirectoryEntry GetTableRecord(int index)
+        internal virtual TableDirectoryEntry GetTableRecord(int index)
         {
             return this.tableRecords[index];
         }
         
-        internal virtual DirectoryEntry FindTableByTag(int tag)
+        internal virtual TableDirectoryEntry FindTableByTag(int tag)
         {
             int index;
             index = 0;

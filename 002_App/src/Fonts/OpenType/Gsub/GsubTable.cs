@@ -3,30 +3,32 @@ namespace Fonts.OpenType.Gsub
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
+    using orf7CiHZ8ktP7UXV6ax;
+    using Tree.Binary;
     
     
-    internal class GsubTable : OpenTypeTable, ILookupSubtableFactory
+    internal class GsubTable : SubTable, ILookupSubtableFactory
     {
         
-        private ScriptListTable scriptList;
+        private ScriptListTables.ScriptList scriptList;
         
         private FeatureListTable featureList;
         
-        private LookupListTable lookupList;
+        private GlyphTables.GlyphTable lookupList;
         
-        protected internal GsubTable(DirectoryEntry directoryEntry, BinaryReader br)
+        protected internal GsubTable(TableDirectoryEntry directoryEntry, BinaryReader br)
         {
             int scriptListOffset;
             int featureListOffset;
             int lookupListOffset;
             br.BaseStream.Seek(((long)(directoryEntry.Offset)), System.IO.SeekOrigin.Begin);
-            SwfReadHelper.ReadFixed(br);
-            scriptListOffset = SwfReadHelper.ReadUShort(br);
-            featureListOffset = SwfReadHelper.ReadUShort(br);
-            lookupListOffset = SwfReadHelper.ReadUShort(br);
-            this.scriptList = new ScriptListTable(br, (directoryEntry.Offset + scriptListOffset));
+            BigEndianReader.ReadInt32(br);
+            scriptListOffset = BigEndianReader.ReadUInt16(br);
+            featureListOffset = BigEndianReader.ReadUInt16(br);
+            lookupListOffset = BigEndianReader.ReadUInt16(br);
+            this.scriptList = new ScriptListTables.ScriptList(br, (directoryEntry.Offset + scriptListOffset));
             this.featureList = new FeatureListTable(br, (directoryEntry.Offset + featureListOffset));
-            this.lookupList = new LookupListTable(br, (directoryEntry.Offset + lookupListOffset), this);
+            this.lookupList = new GlyphTables.GlyphTable(br, (directoryEntry.Offset + lookupListOffset), this);
         }
         
         public virtual int Type
@@ -37,7 +39,7 @@ namespace Fonts.OpenType.Gsub
             }
         }
         
-        internal virtual ScriptListTable ScriptList
+        internal virtual ScriptListTables.ScriptList ScriptList
         {
             get
             {
@@ -53,7 +55,7 @@ namespace Fonts.OpenType.Gsub
             }
         }
         
-        internal virtual LookupListTable LookupList
+        internal virtual GlyphTables.GlyphTable LookupList
         {
             get
             {
@@ -70,10 +72,10 @@ namespace Fonts.OpenType.Gsub
             switch (type)
             {
                 case 1:
-                    subtable = SingleSubstitution.Read(reader, offset);
+                    subtable = FontTables.FontTable.ReadTable(reader, offset);
                     break;
                 case 4:
-                    subtable = LigatureSubstitution.Read(reader, offset);
+                    subtable = CmapReading.CmapSubtable.Read(reader, offset);
                     break;
                 case 5:
                     break;

@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using orf7CiHZ8ktP7UXV6ax;
 using Tree.Binary;
 
-internal class CmapTable
+namespace Lookups
+{
+internal class LookupTable
 {
     internal const int Size2 = 2;
     internal const int Size4 = 4;
@@ -12,7 +15,7 @@ internal class CmapTable
     private int flags;
     private int subtableCount;
     private int[] subtableOffsets;
-    private CmapSubtable[] subtables;
+    private LookupSubtable[] subtables;
 
     internal virtual int Type
     {
@@ -32,14 +35,14 @@ internal class CmapTable
 
     }
 
-    internal CmapTable(FontFile parent, BinaryReader r, int offset)
+    internal LookupTable(Fonts.ILookupSubtableFactory parent, BinaryReader r, int offset)
     {
         r.BaseStream.Seek(offset, SeekOrigin.Begin);
         type = BigEndianReader.ReadUInt16(r);
         flags = BigEndianReader.ReadUInt16(r);
         subtableCount = BigEndianReader.ReadUInt16(r);
         subtableOffsets = new int[subtableCount];
-        subtables = new CmapSubtable[subtableCount];
+        subtables = new LookupSubtable[subtableCount];
         for (int i = 0; i < subtableCount; i++)
         {
             subtableOffsets[i] = BigEndianReader.ReadUInt16(r);
@@ -50,8 +53,9 @@ internal class CmapTable
         }
     }
 
-    internal virtual CmapSubtable GetSubtable(int index)
+    internal virtual LookupSubtable GetSubtable(int index)
     {
         return subtables[index];
     }
+}
 }
