@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Tree.Entries;
 using Tree.Headers;
+using EndShapes;
 #endregion
 
 
@@ -110,6 +111,28 @@ internal class FontHelper
     }
     internal ArrayList FontDirectories = new ArrayList();
     internal string DefaultFontName = "Arial";
+
+    /// <summary>
+    /// The layout of the font for the movie's font entry: ascent, descent and leading, in the same
+    /// halved units as the glyph outlines and advances.
+    /// </summary>
+    internal FontLayout GetLayout()
+    {
+        return new FontLayout(this.Ascent, this.Descent, this.LineGap);
+    }
+    /// <summary>
+    /// The code page of the character codes the font entry stores. Glyphs are stored under their
+    /// UTF-16 characters, so this is Unicode (1200), unless the font has only a symbol map, whose
+    /// codes belong to the symbol code page (42).
+    /// </summary>
+    internal int GetCodePage()
+    {
+        if (this.LoadedFont != null && this.LoadedFont.IsSymbolFont)
+        {
+            return 42;
+        }
+        return 1200;
+    }
     #endregion
 
     // .ctor
@@ -268,8 +291,8 @@ internal class FontHelper
             {
 
                 // If a collection (.ttc) was chosen, a path for the "Bitstream CyberCJK" entry is
-                // tried instead.
-                if (Path.GetExtension(this.fontFilePath).Remove(0, 1).ToLower() == "ttc")
+                // tried instead. A path without extension (no font found yet) is no collection.
+                if (Path.GetExtension(this.fontFilePath).ToLower() == ".ttc")
                 {
                     fileName = this.FindFontFile("Bitstream CyberCJK");
                     if (!File.Exists(fileName))
@@ -703,15 +726,15 @@ internal class FontHelper
             {
                 // Y is negated because font outlines grow upward while the shape coordinates grow
                 // downward.
-                header.Entries[entryIndex] = new SectionEntry((int)((double)glyph.GetPoint(i).X * factor), (int)(-(int)((double)glyph.GetPoint(i).Y * factor)),
-                    glyph.GetPoint(i).OnCurve, false);
-                if (glyph.GetPoint(i).EndOfContour)
+                header.Entries[entryIndex] = new SectionEntry((int)((double)glyph.GetPoint(i).Size * factor), (int)(-(int)((double)glyph.GetPoint(i).Offset * factor)),
+                    glyph.GetPoint(i).IsEnabled, false);
+                if (glyph.GetPoint(i).IsCompressed)
                 {
                     // The closing entry is flagged true. In the drawing loop below that flag makes
                     // the pen move to the start of the next contour.
                     entryIndex++;
-                    header.Entries[entryIndex] = new SectionEntry((int)((double)glyph.GetPoint(contourStart).X * factor), -(int)(glyph.GetPoint(contourStart).Y * factor),
-                        glyph.GetPoint(contourStart).OnCurve, true);
+                    header.Entries[entryIndex] = new SectionEntry((int)((double)glyph.GetPoint(contourStart).Size * factor), -(int)(glyph.GetPoint(contourStart).Offset * factor),
+                        glyph.GetPoint(contourStart).IsEnabled, true);
                     contourStart = i + 1;
                 }
                 i++;
@@ -1486,6 +1509,23 @@ internal class FontHelper
             }
         }
         #endregion
+    }
+    #endregion
+    #region FontLayout
+    /// <summary>
+    /// Ascent, descent (as a positive distance) and leading of a font.
+    /// </summary>
+    internal struct FontLayout
+    {
+        internal readonly short Ascent;
+        internal readonly short Descent;
+        internal readonly short Leading;
+        internal FontLayout(short ascent, short descent, short leading)
+        {
+            this.Ascent = ascent;
+            this.Descent = descent;
+            this.Leading = leading;
+        }
     }
     #endregion
     #region DesignMetrics

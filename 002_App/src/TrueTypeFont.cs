@@ -170,6 +170,18 @@ internal class TrueTypeFont
 	}
 
 	/// <summary>
+	/// True for a symbol font: one with a Windows symbol map and no Unicode map.
+	/// </summary>
+	internal bool IsSymbolFont
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get
+		{
+			return unicodeMap == null && symbolMap != null;
+		}
+	}
+
+	/// <summary>
 	/// The glyph index of a character, 0 when the font has none. With symbol false the Unicode
 	/// map is used; with symbol true the symbol map, where a symbol font keeps its characters at
 	/// 0xF000 plus the character code.

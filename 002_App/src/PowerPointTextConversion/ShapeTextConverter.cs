@@ -138,11 +138,11 @@ namespace PowerPointTextConversion
         private void ConvertLine(PowerPoint.TextRange line, int paragraphIndex, int lineIndex, int lineNumber)
         {
             int bulletWidth = 0;
-            lineFont = FontHelper.FromTextRange(line);
+            lineFont = FontHelper.GetLargestFont(line);
             FontHelper.FontMetrics lineMetrics = new FontHelper.FontMetrics(lineFont);
             // The baseline starts in points as the line top plus ascent plus line gap. It becomes
             // twips below, where the top text margin is added.
-            baseline = (float)(line.BoundTop + (lineMetrics.GetAscent() + lineMetrics.GetLineGap()));
+            baseline = (float)(line.BoundTop + (lineMetrics.CellAscent + lineMetrics.ExternalLeading));
 
             // SpaceBefore is taken off on every line except the first line of the second and later
             // paragraphs.
@@ -153,9 +153,9 @@ namespace PowerPointTextConversion
 
             // When the line gap is at least the descent, the surplus is taken back off. For
             // example, gap 4 and descent 3 move the baseline up by 1.
-            if (lineMetrics.GetLineGap() >= lineMetrics.GetDescent())
+            if (lineMetrics.ExternalLeading >= lineMetrics.CellDescent)
             {
-                baseline -= lineMetrics.GetLineGap() - lineMetrics.GetDescent();
+                baseline -= lineMetrics.ExternalLeading - lineMetrics.CellDescent;
             }
 
             baseline = shape.TextFrame.MarginTop + NumericHelper.ToTwips(baseline);
@@ -244,7 +244,7 @@ namespace PowerPointTextConversion
                                 scaledBulletFont = new System.Drawing.Font(bulletFont.Name, bulletSize, bulletFont.Style);
 
                             FontHelper.FontMetrics bulletMetrics = new FontHelper.FontMetrics(scaledBulletFont);
-                            int bulletTop = (int)(baseline - (NumericHelper.ToTwips(bulletMetrics.GetAscent())));
+                            int bulletTop = (int)(baseline - (NumericHelper.ToTwips(bulletMetrics.CellAscent)));
                             // Twips are divided by 20 to get points, so 240 twips become 12 pt.
                             System.Drawing.Rectangle bulletRect = new System.Drawing.Rectangle(bulletLeft / 20, bulletTop / 20, bulletWidth / 20, (bulletHeight / 20));
 
@@ -277,10 +277,10 @@ namespace PowerPointTextConversion
                             float pictureScale;
                             // The scale fits the picture height to the bullet glyph height. For
                             // example, a 12 pt glyph and a 24 pt picture give 0.5.
-                            if (lineMetrics.GetLineGap() < lineMetrics.GetDescent())
-                                pictureScale = (pictureBulletMetrics.GetAscent() - pictureBulletMetrics.GetDescent()) / (float)pictureHeight;
+                            if (lineMetrics.ExternalLeading < lineMetrics.CellDescent)
+                                pictureScale = (pictureBulletMetrics.CellAscent - pictureBulletMetrics.CellDescent) / (float)pictureHeight;
                             else
-                                pictureScale = (pictureBulletMetrics.GetLineHeight() - pictureBulletMetrics.GetDescent() - pictureBulletMetrics.GetInternalLeading()) / (float)pictureHeight;
+                                pictureScale = (pictureBulletMetrics.Scale - pictureBulletMetrics.CellDescent - pictureBulletMetrics.InternalLeading) / (float)pictureHeight;
                                 
                             pictureTop -= System.Convert.ToInt32(pictureHeight * pictureScale);
 
@@ -425,7 +425,7 @@ namespace PowerPointTextConversion
             }
             else
             {
-                gdiFont = FontHelper.ToGdiFont(runFont);
+                gdiFont = FontHelper.CreateFont(runFont);
             }
 
             var fontName = gdiFont.Name;
@@ -495,12 +495,12 @@ namespace PowerPointTextConversion
                 || range.Font.Superscript == MsoTriState.msoTrue)
             {
                 FontHelper.FontMetrics runMetrics = new FontHelper.FontMetrics(
-                    FontHelper.ToGdiFont(range.Font));
+                    FontHelper.CreateFont(range.Font));
                 // BaselineOffset is a fraction of the font height, signed up or down. With ascent
                 // 10, descent 3 and offset +0.3, the text moves by (10 + 3) × 0.3 = 3.9 pt.
                 top -=
-                    NumericHelper.ToTwips((runMetrics.GetAscent() +
-                                            (runMetrics.GetDescent() * 
+                    NumericHelper.ToTwips((runMetrics.CellAscent +
+                                            (runMetrics.CellDescent * 
                                                 Math.Sign(range.Font.BaselineOffset))) *
                                             range.Font.BaselineOffset);
             }
@@ -533,7 +533,7 @@ namespace PowerPointTextConversion
 
             if (isRun)
             {
-                if (FontHelper.IsUnderline(font))
+                if (FontHelper.IsUnderlined(font))
                 {
                     html = string.Format("<u>{0}</u>", html);
                 }
@@ -545,13 +545,13 @@ namespace PowerPointTextConversion
 
 
             PowerPoint.ColorFormat textColor = color;
-            FontHelper.FontMetrics metrics = new FontHelper.FontMetrics(FontHelper.ToGdiFont(range.Font));
-            float baselineOffset = metrics.GetLineHeight() - metrics.GetInternalLeading();
+            FontHelper.FontMetrics metrics = new FontHelper.FontMetrics(FontHelper.CreateFont(range.Font));
+            float baselineOffset = metrics.Scale - metrics.InternalLeading;
             // For Calibri the descent is also taken off the offset, which moves the field down by
             // the descent.
             if (IsCalibriFont(range.Font))
             {
-                baselineOffset -= metrics.GetDescent();
+                baselineOffset -= metrics.CellDescent;
             }
 
             // Bullets are placed from their own computed top rather than the line baseline, so
@@ -680,7 +680,7 @@ namespace PowerPointTextConversion
                 {
                     foreach (char character in characters)
                     {
-                        GeometryBuilder glyph = fontHelper.CreateGlyph(character,
+                        GeometryBuilder glyph = fontHelper.DrawGlyph(character,
                                                                            Color.FromArgb(
                                                                                ColorHelper.
                                                                                    ToArgb(color.RGB)), false, 0, 0,
@@ -784,7 +784,7 @@ namespace PowerPointTextConversion
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsCalibriFont(PowerPoint.Font font)
         {
-            if (IsCalibriFont(FontHelper.ToGdiFont(font)))
+            if (IsCalibriFont(FontHelper.CreateFont(font)))
                 return true;
                 
             return false;
