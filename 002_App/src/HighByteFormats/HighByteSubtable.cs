@@ -3,11 +3,10 @@ namespace HighByteFormats
 using System.IO;
 using System.Runtime.CompilerServices;
 
-using DONvM7sbm33gkxbGdWa;
 using Tree.Binary;
 using wsMK5OrEIbPqYN6JE0C;
 
-internal class HighByteSubtable : k5iHpMrQsdcp4xgpsEa
+internal class HighByteSubtable : ContentRecord
 {
     private int subHeaderCount;
 
