@@ -699,7 +699,7 @@ namespace FenviTecSampleCSharpNS
             string filePath = Path.Combine(_generatedSwfDirectoryName, swfFilename + ".html");
             using (TextWriter writer = File.CreateText(filePath))
             {
-                writer.WriteLine(Html.GetSlidesHtmlSkeleton(swfFilename, format, frames));
+                writer.WriteLine(SlidesHtml.SlidesPageBuilder.Build(swfFilename, format, frames));
             }
         }
 

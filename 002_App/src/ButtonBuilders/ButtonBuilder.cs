@@ -8,7 +8,7 @@ using iWnFwQjALplhY0HN7br;
 using j6ijDNjxnyarhpxCYDG;
 using k9d2g8cgPdBkbKm2TJK;
 using kPu9ZXcXMJ1DbaV6HvX;
-using On7dHqNALx06s78cjXW;
+using App.Resources;
 using SlideAnimation;
 using Tree.Core;
 
@@ -29,11 +29,11 @@ namespace ButtonBuilders
 			this.buttons = new List<SlideObject>();
 			// Centres the artwork horizontally inside the outer width, e.g. outer 800 and artwork
 			// 300 give 400 - 150 = 250.
-			this.left = ButtonBuilder.CenterOffset(context.VRN6yN3Av().QBfxGkcA2().MA5AoGJ5Q().Width, ButtonArtwork.DVtXXZyNm().Width);
+			this.left = ButtonBuilder.CenterOffset(context.VRN6yN3Av().QBfxGkcA2().MA5AoGJ5Q().Width, ButtonArtwork.ControlPanel().Width);
 			this.nextLeft = this.left;
 			// Places the bar 10 pixels above the bottom edge, e.g. outer 600 and artwork 40 give
 			// 600 - 40 - 10 = 550.
-			this.top = ButtonBuilder.BottomOffset(context.VRN6yN3Av().QBfxGkcA2().MA5AoGJ5Q().Height, ButtonArtwork.DVtXXZyNm().Height);
+			this.top = ButtonBuilder.BottomOffset(context.VRN6yN3Av().QBfxGkcA2().MA5AoGJ5Q().Height, ButtonArtwork.ControlPanel().Height);
 			this.flag = flag;
 		}
 
@@ -89,8 +89,8 @@ namespace ButtonBuilders
 				this.background = new BitmapShape(
 					BitmapKind.NonSmoothedClipped,
 					this.context,
-					new Rectangle(this.left, this.top, ButtonArtwork.DVtXXZyNm().Width, ButtonArtwork.DVtXXZyNm().Height),
-					ButtonArtwork.DVtXXZyNm(),
+					new Rectangle(this.left, this.top, ButtonArtwork.ControlPanel().Width, ButtonArtwork.ControlPanel().Height),
+					ButtonArtwork.ControlPanel(),
 					this.flag);
 			}
 		}
@@ -103,10 +103,10 @@ namespace ButtonBuilders
 			this.upButton = new SlideObject(
 				ObjectKind.Button,
 				this.context,
-				ImageResizer.FitImage(ButtonArtwork.NInSdMvHl(), new Size((int)(ButtonArtwork.NInSdMvHl().Width * 0.5), (int)(ButtonArtwork.NInSdMvHl().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.sw(), new Size((int)(ButtonArtwork.sw().Width * 0.5), (int)(ButtonArtwork.sw().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.VckQVdGjK(), new Size((int)(ButtonArtwork.VckQVdGjK().Width * 0.5), (int)(ButtonArtwork.VckQVdGjK().Height * 0.5))),
-				this.NextLeft(ButtonArtwork.NInSdMvHl()),
+				ImageResizer.FitImage(ButtonArtwork.BackButtonUp(), new Size((int)(ButtonArtwork.BackButtonUp().Width * 0.5), (int)(ButtonArtwork.BackButtonUp().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.BackButtonOver(), new Size((int)(ButtonArtwork.BackButtonOver().Width * 0.5), (int)(ButtonArtwork.BackButtonOver().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.BackButtonDown(), new Size((int)(ButtonArtwork.BackButtonDown().Width * 0.5), (int)(ButtonArtwork.BackButtonDown().Height * 0.5))),
+				this.NextLeft(ButtonArtwork.BackButtonUp()),
 				this.top + 3,
 				this.flag);
 		}
@@ -126,10 +126,10 @@ namespace ButtonBuilders
 			this.overButton = new SlideObject(
 				ObjectKind.Button,
 				this.context,
-				ImageResizer.FitImage(ButtonArtwork.sz(), new Size((int)(ButtonArtwork.sz().Width * 0.5), (int)(ButtonArtwork.sz().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.sy(), new Size((int)(ButtonArtwork.sy().Width * 0.5), (int)(ButtonArtwork.sy().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.wVvRpgNya(), new Size((int)(ButtonArtwork.wVvRpgNya().Width * 0.5), (int)(ButtonArtwork.wVvRpgNya().Height * 0.5))),
-				this.NextLeft(ButtonArtwork.sz()),
+				ImageResizer.FitImage(ButtonArtwork.PauseButtonUp(), new Size((int)(ButtonArtwork.PauseButtonUp().Width * 0.5), (int)(ButtonArtwork.PauseButtonUp().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.PauseButtonOver(), new Size((int)(ButtonArtwork.PauseButtonOver().Width * 0.5), (int)(ButtonArtwork.PauseButtonOver().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.PauseButtonDown(), new Size((int)(ButtonArtwork.PauseButtonDown().Width * 0.5), (int)(ButtonArtwork.PauseButtonDown().Height * 0.5))),
+				this.NextLeft(ButtonArtwork.PauseButtonUp()),
 				this.top + 3,
 				this.flag);
 		}
@@ -147,10 +147,10 @@ namespace ButtonBuilders
 			this.downButton = new SlideObject(
 				ObjectKind.Button,
 				this.context,
-				ImageResizer.FitImage(ButtonArtwork.ta(), new Size((int)(ButtonArtwork.ta().Width * 0.5), (int)(ButtonArtwork.ta().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.tFU9Bmgbn(), new Size((int)(ButtonArtwork.tFU9Bmgbn().Width * 0.5), (int)(ButtonArtwork.tFU9Bmgbn().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.Vvncc6m9o(), new Size((int)(ButtonArtwork.Vvncc6m9o().Width * 0.5), (int)(ButtonArtwork.Vvncc6m9o().Height * 0.5))),
-				this.NextLeft(ButtonArtwork.ta()),
+				ImageResizer.FitImage(ButtonArtwork.PlayButtonUp(), new Size((int)(ButtonArtwork.PlayButtonUp().Width * 0.5), (int)(ButtonArtwork.PlayButtonUp().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.PlayButtonOver(), new Size((int)(ButtonArtwork.PlayButtonOver().Width * 0.5), (int)(ButtonArtwork.PlayButtonOver().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.PlayButtonDown(), new Size((int)(ButtonArtwork.PlayButtonDown().Width * 0.5), (int)(ButtonArtwork.PlayButtonDown().Height * 0.5))),
+				this.NextLeft(ButtonArtwork.PlayButtonUp()),
 				this.top + 3,
 				this.flag);
 		}
@@ -168,10 +168,10 @@ namespace ButtonBuilders
 			this.hitButton = new SlideObject(
 				ObjectKind.Button,
 				this.context,
-				ImageResizer.FitImage(ButtonArtwork.RawWttmt0(), new Size((int)(ButtonArtwork.RawWttmt0().Width * 0.5), (int)(ButtonArtwork.RawWttmt0().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.eNw2DDoDN(), new Size((int)(ButtonArtwork.eNw2DDoDN().Width * 0.5), (int)(ButtonArtwork.eNw2DDoDN().Height * 0.5))),
-				ImageResizer.FitImage(ButtonArtwork.bal050iZs(), new Size((int)(ButtonArtwork.bal050iZs().Width * 0.5), (int)(ButtonArtwork.bal050iZs().Height * 0.5))),
-				this.NextLeft(ButtonArtwork.RawWttmt0()),
+				ImageResizer.FitImage(ButtonArtwork.ForwardButtonUp(), new Size((int)(ButtonArtwork.ForwardButtonUp().Width * 0.5), (int)(ButtonArtwork.ForwardButtonUp().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.ForwardButtonOver(), new Size((int)(ButtonArtwork.ForwardButtonOver().Width * 0.5), (int)(ButtonArtwork.ForwardButtonOver().Height * 0.5))),
+				ImageResizer.FitImage(ButtonArtwork.ForwardButtonDown(), new Size((int)(ButtonArtwork.ForwardButtonDown().Width * 0.5), (int)(ButtonArtwork.ForwardButtonDown().Height * 0.5))),
+				this.NextLeft(ButtonArtwork.ForwardButtonUp()),
 				this.top + 3,
 				this.flag);
 		}

@@ -47,7 +47,7 @@ namespace FenviTecSampleCSharpNS
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = On7dHqNALx06s78cjXW.ButtonArtwork.sx();
+            this.pictureBox1.Image = App.Resources.ButtonArtwork.Logo();
             this.pictureBox1.Location = new System.Drawing.Point(1, 1);
             this.pictureBox1.Margin = new System.Windows.Forms.Padding(0);
             this.pictureBox1.Name = "pictureBox1";

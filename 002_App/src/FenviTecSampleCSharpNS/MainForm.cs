@@ -15,6 +15,7 @@ namespace FenviTecSampleCSharpNS
 	using NorvoLix.Utils;
 	using NorvoLix.Converters;
 	using norvolix.Licensing;
+	using App.Resources;
 
 	/// <summary>
 	/// Main window. It collects the conversion options, runs SWF or EXE conversion on a worker
@@ -1097,7 +1098,7 @@ namespace FenviTecSampleCSharpNS
 			// logoPictureBox
 			//
 			this.logoPictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.logoPictureBox.Image = (System.Drawing.Image)ButtonArtwork.CollapsedLogo();
+			this.logoPictureBox.Image = (System.Drawing.Image)ButtonArtwork.Interface2Mini();
 			this.logoPictureBox.Location = new System.Drawing.Point(0, 0);
 			this.logoPictureBox.Name = "LeftSideLogoPicture";
 			this.logoPictureBox.Size = new System.Drawing.Size(82, 92);
@@ -1993,7 +1994,7 @@ namespace FenviTecSampleCSharpNS
 				this.btnMoreOptions.FlatStyle = FlatStyle.Standard;
 				this.btnMoreOptions.Text = "Less";
 
-				this.logoPictureBox.Image = (System.Drawing.Image)ButtonArtwork.ExpandedLogo();
+				this.logoPictureBox.Image = (System.Drawing.Image)ButtonArtwork.Interface2();
 
 				this.logoPictureBox.Width = this.actionComboBox.Location.X - 1;
 				// When expanded, the logo is stretched down to the bottom of the tab control.
@@ -2006,7 +2007,7 @@ namespace FenviTecSampleCSharpNS
 				this.btnMoreOptions.Text = "More Options";
 
 				this.optionsTabControl.Visible = false;
-				this.logoPictureBox.Image = (System.Drawing.Image)ButtonArtwork.CollapsedLogo();
+				this.logoPictureBox.Image = (System.Drawing.Image)ButtonArtwork.Interface2Mini();
 				// Collapsing removes the tab control's height from the form. The form also
 				// auto-sizes with GrowAndShrink.
 				this.Height = this.Height - this.optionsTabControl.Size.Height;

@@ -38,7 +38,7 @@ public class Program
         //		- Show the activation form to get a trial license
         //		- Show the MainForm with the activation result
         // Otherwise show the MainForm with the available license.
-        ProductActivation pActivation = new ProductActivation();
+        Registration pActivation = new Registration();
 
         // For Demo, the main form gets the name of the activation result, not the license that was
         // found.

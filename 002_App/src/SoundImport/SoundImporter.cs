@@ -114,10 +114,10 @@ namespace SoundImport
                 {
                     switch ( __Associated.Type )
                     {
-                        case (int)NorvoLix.Converters.Utilities.Sound.AudioProperties.AudioType.Stereo:
+                        case (int)NorvoLix.Converters.OutputAudioType.Stereo:
                             Stream.fr1QHDi6e(1);					//0=Mono, 1=Stereo
                             break;
-                        case (int)NorvoLix.Converters.Utilities.Sound.AudioProperties.AudioType.Mono:
+                        case (int)NorvoLix.Converters.OutputAudioType.Mono:
                             Stream.fr1QHDi6e(0);					//0=Mono, 1=Stereo
                             break;
                     }

@@ -221,5 +221,25 @@ namespace App.Resources
 			object obj = ButtonArtwork.ResourceManager.GetObject("playbuttonup", resourceCulture);
 			return ((System.Drawing.Bitmap)(obj));
 		}
+		
+		/// <summary>
+		///   The trial watermark drawn on thumbnails in Demo mode (resource "watermark").
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static System.Drawing.Bitmap GetWatermark()
+		{
+			object obj = ButtonArtwork.ResourceManager.GetObject("watermark", resourceCulture);
+			return ((System.Drawing.Bitmap)(obj));
+		}
+		
+		/// <summary>
+		///   The trial badge placed on each slide of a movie in Demo mode (resource "trialimage").
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static System.Drawing.Bitmap GetTrialImage()
+		{
+			object obj = ButtonArtwork.ResourceManager.GetObject("trialimage", resourceCulture);
+			return ((System.Drawing.Bitmap)(obj));
+		}
 	}
 }

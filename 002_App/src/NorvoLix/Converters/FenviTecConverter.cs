@@ -8,11 +8,13 @@ namespace NorvoLix.Converters
 	using System.Threading;
 	using System.Windows.Forms;
 	using System.Xml;
+	using global::NorvoLix.Converters.Utilities;
 	using global::NorvoLix.Converters.Utilities.Sound;
 	using global::NorvoLix.Interfaces;
 	using global::norvolix.Licensing;
 	using global::NorvoLix.Utils;
 	using global::ImageProcessing;
+	using global::App.Resources;
 	using global::SlideAnimation;
 	using global::SlideExport;
 	using global::Tree.Core;
@@ -560,7 +562,7 @@ namespace NorvoLix.Converters
 					{
 						try
 						{
-							application = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(Type.GetTypeFromProgID("PowerPoint.Application"));
+							application = (Microsoft.Office.Interop.PowerPoint.Application)Microsoft.VisualBasic.Interaction.CreateObject("PowerPoint.Application");
 						}
 						catch (System.Exception ex)
 						{

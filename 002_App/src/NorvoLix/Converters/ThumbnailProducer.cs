@@ -9,6 +9,8 @@ using System.IO;
 using norvolix.Licensing;
 using System.Drawing;
 using ImageProcessing;
+using App.Resources;
+using NorvoLix.Converters.Utilities;
 
 namespace NorvoLix.Converters
 {
@@ -557,7 +559,7 @@ namespace NorvoLix.Converters
                 // becomes a PowerPointSupportFileExtException carrying only the file extension.
                 // That includes a missing PowerPoint, a file that won't open, and the range error
                 // thrown below.
-                Microsoft.Office.Interop.PowerPoint.Application _AppPPT = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(Type.GetTypeFromProgID("PowerPoint.Application"));
+                Microsoft.Office.Interop.PowerPoint.Application _AppPPT = (Microsoft.Office.Interop.PowerPoint.Application)Microsoft.VisualBasic.Interaction.CreateObject("PowerPoint.Application");
 
                 // The Open arguments are ReadOnly, Untitled and WithWindow, all false. The file
                 // opens for writing and shows no window.
@@ -713,7 +715,7 @@ namespace NorvoLix.Converters
             {
                 // Same startup as Produce, but there is no upper-bound check. An end index past
                 // the last slide simply selects fewer slides.
-                Microsoft.Office.Interop.PowerPoint.Application _AppPPT = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(Type.GetTypeFromProgID("PowerPoint.Application"));
+                Microsoft.Office.Interop.PowerPoint.Application _AppPPT = (Microsoft.Office.Interop.PowerPoint.Application)Microsoft.VisualBasic.Interaction.CreateObject("PowerPoint.Application");
                 SetPresentation(_AppPPT.Presentations.Open(PresentationPath, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoFalse));
             }
             catch { throw new PowerPointSupportFileExtException(Path.GetExtension(PresentationPath)); }

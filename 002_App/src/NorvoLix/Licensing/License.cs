@@ -7,7 +7,7 @@ namespace norvolix.Licensing
 	using System.Text;
 	using System.Windows.Forms;
 
-	public class License
+	public partial class License
 	{
 		private static string LicenseFolder = "\\RALVOTRA\\FENVITEC\\";
 
@@ -239,7 +239,9 @@ namespace norvolix.Licensing
 		{
 			Demo,
 			SingleUser,
-			MultiUser
+			MultiUser,
+			Soft,
+			Full
 		}
 	}
 }

@@ -143,10 +143,10 @@ namespace norvolix.Licensing
 			}
 			else
 			{
-				License.Remove();
 				this.ActivationResult = License.VerifyLicenseData(this.txtBoxUser.Text, this.txtBoxKey.Text);
-				if (this.ActivationResult != License.LicenseType.None)
+				if (this.ActivationResult != License.LicenseType.Demo)
 				{
+					License.Remove();
 					License.WriteLicenseFile(this.txtBoxUser.Text, this.txtBoxKey.Text);
 				}
 				else

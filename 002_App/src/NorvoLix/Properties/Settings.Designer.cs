@@ -43,5 +43,21 @@ namespace NorvoLix.Properties
 				return ((string)(this["SwfFilename"]));
 			}
 		}
+		[global::System.Configuration.ApplicationScopedSettingAttribute, global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Configuration.DefaultSettingValueAttribute("localhost")]
+		public string TimeServerHost
+		{
+			get
+			{
+				return ((string)(this["TimeServerHost"]));
+			}
+		}
+		[global::System.Configuration.ApplicationScopedSettingAttribute, global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Configuration.DefaultSettingValueAttribute("13")]
+		public int TimeServerPort
+		{
+			get
+			{
+				return ((int)(this["TimeServerPort"]));
+			}
+		}
 	}
 }

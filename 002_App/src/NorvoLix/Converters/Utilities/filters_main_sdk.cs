@@ -1,37 +1,5 @@
 using System;
 
-namespace NorvoLix.Converters.Utilities
-{
-    /// <summary>
-    /// Cancelable change notification that carries the value before and after the change, so a
-    /// handler can inspect both and set Cancel.
-    /// </summary>
-    class CancelEventArgsT<T> : System.ComponentModel.CancelEventArgs
-    {
-        public T OldValue;
-        public T NewValue;
-
-        public CancelEventArgsT(T oldValue, T newValue)
-        {
-            this.OldValue = oldValue;
-            this.NewValue = newValue;
-        }
-    }
-
-    /// <summary>
-    /// Event data that carries a single typed value.
-    /// </summary>
-    class EventArgsT<T> : EventArgs
-    {
-        public T Value;
-
-        public EventArgsT(T value)
-        {
-            this.Value = value;
-        }
-    }
-}
-
 namespace NorvoLix.Converters.Effects
 {
     using System;

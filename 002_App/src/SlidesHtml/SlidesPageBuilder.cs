@@ -3,12 +3,12 @@ using System.Text;
 using System.Reflection;
 using System.IO;
 
-namespace FenviTecSampleCSharpNS
+namespace SlidesHtml
 {
     /// <summary>
     /// 建立Html的一些實作。
     /// </summary>
-    static class Html
+    public static class SlidesPageBuilder
     {
         #region load html text
         private const string HtmlSkeletonResourceName = "FenviTecSampleCSharpNS.Skeleton.txt";
@@ -16,7 +16,7 @@ namespace FenviTecSampleCSharpNS
         private static readonly string HtmlSkeleton;
         private static readonly string SlidesHtmlSkeleton;
 
-        static Html()
+        static SlidesPageBuilder()
         {
             // Start both templates empty so that, if loading throws below, every later Replace
             // runs on an empty string and returns an empty page.
@@ -55,7 +55,7 @@ namespace FenviTecSampleCSharpNS
             return HtmlSkeleton.Replace("{$swfFilename}", swfFilename);
         }
 
-        internal static string GetSlidesHtmlSkeleton(string swfFilename, string format, int[] slideFrames)
+        public static string Build(string swfFilename, string format, int[] slideFrames)
         {
             return SlidesHtmlSkeleton
                 .Replace("{$swfFilename}", swfFilename)
