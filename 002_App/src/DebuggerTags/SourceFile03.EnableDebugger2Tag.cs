@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using BitIO;
-using d3aAFWU1ap5kUBCNxaH;
+using BinaryIO;
 using Hashing;
 using qhCZq8dRV7AYovMq0a;
 using r;
@@ -54,8 +54,8 @@ namespace DebuggerTags
 		{
 			TagWriter header = new TagWriter();
 			header.rM8Nd2UCf(reader);
-			// Skips the leading reserved byte before the password.
-			reader.ReadByte();
+			// Skips the reserved UI16 written before the password.
+			reader.ReadUInt16();
 			// The computed length is thrown away; ReadString decides how much to read.
 			Convert.ToInt32(header.UNrxDuQFX() - 1u);
 			this.password = reader.ReadString();
@@ -64,12 +64,12 @@ namespace DebuggerTags
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int GetDataLength()
 		{
-			// The 2 counts the reserved ushort written ahead of the password. This is the string's
-			// Length, not its encoded byte count.
+			// The 2 counts the reserved ushort written ahead of the password, the 1 its zero
+			// terminator. This is the string's Length, not its encoded byte count.
 			int num = 2;
 			if (this.password != null)
 			{
-				num += this.Password.Length;
+				num += this.Password.Length + 1;
 			}
 			return num;
 		}

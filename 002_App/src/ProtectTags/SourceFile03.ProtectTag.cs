@@ -2,7 +2,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using BitIO;
-using d3aAFWU1ap5kUBCNxaH;
+using BinaryIO;
 using qhCZq8dRV7AYovMq0a;
 using r;
 
