@@ -26,7 +26,7 @@ namespace GradientModel
         #region Methods
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Read(BitIO.BinaryDataReader reader, SerializationContext context)
+        internal void Read(BitIO.BinaryDataReader reader, lp4SNVxX9bHNZ6vBwLH.SerializationContext context)
         {
             // The binary form puts a one-byte count before the records, so at most 255 are read.
             byte byte_count = reader.ReadByte();

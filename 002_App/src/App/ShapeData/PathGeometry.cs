@@ -101,11 +101,11 @@ namespace App.ShapeData
                 bits += endRecord.GetBitCount(bits);
             }
 
-            return Convert.ToInt32(Math.Ceiling(bits / 8.0));
+            return Convert.ToInt32(System.Math.Ceiling(bits / 8.0));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void Write(d3aAFWU1ap5kUBCNxaH.BinaryDataWriter writer)
+        internal void Write(BinaryIO.BinaryDataWriter writer)
         {
             writer.AlignToByte();
             // Writes the counts from ColorTransform, not the values seen by Read.

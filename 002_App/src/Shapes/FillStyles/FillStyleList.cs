@@ -5,10 +5,12 @@ namespace Shapes.FillStyles
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Xml;
+    using BinaryIO;
+    using BitIO;
     
     
     [DefaultMember("Item")]
-    internal class FillStyleList : System.Collections.CollectionBase, IXmlWritable
+    internal class FillStyleList : System.Collections.CollectionBase, XmlPersistence.IXmlPersistable
     {
         
         internal FillStyleList()
@@ -44,7 +46,7 @@ namespace Shapes.FillStyles
             return null;
         }
         
-        internal void ReadFillStyles(DataReader reader)
+        internal void ReadFillStyles(BinaryDataReader reader)
         {
             uint count;
             byte shortCount;
@@ -65,7 +67,7 @@ namespace Shapes.FillStyles
             {
                 for (index = 0; (index < count); index = (index + 1))
                 {
-                    fillStyleType = reader.ReadUI8();
+                    fillStyleType = reader.ReadByte();
                     fillStyle = this.CreateFillStyle(fillStyleType);
                     if ((fillStyle != null))
                     {
