@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using eScVokHv9yTwtH19ukB;
 using lp4SNVxX9bHNZ6vBwLH;
-using m5Nblcx1yWtsr5ry5C7;
+using NorvoLix.Converters.Characters;
 using vcuaMGUgnJaZHa49hVZ;
 
 
@@ -11,14 +11,14 @@ namespace ShapeTags
 	/// <summary>
 	/// Shape record of kind 3; both constructors set the same context, kind and type code.
 	/// </summary>
-	internal class DefineShape3Tag : ShapeTag
+	internal class DefineShape3Tag : ShapeCharacter
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal DefineShape3Tag()
 		{
-			this.vygg278on = SerializationContext.Shape3;
+			this.colorTransform = SerializationContext.Shape3;
 			// Shape kind number passed on to the base shape handling.
-			this.jI9kPYqZn = 3;
+			this.opacity = 3;
 			// Record type code for this shape kind.
 			this.lf = 32;
 		}
@@ -26,8 +26,8 @@ namespace ShapeTags
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal DefineShape3Tag(ushort characterId, NodeComparer comparer, ColorTransform colorTransform) : base(characterId, comparer, colorTransform)
 		{
-			this.vygg278on = SerializationContext.Shape3;
-			this.jI9kPYqZn = 3;
+			this.colorTransform = SerializationContext.Shape3;
+			this.opacity = 3;
 			this.lf = 32;
 		}
 

@@ -5,13 +5,13 @@ namespace NorvoLix.Converters.Characters
 {
     //抽象类
     //id Rect shape
-    internal abstract class ShapeCharacter : m.ExportBase, Qp9tqtoG2sXtZc8JQGq.ICharacterDefinition
+    internal abstract class ShapeCharacter : qhCZq8dRV7AYovMq0a.DefineFontTag, CharacterRefs.ICharacterIdentity
     {
         protected ushort characterId;
-        protected av.Bounds bounds;
-        protected WGLsoAXWUGjG7vAQhWp.ShapeDefinition shapeData;
+        protected vcuaMGUgnJaZHa49hVZ.NodeComparer bounds;
+        protected eScVokHv9yTwtH19ukB.ColorTransform shapeData;
 
-        protected RWaKa2BP9MxosQG2Y30.ColorTransform colorTransform;
+        protected lp4SNVxX9bHNZ6vBwLH.SerializationContext colorTransform;
         protected byte opacity;
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace NorvoLix.Converters.Characters
             this.Initialize();
         }
 
-        protected ShapeCharacter(ushort shapeId, av.Bounds rect, WGLsoAXWUGjG7vAQhWp.ShapeDefinition shape)
+        protected ShapeCharacter(ushort shapeId, vcuaMGUgnJaZHa49hVZ.NodeComparer rect, eScVokHv9yTwtH19ukB.ColorTransform shape)
         {
             this.Initialize();
 
@@ -34,8 +34,8 @@ namespace NorvoLix.Converters.Characters
 
         private void Initialize()
         {
-            this.bounds = new av.Bounds();
-            this.shapeData = new WGLsoAXWUGjG7vAQhWp.ShapeDefinition();
+            this.bounds = new vcuaMGUgnJaZHa49hVZ.NodeComparer();
+            this.shapeData = new eScVokHv9yTwtH19ukB.ColorTransform();
         }
 
         public ushort CharacterId
@@ -51,22 +51,22 @@ namespace NorvoLix.Converters.Characters
             }
         }
 
-        internal av.Bounds GetBounds()
+        internal vcuaMGUgnJaZHa49hVZ.NodeComparer GetBounds()
         {
             return this.bounds;
         }
 
-        internal void SetBounds(av.Bounds c)
+        internal void SetBounds(vcuaMGUgnJaZHa49hVZ.NodeComparer c)
         {
             this.bounds = c;
         }
 
-        internal WGLsoAXWUGjG7vAQhWp.ShapeDefinition GetShapeData()
+        internal eScVokHv9yTwtH19ukB.ColorTransform GetShapeData()
         {
             return this.shapeData;
         }
 
-        internal void SetShapeData(WGLsoAXWUGjG7vAQhWp.ShapeDefinition c)
+        internal void SetShapeData(eScVokHv9yTwtH19ukB.ColorTransform c)
         {
             this.shapeData = c;
         }
@@ -84,15 +84,15 @@ namespace NorvoLix.Converters.Characters
             }
             else
             {
-                return new wF5Zm9p3ynhXtnK4B91.ShapeTag();
+                return new ShapeTags.DefineShape3Tag();
             }
         }
 
-        internal override void ReadData(byte format, BgK5djXYPkBISXSToiS.DataReader i)
+        internal override void ReadData(byte format, BitIO.BinaryDataReader i)
         {
-            ie86LMozCsQZDMvZiAi.SwfDataWriter header = new ie86LMozCsQZDMvZiAi.SwfDataWriter();
+            r.TagWriter header = new r.TagWriter();
             
-            header.tQp2FZlGQ(i);
+            header.rM8Nd2UCf(i);
 
             this.characterId = i.ReadUInt16();
             // Order must match UpdateData: id, then bounds, then shape data.
@@ -129,21 +129,21 @@ namespace NorvoLix.Converters.Characters
             }
 
             MemoryStream os = new MemoryStream();
-            ylTBNlXIn3XLgMoSEnH.BinaryDataWriter bw = new ylTBNlXIn3XLgMoSEnH.BinaryDataWriter(os);
+            BinaryIO.BinaryDataWriter bw = new BinaryIO.BinaryDataWriter(os);
             // The header is sized from GetDataSize, so that method must count every field written
             // below.
-            ie86LMozCsQZDMvZiAi.SwfDataWriter rtProductInfo = new ie86LMozCsQZDMvZiAi.SwfDataWriter(base.tQp2FZlGQ(), this.GetDataSize(), true);
+            r.TagWriter rtProductInfo = new r.TagWriter(base.lg(), this.GetDataSize(), true);
             
-            rtProductInfo.agi(bw);
+            rtProductInfo.eUyfPxISj(bw);
 
             bw.Write(this.characterId);
             this.bounds.CYceF4wgT(bw);
             this.shapeData.CYceF4wgT(bw);
 
             bw.Flush();
-            m.ExportBase.Ip7cwIMdi(os, bw, rtProductInfo);
-            // The finished tag bytes replace the stored tn buffer.
-            base.tn = os.ToArray();
+            qhCZq8dRV7AYovMq0a.DefineFontTag.WriteTagEnd(os, bw, rtProductInfo);
+            // The finished tag bytes replace the stored le buffer.
+            base.le = os.ToArray();
         }
 
         public override void Serialize(XmlWriter xw)
