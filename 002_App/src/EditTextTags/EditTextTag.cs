@@ -1,29 +1,29 @@
 using System;
-using av;
-using BgK5djXYPkBISXSToiS;
-using m;
+using vcuaMGUgnJaZHa49hVZ;
+using BitIO;
+using qhCZq8dRV7AYovMq0a;
 using sN6ILhXOQETuZ0xK8YS;
-using ylTBNlXIn3XLgMoSEnH;
-using ie86LMozCsQZDMvZiAi;
-using Qp9tqtoG2sXtZc8JQGq;
+using BinaryIO;
+using r;
+using CharacterRefs;
 
 namespace EditTextTags
 {
     class EditTextTag
-        : ExportBase, ICharacterDefinition
+        : DefineFontTag, ICharacterIdentity
     {
         private ushort characterId;
-        private Bounds bounds;
+        private NodeComparer bounds;
 
 
         // control flags
+        private Boolean wordWrap;
         private Boolean multiline;
         private Boolean password;
         private Boolean readOnly;
         private Boolean autoSize;
-        private Boolean selectable;
+        private Boolean noSelect;
         private Boolean border;
-        private Boolean autoKern;
         private Boolean html;
         private Boolean useOutlines;
 
@@ -32,7 +32,7 @@ namespace EditTextTags
         ushort fontHeight;
 
 
-        ZhlP56XPu36TsMZUBoE.Kk5yPXXr4k5Q13W4ZRk textColor; // optional
+        rjJaJMAc3JMGa8Efmvi.ArgbColor textColor; // optional
         ushort maxLength; // optional
         byte alignment; // optional
         ushort leftMargin; // optional
@@ -51,7 +51,7 @@ namespace EditTextTags
 
         protected void InitFields()
         {
-            to = 37;
+            lf = 37;
             variableName = string.Empty;
         } // InitFields
 
@@ -150,22 +150,22 @@ namespace EditTextTags
         /// <summary>
         /// 矩形座標
         /// </summary>
-        internal Bounds GetMatrix()
+        internal NodeComparer GetMatrix()
         {
             return bounds;
         }
 
-        internal void SetBounds( Bounds c )
+        internal void SetBounds( NodeComparer c )
         {
             bounds = c;
         }
 
-        internal ZhlP56XPu36TsMZUBoE.Kk5yPXXr4k5Q13W4ZRk GetTextColor()
+        internal rjJaJMAc3JMGa8Efmvi.ArgbColor GetTextColor()
         {
             return textColor;
         }
 
-        internal void SetTextColor( ZhlP56XPu36TsMZUBoE.Kk5yPXXr4k5Q13W4ZRk c )
+        internal void SetTextColor( rjJaJMAc3JMGa8Efmvi.ArgbColor c )
         {
             textColor = c;
         }
@@ -193,6 +193,16 @@ namespace EditTextTags
         } // characterId
 
         // control flags
+
+        internal Boolean IsWordWrap()
+        {
+            return wordWrap;
+        }
+
+        internal void SetWordWrap( Boolean c )
+        {
+            wordWrap = c;
+        }
 
         internal Boolean IsMultiline()
         {
@@ -234,14 +244,14 @@ namespace EditTextTags
             autoSize = c;
         }
 
-        internal Boolean IsSelectable()
+        internal Boolean IsNoSelect()
         {
-            return selectable;
+            return noSelect;
         }
 
-        internal void SetSelectable( Boolean c )
+        internal void SetNoSelect( Boolean c )
         {
-            selectable = c;
+            noSelect = c;
         }
 
         internal Boolean IsBorder()
@@ -252,16 +262,6 @@ namespace EditTextTags
         internal void SetBorder( Boolean c )
         {
             border = c;
-        }
-
-        internal Boolean IsAutoKern()
-        {
-            return autoKern;
-        }
-
-        internal void SetAutoKern( Boolean c )
-        {
-            autoKern = c;
         }
 
         internal Boolean IsHtml()
@@ -315,12 +315,12 @@ namespace EditTextTags
 
         #endregion
 
-        internal override void ReadData( byte ver, DataReader sr )
+        internal override void ReadData( byte ver, BinaryDataReader sr )
         {
-            SwfDataWriter sti = new SwfDataWriter();
-            sti.tQp2FZlGQ( sr );
+            TagWriter sti = new TagWriter();
+            sti.rM8Nd2UCf( sr );
             characterId = sr.ReadUInt16();
-            bounds = new Bounds();
+            bounds = new NodeComparer();
             bounds.Ip7cwIMdi( sr );
 
             System.Collections.BitArray flags;
@@ -328,19 +328,19 @@ namespace EditTextTags
 
             flags = j8n3vvXf5mgqpxyayRS.auo( new byte[] { sr.ReadByte() } );
             hasText = flags.Get( 0 );
-            multiline = flags.Get( 1 );
-            password = flags.Get( 2 );
-            readOnly = flags.Get( 3 );
-            autoSize = flags.Get( 4 );
+            wordWrap = flags.Get( 1 );
+            multiline = flags.Get( 2 );
+            password = flags.Get( 3 );
+            readOnly = flags.Get( 4 );
             hasTextColor = flags.Get( 5 );
             hasMaxLength = flags.Get( 6 );
             hasFont = flags.Get( 7 );
 
             flags = j8n3vvXf5mgqpxyayRS.auo( new byte[] { sr.ReadByte() } );
-            selectable = flags.Get( 1 );
+            autoSize = flags.Get( 1 );
             hasLayout = flags.Get( 2 );
-            border = flags.Get( 3 );
-            autoKern = flags.Get( 4 );
+            noSelect = flags.Get( 3 );
+            border = flags.Get( 4 );
             html = flags.Get( 6 );
             useOutlines = flags.Get( 7 );
 
@@ -351,7 +351,7 @@ namespace EditTextTags
             }
             if ( hasTextColor )
             {
-                textColor = new ZhlP56XPu36TsMZUBoE.Kk5yPXXr4k5Q13W4ZRk();
+                textColor = new rjJaJMAc3JMGa8Efmvi.ArgbColor();
                 textColor.ReadData( sr );
             }
             if ( hasMaxLength )
@@ -389,7 +389,7 @@ namespace EditTextTags
             }
             if ( HasTextColor() )
             {
-                bytes += textColor.nAvQdTRKXo();
+                bytes += textColor.GetSize();
             }
             if ( HasMaxLength() )
             {
@@ -417,52 +417,52 @@ namespace EditTextTags
             }
 
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
-            BinaryDataWriter bw = new BinaryDataWriter( ms );
+            BinaryDataWriter bw = new BinaryDataWriter( ms, swfVersion );
 
-            SwfDataWriter sti = new SwfDataWriter( base.tQp2FZlGQ(), GetLength() );
+            TagWriter sti = new TagWriter( base.lg(), GetLength() );
             sti.CDOOjmOVV = true;
-            sti.agi( bw );
+            sti.eUyfPxISj( bw );
 
             bw.Write( characterId );
             bounds.CYceF4wgT( bw );
 
             // flags
-            bw.Ip7cwIMdi();
+            bw.AlignToByte();
             if ( initialText != null && initialText.Length > 0 )
             {
-                bw.nF7mO5KJa( true );
+                bw.WriteBit( true );
             }
             else
             {
-                bw.nF7mO5KJa( false );
+                bw.WriteBit( false );
             }
-            bw.nF7mO5KJa( multiline );
+            bw.WriteBit( wordWrap );
 
-            bw.nF7mO5KJa( password );
-            bw.nF7mO5KJa( readOnly );
-            bw.nF7mO5KJa( autoSize );
+            bw.WriteBit( multiline );
+            bw.WriteBit( password );
+            bw.WriteBit( readOnly );
             if ( textColor != null )
             {
-                bw.nF7mO5KJa( true );
+                bw.WriteBit( true );
             }
             else
             {
-                bw.nF7mO5KJa( false );
+                bw.WriteBit( false );
             }
-            bw.nF7mO5KJa( HasMaxLength() );
-            bw.nF7mO5KJa( HasFont() );
+            bw.WriteBit( HasMaxLength() );
+            bw.WriteBit( HasFont() );
 
-            bw.Ip7cwIMdi();
-            bw.nF7mO5KJa( false );
+            bw.AlignToByte();
+            bw.WriteBit( false );
 
-            bw.nF7mO5KJa( selectable );
-            bw.nF7mO5KJa( HasLayout() );
-            bw.nF7mO5KJa( border );
-            bw.nF7mO5KJa( autoKern );
-            bw.nF7mO5KJa( false );
+            bw.WriteBit( autoSize );
+            bw.WriteBit( HasLayout() );
+            bw.WriteBit( noSelect );
+            bw.WriteBit( border );
+            bw.WriteBit( false );
 
-            bw.nF7mO5KJa( html );
-            bw.nF7mO5KJa( useOutlines );
+            bw.WriteBit( html );
+            bw.WriteBit( useOutlines );
 
             // optional data
             if ( HasFont() )
@@ -473,7 +473,7 @@ namespace EditTextTags
 
             if ( HasTextColor() )
             {
-                textColor.d8pQ56ph1D( bw );
+                textColor.WriteData( bw );
             }
 
             if ( HasMaxLength() )
@@ -490,20 +490,20 @@ namespace EditTextTags
                 bw.Write( leading );
             }
 
-            bw.bdf( variableName );
+            bw.Write( variableName );
 
             if ( HasInitialText() )
             {
-                bw.CDOOjmOVV( initialText );
+                bw.Write( initialText );
             }
 
             bw.Flush();
 
             // do the actual writing
-            ExportBase.Ip7cwIMdi( ms, bw, sti );
+            DefineFontTag.WriteTagEnd( ms, bw, sti );
 
             // save our tag data
-            tn = ms.ToArray();
+            le = ms.ToArray();
         } // UpdateData
 
         public override void Serialize( System.Xml.XmlWriter writer )
@@ -513,16 +513,16 @@ namespace EditTextTags
 
             bounds.Serialize( writer );
 
-            writer.WriteElementString( StringDecoder.le( "VwBvAHIAZABXAHIAYQBwAA==" ), multiline.ToString() );
-            writer.WriteElementString( StringDecoder.le( "" ), password.ToString() );
-            writer.WriteElementString( StringDecoder.le( "UABhAHMAcwB3AG8AcgBkAA==" ), readOnly.ToString() );
-            writer.WriteElementString( StringDecoder.le( "UgBlAGEAZABPAG4AbAB5AA==" ), autoSize.ToString() );
+            writer.WriteElementString( StringDecoder.le( "VwBvAHIAZABXAHIAYQBwAA==" ), wordWrap.ToString() );
+            writer.WriteElementString( StringDecoder.le( "" ), multiline.ToString() );
+            writer.WriteElementString( StringDecoder.le( "UABhAHMAcwB3AG8AcgBkAA==" ), password.ToString() );
+            writer.WriteElementString( StringDecoder.le( "UgBlAGEAZABPAG4AbAB5AA==" ), readOnly.ToString() );
             writer.WriteElementString( StringDecoder.le( "" ), HasMaxLength().ToString() );
             writer.WriteElementString( StringDecoder.le( "" ), HasFont().ToString() );
-            writer.WriteElementString( StringDecoder.le( "QQB1AHQAbwBTAGkAegBlAA==" ), selectable.ToString() );
+            writer.WriteElementString( StringDecoder.le( "QQB1AHQAbwBTAGkAegBlAA==" ), autoSize.ToString() );
             writer.WriteElementString( StringDecoder.le( "" ), HasLayout().ToString() );
+            writer.WriteElementString( StringDecoder.le( "" ), noSelect.ToString() );
             writer.WriteElementString( StringDecoder.le( "" ), border.ToString() );
-            writer.WriteElementString( StringDecoder.le( "" ), autoKern.ToString() );
             writer.WriteElementString( StringDecoder.le( "SAB0AG0AbAA=" ), html.ToString() );
             writer.WriteElementString( StringDecoder.le( "" ), useOutlines.ToString() );
 
