@@ -1,9 +1,9 @@
 using Bytecode;
-using OpCodes;
+using arisMvrAjO6BaP4wTdI;
 
 class AddInstruction : Instruction
 {
-    internal AddInstruction() : base(NodeKind.Add2) { }
+    internal AddInstruction() : base(EffectKind.Add2) { }
 
     /// <summary>
     /// Two values in, one result out, so stack depth falls by one.

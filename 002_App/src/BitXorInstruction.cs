@@ -1,9 +1,9 @@
 using Bytecode;
-using OpCodes;
+using arisMvrAjO6BaP4wTdI;
 
 class BitXorInstruction : Instruction
 {
-    internal BitXorInstruction() : base(NodeKind.BitXor) { }
+    internal BitXorInstruction() : base(EffectKind.BitXor) { }
 
     /// <summary>
     /// Takes two operands and leaves one result, a net stack change of minus one.

@@ -1,9 +1,9 @@
 using Bytecode;
-using OpCodes;
+using arisMvrAjO6BaP4wTdI;
 
 class DeleteInstruction : Instruction
 {
-    internal DeleteInstruction() : base(NodeKind.Delete) { }
+    internal DeleteInstruction() : base(EffectKind.Delete) { }
 
     /// <summary>
     /// Pops two operands and pushes one result, so stack depth drops by one.

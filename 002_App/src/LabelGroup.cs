@@ -1,6 +1,6 @@
 using System.IO;
 using Bytecode;
-using OpCodes;
+using arisMvrAjO6BaP4wTdI;
 
 class LabelGroup : Instruction
 {
@@ -14,7 +14,7 @@ class LabelGroup : Instruction
     /// push 2.
     /// </summary>
     internal LabelGroup(Instruction[] items)
-        : base(NodeKind.Instruction_List)
+        : base(EffectKind.Instruction_List)
     {
         instructions = items;
         byteCount = 0;

@@ -1,10 +1,10 @@
 using System.IO;
 using Bytecode;
-using OpCodes;
+using arisMvrAjO6BaP4wTdI;
 
 class TryEndMarker : Instruction
 {
-    internal TryEndMarker() : base(NodeKind.TrycatchFinally) { }
+    internal TryEndMarker() : base(EffectKind.TrycatchFinally) { }
 
     public override string ToString()
     {

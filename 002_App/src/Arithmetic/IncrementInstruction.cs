@@ -3,7 +3,7 @@ namespace Arithmetic
 	internal class IncrementInstruction : Bytecode.Instruction
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal IncrementInstruction() : base(OpCodes.NodeKind.Increment)
+		internal IncrementInstruction() : base(arisMvrAjO6BaP4wTdI.EffectKind.Increment)
 		{
 		}
 

@@ -6,7 +6,7 @@ namespace Basics
 	internal class StopInstruction : Bytecode.Instruction
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal StopInstruction() : base(OpCodes.NodeKind.Stop)
+		internal StopInstruction() : base(arisMvrAjO6BaP4wTdI.EffectKind.Stop)
 		{
 		}
 

@@ -3,7 +3,7 @@ namespace Branching
 	internal class GreaterThanInstruction : Bytecode.Instruction
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal GreaterThanInstruction() : base(OpCodes.NodeKind.Greater)
+		internal GreaterThanInstruction() : base(arisMvrAjO6BaP4wTdI.EffectKind.Greater)
 		{
 		}
 

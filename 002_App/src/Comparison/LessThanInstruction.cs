@@ -3,7 +3,7 @@ namespace Comparison
 	internal class LessThanInstruction : Bytecode.Instruction
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal LessThanInstruction() : base(OpCodes.NodeKind.Less2)
+		internal LessThanInstruction() : base(arisMvrAjO6BaP4wTdI.EffectKind.Less2)
 		{
 		}
 

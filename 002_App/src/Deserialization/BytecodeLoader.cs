@@ -3,6 +3,13 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using System.Runtime.CompilerServices;
+using Bytecode;
+using Exceptions;
+using Execution;
+using FrameWaits;
+using IntegerValues;
+using Scripting;
+using NodeKind = arisMvrAjO6BaP4wTdI.EffectKind;
 
 namespace Deserialization
 {
@@ -336,13 +343,13 @@ namespace Deserialization
 				Instructions.NextFrame.NextFrameInstruction nextFrameInstruction = new Instructions.NextFrame.NextFrameInstruction();
 				return nextFrameInstruction;
 			case NodeKind.PreviousFrame:
-				Instructions.PreviousFrame.PreviousFrameInstruction previousFrameInstruction = new Instructions.PreviousFrame.PreviousFrameInstruction();
+				NorvoLix.Converters.FillStyles.FillStyleRecord previousFrameInstruction = new NorvoLix.Converters.FillStyles.FillStyleRecord();
 				return previousFrameInstruction;
 			case NodeKind.Play:
-				Instructions.Play.PlayInstruction playInstruction = new Instructions.Play.PlayInstruction();
+				Playback.PlayInstruction playInstruction = new Playback.PlayInstruction();
 				return playInstruction;
 			case NodeKind.Stop:
-				Instructions.Stop.StopInstruction stopInstruction = new Instructions.Stop.StopInstruction();
+				Basics.StopInstruction stopInstruction = new Basics.StopInstruction();
 				return stopInstruction;
 			case NodeKind.ToggleQuality:
 				Instructions.ToggleQuality.ToggleQualityInstruction toggleQualityInstruction = new Instructions.ToggleQuality.ToggleQualityInstruction();
@@ -468,7 +475,7 @@ namespace Deserialization
 				Instructions.DefineLocal2.DefineLocal2Instruction defineLocal2Instruction = new Instructions.DefineLocal2.DefineLocal2Instruction();
 				return defineLocal2Instruction;
 			case NodeKind.Delete:
-				Instructions.Delete.DeleteInstruction deleteInstruction = new Instructions.Delete.DeleteInstruction();
+				DeleteInstruction deleteInstruction = new DeleteInstruction();
 				return deleteInstruction;
 			case NodeKind.Delete2:
 				Instructions.Delete2.Delete2Instruction delete2Instruction = new Instructions.Delete2.Delete2Instruction();
@@ -504,16 +511,16 @@ namespace Deserialization
 				Instructions.ToNumber.ToNumberInstruction toNumberInstruction = new Instructions.ToNumber.ToNumberInstruction();
 				return toNumberInstruction;
 			case NodeKind.ConvertToString:
-				Instructions.ConvertToString.ConvertToStringInstruction convertToStringInstruction = new Instructions.ConvertToString.ConvertToStringInstruction();
+				Instructions.UnaryInstruction convertToStringInstruction = new Instructions.UnaryInstruction();
 				return convertToStringInstruction;
 			case NodeKind.TypeOf:
 				Instructions.TypeOf.TypeOfInstruction typeOfInstruction = new Instructions.TypeOf.TypeOfInstruction();
 				return typeOfInstruction;
 			case NodeKind.Add2:
-				Instructions.Add2.Add2Instruction add2Instruction = new Instructions.Add2.Add2Instruction();
+				AddInstruction add2Instruction = new AddInstruction();
 				return add2Instruction;
 			case NodeKind.Less2:
-				Instructions.Less2.Less2Instruction less2Instruction = new Instructions.Less2.Less2Instruction();
+				Comparison.LessThanInstruction less2Instruction = new Comparison.LessThanInstruction();
 				return less2Instruction;
 			case NodeKind.Modulo:
 				Instructions.Modulo.ModuloInstruction moduloInstruction = new Instructions.Modulo.ModuloInstruction();
@@ -534,13 +541,13 @@ namespace Deserialization
 				Instructions.BitURShift.BitURShiftInstruction bitURShiftInstruction = new Instructions.BitURShift.BitURShiftInstruction();
 				return bitURShiftInstruction;
 			case NodeKind.BitXor:
-				Instructions.BitXor.BitXorInstruction bitXorInstruction = new Instructions.BitXor.BitXorInstruction();
+				BitXorInstruction bitXorInstruction = new BitXorInstruction();
 				return bitXorInstruction;
 			case NodeKind.Decrement:
 				Instructions.Decrement.DecrementInstruction decrementInstruction = new Instructions.Decrement.DecrementInstruction();
 				return decrementInstruction;
 			case NodeKind.Increment:
-				Instructions.Increment.IncrementInstruction incrementInstruction = new Instructions.Increment.IncrementInstruction();
+				Arithmetic.IncrementInstruction incrementInstruction = new Arithmetic.IncrementInstruction();
 				return incrementInstruction;
 			case NodeKind.PushDuplicate:
 				Instructions.PushDuplicate.PushDuplicateInstruction pushDuplicateInstruction = new Instructions.PushDuplicate.PushDuplicateInstruction();
@@ -558,10 +565,10 @@ namespace Deserialization
 				Instructions.Enumerate2.Enumerate2Instruction enumerate2Instruction = new Instructions.Enumerate2.Enumerate2Instruction();
 				return enumerate2Instruction;
 			case NodeKind.StrictEquals:
-				Instructions.StrictEquals.StrictEqualsInstruction strictEqualsInstruction = new Instructions.StrictEquals.StrictEqualsInstruction();
+				cvs0uldZMDI9HGdMLhd.StrictEqualsAction strictEqualsInstruction = new cvs0uldZMDI9HGdMLhd.StrictEqualsAction();
 				return strictEqualsInstruction;
 			case NodeKind.Greater:
-				Instructions.Greater.GreaterInstruction greaterInstruction = new Instructions.Greater.GreaterInstruction();
+				Branching.GreaterThanInstruction greaterInstruction = new Branching.GreaterThanInstruction();
 				return greaterInstruction;
 			case NodeKind.StringGreater:
 				Instructions.StringGreater.StringGreaterInstruction stringGreaterInstruction = new Instructions.StringGreater.StringGreaterInstruction();
@@ -570,7 +577,7 @@ namespace Deserialization
 				Instructions.Extends.ExtendsInstruction extendsInstruction = new Instructions.Extends.ExtendsInstruction();
 				return extendsInstruction;
 			case NodeKind.CastOp:
-				Instructions.CastOp.CastOpInstruction castOpInstruction = new Instructions.CastOp.CastOpInstruction();
+				Instructions.Stack.StackBinaryOperation castOpInstruction = new Instructions.Stack.StackBinaryOperation();
 				return castOpInstruction;
 			case NodeKind.ImplementsOp:
 				Instructions.Implements.ImplementsInstruction implementsInstruction = new Instructions.Implements.ImplementsInstruction();
@@ -767,7 +774,7 @@ namespace Deserialization
 			while (index < list.Count) {
 				Instruction current = (Instruction)list[index];
 				if ((current is LabelGroup)) {
-					Instruction[] items = ((LabelGroup)current).GetItems();
+					Instruction[] items = ((LabelGroup)current).GetInstructions();
 					list.RemoveAt(index);
 					for (int itemIndex = 0; itemIndex < items.Length; itemIndex++) {
 						list.Insert(index, items[itemIndex]);
@@ -791,7 +798,7 @@ namespace Deserialization
 				LocalDescriptor tryBlock = instruction as LocalDescriptor;
 				if (tryBlock != null) {
 					int position = index + 1;
-					int remaining = tryBlock.GetTrySize();
+					int remaining = tryBlock.TryOffset();
 					// The try body starts right after the Try record. A try size of zero puts the
 					// next marker directly after it.
 					while (remaining > 0 && position < list.Count) {
@@ -801,10 +808,10 @@ namespace Deserialization
 					}
 					// TryBeginMarker goes where the catch section starts, and is only added when a
 					// catch section has a nonzero size.
-					if (tryBlock.GetCatchSize() > 0) {
+					if (tryBlock.CatchOffset() > 0) {
 						list.Insert(position, new TryBeginMarker());
 						position++;
-						remaining = tryBlock.GetCatchSize();
+						remaining = tryBlock.CatchOffset();
 						while (remaining > 0 && position < list.Count) {
 							Instruction current = (Instruction)list[position];
 							remaining -= current.ByteCount;
@@ -813,10 +820,10 @@ namespace Deserialization
 					}
 					// TryEndMarker goes where the finally section starts. The BlockEndMarker below
 					// is always added, even when both sections are empty.
-					if (tryBlock.GetFinallySize() > 0) {
+					if (tryBlock.FinallyOffset() > 0) {
 						list.Insert(position, new TryEndMarker());
 						position++;
-						remaining = tryBlock.GetFinallySize();
+						remaining = tryBlock.FinallyOffset();
 						while (remaining > 0 && position < list.Count) {
 							Instruction current = (Instruction)list[position];
 							remaining -= current.ByteCount;
@@ -879,7 +886,7 @@ namespace Deserialization
 			ArrayList instructions = ParseInstructions(data);
 			FlattenValueLists(instructions);
 			ElementResolver resolver = new ElementResolver(instructions);
-			resolver.Accept(new ResolverVisitor());
+			resolver.Run(new ResolverVisitor());
 			return instructions;
 		}
 

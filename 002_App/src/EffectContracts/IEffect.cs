@@ -1,17 +1,18 @@
-using Spev20VWmFn0wE4PAGZ;
+using Bytecode;
 
 namespace EffectContracts
 {
 	/// <summary>
-	/// Effects can be cloned and applied with an index and a fill.
+	/// State that a walk over an instruction list feeds, one instruction at a time; it can be
+	/// cloned for each branch the walk follows.
 	/// </summary>
-	internal interface IEffect
+	internal interface IMachineState
 	{
 		/// <summary>
-		/// Returns a separate effect that can be used on its own.
+		/// Returns a separate state that can be used on its own.
 		/// </summary>
-		IEffect Clone();
+		IMachineState Clone();
 
-		void ApplyEffect(int i, FillStyle color);
+		void Execute(int i, Instruction color);
 	}
 }

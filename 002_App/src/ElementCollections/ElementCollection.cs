@@ -6,22 +6,22 @@ namespace ElementCollections
 	/// </summary>
 	internal class ElementCollection : System.Collections.CollectionBase
 	{
-		private Events.EventEncoder encoder;
+		private ActionScript.Compiler.EventEncoder encoder;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal ElementCollection()
 		{
 			// One encoder serves every element this collection creates.
-			encoder = new Events.EventEncoder();
+			encoder = new ActionScript.Compiler.EventEncoder();
 		}
 
-		internal Tags.DefineFontTag this[int index]
+		internal qhCZq8dRV7AYovMq0a.DefineFontTag this[int index]
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				// The cast throws InvalidCastException if the slot holds an object that is not a
 				// DefineFontTag.
-				return (Tags.DefineFontTag)(List[index]);
+				return (qhCZq8dRV7AYovMq0a.DefineFontTag)(List[index]);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -38,43 +38,43 @@ namespace ElementCollections
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal Tags.DefineFontTag AddElement(Elements.ElementKind kind)
+		internal qhCZq8dRV7AYovMq0a.DefineFontTag AddElement(tlrW5Q4c851LwqUm8D0.ElementKind kind)
 		{
-			EncodedTags.EncodedTag tag = encoder.CreateElement(kind);
+			EncodedTags.EncodedTag tag = encoder.BuildNavigationScript(kind);
 			List.Add(tag);
 			return tag;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal Tags.DefineFontTag AddElement(Elements.ElementKind kind, System.Collections.ArrayList items)
+		internal qhCZq8dRV7AYovMq0a.DefineFontTag AddElement(tlrW5Q4c851LwqUm8D0.ElementKind kind, System.Collections.ArrayList items)
 		{
-			EncodedTags.EncodedTag tag = encoder.CreateElement(kind, items);
+			EncodedTags.EncodedTag tag = encoder.BuildSoundCounterScript(kind, items);
 			List.Add(tag);
 			return tag;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal Tags.DefineFontTag AddNamed(string name)
+		internal qhCZq8dRV7AYovMq0a.DefineFontTag AddNamed(string name)
 		{
-			EncodedTags.EncodedTag tag = encoder.CreateNamed(name);
+			EncodedTags.EncodedTag tag = encoder.BuildVideoScript(name);
 			List.Add(tag);
 			return tag;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal Tags.DefineFontTag AddElement(Elements.ElementKind kind, short value)
+		internal qhCZq8dRV7AYovMq0a.DefineFontTag AddElement(tlrW5Q4c851LwqUm8D0.ElementKind kind, short value)
 		{
-			EncodedTags.EncodedTag tag = encoder.CreateElement(kind, value);
+			EncodedTags.EncodedTag tag = encoder.BuildIndexedScript(kind, value);
 			List.Add(tag);
 			return tag;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal Tags.DefineFontTag AddEventListener(int first, int second, int third, bool firstFlag, bool secondFlag)
+		internal qhCZq8dRV7AYovMq0a.DefineFontTag AddEventListener(int first, int second, int third, bool firstFlag, bool secondFlag)
 		{
 			// The listener is built before the flag is checked, so the encoder is called even when
 			// nothing is added.
-			EncodedTags.EncodedTag listener = encoder.CreateEventListener(first, second, third, firstFlag, secondFlag);
+			EncodedTags.EncodedTag listener = encoder.BuildKeyListenerScript(first, second, third, firstFlag, secondFlag);
 			// When this converter flag is set, the listener is not stored and callers receive
 			// null, so they must handle a null return.
 			if (NorvoLix.Converters.FenviTecConverter.NotRenderEventListener)
@@ -86,9 +86,9 @@ namespace ElementCollections
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal Tags.DefineFontTag AddIndexed(int index)
+		internal qhCZq8dRV7AYovMq0a.DefineFontTag AddIndexed(int index)
 		{
-			EncodedTags.EncodedTag tag = encoder.CreateIndexed(index);
+			EncodedTags.EncodedTag tag = encoder.BuildSlideIndexScript(index);
 			List.Add(tag);
 			return tag;
 		}

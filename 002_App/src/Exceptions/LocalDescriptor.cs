@@ -4,7 +4,7 @@ namespace Exceptions
 	/// Writes a try block header: a flag byte, three 16-bit sizes, then the catch register or catch
 	/// name.
 	/// </summary>
-	internal class LocalDescriptor : ExceptionHandlerBase
+	internal class LocalDescriptor : Bytecode.Instruction
 	{
 		private bool catchInRegister;
 
@@ -70,7 +70,7 @@ namespace Exceptions
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal LocalDescriptor(bool inRegister, bool withFinally, bool withCatch, ushort trySize, ushort catchSize, ushort finallySize, string name, byte register) : base(OpCodes.NodeKind.Try)
+		internal LocalDescriptor(bool inRegister, bool withFinally, bool withCatch, ushort trySize, ushort catchSize, ushort finallySize, string name, byte register) : base(arisMvrAjO6BaP4wTdI.EffectKind.Try)
 		{
 			this.hasFinally = withFinally;
 			this.hasCatch = withCatch;

@@ -1,3 +1,6 @@
+using EffectContracts;
+using IntegerValues;
+
 namespace Execution
 {
 	/// <summary>
@@ -54,7 +57,7 @@ namespace Execution
 					}
 				}
 
-				if (current is ActionReturnValue)
+				if (current is Instructions.Return.ReturnInstruction)
 				{
 					return;
 				}

@@ -6,7 +6,7 @@ namespace FrameWaits
 	internal class NopMarker : Bytecode.Instruction
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal NopMarker() : base(OpCodes.NodeKind.EndWaitForFrame)
+		internal NopMarker() : base(arisMvrAjO6BaP4wTdI.EffectKind.EndWaitForFrame)
 		{
 		}
 

@@ -1,11 +1,11 @@
-using Spev20VWmFn0wE4PAGZ;
+using Bytecode;
 
 namespace Instructions
 {
-    internal class UnaryInstruction : FillStyle
+    internal class UnaryInstruction : Instruction
     {
         internal UnaryInstruction()
-            : base(arisMvrAjO6BaP4wTdI.iLvd3urts6yFgHpsivY.Effect75)
+            : base(arisMvrAjO6BaP4wTdI.EffectKind.ConvertToString)
         {
         }
 

@@ -1,22 +1,22 @@
-using	Spev20VWmFn0wE4PAGZ;
+using	Bytecode;
 using	arisMvrAjO6BaP4wTdI;
 using System.IO;
 
 namespace IntegerValues
 {
-	internal class IntegerValue : FillStyle
+	internal class LabelNode : Instruction
 	{
-		internal int Value;
+		internal int Id;
 
-		internal IntegerValue( int l )
-			: base( iLvd3urts6yFgHpsivY.EffectNeg3 )
+		internal LabelNode( int l )
+			: base( EffectKind.Label )
 		{
-			Value = l;
+			Id = l;
 		}
 
 		public override string ToString()
 		{
-			return string.Format( "> {0}", Value );
+			return string.Format( "> {0}", Id );
 		}
 
 		internal override int ByteCount

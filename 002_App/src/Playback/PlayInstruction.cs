@@ -6,7 +6,7 @@ namespace Playback
 	internal class PlayInstruction : Bytecode.Instruction
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal PlayInstruction() : base(OpCodes.NodeKind.Play)
+		internal PlayInstruction() : base(arisMvrAjO6BaP4wTdI.EffectKind.Play)
 		{
 		}
 

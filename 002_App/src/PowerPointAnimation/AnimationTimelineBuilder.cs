@@ -1146,7 +1146,7 @@ namespace PowerPointAnimation
                     // frame jumps straight to it without stopping.
                     if (layersp.Contains(tmp.GetDepth() + 1))
                     {
-                        tmp.GetLeadingItems().VINIF1q0c(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
+                        tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
                         channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                             ElementKind.Frame, 0, ElementKind.Action, (short)(tmp.GetDepth() + 1));
                         tmp.SetPreviousNode(channels);
@@ -1159,18 +1159,18 @@ namespace PowerPointAnimation
                         {
                             if (!presentation.P9MitSXwX() && !presentation.atkZ2SmJ7().SlideToSlideMode)
                             {
-                                tmp.GetLeadingItems().HdKfp9Z9T(ElementKind.Stop);
+                                tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                                 tmp.Jpot0v0Gt(new Channel(ElementKind.Action));
                                 tmp.GetNextNode().jBHfIelH4 = (short)(tmp.GetDepth() + 1);
                             }
                         }
                         else if (!presentation.P9MitSXwX())
                         {
-                            tmp.GetLeadingItems().HdKfp9Z9T(ElementKind.Stop);
+                            tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                             tmp.Jpot0v0Gt(new Channel(ElementKind.Action));
                             tmp.GetNextNode().jBHfIelH4 = (short)(tmp.GetDepth() + 1);
                         }
-                        tmp.GetLeadingItems().VINIF1q0c(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
+                        tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
                         channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                             ElementKind.Frame, 0, ElementKind.Action, (short)(tmp.GetDepth() + 1));
                         tmp.SetPreviousNode(channels);
@@ -1179,24 +1179,24 @@ namespace PowerPointAnimation
                     {
                         if (!presentation.P9MitSXwX() && !presentation.atkZ2SmJ7().SlideToSlideMode)
                         {
-                            tmp.GetLeadingItems().HdKfp9Z9T(ElementKind.Stop);
+                            tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                             tmp.Jpot0v0Gt(new Channel(ElementKind.Action));
                             tmp.GetNextNode().jBHfIelH4 = (short)(tmp.GetDepth() + 1);
                         }
-                        tmp.GetLeadingItems().VINIF1q0c(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
+                        tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
                         channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                             ElementKind.Frame, 0, ElementKind.Action, (short)(tmp.GetDepth() + 1));
                         tmp.SetPreviousNode(channels);
                     }
                     else if (!presentation.P9MitSXwX())
                     {
-                        tmp.GetLeadingItems().HdKfp9Z9T(ElementKind.Stop);
+                        tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                         // The last frame of the layer either stops on itself or, when looping is
                         // set, jumps back to frame 1.
                         if (!presentation.atkZ2SmJ7().PlayCircle)
                         {
                             tmp.Jpot0v0Gt(new Channel(ElementKind.Stop));
-                            tmp.GetLeadingItems().VINIF1q0c(layer - 1, tmp.GetDepth(), tmp.GetDepth(), false, false);
+                            tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth(), tmp.GetDepth(), false, false);
                             channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                                 ElementKind.Frame, 0, ElementKind.Script, (short)tmp.GetDepth());
                             tmp.SetPreviousNode(channels);
@@ -1204,7 +1204,7 @@ namespace PowerPointAnimation
                         else
                         {
                             tmp.Jpot0v0Gt(new Channel(ElementKind.Loop));
-                            tmp.GetLeadingItems().VINIF1q0c(layer - 1, 1, 1, false, true);
+                            tmp.GetLeadingItems().AddEventListener(layer - 1, 1, 1, false, true);
                             channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                                 ElementKind.Frame, 0, ElementKind.Action, 1);
                             tmp.SetPreviousNode(channels);
@@ -1212,16 +1212,16 @@ namespace PowerPointAnimation
                     }
                     else if (!presentation.atkZ2SmJ7().PlayCircle)
                     {
-                        tmp.GetLeadingItems().HdKfp9Z9T(ElementKind.Stop);
+                        tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                         tmp.Jpot0v0Gt(new Channel(ElementKind.Stop));
-                        tmp.GetLeadingItems().VINIF1q0c(layer - 1, tmp.GetDepth(), tmp.GetDepth(), false, false);
+                        tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth(), tmp.GetDepth(), false, false);
                         channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                             ElementKind.Frame, 0, ElementKind.Stop, (short)tmp.GetDepth());
                         tmp.SetPreviousNode(channels);
                     }
                     else
                     {
-                        tmp.GetLeadingItems().VINIF1q0c(layer - 1, 1, 1, false, true);
+                        tmp.GetLeadingItems().AddEventListener(layer - 1, 1, 1, false, true);
                         channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                             ElementKind.Frame, 0, ElementKind.Action, 1);
                         tmp.SetPreviousNode(channels);
@@ -1243,7 +1243,7 @@ namespace PowerPointAnimation
                             // it, skipping the stop frame.
                             if (periodTimelinePoint != layerss[layerss.Count - 1])
                             {
-                                tmp.GetLeadingItems().VINIF1q0c(tmp.GetDepth() - 1,
+                                tmp.GetLeadingItems().AddEventListener(tmp.GetDepth() - 1,
                                     periodTimelinePoint + 1,
                                     periodTimelinePoint + 1, false, true);
                                 channels = new ChannelSet(ElementKind.Script, (short)(tmp.GetDepth() - 1),
@@ -1252,7 +1252,7 @@ namespace PowerPointAnimation
                                 tmp.SetPreviousNode(channels);
                                 break;
                             }
-                            tmp.GetLeadingItems().VINIF1q0c(tmp.GetDepth() - 1,
+                            tmp.GetLeadingItems().AddEventListener(tmp.GetDepth() - 1,
                                 periodTimelinePoint, periodTimelinePoint,
                                 false, true);
                             channels = new ChannelSet(ElementKind.Script, (short)(tmp.GetDepth() - 1),

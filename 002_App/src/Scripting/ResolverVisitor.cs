@@ -1,3 +1,5 @@
+using EffectContracts;
+
 namespace Scripting
 {
 	/// <summary>
@@ -37,7 +39,7 @@ namespace Scripting
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Execute(int index, Bytecode.Instruction instruction)
 		{
-			switch (instruction.ActionCode)
+			switch (instruction.Code)
 			{
 			case 150:
 				// The instruction itself is pushed so later count-taking cases can read it back as
@@ -81,7 +83,7 @@ namespace Scripting
 			}
 			case 82:
 			{
-				ActionInvoke invoke = instruction as ActionInvoke;
+				Instructions.CallMethod.CallMethodInstruction invoke = instruction as Instructions.CallMethod.CallMethodInstruction;
 
 				// Two entries are dropped before the count. The count slot must hold a
 				// TaggedValue, or the as-cast yields null.
@@ -107,7 +109,7 @@ namespace Scripting
 			}
 			case 61:
 			{
-				ActionLabelMarker labelMarker = instruction as ActionLabelMarker;
+				Instructions.CallFunction.CallFunctionInstruction labelMarker = instruction as Instructions.CallFunction.CallFunctionInstruction;
 				this.stack.Pop();
 				TaggedValue argCount = this.stack.Pop() as TaggedValue;
 
@@ -127,7 +129,7 @@ namespace Scripting
 			}
 			case 66:
 			{
-				ActionNewArray newArray = instruction as ActionNewArray;
+				Instructions.InitArray.InitArrayInstruction newArray = instruction as Instructions.InitArray.InitArrayInstruction;
 				TaggedValue argCount = this.stack.Pop() as TaggedValue;
 
 				for (int i = 0; i < argCount.GetInt(); i++)
@@ -143,7 +145,7 @@ namespace Scripting
 			}
 			case 67:
 			{
-				PairInstruction pair = instruction as PairInstruction;
+				Instructions.InitObject.InitObjectInstruction pair = instruction as Instructions.InitObject.InitObjectInstruction;
 				TaggedValue argCount = this.stack.Pop() as TaggedValue;
 
 				for (int i = 0; i < argCount.GetInt(); i++)
@@ -161,7 +163,7 @@ namespace Scripting
 			}
 			case 64:
 			{
-				ActionSetProperty setProperty = instruction as ActionSetProperty;
+				Instructions.NewObject.NewObjectInstruction setProperty = instruction as Instructions.NewObject.NewObjectInstruction;
 				this.stack.Pop();
 				TaggedValue argCount = this.stack.Pop() as TaggedValue;
 
@@ -178,7 +180,7 @@ namespace Scripting
 			}
 			case 83:
 			{
-				ConcatInstruction concat = instruction as ConcatInstruction;
+				Instructions.NewMethod.NewMethodInstruction concat = instruction as Instructions.NewMethod.NewMethodInstruction;
 				this.stack.Pop();
 				this.stack.Pop();
 				TaggedValue argCount = this.stack.Pop() as TaggedValue;

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using ActionScript.Compiler;
+using tlrW5Q4c851LwqUm8D0;
 using Tree.Core;
 
 namespace SlideAnimation
@@ -486,7 +488,7 @@ namespace SlideAnimation
             // lastEvent stays unchanged, so Refresh still returns without committing.
             if (!NorvoLix.Converters.FenviTecConverter.NotRenderEventListener)
             {
-                GetCharacter().Events.Add(act.Encode(etype));
+                GetCharacter().Events.Add(act.BuildMovieClipScript(etype));
                 lastEvent = new Channel(etype);
             }
         }
@@ -508,7 +510,7 @@ namespace SlideAnimation
 
             // Unlike AddEvent and AddShortEvent, this ignores NotRenderEventListener and always
             // adds the event.
-            GetCharacter().Events.Add(act.EncodeTarget(etype, target));
+            GetCharacter().Events.Add(act.BuildMediaScript(etype, target));
             lastEvent = new Channel(etype);
         }
 
@@ -523,7 +525,7 @@ namespace SlideAnimation
 
             if (!NorvoLix.Converters.FenviTecConverter.NotRenderEventListener)
             {
-                GetCharacter().Events.Add(act.EncodeIndex(etype, index));
+                GetCharacter().Events.Add(act.BuildPushScript(etype, index));
                 // Index is stored so HandleEvent can tell a repeated event from a new one.
                 lastEvent = new Channel(etype) { Index = index };
             }
@@ -540,7 +542,7 @@ namespace SlideAnimation
             }
 
             // Adds the URL event even while NotRenderEventListener is set.
-            GetCharacter().Events.Add(act.EncodeUrl(target, url));
+            GetCharacter().Events.Add(act.BuildCallScript(target, url));
             lastEvent = new Channel(etype) { Target = target, Url = url };
         }
 

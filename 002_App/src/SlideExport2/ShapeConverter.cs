@@ -374,7 +374,7 @@ namespace SlideExport2
                 // shown as a PNG placeholder whose event starts the video.
                 if (mobjShape.AnimationSettings.PlaySettings.PlayOnEntry == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
-                    mobjObjectsProcessor.GetLeadingItems().I0tcsWQIF(pFileName);
+                    mobjObjectsProcessor.GetLeadingItems().AddNamed(pFileName);
                 }
                 else
                 {

@@ -270,8 +270,8 @@ namespace SlideTransitions3
                     iWnFwQjALplhY0HN7br.Channel channel = new iWnFwQjALplhY0HN7br.Channel(tlrW5Q4c851LwqUm8D0.ElementKind.FrameLabel);
                     channel.Target = (short)lastFrame;
                     firstNode.AddChannel(channel);
-                    node.GetLeadingItems().SetKind(tlrW5Q4c851LwqUm8D0.ElementKind.Shape);
-                    node.GetLeadingItems().SetRange(lastFrame, lastFrame, lastFrame, false, false);
+                    node.GetLeadingItems().AddElement(tlrW5Q4c851LwqUm8D0.ElementKind.Shape);
+                    node.GetLeadingItems().AddEventListener(lastFrame, lastFrame, lastFrame, false, false);
                     App.Effects.Channels.ChannelSet channels = new App.Effects.Channels.ChannelSet(tlrW5Q4c851LwqUm8D0.ElementKind.Sprite, (short)lastFrame, tlrW5Q4c851LwqUm8D0.ElementKind.None, 0, tlrW5Q4c851LwqUm8D0.ElementKind.Shape, 0, tlrW5Q4c851LwqUm8D0.ElementKind.Sprite, (short)lastFrame);
                     node.SetPreviousNode(channels);
                 }

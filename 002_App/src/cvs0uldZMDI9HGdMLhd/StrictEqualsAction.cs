@@ -1,8 +1,8 @@
 namespace cvs0uldZMDI9HGdMLhd
 {
-    internal class StrictEqualsAction : FillStyle
+    internal class StrictEqualsAction : Bytecode.Instruction
     {
-        internal StrictEqualsAction() : base(OpcodeKinds.ActionCode.StrictEquals)
+        internal StrictEqualsAction() : base(arisMvrAjO6BaP4wTdI.EffectKind.StrictEquals)
         {
         }
 

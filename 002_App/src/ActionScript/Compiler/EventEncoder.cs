@@ -3,10 +3,13 @@ namespace ActionScript.Compiler
 	using System;
 	using System.Collections;
 	using System.Runtime.CompilerServices;
+	using EncodedTags;
+	using IntegerValues;
+	using tlrW5Q4c851LwqUm8D0;
 
     
 	/// <summary>
-	/// Builds fixed instruction lists for slide behaviour and serializes each into an ActionBlock
+	/// Builds fixed instruction lists for slide behaviour and serializes each into an EncodedTag
 	/// or an ActionPacket. Every call starts from a new list and a new ActionSerializer. No method
 	/// writes the fields after construction, so one instance can serve any number of calls.
 	/// </summary>
@@ -30,7 +33,7 @@ namespace ActionScript.Compiler
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildNavigationScript(ElementKind kind)
+		internal EncodedTag BuildNavigationScript(ElementKind kind)
 		{
             ArrayList arrayList = new ArrayList();
 			object obj = kind;
@@ -51,7 +54,7 @@ namespace ActionScript.Compiler
 					break;
 				
 				case 3:
-					arrayList.Add(new ActionPop());
+					arrayList.Add(new Instructions.NextFrame.NextFrameInstruction());
 					arrayList.Add(new Instructions.End.EndInstruction());
 					break;
 				case 4:
@@ -71,7 +74,7 @@ namespace ActionScript.Compiler
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildIndexedScript(ElementKind kind, short index)
+		internal EncodedTag BuildIndexedScript(ElementKind kind, short index)
 		{
             ArrayList arrayList = new ArrayList();
 			object obj = kind;
@@ -96,7 +99,7 @@ namespace ActionScript.Compiler
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildSlideshowScript(int duration, int maxSlides)
+		internal EncodedTag BuildSlideshowScript(int duration, int maxSlides)
 		{
             ArrayList arrayList = new ArrayList();
 			// Each name's position is the n used by every TaggedValue(8, n) in this method,
@@ -118,19 +121,19 @@ namespace ActionScript.Compiler
             ArrayList arrayList2 = new ArrayList();
             arrayList2.Add(new TaggedValue(8, 0));
             arrayList2.Add(new TaggedValue(8, 0));
-            arrayList2.Add(new ActionGetMember());
+            arrayList2.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList2.Add(new Arithmetic.IncrementInstruction());
-            arrayList2.Add(new ActionDuplicate());
+            arrayList2.Add(new Instructions.SetVariable.SetVariableInstruction());
             arrayList2.Add(new TaggedValue(8, 0));
-            arrayList2.Add(new ActionGetMember());
-            arrayList2.Add(new ActionCallFunction());
+            arrayList2.Add(new Instructions.GetVariable.GetVariableInstruction());
+            arrayList2.Add(new Instructions.Trace.TraceInstruction());
             arrayList2.Add(new TaggedValue(8, 0));
-            arrayList2.Add(new ActionGetMember());
+            arrayList2.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList2.Add(new TaggedValue(8, 1));
-            arrayList2.Add(new ActionGetMember());
+            arrayList2.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList2.Add(new Comparison.LessThanInstruction());
-            arrayList2.Add(new ActionEnumerate());
-            arrayList2.Add(new ActionEnumerate());
+            arrayList2.Add(new Instructions.Not.NotInstruction());
+            arrayList2.Add(new Instructions.Not.NotInstruction());
             // LabelId 2 ties this jump to LabelNode(2) below, and exitJump's LabelId 3 ties it to
             // LabelNode(3). The ids on both sides must match.
             IntValue loopJump = new IntValue(43);
@@ -138,58 +141,58 @@ namespace ActionScript.Compiler
             arrayList2.Add(loopJump);
             arrayList2.Add(new TaggedValue(8, 0));
             arrayList2.Add(new TaggedValue(6, 0d));
-            arrayList2.Add(new ActionDuplicate());
+            arrayList2.Add(new Instructions.SetVariable.SetVariableInstruction());
             arrayList2.Add(new ShortLiteral(0));
             arrayList2.Add(new TaggedValue(8, 2));
-            arrayList2.Add(new ActionGetMember());
+            arrayList2.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList2.Add(new TaggedValue(7, 1));
             arrayList2.Add(new TaggedValue(8, 3));
-            ActionLabelMarker labelMarker = new ActionLabelMarker();
-            labelMarker.ZlSr3Nk5S(1);
+            Instructions.CallFunction.CallFunctionInstruction labelMarker = new Instructions.CallFunction.CallFunctionInstruction();
+            labelMarker.SetArgumentCount(1);
             arrayList2.Add(labelMarker);
-            arrayList2.Add(new ActionCheckStack());
+            arrayList2.Add(new Instructions.Pop.PopInstruction());
             IntOperand exitJump = new IntOperand(1);
             exitJump.LabelId = 3;
             arrayList2.Add(exitJump);
             arrayList2.Add(new LabelNode(2));
-            arrayList2.Add(new ActionPop());
+            arrayList2.Add(new Instructions.NextFrame.NextFrameInstruction());
             arrayList2.Add(new LabelNode(3));
             // The body is emitted under the name StartSlideshow, the same text as position 6 of
             // the table. The setInterval call below refers to position 6.
             arrayList.Add(new FunctionDefinition("StartSlideshow", new string[0], arrayList2));
             arrayList.Add(new Basics.StopInstruction());
             arrayList.Add(new TaggedValue(8, 2));
-            arrayList.Add(new ActionAdd());
+            arrayList.Add(new Instructions.DefineLocal2.DefineLocal2Instruction());
             // Each name is followed by its starting value: count gets 0.0, maxCount gets
             // maxSlides, _duration gets duration and isPaused gets false. duration and maxSlides
             // are passed through unchanged, with no range check or unit conversion here.
             arrayList.Add(new TaggedValue(8, 0));
             arrayList.Add(new TaggedValue(6, 0.0));
-            arrayList.Add(new ActionSwap());
+            arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
             arrayList.Add(new TaggedValue(8, 1));
             arrayList.Add(new TaggedValue(7, maxSlides));
-            arrayList.Add(new ActionSwap());
+            arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
             arrayList.Add(new TaggedValue(8, 4));
             arrayList.Add(new TaggedValue(7, duration));
-            arrayList.Add(new ActionSwap());
+            arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
             arrayList.Add(new TaggedValue(8, 5));
             arrayList.Add(new TaggedValue(5, false));
-            arrayList.Add(new ActionSwap());
+            arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
             // Pushes for the setInterval call, in order: position 2 (intervalId), position 4
             // (_duration), position 6 (StartSlideshow), position 7 (this), the constant 3 and
             // position 8 (setInterval).
             arrayList.Add(new TaggedValue(8, 2));
             arrayList.Add(new TaggedValue(8, 4));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(8, 6));
             arrayList.Add(new TaggedValue(8, 7));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(7, 3));
             arrayList.Add(new TaggedValue(8, 8));
-            ActionLabelMarker labelMarker2 = new ActionLabelMarker();
-            labelMarker2.ZlSr3Nk5S(3);
+            Instructions.CallFunction.CallFunctionInstruction labelMarker2 = new Instructions.CallFunction.CallFunctionInstruction();
+            labelMarker2.SetArgumentCount(3);
             arrayList.Add(labelMarker2);
-            arrayList.Add(new ActionDuplicate());
+            arrayList.Add(new Instructions.SetVariable.SetVariableInstruction());
 			arrayList.Add(new Instructions.End.EndInstruction());
 			return ToActionBlock(arrayList);
 		}
@@ -199,7 +202,7 @@ namespace ActionScript.Compiler
 		/// to short.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildSlideIndexScript(int slideNo)
+		internal EncodedTag BuildSlideIndexScript(int slideNo)
 		{
             ArrayList arrayList = new ArrayList();
 			// Two names, referenced below as positions 0 and 1.
@@ -210,10 +213,10 @@ namespace ActionScript.Compiler
 			};
 			arrayList.Add(new StringArrayValue(strArray0));
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 1));
 			arrayList.Add(new TaggedValue(7, slideNo));
-			arrayList.Add(new ActionReturn());
+			arrayList.Add(new Instructions.SetMember.SetMemberInstruction());
 			return ToActionBlock(arrayList);
 		}
 
@@ -223,7 +226,7 @@ namespace ActionScript.Compiler
 		/// newSlideNo pushes; playOnNavigate controls it after the keyNext and keyPrevious pushes.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildKeyListenerScript(int newSlideNo, int keyNext, int keyPrevious, bool playOnSlideJump, bool playOnNavigate)
+		internal EncodedTag BuildKeyListenerScript(int newSlideNo, int keyNext, int keyPrevious, bool playOnSlideJump, bool playOnNavigate)
 		{
             ArrayList arrayList = new ArrayList();
 			// Same positional rule as the slideshow table: 0 is keyListener and 6 is addListener.
@@ -231,7 +234,7 @@ namespace ActionScript.Compiler
 			String[] strArray0 = new String[]
 			{
 				"keyListener",
-				"IsKeyFrame",
+				"Key",
 				"removeListener",
 				"Object",
 				"onKeyDown",
@@ -240,30 +243,30 @@ namespace ActionScript.Compiler
 			};
 			arrayList.Add(new StringArrayValue(strArray0));
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(7, 1));
 			arrayList.Add(new TaggedValue(8, 1));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 2));
-			arrayList.Add(new ActionInvoke(1));
-			arrayList.Add(new ActionCheckStack());
+			arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+			arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new TaggedValue(8, 0));
 			arrayList.Add(new TaggedValue(6, 0.0));
 			arrayList.Add(new TaggedValue(8, 3));
-			arrayList.Add(new ActionSetProperty());
-			arrayList.Add(new ActionSwap());
+			arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+			arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 4));
             ArrayList arrayList2 = new ArrayList();
             arrayList2.Add(new TaggedValue(6, 0.0));
             arrayList2.Add(new TaggedValue(8, 1));
-            arrayList2.Add(new ActionGetMember());
+            arrayList2.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList2.Add(new TaggedValue(8, 5));
-            arrayList2.Add(new ActionInvoke());
+            arrayList2.Add(new Instructions.CallMethod.CallMethodInstruction());
             arrayList2.Add(new ByteValue(0));
             arrayList2.Add(new TaggedValue(7, 37));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
             // The second argument names the LabelNode this compare jumps to: 2 for the first
             // constant, then 3 to 8 in order. The first argument changes with the flags exactly
             // where a PlayInstruction is or is not emitted further down. Any change to the branch
@@ -271,7 +274,7 @@ namespace ActionScript.Compiler
             arrayList2.Add(new IntValue(101, 2));
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 40));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				arrayList2.Add(new IntValue(96, 3));
@@ -282,7 +285,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 39));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				arrayList2.Add(new IntValue(91, 4));
@@ -293,7 +296,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 38));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -315,7 +318,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 32));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -337,7 +340,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 13));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -359,7 +362,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 27));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -479,17 +482,17 @@ namespace ActionScript.Compiler
 			arrayList2.Add(new IntOperand(0, 9));
 			arrayList2.Add(new LabelNode(9));
 			arrayList.Add(new FunctionDefinition("", new string[0], arrayList2));
-			arrayList.Add(new ActionReturn());
+			arrayList.Add(new Instructions.SetMember.SetMemberInstruction());
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(7, 1));
 			arrayList.Add(new TaggedValue(8, 1));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			// addListener is emitted only after the handler definition, so the object is
 			// registered with its onKeyDown already in place.
 			arrayList.Add(new TaggedValue(8, 6));
-			arrayList.Add(new ActionInvoke(1));
-			arrayList.Add(new ActionCheckStack());
+			arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+			arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new Instructions.End.EndInstruction());
 			return ToActionBlock(arrayList);
 		}
@@ -498,7 +501,7 @@ namespace ActionScript.Compiler
 		/// Same layout as BuildKeyListenerScript, but with shortcutKeys and without keyPrevious.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildShortcutKeyListenerScript(String shortcutKeys, int newSlideNo, int keyNext, bool playOnSlideJump, bool playOnNavigate)
+		internal EncodedTag BuildShortcutKeyListenerScript(String shortcutKeys, int newSlideNo, int keyNext, bool playOnSlideJump, bool playOnNavigate)
 		{
             ArrayList arrayList = new ArrayList();
 			// Identical table to BuildKeyListenerScript, so every n below means the same name as
@@ -506,7 +509,7 @@ namespace ActionScript.Compiler
 			String[] strArray0 = new String[]
 			{
 				"keyListener",
-				"IsKeyFrame",
+				"Key",
 				"removeListener",
 				"Object",
 				"onKeyDown",
@@ -515,34 +518,34 @@ namespace ActionScript.Compiler
 			};
 			arrayList.Add(new StringArrayValue(strArray0));
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(7, 1));
 			arrayList.Add(new TaggedValue(8, 1));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 2));
-			arrayList.Add(new ActionInvoke(1));
-			arrayList.Add(new ActionCheckStack());
+			arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+			arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new TaggedValue(8, 0));
 			arrayList.Add(new TaggedValue(6, 0.0));
 			arrayList.Add(new TaggedValue(8, 3));
-			arrayList.Add(new ActionSetProperty());
-			arrayList.Add(new ActionSwap());
+			arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+			arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 4));
             ArrayList arrayList2 = new ArrayList();
             arrayList2.Add(new TaggedValue(6, 0.0));
             arrayList2.Add(new TaggedValue(8, 1));
-            arrayList2.Add(new ActionGetMember());
+            arrayList2.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList2.Add(new TaggedValue(8, 5));
-            arrayList2.Add(new ActionInvoke());
+            arrayList2.Add(new Instructions.CallMethod.CallMethodInstruction());
             arrayList2.Add(new ByteValue(0));
             arrayList2.Add(new TaggedValue(7, 37));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
             arrayList2.Add(new IntValue(101, 2));
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 40));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				arrayList2.Add(new IntValue(96, 3));
@@ -553,7 +556,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 39));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				arrayList2.Add(new IntValue(91, 4));
@@ -564,7 +567,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 38));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -586,7 +589,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 32));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -608,7 +611,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 13));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -630,7 +633,7 @@ namespace ActionScript.Compiler
 			}
             arrayList2.Add(new TaggedValue(4, 0));
             arrayList2.Add(new TaggedValue(7, 27));
-            arrayList2.Add(new ActionEquals());
+            arrayList2.Add(new Instructions.Equals2.Equals2Instruction());
 			if (playOnSlideJump)
 			{
 				if (playOnNavigate)
@@ -747,15 +750,15 @@ namespace ActionScript.Compiler
 			arrayList2.Add(new IntOperand(0, 9));
 			arrayList2.Add(new LabelNode(9));
 			arrayList.Add(new FunctionDefinition("", new string[0], arrayList2));
-			arrayList.Add(new ActionReturn());
+			arrayList.Add(new Instructions.SetMember.SetMemberInstruction());
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(7, 1));
 			arrayList.Add(new TaggedValue(8, 1));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 6));
-			arrayList.Add(new ActionInvoke(1));
-			arrayList.Add(new ActionCheckStack());
+			arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+			arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new Instructions.End.EndInstruction());
 			return ToActionBlock(arrayList);
 		}
@@ -774,12 +777,12 @@ namespace ActionScript.Compiler
 				
 				case 3:
 					arrayList.Add(new Basics.StopInstruction());
-					arrayList.Add(new ActionPushThis());
-					arrayList.Add(new ActionPop());
+					arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
+					arrayList.Add(new Instructions.NextFrame.NextFrameInstruction());
 					break;
 				
 				case 10:
-					arrayList.Add(new ActionLoadMovie());
+					arrayList.Add(new NorvoLix.Converters.FillStyles.FillStyleRecord());
 					break;
 				case 4:
                     arrayList.Add(new ShortLiteral(firstIndex));
@@ -789,15 +792,15 @@ namespace ActionScript.Compiler
 					break;
 				case 0:
 					arrayList.Add(new Basics.StopInstruction());
-					arrayList.Add(new ActionPushThis());
+					arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
 					break;
 				
 				case 15:
 					arrayList.Add(new Basics.StopInstruction());
-					arrayList.Add(new ActionPushThis());
+					arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
 					arrayList.Add(new TaggedValue(0, "onLastFrameReleased"));
-					arrayList.Add(new ActionLabelMarker());
-					arrayList.Add(new ActionCheckStack());
+					arrayList.Add(new Instructions.CallFunction.CallFunctionInstruction());
+					arrayList.Add(new Instructions.Pop.PopInstruction());
 					break;
 				case 2:
                     break;
@@ -809,10 +812,10 @@ namespace ActionScript.Compiler
 		internal ActionPacket BuildMediaScript(ElementKind kind, string mediaName)
 		{
             ArrayList arrayList = new ArrayList();
-			arrayList.Add(new ActionPushThis());
-			// Kind 14 emits the same sequence as BuildVideoScript; the final ActionCheckStack and
+			arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
+			// Kind 14 emits the same sequence as BuildVideoScript; the final Instructions.Pop.PopInstruction and
 			// EndInstruction come from after the if. Kind 11 builds the sound sequence. Any other
-			// kind leaves only ActionPushThis, ActionCheckStack and EndInstruction.
+			// kind leaves only Instructions.StopSounds.StopSoundsInstruction, Instructions.Pop.PopInstruction and EndInstruction.
 			if ((int)kind == 14)
 			{
                 arrayList.Add(new Basics.StopInstruction());
@@ -834,36 +837,36 @@ namespace ActionScript.Compiler
                 arrayList.Add(new TaggedValue(8, 0));
                 arrayList.Add(new TaggedValue(6, 0.0));
                 arrayList.Add(new TaggedValue(8, 1));
-                arrayList.Add(new ActionSetProperty());
-                arrayList.Add(new ActionSwap());
+                arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+                arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
                 arrayList.Add(new TaggedValue(3, null));
                 arrayList.Add(new TaggedValue(7, 1));
                 arrayList.Add(new TaggedValue(8, 0));
-                arrayList.Add(new ActionGetMember());
+                arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
                 arrayList.Add(new TaggedValue(8, 2));
-                arrayList.Add(new ActionInvoke(0));
-                arrayList.Add(new ActionCheckStack());
+                arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(0));
+                arrayList.Add(new Instructions.Pop.PopInstruction());
                 arrayList.Add(new TaggedValue(8, 3));
                 arrayList.Add(new TaggedValue(8, 0));
-                arrayList.Add(new ActionGetMember());
+                arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
                 arrayList.Add(new TaggedValue(7, 1));
                 arrayList.Add(new TaggedValue(8, 4));
-                arrayList.Add(new ActionSetProperty());
-                arrayList.Add(new ActionSwap());
+                arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+                arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
                 arrayList.Add(new TaggedValue(8, 3));
-                arrayList.Add(new ActionGetMember());
+                arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
                 arrayList.Add(new TaggedValue(7, 1));
                 arrayList.Add(new TaggedValue(8, 5));
-                arrayList.Add(new ActionGetMember());
+                arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
                 arrayList.Add(new TaggedValue(8, 6));
-                arrayList.Add(new ActionInvoke(1));
-                arrayList.Add(new ActionCheckStack());
+                arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+                arrayList.Add(new Instructions.Pop.PopInstruction());
                 arrayList.Add(new TaggedValue(8, 7));
                 arrayList.Add(new TaggedValue(7, 1));
                 arrayList.Add(new TaggedValue(8, 3));
-                arrayList.Add(new ActionGetMember());
+                arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
                 arrayList.Add(new TaggedValue(8, 8));
-                arrayList.Add(new ActionInvoke(1));
+                arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
 			}
 			else if ((int)kind == 11)
 			{
@@ -882,35 +885,35 @@ namespace ActionScript.Compiler
                 arrayList.Add(new TaggedValue(8, 0));
                 arrayList.Add(new TaggedValue(6, 0.0));
                 arrayList.Add(new TaggedValue(8, 1));
-                arrayList.Add(new ActionSetProperty());
-                arrayList.Add(new ActionSwap());
+                arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+                arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
                 arrayList.Add(new TaggedValue(8, 2));
                 arrayList.Add(new TaggedValue(7, 1));
                 arrayList.Add(new TaggedValue(8, 0));
-                arrayList.Add(new ActionGetMember());
+                arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
                 arrayList.Add(new TaggedValue(8, 3));
-                arrayList.Add(new ActionInvoke(1));
-                arrayList.Add(new ActionCheckStack());
+                arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+                arrayList.Add(new Instructions.Pop.PopInstruction());
                 arrayList.Add(new TaggedValue(7, 1));
-                arrayList.Add(new TaggedValue(8, 0.0));
+                arrayList.Add(new TaggedValue(6, 0.0));
                 arrayList.Add(new TaggedValue(7, 2));
                 arrayList.Add(new TaggedValue(8, 4));
-                arrayList.Add(new ActionGetMember());
+                arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
                 arrayList.Add(new TaggedValue(8, 0));
-                arrayList.Add(new ActionIncrement());
+                arrayList.Add(new Instructions.GetMember.GetMemberInstruction());
                 arrayList.Add(new TaggedValue(8, 5));
-                arrayList.Add(new ActionInvoke(2));
+                arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(2));
 			}
-            arrayList.Add(new ActionCheckStack());
+            arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new Instructions.End.EndInstruction());
 			return ToActionPacket(arrayList);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildSoundCounterScript(ElementKind kind, ArrayList arrayList2)
+		internal EncodedTag BuildSoundCounterScript(ElementKind kind, ArrayList arrayList2)
 		{
             ArrayList arrayList = new ArrayList();
-			arrayList.Add(new ActionPushThis());
+			arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
             ArrayList arrayList3 = new ArrayList();
 			arrayList3.Add("snd");
 			arrayList3.Add("Sound");
@@ -934,11 +937,11 @@ namespace ActionScript.Compiler
 			arrayList.Add(new TaggedValue(8, 0));
 			arrayList.Add(new TaggedValue(6, 0.0));
 			arrayList.Add(new TaggedValue(8, 1));
-			arrayList.Add(new ActionSetProperty());
-			arrayList.Add(new ActionSwap());
+			arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+			arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
 			arrayList.Add(new TaggedValue(8, 2));
 			arrayList.Add(new TaggedValue(6, 0.0));
-			arrayList.Add(new ActionSwap());
+			arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
 			arrayList.Add(new TaggedValue(8, 3));
 			for (int j = 0; j < arrayList2.Count; j++)
 			{
@@ -947,20 +950,20 @@ namespace ActionScript.Compiler
 				arrayList.Add(new TaggedValue(8, j + 9));
 			}
 			arrayList.Add(new TaggedValue(7, arrayList2.Count));
-			arrayList.Add(new ActionNewArray());
-			arrayList.Add(new ActionSwap());
+			arrayList.Add(new Instructions.InitArray.InitArrayInstruction());
+			arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
 			// Worked example with sounds a, b, c: positions 9, 10 and 11 of the name table hold c,
 			// b, a, so 8 + 3 = 11 selects a, the first entry of arrayList2. Adding a fixed name
 			// above moves this base and the j + 9 base together.
 			arrayList.Add(new TaggedValue(8, 8 + arrayList2.Count));
 			arrayList.Add(new TaggedValue(7, 1));
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 4));
-			arrayList.Add(new ActionInvoke(1));
-			arrayList.Add(new ActionCheckStack());
+			arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+			arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new TaggedValue(8, 0));
-			arrayList.Add(new ActionGetMember());
+			arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
 			arrayList.Add(new TaggedValue(8, 5));
             // Body paired with the onSoundComplete name pushed just above. IntValue(27, 2) jumps
             // to LabelNode(2) and IntOperand(53, 3) jumps to LabelNode(3). Their first numbers are
@@ -968,58 +971,58 @@ namespace ActionScript.Compiler
             ArrayList arrayList4 = new ArrayList();
             arrayList4.Add(new TaggedValue(8, 2));
             arrayList4.Add(new TaggedValue(8, 2));
-            arrayList4.Add(new ActionGetMember());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList4.Add(new Arithmetic.IncrementInstruction());
-            arrayList4.Add(new ActionDuplicate());
+            arrayList4.Add(new Instructions.SetVariable.SetVariableInstruction());
             arrayList4.Add(new TaggedValue(8, 2));
-            arrayList4.Add(new ActionGetMember());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList4.Add(new TaggedValue(8, 3));
-            arrayList4.Add(new ActionGetMember());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList4.Add(new TaggedValue(8, 6));
-            arrayList4.Add(new ActionIncrement());
+            arrayList4.Add(new Instructions.GetMember.GetMemberInstruction());
             arrayList4.Add(new Comparison.LessThanInstruction());
-            arrayList4.Add(new ActionEnumerate());
-            arrayList4.Add(new ActionEnumerate());
+            arrayList4.Add(new Instructions.Not.NotInstruction());
+            arrayList4.Add(new Instructions.Not.NotInstruction());
             arrayList4.Add(new IntValue(27, 2));
             arrayList4.Add(new TaggedValue(6, 0.0));
             arrayList4.Add(new TaggedValue(8, 0));
-            arrayList4.Add(new ActionGetMember());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList4.Add(new TaggedValue(8, 7));
-            arrayList4.Add(new ActionInvoke(0));
-            arrayList4.Add(new ActionCheckStack());
+            arrayList4.Add(new Instructions.CallMethod.CallMethodInstruction(0));
+            arrayList4.Add(new Instructions.Pop.PopInstruction());
             arrayList4.Add(new IntOperand(53, 3));
             arrayList4.Add(new LabelNode(2));
             arrayList4.Add(new TaggedValue(8, 3));
-            arrayList4.Add(new ActionGetMember());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList4.Add(new TaggedValue(8, 2));
-            arrayList4.Add(new ActionGetMember());
-            arrayList4.Add(new ActionIncrement());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
+            arrayList4.Add(new Instructions.GetMember.GetMemberInstruction());
             arrayList4.Add(new TaggedValue(7, 1));
             arrayList4.Add(new TaggedValue(8, 0));
-            arrayList4.Add(new ActionGetMember());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList4.Add(new TaggedValue(8, 4));
-            arrayList4.Add(new ActionInvoke(1));
-            arrayList4.Add(new ActionCheckStack());
+            arrayList4.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+            arrayList4.Add(new Instructions.Pop.PopInstruction());
             arrayList4.Add(new TaggedValue(6, 0.0));
             arrayList4.Add(new TaggedValue(8, 0));
-            arrayList4.Add(new ActionGetMember());
+            arrayList4.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList4.Add(new TaggedValue(8, 8));
-            arrayList4.Add(new ActionInvoke(0));
-            arrayList4.Add(new ActionCheckStack());
+            arrayList4.Add(new Instructions.CallMethod.CallMethodInstruction(0));
+            arrayList4.Add(new Instructions.Pop.PopInstruction());
             arrayList4.Add(new LabelNode(3));
-            ActionLabelMarker labelMarker = new ActionLabelMarker();
-            labelMarker.ZlSr3Nk5S(1);
+            Instructions.CallFunction.CallFunctionInstruction labelMarker = new Instructions.CallFunction.CallFunctionInstruction();
+            labelMarker.SetArgumentCount(1);
             arrayList4.Add(labelMarker);
             arrayList.Add(new FunctionDefinition("", new string[0], arrayList4));
-            arrayList.Add(new ActionReturn());
+            arrayList.Add(new Instructions.SetMember.SetMemberInstruction());
             // After the handler, the script calls position 8 (start) once with no arguments, the
             // same call the body makes on its LabelNode(2) path.
             arrayList.Add(new TaggedValue(6, 0.0));
             arrayList.Add(new TaggedValue(8, 0));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(8, 8));
-            arrayList.Add(new ActionInvoke(0));
-            arrayList.Add(new ActionCheckStack());
+            arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(0));
+            arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new Instructions.End.EndInstruction());
 			return ToActionBlock(arrayList);
 		}
@@ -1028,10 +1031,10 @@ namespace ActionScript.Compiler
 		/// videoFile is position 7 of the table and is passed to play at the end.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildVideoScript(String videoFile)
+		internal EncodedTag BuildVideoScript(String videoFile)
 		{
             ArrayList arrayList = new ArrayList();
-			arrayList.Add(new ActionPushThis());
+			arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
 			arrayList.Add(new Basics.StopInstruction());
 			String[] strArray0 = new String[]
 			{
@@ -1049,48 +1052,48 @@ namespace ActionScript.Compiler
             arrayList.Add(new TaggedValue(8, 0));
             arrayList.Add(new TaggedValue(6, 0.0));
             arrayList.Add(new TaggedValue(8, 1));
-            arrayList.Add(new ActionSetProperty());
-            arrayList.Add(new ActionSwap());
+            arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+            arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
             arrayList.Add(new TaggedValue(3, null));
             arrayList.Add(new TaggedValue(7, 1));
             arrayList.Add(new TaggedValue(8, 0));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(8, 2));
-            arrayList.Add(new ActionInvoke(0));
-            arrayList.Add(new ActionCheckStack());
+            arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(0));
+            arrayList.Add(new Instructions.Pop.PopInstruction());
             arrayList.Add(new TaggedValue(8, 3));
             arrayList.Add(new TaggedValue(8, 0));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(7, 1));
             arrayList.Add(new TaggedValue(8, 4));
-            arrayList.Add(new ActionSetProperty());
-            arrayList.Add(new ActionSwap());
+            arrayList.Add(new Instructions.NewObject.NewObjectInstruction());
+            arrayList.Add(new Instructions.DefineLocal.DefineLocalInstruction());
             arrayList.Add(new TaggedValue(8, 3));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(7, 1));
             arrayList.Add(new TaggedValue(8, 5));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(8, 6));
-            arrayList.Add(new ActionInvoke(1));
-            arrayList.Add(new ActionCheckStack());
+            arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+            arrayList.Add(new Instructions.Pop.PopInstruction());
             arrayList.Add(new TaggedValue(8, 7));
             arrayList.Add(new TaggedValue(7, 1));
             arrayList.Add(new TaggedValue(8, 3));
-            arrayList.Add(new ActionGetMember());
+            arrayList.Add(new Instructions.GetVariable.GetVariableInstruction());
             arrayList.Add(new TaggedValue(8, 8));
-            arrayList.Add(new ActionInvoke(1));
-            arrayList.Add(new ActionCheckStack());
+            arrayList.Add(new Instructions.CallMethod.CallMethodInstruction(1));
+            arrayList.Add(new Instructions.Pop.PopInstruction());
 			arrayList.Add(new Instructions.End.EndInstruction());
 			return ToActionBlock(arrayList);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock BuildGetSlidesCountScript()
+		internal EncodedTag BuildGetSlidesCountScript()
 		{
             ArrayList arrayList = new ArrayList();
             ArrayList arrayList2 = new ArrayList();
             arrayList2.Add(new TaggedValue(7, 3));
-            arrayList2.Add(new ActionReturnValue());
+            arrayList2.Add(new Instructions.Return.ReturnInstruction());
             arrayList.Add(new FunctionDefinition("GetSlidesCount", new string[0], arrayList2));
 			arrayList.Add(new Instructions.End.EndInstruction());
 			return ToActionBlock(arrayList);
@@ -1110,13 +1113,13 @@ namespace ActionScript.Compiler
 				
 				case 8:
 					arrayList.Add(new Basics.StopInstruction());
-					arrayList.Add(new ActionPushThis());
+					arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
 					arrayList.Add(new ShortLiteral(index));
 					break;
 				
 				case 9:
 					arrayList.Add(new Basics.StopInstruction());
-					arrayList.Add(new ActionPushThis());
+					arrayList.Add(new Instructions.StopSounds.StopSoundsInstruction());
 					arrayList.Add(new ShortLiteral(index));
                     arrayList.Add(new Playback.PlayInstruction());
 					break;
@@ -1140,7 +1143,7 @@ namespace ActionScript.Compiler
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void EmitInto(ElementKind kind, Tree.Core.ChainNode node)
 		{
-			node.GetLeadingItems().HdKfp9Z9T(kind);
+			node.GetLeadingItems().AddElement(kind);
 		}
 
 		/// <summary>
@@ -1156,11 +1159,11 @@ namespace ActionScript.Compiler
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ActionBlock ToActionBlock(ArrayList arrayList)
+		internal EncodedTag ToActionBlock(ArrayList arrayList)
 		{
             ActionSerializer serializer = new ActionSerializer();
             byte[] array = serializer.aoi(arrayList);
-            ActionBlock block = new ActionBlock(array);
+            EncodedTag block = new EncodedTag(array);
             return block;
 
 		}

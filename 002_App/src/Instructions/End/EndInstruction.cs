@@ -1,5 +1,5 @@
-using AiSMqYL6ePIpU1K7v78;
-using bu;
+using arisMvrAjO6BaP4wTdI;
+using Bytecode;
 
 namespace Instructions.End
 {
@@ -8,7 +8,7 @@ namespace Instructions.End
 	/// </summary>
 	internal class EndInstruction : Instruction {
 
-		internal EndInstruction() : base(NodeKind.End)
+		internal EndInstruction() : base(EffectKind.End)
 		{
 		}
 

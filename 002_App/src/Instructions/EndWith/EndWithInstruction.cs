@@ -1,12 +1,12 @@
 using System.IO;
-using AiSMqYL6ePIpU1K7v78;
-using bu;
+using arisMvrAjO6BaP4wTdI;
+using Bytecode;
 
 namespace Instructions.EndWith
 {
 	internal class EndWithInstruction : Instruction {
 
-		internal EndWithInstruction() : base(NodeKind.EndWith)
+		internal EndWithInstruction() : base(EffectKind.EndWith)
 		{
 		}
 

@@ -1,5 +1,5 @@
-using AiSMqYL6ePIpU1K7v78;
-using bu;
+using arisMvrAjO6BaP4wTdI;
+using Bytecode;
 
 namespace Instructions.Implements
 {
@@ -7,7 +7,7 @@ namespace Instructions.Implements
 
 		private int operandCount;
 
-		internal ImplementsInstruction() : base(NodeKind.Implements)
+		internal ImplementsInstruction() : base(EffectKind.ImplementsOp)
 		{
 		}
 

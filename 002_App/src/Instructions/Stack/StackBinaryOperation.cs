@@ -3,11 +3,11 @@ namespace Instructions.Stack
     using System.Runtime.CompilerServices;
     
     
-    internal class StackBinaryOperation : InstructionSet.FillStyle
+    internal class StackBinaryOperation : Bytecode.Instruction
     {
         
         internal StackBinaryOperation() : 
-                base(OpcodeKinds.Opcode.Effect43)
+                base(arisMvrAjO6BaP4wTdI.EffectKind.CastOp)
         {
         }
         

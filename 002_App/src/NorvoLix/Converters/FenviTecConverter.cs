@@ -828,7 +828,7 @@ namespace NorvoLix.Converters
 							0,
 							context.GetBounds().Bottom - maxSize.Height,
 							false);
-						logoTexts.AddTextEvent(ElementKind.Hyperlink, "http://www.slideconverter.example",
+						logoTexts.AddTextEvent(tlrW5Q4c851LwqUm8D0.ElementKind.Hyperlink, "http://www.slideconverter.example",
 							"_blank");
 						masterCanvas.GetChildren().Append(logoTexts);
 					}

@@ -4,11 +4,11 @@ namespace Fonts.OpenType.Instructions
     using System.Runtime.CompilerServices;
     
     
-    internal class ZeroByteInstruction : InstructionSet.FillStyle
+    internal class ZeroByteInstruction : Bytecode.Instruction
     {
         
         internal ZeroByteInstruction() : 
-                base(OpcodeKinds.Opcode.EffectNeg7)
+                base(arisMvrAjO6BaP4wTdI.EffectKind.EndWith)
         {
         }
         

@@ -1,12 +1,12 @@
 namespace NorvoLix.Converters.FillStyles
 {
     /// <summary>
-    /// Fill style built with the Effect5 kind.
+    /// PreviousFrame action (0x05): goes to the previous frame.
     /// </summary>
-    internal class FillStyleRecord : Spev20VWmFn0wE4PAGZ.FillStyle
+    internal class FillStyleRecord : Bytecode.Instruction
     {
         internal FillStyleRecord()
-            : base(arisMvrAjO6BaP4wTdI.iLvd3urts6yFgHpsivY.Effect5)
+            : base(arisMvrAjO6BaP4wTdI.EffectKind.PreviousFrame)
         { }
 
         public override string ToString()
