@@ -63,7 +63,7 @@ namespace NorvoLix.Tests
 				new LabelNode(2),
 				new ShortLiteral(3),
 				new LabelNode(3),
-				new TaggedValue(0, "go"), new TaggedValue(7, 0), new TaggedValue(0, "o"),
+				new TaggedValue(0, "go"), new TaggedValue(7, 0), new TaggedValue(0, "ö"),
 				new Instructions.GetVariable.GetVariableInstruction(),
 				new TaggedValue(0, "m"),
 				new Instructions.CallMethod.CallMethodInstruction(),

@@ -85,9 +85,9 @@ namespace Deserialization
 				switch (type ) {
 				case 0:
 					text = StringReader.ReadString(reader);
-					// The + 1 accounts for the string terminator. The count uses the decoded
-					// character count.
-					consumed += text.Length + 1;
+					// The + 1 accounts for the string terminator. The count is of the UTF-8
+					// bytes read, not of the decoded characters.
+					consumed += Encoding.UTF8.GetByteCount(text) + 1;
 					value = text;
 					break;
 				case 1:

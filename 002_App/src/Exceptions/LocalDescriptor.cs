@@ -89,9 +89,9 @@ namespace Exceptions
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				// The register form adds one byte. The name form adds the name length plus a
+				// The register form adds one byte. The name form adds the UTF-8 name length plus a
 				// terminator, e.g. name "e" gives 12.
-				return 10 + (this.catchInRegister ? 1 : (this.catchName.Length + 1));
+				return 10 + (this.catchInRegister ? 1 : StringReader.GetSize(this.catchName));
 			}
 		}
 
