@@ -4,7 +4,7 @@ namespace Exceptions
 	/// Writes a try block header: a flag byte, three 16-bit sizes, then the catch register or catch
 	/// name.
 	/// </summary>
-	internal class LocalDescriptor : ExceptionHandlerBase
+	internal class LocalDescriptor : Bytecode.Instruction
 	{
 		private bool catchInRegister;
 
@@ -70,7 +70,7 @@ namespace Exceptions
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal LocalDescriptor(bool inRegister, bool withFinally, bool withCatch, ushort trySize, ushort catchSize, ushort finallySize, string name, byte register) : base(OpCodes.NodeKind.Try)
+		internal LocalDescriptor(bool inRegister, bool withFinally, bool withCatch, ushort trySize, ushort catchSize, ushort finallySize, string name, byte register) : base(arisMvrAjO6BaP4wTdI.EffectKind.Try)
 		{
 			this.hasFinally = withFinally;
 			this.hasCatch = withCatch;
@@ -89,9 +89,9 @@ namespace Exceptions
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				// The register form adds one byte. The name form adds the name length plus a
+				// The register form adds one byte. The name form adds the UTF-8 name length plus a
 				// terminator, e.g. name "e" gives 12.
-				return 10 + (this.catchInRegister ? 1 : (this.catchName.Length + 1));
+				return 10 + (this.catchInRegister ? 1 : StringReader.GetSize(this.catchName));
 			}
 		}
 
