@@ -3,7 +3,6 @@ using System.Collections;
 using System.Reflection;
 using qhCZq8dRV7AYovMq0a;
 using Callbacks;
-using nJ5Gr8rZLJ3FosRtCxR;
 
 namespace Lists
 {
