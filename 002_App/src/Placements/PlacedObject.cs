@@ -12,7 +12,7 @@ namespace Placements
 	/// </summary>
 	internal sealed class PlacedObject : Element
 	{
-		private float scale;
+		private float scale = 1f;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal PlacedObject()
@@ -50,8 +50,7 @@ namespace Placements
 			Init();
 			SetOwner(drawable);
 			ly25RjhgL(depth);
-			// Only this overload sets the scale to 1. The other overloads leave it at the float
-			// default of 0, so a placement built by them counts as having a scale to serialize.
+			// Every placement starts at scale 1 (a new placement, not an update).
 			SetScale(1f);
 			akdXwOcOY(fillColor);
 			oDb816pZW(lineColor);
@@ -122,12 +121,7 @@ namespace Placements
 		{
 			PlacedObject copy = new PlacedObject();
 			qbPrl7uof(copy);
-			// The scale is copied only when it differs from 1. A copy of an object with scale 1
-			// keeps the constructor default of 0 instead.
-			if (ShouldSerializeScale())
-			{
-				copy.SetScale(GetScale());
-			}
+			copy.SetScale(GetScale());
 			return copy;
 		}
 	}

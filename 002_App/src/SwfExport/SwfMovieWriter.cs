@@ -24,7 +24,7 @@ using GradientModel;
 using LqnXFR2oGF9O3AiCosh;
 using fUlTAbjJc731VBxrIY8;
 using yn8RYywFBS7ayw3K7Bw;
-using m5Nblcx1yWtsr5ry5C7;
+using NorvoLix.Converters.Characters;
 using Ix0FnktOFA2bqlBZj9f;
 using ah;
 using Iyr8WhlmRTFxe4DsCpd;
@@ -86,8 +86,8 @@ using ba;
 using vDNh4pZJNvIVUUsiY7s;
 using vbgAfQZIe8l1YToCvlb;
 using klLgegf3aK1rJSwJ1w4;
-using YcHPRf49mi5NcFUASQ1;
-using Xow187lTYPVbeNqSSko;
+using App.ShapeData;
+using EndShapes;
 using eScVokHv9yTwtH19ukB;
 using J8Q0MnjoVnHnUliOvJ8;
 using Adjustments2;
@@ -95,6 +95,12 @@ using Swf.Graphics;
 using j;
 using RrrHvoV8oZpjXaJdTG3;
 using cx;
+using AudioFileReader;
+using n9yeSfpztngyICNdWND;
+using Shapes.FillStyles;
+using ShapeTags;
+using StyledShapes;
+using Fills;
 
 namespace SwfExport {
     /// <summary>
@@ -141,12 +147,12 @@ namespace SwfExport {
             LineStyle style = new LineStyle();
             // Widths are given in twips, 20 per pixel, so a 1.5 pixel pen becomes 30. The cast to
             // ushort wraps widths above 3276 pixels.
-            style.VF4UDq9xE((ushort)(pen.Thickness * 20d));
+            style.VF4UDq9xE((ushort)(pen.get_Thickness() * 20d));
 
             if (withAlpha)
-                style.emcsPvMMD(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(pen.Color));
+                style.emcsPvMMD(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(pen.get_Color()));
             else
-                style.emcsPvMMD(SwfColorConverter.agc(pen.Color));
+                style.emcsPvMMD(SwfColorConverter.agc(pen.get_Color()));
 
             return style;
         }
@@ -158,7 +164,7 @@ namespace SwfExport {
         /// <param name="withAlpha">Does the shape tag support alpha?</param>
         /// <param name="bounds">Bounds of the filled shape</param>
         /// <returns>Fill style, or null for unsupported patterns</returns>
-        private FillStyle CreateFillStyle(FillPattern pattern, bool withAlpha, Rectangle bounds) {
+        private ShapeFillStyle CreateFillStyle(FillPattern pattern, bool withAlpha, Rectangle bounds) {
             if (pattern is BitmapFillSource)
                 return CreateSolidFill((BitmapFillSource)pattern, withAlpha, bounds);
             else if (pattern is GradientFillSource)
@@ -174,16 +180,16 @@ namespace SwfExport {
         /// <param name="withAlpha">Does the shape tag support alpha?</param>
         /// <param name="bounds">Bounds of the filled shape</param>
         /// <returns>Fill style</returns>
-        private FillStyle CreateSolidFill(BitmapFillSource source, bool withAlpha, Rectangle bounds) {
+        private ShapeFillStyle CreateSolidFill(BitmapFillSource source, bool withAlpha, Rectangle bounds) {
             if (source == null)
                 return null;
 
-            BitmapFill fill = new BitmapFill();
+            SolidFill fill = new SolidFill();
 
             if (withAlpha)
-                fill.eUyfPxISj(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(source.emyrvrwRS()));
+                fill.eUyfPxISj(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(source.GetColor()));
             else
-                fill.eUyfPxISj(SwfColorConverter.agc(source.emyrvrwRS()));
+                fill.eUyfPxISj(SwfColorConverter.agc(source.GetColor()));
 
             return fill;
         }
@@ -195,26 +201,26 @@ namespace SwfExport {
         /// <param name="withAlpha">Does the shape tag support alpha?</param>
         /// <param name="bounds">Bounds of the filled shape</param>
         /// <returns>Fill style</returns>
-        private FillStyle CreateGradientFill(GradientFillSource source, bool withAlpha, Rectangle bounds) {
+        private ShapeFillStyle CreateGradientFill(GradientFillSource source, bool withAlpha, Rectangle bounds) {
             if (source == null)
                 return null;
 
             GradientKind kind;
             // A value of 0 selects a linear gradient; any other value gives a radial one.
-            if (source.HdKfp9Z9T() == 0)
+            if (source.GetStyle() == 0)
                 kind = GradientKind.LinearGradient;
             else
                 kind = GradientKind.RadialGradient;
 
             GradientFill fill = new GradientFill(kind);
 
-            foreach (AlphaColor stop in source.xqBUHDWYn()) {
+            foreach (AlphaColor stop in source.GetRecords()) {
                 GradientRecord record = new GradientRecord();
-                record.c2ZUaaxVq((byte)stop.Alpha);
+                record.c2ZUaaxVq((byte)stop.get_Alpha());
                 if (withAlpha)
-                    record.cVFsgOwiF(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(stop.Color));
+                    record.cVFsgOwiF(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(stop.get_Color()));
                 else
-                    record.cVFsgOwiF(SwfColorConverter.agc(stop.Color));
+                    record.cVFsgOwiF(SwfColorConverter.agc(stop.get_Color()));
 
                 // The stop collection is created lazily, before the first stop is added.
                 if (fill.keuv4cFF6() == null)
@@ -233,8 +239,8 @@ namespace SwfExport {
             double scaleX = 1d / (32768d / (bounds.Width * 20d));
             double scaleY = 1d / (32768d / (bounds.Height * 20d));
 
-            fill.aea().PDQr6mWuZ(centerX, centerY);
-            fill.aea().vZ6xd2W2Q(scaleX, scaleY);
+            fill.aea().Translate(centerX, centerY);
+            fill.aea().Scale(scaleX, scaleY);
 
             return fill;
         }
@@ -258,25 +264,25 @@ namespace SwfExport {
 
             // The tag type follows the current SWF version, and alpha colours are only allowed
             // when that tag is DefineShape3.
-            ShapeTag tag = ShapeTag.jBHfIelH4((uint)CurrentMode);
-            tag.aaf().alp(shape.Rectangle.Left * 20);
-            tag.aaf().eVsQOoUVf((shape.Rectangle.Width + shape.Rectangle.Left) * 20);
-            tag.aaf().alq(shape.Rectangle.Bottom * 20);
-            tag.aaf().eVsQOoUVf((shape.Rectangle.Bottom + shape.Rectangle.Height) * 20);
+            ShapeCharacter tag = ShapeCharacter.CreateByTypeId((uint)CurrentMode);
+            tag.GetBounds().SetXMin(shape.GetBounds().Left * 20);
+            tag.GetBounds().SetXMax((shape.GetBounds().Width + shape.GetBounds().Left) * 20);
+            tag.GetBounds().SetYMin(shape.GetBounds().Top * 20);
+            tag.GetBounds().SetYMax((shape.GetBounds().Top + shape.GetBounds().Height) * 20);
 
             bool withAlpha = tag is DefineShape3Tag;
 
             #region    LineStyle
             if (shape.LineStyle != null) {
                 LineStyle lineStyle = CreateLineStyle(shape.LineStyle, withAlpha, null);
-                tag.I9WxYD69o().bRNxEvNbH().re(lineStyle);
+                tag.GetShapeData().bRNxEvNbH().re(lineStyle);
             }
             #endregion
 
             #region    FillStyle
             if (shape.FillStyle != null) {
-                FillStyle fillStyle = CreateFillStyle(shape.FillStyle, withAlpha, shape.Rectangle);
-                tag.I9WxYD69o().N3RUSNq7O().aeg(fillStyle);
+                ShapeFillStyle fillStyle = CreateFillStyle(shape.FillStyle, withAlpha, shape.GetBounds());
+                tag.GetShapeData().N3RUSNq7O().AppendFillStyle(fillStyle);
             }
             #endregion
 
@@ -284,25 +290,25 @@ namespace SwfExport {
             // The path starts at the top centre of the rectangle. The line style and fill style
             // indexes are set to 1 only when that style was actually added, because index 0 means
             // no style.
-            MoveRecord move = new MoveRecord((shape.Rectangle.Left + shape.Rectangle.Width / 2) * 20, (shape.Rectangle.Top) * 20);
+            MoveRecord move = new MoveRecord((shape.GetBounds().Left + shape.GetBounds().Width / 2) * 20, (shape.GetBounds().Top) * 20);
             if (shape.LineStyle != null)
                 move.IDXWRUNBM(1);
             if (shape.FillStyle != null)
                 move.CdApI8ZD2(1);
-            tag.I9WxYD69o().QqbnsrHsi().xqBUHDWYn(move);
+            tag.GetShapeData().QqbnsrHsi().AddRecord(move);
 
             // The ellipse is drawn as 360 / 8 = 45 quadratic curves. Each control point is pushed
             // out along the tangent by tan(4 degrees) times the radius so the curve bulges toward
             // the true arc.
             int step = 8;
             for (int angle = step; angle <= 360; angle += step) {
-                double anchorX = (shape.Rectangle.Width * Math.Cos(DegreeConverter.cBtrMSB4o(angle)));
-                double anchorY = (shape.Rectangle.Height * Math.Sin(DegreeConverter.cBtrMSB4o(angle)));
+                double anchorX = (shape.GetBounds().Width * Math.Cos(DegreeConverter.cBtrMSB4o(angle)));
+                double anchorY = (shape.GetBounds().Height * Math.Sin(DegreeConverter.cBtrMSB4o(angle)));
                 //  由中心点计算方法求得曲线上任一点的半径，并计算出这个半径所代表的角度
                 //  * tan(是八等份圆形的角度 / 2) * cos(当前计算出的半径角 减去 90度)
                 //  90度转换为颠倒一条半径的位置
-                double controlX = anchorX + (shape.Rectangle.Width * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Cos(DegreeConverter.cBtrMSB4o(angle - 90)));
-                double controlY = anchorY + (shape.Rectangle.Height * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Sin(DegreeConverter.cBtrMSB4o(angle - 90)));
+                double controlX = anchorX + (shape.GetBounds().Width * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Cos(DegreeConverter.cBtrMSB4o(angle - 90)));
+                double controlY = anchorY + (shape.GetBounds().Height * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Sin(DegreeConverter.cBtrMSB4o(angle - 90)));
 
                 CurvedEdgeRecord curve = new CurvedEdgeRecord();
                 curve.hXUMFd5fq((int)controlX);
@@ -310,7 +316,7 @@ namespace SwfExport {
                 curve.hjmxLqnUM((int)anchorX);
                 curve.I0tcsWQIF((int)anchorY);
 
-                tag.I9WxYD69o().QqbnsrHsi().xqBUHDWYn(curve);
+                tag.GetShapeData().QqbnsrHsi().AddRecord(curve);
             }
             #endregion
 
@@ -334,26 +340,26 @@ namespace SwfExport {
             if (polygon.GetPoints().Count == 0)
                 return;
 
-            ShapeTag tag = ShapeTag.jBHfIelH4((uint)CurrentMode);
+            ShapeCharacter tag = ShapeCharacter.CreateByTypeId((uint)CurrentMode);
             Rectangle bounds = polygon.GetBounds();
-            tag.aaf().alp(bounds.Left * 20);
-            tag.aaf().eVsQOoUVf((bounds.Width + bounds.Left) * 20);
-            tag.aaf().alq(bounds.Bottom * 20);
-            tag.aaf().eVsQOoUVf((bounds.Bottom + bounds.Height) * 20);
+            tag.GetBounds().SetXMin(bounds.Left * 20);
+            tag.GetBounds().SetXMax((bounds.Width + bounds.Left) * 20);
+            tag.GetBounds().SetYMin(bounds.Top * 20);
+            tag.GetBounds().SetYMax((bounds.Top + bounds.Height) * 20);
 
             bool withAlpha = tag is DefineShape3Tag;
 
             #region    LineStyle
             if (polygon.LineStyle != null) {
                 LineStyle lineStyle = CreateLineStyle(polygon.LineStyle, withAlpha, polygon.GetPoints());
-                tag.I9WxYD69o().bRNxEvNbH().re(lineStyle);
+                tag.GetShapeData().bRNxEvNbH().re(lineStyle);
             }
             #endregion
 
             #region    FillStyle
             if (polygon.FillStyle != null) {
-                FillStyle fillStyle = CreateFillStyle(polygon.FillStyle, withAlpha, bounds);
-                tag.I9WxYD69o().N3RUSNq7O().aeg(fillStyle);
+                ShapeFillStyle fillStyle = CreateFillStyle(polygon.FillStyle, withAlpha, bounds);
+                tag.GetShapeData().N3RUSNq7O().AppendFillStyle(fillStyle);
             }
             #endregion
 
@@ -367,7 +373,7 @@ namespace SwfExport {
                 move.IDXWRUNBM(1);
             if (polygon.FillStyle != null)
                 move.CdApI8ZD2(1);
-            tag.I9WxYD69o().QqbnsrHsi().xqBUHDWYn(move);
+            tag.GetShapeData().QqbnsrHsi().AddRecord(move);
 
             //  Draw line by line except the first point
             IEnumerator points = polygon.GetPoints().GetEnumerator();
@@ -378,7 +384,7 @@ namespace SwfExport {
                     int deltaX = (next.X - current.X) * 20;
                     int deltaY = (next.Y - current.Y) * 20;
                     LineEdgeRecord edge = new LineEdgeRecord(deltaX, deltaY);
-                    tag.I9WxYD69o().QqbnsrHsi().xqBUHDWYn(edge);
+                    tag.GetShapeData().QqbnsrHsi().AddRecord(edge);
                     current = next;
                 } else
                     index++;
@@ -389,7 +395,7 @@ namespace SwfExport {
             int closeX = (start.X - current.X) * 20;
             int closeY = (start.Y - current.Y) * 20;
             LineEdgeRecord closingEdge = new LineEdgeRecord(closeX, closeY);
-            tag.I9WxYD69o().QqbnsrHsi().xqBUHDWYn(closingEdge);
+            tag.GetShapeData().QqbnsrHsi().AddRecord(closingEdge);
             #endregion
 
             ushort id = movie.SRFfyExe3();
@@ -412,18 +418,18 @@ namespace SwfExport {
             if (line.wafNu9obv().Count < 2)
                 return;
 
-            ShapeTag tag = ShapeTag.jBHfIelH4((uint)CurrentMode);
+            ShapeCharacter tag = ShapeCharacter.CreateByTypeId((uint)CurrentMode);
             Rectangle bounds = line.H05rYUkOm();
-            tag.aaf().alp(bounds.Left * 20);
-            tag.aaf().eVsQOoUVf((bounds.Width + bounds.Left) * 20);
-            tag.aaf().alq(bounds.Bottom * 20);
-            tag.aaf().eVsQOoUVf((bounds.Bottom + bounds.Height) * 20);
+            tag.GetBounds().SetXMin(bounds.Left * 20);
+            tag.GetBounds().SetXMax((bounds.Width + bounds.Left) * 20);
+            tag.GetBounds().SetYMin(bounds.Top * 20);
+            tag.GetBounds().SetYMax((bounds.Top + bounds.Height) * 20);
 
             #region    LineStyle
             if (line.LineStyle != null) {
                 bool withAlpha = tag is DefineShape3Tag;
                 LineStyle lineStyle = CreateLineStyle(line.LineStyle, withAlpha, line.wafNu9obv());
-                tag.I9WxYD69o().bRNxEvNbH().re(lineStyle);
+                tag.GetShapeData().bRNxEvNbH().re(lineStyle);
             }
             #endregion
 
@@ -434,7 +440,7 @@ namespace SwfExport {
             // Open lines get no fill style, so only the line style bit is set on the move.
             if (line.LineStyle != null)
                 move.IDXWRUNBM(1);
-            tag.I9WxYD69o().QqbnsrHsi().xqBUHDWYn(move);
+            tag.GetShapeData().QqbnsrHsi().AddRecord(move);
 
             //  Draw line by line except the first point
             IEnumerator points = line.wafNu9obv().GetEnumerator();
@@ -445,7 +451,7 @@ namespace SwfExport {
                     int deltaX = (next.X - current.X) * 20;
                     int deltaY = (next.Y - current.Y) * 20;
                     LineEdgeRecord edge = new LineEdgeRecord(deltaX, deltaY);
-                    tag.I9WxYD69o().QqbnsrHsi().xqBUHDWYn(edge);
+                    tag.GetShapeData().QqbnsrHsi().AddRecord(edge);
                     current = next;
                 } else
                     index++;
@@ -479,11 +485,11 @@ namespace SwfExport {
                         // compiledIds or the unboxing cast throws.
                         if (CurrentMode >= 3) {
                             CharacterRef reference = new CharacterRef((ushort)element.yElAYWRNk());
-                            container.Tags.LVUfXQGkv(reference);
+                            container.Tags.AddItem(reference);
                         } else {
                             ushort id = (ushort)compiledIds[element];
                             CharacterRefBlock block = new CharacterRefBlock(id, (ushort)element.yElAYWRNk());
-                            container.Tags.LVUfXQGkv(block);
+                            container.Tags.AddItem(block);
                         }
                     }
                 }
@@ -542,7 +548,7 @@ namespace SwfExport {
 
                 // Each frame ends with a ShowFrame tag in the current container, which is the
                 // movie or a nested sprite.
-                container.Tags.LVUfXQGkv(new ShowFrameTag());
+                container.Tags.AddItem(new ShowFrameTag());
 
             }
         }
@@ -576,7 +582,7 @@ namespace SwfExport {
                 outlineRecord.C9i55O0rS(CreateMatrix(style.GetOutline()));
                 outlineRecord.agq(CreateEnvelope(style.GetOutline()));
 
-                definition.ahSNscpdb().ags(outlineRecord);
+                definition.ahSNscpdb().Add(outlineRecord);
             }
 
             if (style.HasFillPaint()) {
@@ -597,7 +603,7 @@ namespace SwfExport {
                 fillRecord.C9i55O0rS(CreateMatrix(style.GetFillPaint()));
                 fillRecord.agq(CreateEnvelope(style.GetFillPaint()));
 
-                definition.ahSNscpdb().ags(fillRecord);
+                definition.ahSNscpdb().Add(fillRecord);
             }
             if (style.HasShadow()) {
                 if (style.GetShadow().zi() != null && style.GetShadow().zi().qk() != null) {
@@ -616,7 +622,7 @@ namespace SwfExport {
                 shadowRecord.C9i55O0rS(CreateMatrix(style.GetShadow()));
                 shadowRecord.agq(CreateEnvelope(style.GetShadow()));
 
-                definition.ahSNscpdb().ags(shadowRecord);
+                definition.ahSNscpdb().Add(shadowRecord);
             }
             if (style.HasBorder()) {
                 if (style.GetBorder().zi() != null && style.GetBorder().zi().qk() != null) {
@@ -635,7 +641,7 @@ namespace SwfExport {
                 borderRecord.C9i55O0rS(CreateMatrix(style.GetBorder()));
                 borderRecord.agq(CreateEnvelope(style.GetBorder()));
 
-                definition.ahSNscpdb().ags(borderRecord);
+                definition.ahSNscpdb().Add(borderRecord);
             }
 
             // The id is allocated after every layer has been compiled, so layer characters always
@@ -723,16 +729,16 @@ namespace SwfExport {
                 TransformMatrix matrix = new TransformMatrix(x, y);
 
                 if (sprite.HasOffset()) {
-                    matrix.PDQr6mWuZ(sprite.OffsetX * 20, sprite.OffsetY * 20);
+                    matrix.Translate(sprite.OffsetX * 20, sprite.OffsetY * 20);
                 }
                 if (sprite.HasSkew()) {
-                    matrix.EecqRh9mH(sprite.Rotation, sprite.Skew);
+                    matrix.Skew(sprite.Rotation, sprite.Skew);
                 }
                 if (sprite.HasDepth()) {
-                    matrix.Y8iwBfRj1(sprite.Depth);
+                    matrix.Rotate(sprite.Depth);
                 }
                 if (sprite.HasScale()) {
-                    matrix.vZ6xd2W2Q(sprite.ScaleX, sprite.ScaleY);
+                    matrix.Scale(sprite.ScaleX, sprite.ScaleY);
                 }
                 return matrix;
             }
@@ -792,7 +798,7 @@ namespace SwfExport {
                     condition.uk((ushort)((ButtonActionRecord)actions.Current).zc());
                     condition.uj((ushort)((ButtonActionRecord)actions.Current).I9WxYD69o());
 
-                    definition.pcK4LedaC().KYWrAUXif(condition);
+                    definition.pcK4LedaC().Add(condition);
                 }
             }
 
@@ -916,40 +922,40 @@ namespace SwfExport {
                 return;
 
             if (detail.XDW2uihqe == TextKind.Dynamic) {
-                QrogUytTA4diCwv3X7q field = new QrogUytTA4diCwv3X7q();
+                EditTextTags.EditTextTag field = new EditTextTags.EditTextTag();
                 field.CharacterId = movie.SRFfyExe3();
-                field.GvQm1W2Da(fontMap.qdCNWp8Ro(label).CharacterId);
-                field.OPP9TJEF6((ushort)(label.Font.Size * 20f));
-                field.glTzh2oVj(detail.iDLTMUCk8());
+                field.SetFontId(fontMap.qdCNWp8Ro(label).CharacterId);
+                field.SetFontHeight((ushort)(label.get_Font().Size * 20f));
+                field.SetHtml(detail.iDLTMUCk8());
                 bool isJustify = (detail.iixrSPmA4() == TextAlignment.Justify) ? true : false;
-                field.hqaeNQP4Z(isJustify);
-                field.Ht5wpQrfM(true);
+                field.SetReadOnly(isJustify);
+                field.SetAutoSize(true);
                 bool isCenter = detail.iixrSPmA4() == TextAlignment.Center ? true : false;
-                field.Bpta3PKhb(isCenter);
+                field.SetMultiline(isCenter);
                 bool isRightOrCenter = (detail.iixrSPmA4() == TextAlignment.Right || detail.iixrSPmA4() == TextAlignment.Center) ? true : false;
-                field.act(isRightOrCenter);
-                field.OgKrfaMmZQ(false);
+                field.SetPassword(isRightOrCenter);
+                field.SetUseOutlines(false);
                 if (detail.gOlusqmIs != null && detail.gOlusqmIs != string.Empty) {
-                    field.acr(BuildHtmlText(detail));
+                    field.SetInitialText(BuildHtmlText(detail));
                 }
-                field.Tec8kFEUc(false);
-                field.sdb08e88T(false);
+                field.SetWordWrap(false);
+                field.SetAutoSize(false);
                 // This call overrides the justify flag set a few lines earlier, so dynamic details
                 // always end up with it false.
-                field.hqaeNQP4Z(false);
-                field.Jpot0v0Gt(detail.OMIVnax4s());
-                field.xwodkUKP5((byte)detail.vwF4cUS49);
+                field.SetReadOnly(false);
+                field.SetBorder(detail.OMIVnax4s());
+                field.SetAlignmentValue((byte)detail.vwF4cUS49);
                 if (detail.qd() != null && detail.qd() != string.Empty) {
-                    field.Im8PA6XKO(detail.qd());
+                    field.SetVariableName(detail.qd());
                 }
-                field.NrxkmJ4sI(new NodeComparer(detail.Size.Width * 20, detail.Size.Height * 20));
-                field.xE4SHtASL(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(detail.Color));
+                field.SetBounds(new NodeComparer(detail.Size.Width * 20, detail.Size.Height * 20));
+                field.SetTextColor(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(detail.Color));
                 // Margins, indent and leading are in twips and cast to ushort, so negative values
                 // wrap.
-                field.aco((ushort)(((StyledElementBase)detail).heeANUEXf * 20));
-                field.acp((ushort)(((StyledElementBase)detail).emcsPvMMD * 20));
-                field.lGKQ1cdQT((ushort)(((StyledElementBase)detail).GgQJN5u0E * 20));
-                field.MHGbXMm2Z((ushort)(((StyledElementBase)detail).VF4UDq9xE * 20));
+                field.SetLeftMargin((ushort)(((StyledElementBase)detail).heeANUEXf * 20));
+                field.SetRightMargin((ushort)(((StyledElementBase)detail).emcsPvMMD * 20));
+                field.SetIndent((ushort)(((StyledElementBase)detail).GgQJN5u0E * 20));
+                field.SetLeading((ushort)(((StyledElementBase)detail).VF4UDq9xE * 20));
 
                 movie.Add(field);
                 compiledIds.Add(detail, field.CharacterId);
@@ -971,39 +977,39 @@ namespace SwfExport {
                 movie.Add(fontMap.qdCNWp8Ro(label));
             }
 
-            QrogUytTA4diCwv3X7q field = new QrogUytTA4diCwv3X7q();
+            EditTextTags.EditTextTag field = new EditTextTags.EditTextTag();
 
             field.CharacterId = movie.SRFfyExe3();
-            field.GvQm1W2Da(fontMap.qdCNWp8Ro(label).CharacterId);
-            field.OPP9TJEF6((ushort)(label.Font.Size * 20f));
-            field.glTzh2oVj(text.GetItalic());
+            field.SetFontId(fontMap.qdCNWp8Ro(label).CharacterId);
+            field.SetFontHeight((ushort)(label.get_Font().Size * 20f));
+            field.SetHtml(text.GetItalic());
             bool isJustify = (text.GetAlignment() == TextAlignment.Justify) ? true : false;
-            field.hqaeNQP4Z(isJustify);
-            field.Ht5wpQrfM(false);
+            field.SetReadOnly(isJustify);
+            field.SetAutoSize(false);
             bool isCenter = text.GetAlignment() == TextAlignment.Center ? true : false;
-            field.Bpta3PKhb(isCenter);
+            field.SetMultiline(isCenter);
             bool isRightOrCenter = (text.GetAlignment() == TextAlignment.Right || text.GetAlignment() == TextAlignment.Center) ? true : false;
-            field.act(isRightOrCenter);
-            field.OgKrfaMmZQ(false);
-            field.acr(text.gOlusqmIs);
-            field.Tec8kFEUc(false);
-            field.sdb08e88T(false);
+            field.SetPassword(isRightOrCenter);
+            field.SetUseOutlines(false);
+            field.SetInitialText(text.gOlusqmIs);
+            field.SetWordWrap(false);
+            field.SetAutoSize(false);
             // This call replaces the justify-derived value set earlier with the dirty flag.
-            field.hqaeNQP4Z(text.GetDirty());
-            field.Jpot0v0Gt(text.GetBold());
-            field.xwodkUKP5((byte)text.vwF4cUS49);
+            field.SetReadOnly(text.GetDirty());
+            field.SetBorder(text.GetBold());
+            field.SetAlignmentValue((byte)text.vwF4cUS49);
             if (text.GetText() != null && text.GetText() != string.Empty) {
-                field.Im8PA6XKO(text.GetText());
+                field.SetVariableName(text.GetText());
             }
-            field.NrxkmJ4sI(new NodeComparer(text.Size.Width * 20, text.Size.Height * 20));
-            field.xE4SHtASL(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(text.Color));
-            field.aco((ushort)(text.heeANUEXf * 20));
-            field.acp((ushort)(text.emcsPvMMD * 20));
-            field.lGKQ1cdQT((ushort)(text.GgQJN5u0E * 20));
-            field.MHGbXMm2Z((ushort)(text.VF4UDq9xE * 20));
+            field.SetBounds(new NodeComparer(text.Size.Width * 20, text.Size.Height * 20));
+            field.SetTextColor(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(text.Color));
+            field.SetLeftMargin((ushort)(text.heeANUEXf * 20));
+            field.SetRightMargin((ushort)(text.emcsPvMMD * 20));
+            field.SetIndent((ushort)(text.GgQJN5u0E * 20));
+            field.SetLeading((ushort)(text.VF4UDq9xE * 20));
             // The length limit is applied only when the size is positive; zero leaves it unset.
             if (text.GetSize() > 0)
-                field.lgksffFuW((ushort)text.GetSize());
+                field.SetMaxLength((ushort)text.GetSize());
 
             movie.Add(field);
             compiledIds.Add(text, field.CharacterId);
@@ -1039,12 +1045,12 @@ namespace SwfExport {
                 definition.CharacterId = movie.SRFfyExe3();
                 // Static text bounds stay in pixels, unlike the other sizes here, which are in
                 // twips.
-                definition.UNrxDuQFX().QBfxGkcA2(new Rectangle(0, 0, record.Size.Width, record.Size.Height));
+                definition.UNrxDuQFX().SetRectangle(new Rectangle(0, 0, record.Size.Width, record.Size.Height));
 
                 TextRecordTag textRecord = new TextRecordTag();
                 textRecord.g29wftc7b(fontMap.qdCNWp8Ro(label).CharacterId);
-                textRecord.B46uWFgG6((ushort)(label.Font.Size * 20f));
-                textRecord.wQiiJeXoH((short)(label.Font.Size * 20f));
+                textRecord.B46uWFgG6((ushort)(label.get_Font().Size * 20f));
+                textRecord.wQiiJeXoH((short)(label.get_Font().Size * 20f));
                 if (CurrentMode >= 3) {
                     textRecord.mO0O89Yhv(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(record.Color));
                 } else {
@@ -1055,11 +1061,11 @@ namespace SwfExport {
                 while (chars.MoveNext()) {
                     // Whitespace gets no glyph record, so spaces carry no advance in this record.
                     if (!Char.IsWhiteSpace(chars.Current)) {
-                        textRecord.aorDhXGry().rx1f99WRt(new GlyphRecord(chars.Current));
+                        textRecord.aorDhXGry().Add(new GlyphEntry(chars.Current));
                     }
                 }
 
-                definition.aen().KYWrAUXif(textRecord);
+                definition.aen().Add(textRecord);
 
                 movie.Add(definition);
                 compiledIds.Add(record, definition.CharacterId);
@@ -1067,26 +1073,26 @@ namespace SwfExport {
             }
 
             if (record.XDW2uihqe == TextKind.Dynamic) {
-                QrogUytTA4diCwv3X7q field = new QrogUytTA4diCwv3X7q();
+                EditTextTags.EditTextTag field = new EditTextTags.EditTextTag();
                 field.CharacterId = movie.SRFfyExe3();
-                field.GvQm1W2Da(fontMap.qdCNWp8Ro(label).CharacterId);
-                field.OPP9TJEF6((ushort)(label.Font.Size * 20f));
-                field.glTzh2oVj(true);
-                field.hqaeNQP4Z(false);
-                field.Ht5wpQrfM(true);
-                field.Bpta3PKhb(false);
-                field.OgKrfaMmZQ(false);
-                field.acr(BuildHtmlText(record));
-                field.Tec8kFEUc(true);
-                field.sdb08e88T(false);
-                field.Jpot0v0Gt(false);
-                field.xwodkUKP5((byte)record.vwF4cUS49);
-                field.NrxkmJ4sI(new NodeComparer(record.Size.Width * 20, record.Size.Height * 20));
-                field.xE4SHtASL(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(record.Color));
-                field.aco((ushort)(record.heeANUEXf * 20));
-                field.acp((ushort)(record.emcsPvMMD * 20));
-                field.lGKQ1cdQT((ushort)(record.GgQJN5u0E * 20));
-                field.MHGbXMm2Z((ushort)(record.VF4UDq9xE * 20));
+                field.SetFontId(fontMap.qdCNWp8Ro(label).CharacterId);
+                field.SetFontHeight((ushort)(label.get_Font().Size * 20f));
+                field.SetHtml(true);
+                field.SetReadOnly(false);
+                field.SetAutoSize(true);
+                field.SetMultiline(false);
+                field.SetUseOutlines(false);
+                field.SetInitialText(BuildHtmlText(record));
+                field.SetWordWrap(true);
+                field.SetAutoSize(false);
+                field.SetBorder(false);
+                field.SetAlignmentValue((byte)record.vwF4cUS49);
+                field.SetBounds(new NodeComparer(record.Size.Width * 20, record.Size.Height * 20));
+                field.SetTextColor(rjJaJMAc3JMGa8Efmvi.ArgbColor.eUyfPxISj(record.Color));
+                field.SetLeftMargin((ushort)(record.heeANUEXf * 20));
+                field.SetRightMargin((ushort)(record.emcsPvMMD * 20));
+                field.SetIndent((ushort)(record.GgQJN5u0E * 20));
+                field.SetLeading((ushort)(record.VF4UDq9xE * 20));
 
                 movie.Add(field);
                 compiledIds.Add(record, field.CharacterId);
@@ -1208,22 +1214,22 @@ namespace SwfExport {
             if (sprite.HasOffset()) {
                 if (placement.TxLbYcrqV() == null)
                     placement.lEIGpsDEc(new TransformMatrix());
-                placement.TxLbYcrqV().PDQr6mWuZ(sprite.OffsetX * 20, sprite.OffsetY * 20);
+                placement.TxLbYcrqV().Translate(sprite.OffsetX * 20, sprite.OffsetY * 20);
             }
             if (sprite.HasSkew()) {
                 if (placement.TxLbYcrqV() == null)
                     placement.lEIGpsDEc(new TransformMatrix());
-                placement.TxLbYcrqV().EecqRh9mH(sprite.Rotation, sprite.Skew);
+                placement.TxLbYcrqV().Skew(sprite.Rotation, sprite.Skew);
             }
             if (sprite.HasDepth()) {
                 if (placement.TxLbYcrqV() == null)
                     placement.lEIGpsDEc(new TransformMatrix());
-                placement.TxLbYcrqV().Y8iwBfRj1(sprite.Depth);
+                placement.TxLbYcrqV().Rotate(sprite.Depth);
             }
             if (sprite.HasScale()) {
                 if (placement.TxLbYcrqV() == null)
                     placement.lEIGpsDEc(new TransformMatrix());
-                placement.TxLbYcrqV().vZ6xd2W2Q(sprite.ScaleX, sprite.ScaleY);
+                placement.TxLbYcrqV().Scale(sprite.ScaleX, sprite.ScaleY);
             }
             if (sprite.HasFill() || sprite.HasLine()) {
                 if (placement.DVMIVfYPF() == null)
@@ -1310,7 +1316,7 @@ namespace SwfExport {
             bitmap = FontFactory.KYWrAUXif(image.Image, bitmapId);
 
             //  添加位图紧缩数据
-            movie.Tags.LVUfXQGkv(bitmap);
+            movie.Tags.AddItem(bitmap);
             #endregion
 
             #region	为位图定义定标器形状
@@ -1322,32 +1328,32 @@ namespace SwfExport {
             width = size.Width;
             height = image.Size.Height;
 
-            ShapeDefinitionTag shape = new ShapeDefinitionTag();
+            FirstShapeRecord shape = new FirstShapeRecord();
             shape.CharacterId = movie.SRFfyExe3();
             // The bounds are offset by one twip to match the path origin below.
-            shape.aag(new NodeComparer(x * 20 - 1, y * 20 - 1, (x + width) * 20 - 1, (y + height) * 20 - 1));
+            shape.SetBounds(new NodeComparer(x * 20 - 1, y * 20 - 1, (x + width) * 20 - 1, (y + height) * 20 - 1));
 
-            ShapeFillStyles fillStyles = new ShapeFillStyles();
+            FillStyleList fillStyles = new FillStyleList();
             // The first fill uses the placeholder id 65535. The path selects style 2, which is the
             // real bitmap fill, scaled 20 twips per pixel.
-            fillStyles.aeg(new ShapeFillStyleEntry(GradientKind.ClippedBitmap, 65535, new TransformMatrix(0, 0, 20d, 20d)));
-            fillStyles.aeg(new ShapeFillStyleEntry(GradientKind.ClippedBitmap, bitmapId, new TransformMatrix(x * 20 - 1, y * 20 - 1, 20d, 20d)));
+            fillStyles.AppendFillStyle(new BitmapFill(GradientKind.ClippedBitmap, 65535, new TransformMatrix(0, 0, 20d, 20d)));
+            fillStyles.AppendFillStyle(new BitmapFill(GradientKind.ClippedBitmap, bitmapId, new TransformMatrix(x * 20 - 1, y * 20 - 1, 20d, 20d)));
 
-            FillStyleList lineStyles = new FillStyleList();
+            LineStyleArray lineStyles = new LineStyleArray();
 
             PathGeometry path = new PathGeometry();
             // The rectangle is drawn clockwise with relative edges that add up to zero, so it
             // closes at the origin.
-            path.xqBUHDWYn(new MoveRecord(x * 20 - 1, y * 20 - 1, 2));
-            path.xqBUHDWYn(new LineEdgeRecord(width * 20, 0));
-            path.xqBUHDWYn(new LineEdgeRecord(0, height * 20));
-            path.xqBUHDWYn(new LineEdgeRecord(-width * 20, 0));
-            path.xqBUHDWYn(new LineEdgeRecord(0, -height * 20));
-            path.xqBUHDWYn(new ShapeEndRecord());
+            path.AddRecord(new MoveRecord(x * 20 - 1, y * 20 - 1, 2));
+            path.AddRecord(new LineEdgeRecord(width * 20, 0));
+            path.AddRecord(new LineEdgeRecord(0, height * 20));
+            path.AddRecord(new LineEdgeRecord(-width * 20, 0));
+            path.AddRecord(new LineEdgeRecord(0, -height * 20));
+            path.AddRecord(new ShapeEndRecord());
 
-            shape.X2Lsf0hvU(new ColorTransform(fillStyles, lineStyles, path));
+            shape.SetShapeData(new ColorTransform(fillStyles, lineStyles, path));
 
-            movie.Tags.LVUfXQGkv(shape);
+            movie.Tags.AddItem(shape);
 
             compiledIds.Add(image, shape.CharacterId);
             #endregion
@@ -1400,15 +1406,15 @@ namespace SwfExport {
             movie = new MovieBuilder(header);
 
             BackgroundColorTag background = new BackgroundColorTag(clip.GetBackgroundColor().R, clip.GetBackgroundColor().G, clip.GetBackgroundColor().B);  //  Set background color
-            movie.Tags.LVUfXQGkv(background);
+            movie.Tags.AddItem(background);
 
             // Protection and the password tag are added only for a non-empty title, and the title
             // string itself is what gets hashed.
             if (clip.GetTitle() != null && clip.GetTitle() != string.Empty) {
-                movie.Tags.LVUfXQGkv(new JpwjLStEUTDTjj4sQja.ProtectTag());
-                txKsSMt0mj2hPONmyrL.dllNDCtewARXaytljjI debugger = new txKsSMt0mj2hPONmyrL.dllNDCtewARXaytljjI();
+                movie.Tags.AddItem(new ProtectTags.ProtectTag());
+                DebuggerTags.EnableDebugger2Tag debugger = new DebuggerTags.EnableDebugger2Tag();
                 debugger.SetPasswordHash(clip.GetTitle());
-                movie.Tags.LVUfXQGkv(debugger);
+                movie.Tags.AddItem(debugger);
             }
 
             // The root container must be the movie before frames are visited, because placements
