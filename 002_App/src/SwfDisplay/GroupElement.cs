@@ -10,7 +10,7 @@ namespace SwfDisplay
 		private bool isActive;
 		private bool isSelected;
 		private vcuaMGUgnJaZHa49hVZ.NodeComparer bounds;
-		private Ix3xhrth86rih0I59ls.QrogUytTA4diCwv3X7q shape;
+		private EditTextTags.EditTextTag shape;
 		private bk.FontEntry sprite;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal GroupElement(mrbMVvrVahCfkbob2Cu.CharacterKind kind, j6ijDNjxnyarhpxCYDG.TransitionContext context, Rectangle rect, App.Versioning.ColorTransform color, int depth, bool cloned)
@@ -27,9 +27,9 @@ namespace SwfDisplay
 			newSprite.auv((JK32M2ZkqloGi1BSBKN.SpriteState)(1));
 			spriteOwner.sprite = newSprite;
 			GroupElement shapeOwner = this;
-			Ix3xhrth86rih0I59ls.QrogUytTA4diCwv3X7q newShape = new Ix3xhrth86rih0I59ls.QrogUytTA4diCwv3X7q();
+			EditTextTags.EditTextTag newShape = new EditTextTags.EditTextTag();
 			// Flash measures in twips, 20 per pixel, so a left edge of 15 px becomes 300.
-			newShape.NrxkmJ4sI(
+			newShape.SetBounds(
 			    new vcuaMGUgnJaZHa49hVZ.NodeComparer(
 			        rect.Left * 20,
 			        rect.Top * 20,
@@ -38,8 +38,8 @@ namespace SwfDisplay
 			newShape.CharacterId = context.qbPrl7uof();
 			// Links the shape to the sprite. This reads the sprite field, which must already be
 			// set.
-			newShape.GvQm1W2Da(sprite.CharacterId);
-			newShape.xE4SHtASL(E2diGEW88());
+			newShape.SetFontId(sprite.CharacterId);
+			newShape.SetTextColor(E2diGEW88());
 			shapeOwner.shape = newShape;
 			this.rTITuFTud(depth);
 		}
@@ -81,13 +81,13 @@ namespace SwfDisplay
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Ix3xhrth86rih0I59ls.QrogUytTA4diCwv3X7q Shape()
+		internal EditTextTags.EditTextTag Shape()
 		{
 			return this.shape;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetShape(Ix3xhrth86rih0I59ls.QrogUytTA4diCwv3X7q value)
+		internal void SetShape(EditTextTags.EditTextTag value)
 		{
 			this.shape = value;
 		}
