@@ -208,7 +208,13 @@ namespace NorvoLix.Tests
 			header.RZT4ouRca(25f);
 			MovieBuilder movie = new MovieBuilder(header);
 			movie.Add(new BackgroundColorTag(255, 255, 255));
-			ushort id = movie.SRFfyExe3();
+			SpriteTag sprite = new SpriteTag();
+			sprite.CharacterId = movie.SRFfyExe3();
+			sprite.Add(new DedwNbVS9x8XLcNuKe1.ShowFrameTag());
+			sprite.Add(new DedwNbVS9x8XLcNuKe1.ShowFrameTag());
+			sprite.Add(new DedwNbVS9x8XLcNuKe1.ShowFrameTag());
+			movie.Add(sprite);
+			ushort id = sprite.CharacterId;
 			movie.Add(new cTURc7UeyHyldHFlVgX.BranchNode(id, 1, 20, 40));
 			movie.Add(new DedwNbVS9x8XLcNuKe1.ShowFrameTag());
 			movie.Add(new HBqjvdUTbXuyFWZaNjk.bTqKbYUORwwo4Fm3sOS("second"));
@@ -261,9 +267,19 @@ namespace NorvoLix.Tests
 				TagWriter header = new TagWriter();
 				header.rM8Nd2UCf(reader);
 				codes.Add(header.GetTagCode());
+				if (header.GetTagCode() == 39)
+				{
+					// The sprite counts its own frames and ends its list with End.
+					long start = reader.BaseStream.Position;
+					Assert.Equal(1, reader.ReadUInt16());
+					Assert.Equal(3, reader.ReadUInt16());
+					reader.BaseStream.Position = start + header.UNrxDuQFX() - 2;
+					Assert.Equal(0, reader.ReadUInt16());
+					continue;
+				}
 				reader.BaseStream.Position += header.UNrxDuQFX();
 			}
-			Assert.Equal(new[] { 9, 26, 1, 43, 28, 1, 0 }, codes);
+			Assert.Equal(new[] { 9, 39, 26, 1, 43, 28, 1, 0 }, codes);
 		}
 	}
 }

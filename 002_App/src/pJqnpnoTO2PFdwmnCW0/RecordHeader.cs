@@ -1,4 +1,4 @@
-using BgK5djXYPkBISXSToiS;
+using BitIO;
 using fic604oxe0I1jTUo3dG;
 
 namespace pJqnpnoTO2PFdwmnCW0
@@ -33,13 +33,13 @@ namespace pJqnpnoTO2PFdwmnCW0
             kind = value;
         }
 
-        internal virtual void ReadData(byte indexBase, DataReader r)
+        internal virtual void ReadData(byte indexBase, BinaryDataReader r)
         {
             this.kind = (YdRPoto8uwcym5XtL3j)r.ReadByte();
-            this.dataLength = r.P5qJoD9Ug(24u);
-            this.dataOffset = r.P5qJoD9Ug(24u);
+            this.dataLength = r.ReadBits(24);
+            this.dataOffset = r.ReadBits(24);
             r.ReadByte();
-            r.P5qJoD9Ug(24u);
+            r.ReadBits(24);
         }
 
         internal virtual void UpdateData(byte indexBase)
