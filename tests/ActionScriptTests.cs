@@ -118,11 +118,8 @@ namespace NorvoLix.Tests
 		public void ButtonActionRecordOnRelease()
 		{
 			ActionScript.Compiler.ActionPacket packet = new ActionScript.Compiler.ActionPacket(8, 0, Serialize(new Playback.PlayInstruction()));
-			MemoryStream stream = new MemoryStream();
-			BinaryWriter writer = new BinaryWriter(stream);
-			packet.Write(writer, false);
-			packet.Write(writer, true);
-			Assert.Equal(new byte[] { 6, 0, 0x08, 0x00, 0x06, 0x00, 0, 0, 0x08, 0x00, 0x06, 0x00 }, stream.ToArray());
+			Assert.Equal(0x0008, packet.GetConditionField());
+			Assert.Equal(new byte[] { 0x06, 0x00 }, packet.GetActions());
 		}
 	}
 }

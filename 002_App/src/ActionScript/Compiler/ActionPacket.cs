@@ -1,13 +1,10 @@
-using System.IO;
 using System.Runtime.CompilerServices;
 
 namespace ActionScript.Compiler
 {
 	/// <summary>
-	/// Button actions of a DefineButton2 tag (a BUTTONCONDACTION record): the state changes
-	/// they run on, a key code and the action records, closed with the end-of-actions flag.
-	/// Bits 0 to 7 of the conditions are the record's first flag byte (bit 7 IdleToOverDown
-	/// down to bit 0 IdleToOverUp; 8 is OverDownToOverUp, a release); bit 8 is OverDownToIdle.
+	/// One BUTTONCONDACTION of a DefineButton2 tag: the condition flags (8 = release inside the
+	/// button), the key code (0 = none) and the serialized actions, closed with the end-of-actions flag.
 	/// </summary>
 	internal class ActionPacket
 	{
@@ -24,16 +21,19 @@ namespace ActionScript.Compiler
 		}
 
 		/// <summary>
-		/// Writes the record. Its size field gives the offset to the next record, and is 0 for
-		/// the last record of the button.
+		/// The condition field as written: the flags in the low byte, the key code in the top
+		/// seven bits.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void Write(BinaryWriter writer, bool isLast)
+		internal ushort GetConditionField()
 		{
-			writer.Write((ushort)(isLast ? 0 : 4 + this.actions.Length));
-			writer.Write((byte)(this.conditions & 0xFF));
-			writer.Write((byte)(((this.keyCode & 0x7F) << 1) | ((this.conditions >> 8) & 1)));
-			writer.Write(this.actions);
+			return (ushort)((this.conditions & 0x1FF) | (this.keyCode & 0x7F) << 9);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal byte[] GetActions()
+		{
+			return this.actions;
 		}
 	}
 }
