@@ -247,6 +247,12 @@ namespace PowerPointStandIn {
 			fmt.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoClip;
 			foreach (var line in layout.Lines) {
 				float baseline = layout.AreaTop + line.Top + (line.Height + line.Ascent - line.Descent) / 2;
+				if (line.Bullet != null && line.BulletProps.Color.A > 0) {
+					var font = TextLayout.FontFor(line.BulletProps, body.Body.FontScale);
+					TextLayout.Metrics(font, out float ascent, out _);
+					using (var brush = new SolidBrush(line.BulletProps.Color))
+						g.DrawString(line.Bullet, font, brush, layout.AreaLeft + line.BulletX, baseline - ascent, fmt);
+				}
 				int i = line.Start;
 				while (i < line.End) {
 					int j = i;

@@ -17,6 +17,11 @@ namespace PowerPointStandIn {
 		internal int Start, End;
 		internal float Top, Height, Left, Ascent, Descent;
 		internal float[] X;
+
+		/// <summary>Bullet drawn before the first line of a paragraph (null: none), at BulletX from the text area's left.</summary>
+		internal string Bullet;
+		internal float BulletX;
+		internal CharProps BulletProps;
 	}
 
 	/// <summary>The lines of a text body inside a frame of given size; AreaLeft/AreaTop place the text area in the shape.</summary>
@@ -95,6 +100,7 @@ namespace PowerPointStandIn {
 			}
 			float y = 0;
 			var spans = body.ParagraphSpans();
+			var numbers = new int[10];
 			for (int p = 0; p < spans.Count; p++) {
 				int ps = spans[p][0], pe = spans[p][1];
 				var pp = body.ParaAt(ps < text.Length ? ps : Math.Max(0, text.Length - 1));
@@ -105,8 +111,22 @@ namespace PowerPointStandIn {
 					y += pp.SpcBefPts ?? (pp.SpcBefPct ?? 0) * firstSize * 1.2f;
 				int lineStart = ps;
 				bool firstLine = true;
+				bool hasText = pe > ps && text[ps] != '\r';
+				string bullet = null;
+				int level = Math.Max(1, Math.Min(9, pp.Level));
+				for (int l = level + 1; l < numbers.Length; l++)
+					numbers[l] = 0;
+				if (pp.BulletType == Microsoft.Office.Interop.PowerPoint.PpBulletType.ppBulletNumbered && hasText)
+					bullet = Numbering(pp.AutoNum, pp.StartAt + numbers[level]++);
+				else {
+					numbers[level] = 0;
+					if (pp.BulletType == Microsoft.Office.Interop.PowerPoint.PpBulletType.ppBulletUnnumbered && hasText)
+						bullet = ((char)pp.BulletChar).ToString();
+				}
 				while (true) {
-					float x0 = pp.MarL + (firstLine ? pp.Indent : 0);
+					// With a bullet the first line's text starts at the left margin and the bullet hangs at
+					// margin + indent; without one the first line starts at margin + indent.
+					float x0 = pp.MarL + (firstLine && bullet == null ? pp.Indent : 0);
 					float avail = b.Wrap ? areaW - x0 : float.MaxValue;
 					int end = lineStart, lastBreak = -1;
 					float x = 0;
@@ -127,6 +147,16 @@ namespace PowerPointStandIn {
 							lastBreak = end;
 					}
 					var line = new TextLine { Start = lineStart, End = end, X = new float[end - lineStart + 1] };
+					if (firstLine && bullet != null) {
+						var cp0 = body.CharAt(ps);
+						line.Bullet = bullet;
+						line.BulletX = pp.MarL + pp.Indent;
+						line.BulletProps = cp0.Copy();
+						line.BulletProps.Size = cp0.Size * pp.BulletRelSize;
+						line.BulletProps.Latin = pp.BulletFont ?? cp0.Latin;
+						line.BulletProps.Color = pp.BulletColor ?? cp0.Color;
+						line.BulletProps.Underline = false;
+					}
 					float maxSize = 0, asc = 0, desc = 0, acc = 0;
 					for (int k = lineStart; k < end; k++) {
 						line.X[k - lineStart] = acc;
@@ -171,6 +201,38 @@ namespace PowerPointStandIn {
 				case "b": layout.AreaTop += areaH - y; break;
 			}
 			return layout;
+		}
+
+		/// <summary>
+		/// Label of number n in an a:buAutoNum scheme (arabic, alpha and roman schemes with period,
+		/// right parenthesis, both parentheses or plain; other schemes as arabic with a period).
+		/// </summary>
+		internal static string Numbering(string scheme, int n) {
+			scheme = scheme ?? "arabicPeriod";
+			string label;
+			if (scheme.StartsWith("alpha")) {
+				label = "";
+				for (int v = Math.Max(1, n); v > 0; v = (v - 1) / 26)
+					label = (char)('a' + (v - 1) % 26) + label;
+			} else if (scheme.StartsWith("roman")) {
+				label = "";
+				int v = Math.Max(1, n);
+				int[] values = { 1000, 900, 500, 400, 100, 90, 50, 40, 10, 9, 5, 4, 1 };
+				string[] digits = { "m", "cm", "d", "cd", "c", "xc", "l", "xl", "x", "ix", "v", "iv", "i" };
+				for (int i = 0; i < values.Length; i++)
+					for (; v >= values[i]; v -= values[i])
+						label += digits[i];
+			} else
+				label = n.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			if (scheme.Contains("Uc"))
+				label = label.ToUpperInvariant();
+			if (scheme.EndsWith("ParenBoth"))
+				return "(" + label + ")";
+			if (scheme.EndsWith("ParenR"))
+				return label + ")";
+			if (scheme.EndsWith("Plain"))
+				return label;
+			return label + ".";
 		}
 
 		/// <summary>
