@@ -100,13 +100,13 @@ namespace PowerPointStandIn {
 					if (slide.DisplayMasterShapes == Microsoft.Office.Core.MsoTriState.msoTrue) {
 						var layout = slide.Context.Layout;
 						if (layout?.Root.Bool("showMasterSp") != false && slide.Context.Master != null)
-							foreach (var s in ((PptShapes)slide.Presentation.MasterOf(slide.Context.Master).Shapes).List.Where(s => !s.IsPlaceholder))
+							foreach (var s in ((PptShapes)slide.Presentation.MasterOf(slide.Context.Master).Shapes).List.Where(s => !s.IsPlaceholder && !s.Hidden))
 								Draw(g, s);
 						if (layout != null)
-							foreach (var s in new PptShapes(null, layout, layout.SpTree).List.Where(s => !s.IsPlaceholder))
+							foreach (var s in new PptShapes(null, layout, layout.SpTree).List.Where(s => !s.IsPlaceholder && !s.Hidden))
 								Draw(g, s);
 					}
-					foreach (var s in slide.ShapeList.List)
+					foreach (var s in slide.ShapeList.List.Where(s => !s.Hidden))
 						Draw(g, s);
 				}
 				if (format.Equals(ImageFormat.Emf))
@@ -160,7 +160,7 @@ namespace PowerPointStandIn {
 		/// <summary>Draws a shape in slide coordinates (points).</summary>
 		private static void Draw(Graphics g, PptShape s) {
 			if (s.Kind == "grpSp") {
-				foreach (var c in s.Children)
+				foreach (var c in s.Children.Where(c => !c.Hidden))
 					Draw(g, c);
 				return;
 			}
@@ -234,9 +234,8 @@ namespace PowerPointStandIn {
 					var src = new RectangleF(crop.X * img.Width, crop.Y * img.Height, img.Width * (1 - crop.X - crop.Width), img.Height * (1 - crop.Y - crop.Height));
 					g.DrawImage(img, rect, src, GraphicsUnit.Pixel);
 				}
-			} catch (ArgumentException) {
+			} catch (Exception e) when (e is ArgumentException || e is ExternalException || e is OutOfMemoryException) {
 				// Picture data that System.Drawing cannot read (e.g. a WMF under libgdiplus) is left out.
-			} catch (ExternalException) {
 			}
 		}
 

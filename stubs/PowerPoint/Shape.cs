@@ -135,6 +135,7 @@ namespace PowerPointStandIn {
 		internal List<PptShape> Children = new List<PptShape>();
 		internal XElement Table;
 		internal string Media;
+		internal bool Hidden;
 		private PptTextFrame textFrame;
 		private MsoTriState? animate;
 
@@ -153,6 +154,7 @@ namespace PowerPointStandIn {
 			var cNvPr = nv.El(Ns.P + "cNvPr");
 			Id = cNvPr.Int("id") ?? 0;
 			name = cNvPr.Str("name") ?? Kind + " " + Id;
+			Hidden = cNvPr.Bool("hidden") == true;
 			var nvPr = nv.El(Ns.P + "nvPr");
 			var ph = nvPr.El(Ns.P + "ph");
 			IsPlaceholder = ph != null;
