@@ -62,24 +62,8 @@ namespace BulletFormatting
 			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletRomanLCParenBoth:
 			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletRomanLCParenRight:
 			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletRomanLCPeriod:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletArabicPlain:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletCircleNumDBPlain:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletCircleNumWDWhitePlain:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletCircleNumWDBlackPlain:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHebrewAlphaDash:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletKanjiKoreanPlain:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletKanjiKoreanPeriod:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiAlphaPeriod:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiNumPeriod:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletKanjiSimpChinDBPeriod:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiNumParenRight:
-			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiAlpha1Period:
-				// Repeats "i" Number times, so Number 3 gives "iii.".
-				for (int i = 0; i < entity.Bullet.Number; i++)
-				{
-					result += "i";
-				}
-				result += ".";
+				// ToRomanNumeral already appends the period; 4 gives "iv.".
+				result = BulletTextHelper.ToRomanNumeral(entity.Bullet.Number).ToLowerInvariant();
 				break;
 			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletRomanUCPeriod:
 				// ToRomanNumeral already appends the period.
@@ -98,6 +82,18 @@ namespace BulletFormatting
 			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletThaiNumPeriod:
 			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletThaiNumParenRight:
 			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletThaiNumParenBoth:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletArabicPlain:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletCircleNumDBPlain:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletCircleNumWDWhitePlain:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletCircleNumWDBlackPlain:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHebrewAlphaDash:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletKanjiKoreanPlain:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletKanjiKoreanPeriod:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiAlphaPeriod:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiNumPeriod:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletKanjiSimpChinDBPeriod:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiNumParenRight:
+			case Microsoft.Office.Interop.PowerPoint.PpNumberedBulletStyle.ppBulletHindiAlpha1Period:
 				result = entity.Bullet.Number.ToString() + ".";
 				break;
 			}
@@ -105,8 +101,8 @@ namespace BulletFormatting
 		}
 
 		/// <summary>
-		/// Greedy numeral build. Subtractive pairs appear only for 9 and 4 in the ones place, so 14
-		/// gives "XIV." and 49 gives "XXXXIX.". Zero returns an empty string with no period.
+		/// Greedy numeral build with the subtractive pairs (CM, CD, XC, XL, IX, IV), so 14 gives
+		/// "XIV." and 49 gives "XLIX.". Zero returns an empty string with no period.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string ToRomanNumeral(int Num)
@@ -121,20 +117,40 @@ namespace BulletFormatting
 				Num -= 1000;
 				text += "M";
 			}
+			if (Num >= 900)
+			{
+				Num -= 900;
+				text += "CM";
+			}
 			while (Num >= 500)
 			{
 				Num -= 500;
 				text += "D";
+			}
+			if (Num >= 400)
+			{
+				Num -= 400;
+				text += "CD";
 			}
 			while (Num >= 100)
 			{
 				Num -= 100;
 				text += "C";
 			}
+			if (Num >= 90)
+			{
+				Num -= 90;
+				text += "XC";
+			}
 			while (Num >= 50)
 			{
 				Num -= 50;
 				text += "L";
+			}
+			if (Num >= 40)
+			{
+				Num -= 40;
+				text += "XL";
 			}
 			while (Num >= 10)
 			{
@@ -196,7 +212,7 @@ namespace BulletFormatting
 				// "Slide12" reads "slide0012.html". A non-numeric name throws, and the catch
 				// returns an empty string.
 				int num = int.Parse(slide.Name.Substring(5));
-				string path2 = text2 + "\\slide" + num.ToString("0000") + ".html";
+				string path2 = text2 + Path.DirectorySeparatorChar + "slide" + num.ToString("0000") + ".html";
 				if (!File.Exists(path2))
 				{
 					return string.Empty;

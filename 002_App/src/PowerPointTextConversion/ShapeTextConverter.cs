@@ -12,6 +12,20 @@ using NorvoLix.Converters;
 using NorvoLix.Utils;
 using SlideExport2;
 using BulletText;
+using BulletFormatting;
+using PptShapes;
+using SwfDisplay;
+using bk;
+using vcuaMGUgnJaZHa49hVZ;
+using mrbMVvrVahCfkbob2Cu;
+using k9d2g8cgPdBkbKm2TJK;
+using kPu9ZXcXMJ1DbaV6HvX;
+using LqnXFR2oGF9O3AiCosh;
+using xWWnIcXKqGM271hEwkL;
+using ZDlyGFHDLIyIC3Mnub4;
+using ShapeModel;
+using ah;
+using App.Versioning;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace PowerPointTextConversion
@@ -72,7 +86,7 @@ namespace PowerPointTextConversion
                     {
                         ConvertParagraph(paragraph, paragraphIndex);
                         System.Diagnostics.Trace.WriteLine("Converted paragraph : " + paragraph);
-                        this.movieWriter.CompleteParagraph(paragraphIndex);
+                        this.movieWriter.SetGroupCount(paragraphIndex);
                     }
                     convertedText += paragraphText;
                     paragraphIndex++;
@@ -184,7 +198,7 @@ namespace PowerPointTextConversion
                         break;
                     case PowerPoint.PpBulletType.ppBulletNumbered:
                     case PowerPoint.PpBulletType.ppBulletMixed:
-                        bulletText = BulletTextHelper.GetNumberText(line.ParagraphFormat);
+                        bulletText = BulletTextHelper.FormatBulletLabel(line.ParagraphFormat);
                         PowerPoint.Font runFont = line.Runs(1, 1).Font;
                         bulletFont = FontHelper.CreateFont(runFont, (int)((line.Font.Size >= 0.0f) ? line.Font.Size : line.Runs(1, 1).Font.Size));
                         break;
@@ -253,7 +267,7 @@ namespace PowerPointTextConversion
                         }
                         break;
                     case Microsoft.Office.Interop.PowerPoint.PpBulletType.ppBulletPicture:
-                        string picturePath = BulletTextHelper.ExtractBulletPicture(firstRun.ParagraphFormat, shapeConverter.GetConversionContext().BulletPictureCount, temporaryFiles);
+                        string picturePath = BulletTextHelper.GetBulletImagePath(firstRun.ParagraphFormat, shapeConverter.GetConversionContext().BulletPictureCount, temporaryFiles);
 
                         if (picturePath != string.Empty)
                         {
@@ -296,7 +310,7 @@ namespace PowerPointTextConversion
                             bulletShape.SetMatrix(new TransformMatrix());
 
                             bulletShape.GetMatrix().Scale(pictureScale, pictureScale);
-                            this.movieWriter.GetDisplayList().Add(bulletShape);
+                            this.movieWriter.GetChildren().Add(bulletShape);
 
                             // The counter rises only when a picture was extracted, so each
                             // extraction gets its own index.
@@ -576,7 +590,7 @@ namespace PowerPointTextConversion
             Rectangle rect = new Rectangle(NumericHelper.ScaleTwips(left - borderOffset), NumericHelper.ScaleTwips(fieldTop - borderOffset),
                 NumericHelper.ScaleTwips(textWidth), NumericHelper.ScaleTwips(fieldHeight));
 
-            GroupElement element = new GroupElement(CharacterKind.EditText, this.movieWriter.NextCharacterId(), rect, new ColorTransform(ColorHelper.GetRed(textColor), ColorHelper.GetGreen(textColor), ColorHelper.GetBlue(textColor), 255), paragraphIndex, true);
+            GroupElement element = new GroupElement(CharacterKind.EditText, this.shapeConverter.GetIdSource(), rect, new ColorTransform(ColorHelper.GetRed(textColor), ColorHelper.GetGreen(textColor), ColorHelper.GetBlue(textColor), 255), paragraphIndex, true);
 
             float centerX = this.shape.Left + (this.shape.Width) / 2f;
             float centerY = this.shape.Top + (this.shape.Height) / 2f;
@@ -609,11 +623,11 @@ namespace PowerPointTextConversion
             // list.
             if (isBullet)
             {
-                this.movieWriter.GetDisplayList().Add(element);
+                this.movieWriter.GetChildren().Add(element);
             }
             else
             {
-                this.movieWriter.GetTextElements().Add(element);
+                this.movieWriter.GetEffects().Add(element);
             }
         }
 
@@ -623,14 +637,14 @@ namespace PowerPointTextConversion
             bool wordWrap)
         {
             element.SetHyperlink(isHyperlink);
-            element.SetLineBounds(lineBounds);
-            element.GetEditText().SetFontHeight(System.Convert.ToUInt16(fontHeight));
-            element.GetEditText().SetInitialText(html);
-            element.GetEditText().SetHtml(true);
-            element.GetEditText().SetRightMargin((ushort)(shape.TextFrame.MarginRight));
-            element.GetEditText().SetReadOnly(true);
-            element.GetEditText().SetNoSelect(true);
-            element.GetEditText().SetWordWrap(wordWrap);
+            element.SetBounds(lineBounds);
+            element.Shape().SetFontHeight(System.Convert.ToUInt16(fontHeight));
+            element.Shape().SetInitialText(html);
+            element.Shape().SetHtml(true);
+            element.Shape().SetRightMargin((ushort)(shape.TextFrame.MarginRight));
+            element.Shape().SetReadOnly(true);
+            element.Shape().SetNoSelect(true);
+            element.Shape().SetWordWrap(wordWrap);
         }
 
 
@@ -654,8 +668,8 @@ namespace PowerPointTextConversion
                     {
                         if ((entry.IsBold() && font.Bold) || ((entry.IsBold() == false) && (font.Bold == false)))
                         {
-                            element.SetFontEntry(entry);
-                            element.GetEditText().SetFontId(entry.CharacterId);
+                            element.SetSprite(entry);
+                            element.Shape().SetFontId(entry.CharacterId);
                             element.SetFontShared(true);
                             fontFound = true;
                             break;
@@ -665,17 +679,17 @@ namespace PowerPointTextConversion
             }
             if (fontFound == false)
             {
-                element.GetFontEntry().SetName(fontName);
-                element.GetFontEntry().SetBold(font.Bold);
-                element.GetFontEntry().SetItalic(font.Italic);
+                element.Sprite().SetName(fontName);
+                element.Sprite().SetBold(font.Bold);
+                element.Sprite().SetItalic(font.Italic);
                 // The list returned is the shared character set itself, so this sort reorders it
                 // in place.
                 List<char> characters = this.GetUsedCharacters(fontName);
                 characters.Sort();
                 FontHelper fontHelper = new FontHelper(font, embedGlyphs,
                                                                                       fontName);
-                element.GetFontEntry().SetCodePage(fontHelper.GetCodePage());
-                element.GetFontEntry().SetLayout(fontHelper.GetLayout());
+                element.Sprite().SetCodePage(fontHelper.GetCodePage());
+                element.Sprite().SetLayout(fontHelper.GetLayout());
                 if (embedGlyphs)
                 {
                     foreach (char character in characters)
@@ -685,7 +699,7 @@ namespace PowerPointTextConversion
                                                                                ColorHelper.
                                                                                    ToArgb(color.RGB)), false, 0, 0,
                                                                            (int) font.Size, fontName, font.Style);
-                        element.GetFontEntry().GetGlyphTable().Add(character,
+                        element.Sprite().GetGlyphTable().Add(character,
                                                                            glyph.GetShape().GetGeometry().GetRecords());
                         // Only the first record of each glyph is touched, because the loop breaks
                         // after one pass.
@@ -699,14 +713,14 @@ namespace PowerPointTextConversion
                             }
                             break;
                         }
-                        element.GetFontEntry().GetAdvanceTable().Add((short) fontHelper.GetAdvance(character));
-                        element.GetFontEntry().GetBoundsTable().Add(new NodeComparer());
+                        element.Sprite().GetAdvanceTable().Add((short) fontHelper.GetAdvance(character));
+                        element.Sprite().GetBoundsTable().Add(new NodeComparer());
                     }
                 }
 
                 // The new entry is registered so later runs with the same name and style share it
                 // instead of embedding the glyphs again.
-                documentFonts.GetFontEntries().Add(element.GetFontEntry());
+                documentFonts.GetFontEntries().Add(element.Sprite());
             }
         }
 

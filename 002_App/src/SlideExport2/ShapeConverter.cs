@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Drawing.Imaging;
-using Drawing = System.Drawing;
 using Microsoft.Office.Core;
 using NorvoLix.Converters;
 using NorvoLix.Converters.Utilities.Sound;
@@ -22,6 +21,9 @@ using hVF43nNKKIEr4WYj7ur;
 
 namespace SlideExport2
 {
+    // Inside the namespace, so that the alias is not taken for the global namespace Drawing.
+    using Drawing = System.Drawing;
+
     internal class ShapeConverter
     {
         private readonly Microsoft.Office.Interop.PowerPoint.Shape mobjShape = null;
@@ -148,16 +150,16 @@ namespace SlideExport2
 
                         if (con != null)
                         {
-                            LZL7cpLKOsmR7StkaZ8.GroupElement lTextElement = null;
+                            SwfDisplay.GroupElement lTextElement = null;
                             // Looks for the first sprite child whose first item reports true; that
                             // marks a converted text element.
-                            for (Int32 i = 0; i < con.Children.Count; i++)
+                            for (Int32 i = 0; i < con.Children().Count; i++)
                             {
-                                PBo9ixdaAoXDbLX8nim.SwfMovieWriter textShape = con.Children.DTbAE9c2h(i) as PBo9ixdaAoXDbLX8nim.SwfMovieWriter;
+                                PptShapes.SwfMovieWriter textShape = con.Children().DTbAE9c2h(i) as PptShapes.SwfMovieWriter;
 
-                                if (textShape != null && textShape.pURUHrOZk().Count > 0 && textShape.pURUHrOZk()[0].mfgnOJcxo())
+                                if (textShape != null && textShape.GetEffects().Count > 0 && textShape.GetEffects()[0].mfgnOJcxo())
                                 {
-                                    lTextElement = textShape.pURUHrOZk()[0];
+                                    lTextElement = textShape.GetEffects()[0];
                                     break;
                                 }
                             }
@@ -167,7 +169,7 @@ namespace SlideExport2
                             // element and assigns it the next reserved id.
                             if (lTextElement != null)
                             {
-                                lTextElement.fr1QHDi6e().Ht5wpQrfM(true);
+                                lTextElement.Shape().SetAutoSize(true);
                                 mobjObjectsProcessor.GetChildren().k5yNtQa03(mobjFENVITECConvertedElement);
 
                                 return;
@@ -367,8 +369,8 @@ namespace SlideExport2
                 var frame = new cTURc7UeyHyldHFlVgX.BranchNode(ldfBitmapTag.CharacterId, (int)mobjShapeIdAssigner.GetDefaultReservedLimit(), xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q((int)mobjShape.Left), xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q((int)mobjShape.Top));
                 frame.haMFcU6d3("videoFile");
 
-                mobjObjectsProcessor.aitn27mqD().LVUfXQGkv(ldfBitmapTag);
-                mobjObjectsProcessor.aitn27mqD().LVUfXQGkv(frame);
+                mobjObjectsProcessor.GetWriter().AddItem(ldfBitmapTag);
+                mobjObjectsProcessor.GetWriter().AddItem(frame);
 
                 // Videos set to play on entry are queued to start automatically; all others are
                 // shown as a PNG placeholder whose event starts the video.
@@ -378,7 +380,7 @@ namespace SlideExport2
                 }
                 else
                 {
-                    string lstrNewName = mobjConverterInfo.atkZ2SmJ7().GetTempFiles().GetNewName();
+                    string lstrNewName = mobjConverterInfo.GetConverter().GetTempFiles().GetNewName();
                     mobjShape.Export(lstrNewName, Microsoft.Office.Interop.PowerPoint.PpShapeFormat.ppShapeFormatPNG, 0, 0, Microsoft.Office.Interop.PowerPoint.PpExportMode.ppScaleToFit);
 
                     Drawing.Image lobjImage = Drawing.Image.FromFile(lstrNewName);
@@ -422,7 +424,7 @@ namespace SlideExport2
                 // the presentation.
                 if (!File.Exists(pDirectory))
                 {
-                    string pPresentationDirectory = Path.GetDirectoryName(mobjConverterInfo.atkZ2SmJ7().PresentationPath);
+                    string pPresentationDirectory = Path.GetDirectoryName(mobjConverterInfo.GetConverter().PresentationPath);
                     string pFlashVideoPath = Path.Combine(pPresentationDirectory, Path.GetFileName(pDirectory));
 
                     if (File.Exists(pFlashVideoPath))
@@ -432,7 +434,7 @@ namespace SlideExport2
                 if (pDirectory == null || pDirectory == "" || !File.Exists(pDirectory))
                     throw new Exception("Source video not found");
 
-                string pExePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\convert_video.exe";
+                string pExePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "convert_video.exe";
 
                 if (!File.Exists(pExePath))
                     throw new Exception("convert_video.exe not found");
@@ -444,7 +446,7 @@ namespace SlideExport2
                 // The output file takes the source's base name, so two videos sharing a name
                 // overwrite each other in the output directory. Encoding runs at 25 frames per
                 // second with 128 kbit/s, 44.1 kHz MP3 audio.
-                string pArguments = "-i \"" + pDirectory + "\" -y -sameq -r 25 -f flv -vcodec flv -acodec mp3 -ab 128 -ar 44100 \"" + mobjConverterInfo.atkZ2SmJ7().OutputDirectory + "\\" + pFileName + "\"";
+                string pArguments = "-i \"" + pDirectory + "\" -y -sameq -r 25 -f flv -vcodec flv -acodec mp3 -ab 128 -ar 44100 \"" + mobjConverterInfo.GetConverter().OutputDirectory + Path.DirectorySeparatorChar + pFileName + "\"";
                 ProcessStartInfo pProcessStartInfo = new ProcessStartInfo(pExePath, pArguments);
                 pProcessStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
@@ -452,7 +454,7 @@ namespace SlideExport2
                 // Waits without any time limit; a converter that hangs blocks the whole export.
                 process.WaitForExit();
 
-                if (!File.Exists(mobjConverterInfo.atkZ2SmJ7().OutputDirectory + "\\" + pFileName))
+                if (!File.Exists(mobjConverterInfo.GetConverter().OutputDirectory + Path.DirectorySeparatorChar + pFileName))
                     throw new Exception("Video not converted");
             }
             catch
@@ -484,7 +486,7 @@ namespace SlideExport2
                 {
                     if (string.IsNullOrEmpty(mobjShape.SoundFormat.SourceFullName))
                     {
-                        sourcePath = tempFiles.UniqueTemporaryDirectory + "\\" + mobjShape.Name;
+                        sourcePath = tempFiles.UniqueTemporaryDirectory + Path.DirectorySeparatorChar + mobjShape.Name;
                         mobjShape.SoundFormat.Export(sourcePath);
                     }
                     else
@@ -502,11 +504,11 @@ namespace SlideExport2
                     string mp3FileName = string.Empty;
                     // WAV sources, and every source when input quality is off, are encoded to MP3
                     // first. If encoding fails the sound is skipped without a message.
-                    if (mobjShape.SoundFormat.Type == Microsoft.Office.Interop.PowerPoint.PpSoundFormatType.ppSoundFormatWAV || (mobjAudioProperties.InputQuality == false || Path.GetExtension(mobjShape.LinkFormat.SourceFullName).Equals(".wav") == true))
+                    if (mobjShape.SoundFormat.Type == Microsoft.Office.Interop.PowerPoint.PpSoundFormatType.ppSoundFormatWAV || (mobjAudioProperties.InputQuality == false || Path.GetExtension(sourcePath).Equals(".wav") == true))
                     {
                         bool muxingResult = false;
                         mp3FileName = Path.ChangeExtension(sourcePath, "mp3");
-                        mp3FileName = tempFiles.UniqueTemporaryDirectory + "\\" + Path.GetFileNameWithoutExtension(mp3FileName) + Path.GetExtension(mp3FileName);
+                        mp3FileName = tempFiles.UniqueTemporaryDirectory + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(mp3FileName) + Path.GetExtension(mp3FileName);
                         SoundPlayer mp3Encoder = new SoundPlayer(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
                         muxingResult = mp3Encoder.ConvertSound(sourcePath, mp3FileName, true, mobjAudioProperties);
                         if (muxingResult)
@@ -523,7 +525,7 @@ namespace SlideExport2
                     soundProcessor.Stream.CharacterId = mobjObjectIdsManager.qbPrl7uof();
                     var _soundProcessor = soundProcessor;
 
-                    mobjObjectsProcessor.aitn27mqD().LVUfXQGkv(_soundProcessor.Stream);
+                    mobjObjectsProcessor.GetWriter().AddItem(_soundProcessor.Stream);
 
                     XrTukHAl19IL8aFrLfi.AssetRegistry out_frame = new XrTukHAl19IL8aFrLfi.AssetRegistry();
                     out_frame.rM8Nd2UCf(_soundProcessor.Stream.CharacterId);
@@ -534,7 +536,7 @@ namespace SlideExport2
                     s5PjnLloUpEpnTkwKL1.SymbolClassEntry pSoundTag = new s5PjnLloUpEpnTkwKL1.SymbolClassEntry(_soundProcessor.Stream.CharacterId, forNewObject);
                     s5PjnLloUpEpnTkwKL1.SymbolClassEntry[] pDefinitionTags = new s5PjnLloUpEpnTkwKL1.SymbolClassEntry[] { pSoundTag };
                     RJNBGyHME99m8VqRvrS.SymbolClassTag newProto = new RJNBGyHME99m8VqRvrS.SymbolClassTag(pDefinitionTags);
-                    mobjObjectsProcessor.aitn27mqD().LVUfXQGkv(newProto);
+                    mobjObjectsProcessor.GetWriter().AddItem(newProto);
 
                     if (mobjShape.AnimationSettings.PlaySettings.PlayOnEntry == Microsoft.Office.Core.MsoTriState.msoTrue)
                         ConversionContext.ZgvgnALVt().Add(forNewObject);
@@ -543,7 +545,7 @@ namespace SlideExport2
                     // picture carries the event that plays the sound.
                     if (mobjShape.AnimationSettings.PlaySettings.HideWhileNotPlaying != Microsoft.Office.Core.MsoTriState.msoTrue)
                     {
-                        string lstrNewName = GetConversionContext().atkZ2SmJ7().GetTempFiles().GetNewName();
+                        string lstrNewName = GetConversionContext().GetConverter().GetTempFiles().GetNewName();
                         mobjShape.Export(lstrNewName, Microsoft.Office.Interop.PowerPoint.PpShapeFormat.ppShapeFormatPNG, 0, 0, Microsoft.Office.Interop.PowerPoint.PpExportMode.ppScaleToFit);
 
                         Drawing.Image lobjImage = Drawing.Image.FromFile(lstrNewName);
@@ -599,6 +601,7 @@ namespace SlideExport2
             // instead of overwriting the result.
             mblnIsShapeInTextRange = true;
             Microsoft.Office.Interop.PowerPoint.ShapeRange pDuplicates = mobjShape.Duplicate();
+            bool duplicateDeleted = false;
             try
             {
                 if (pDuplicates.Count > 0)
@@ -618,6 +621,7 @@ namespace SlideExport2
                     // The temporary duplicate is removed from the slide once its image has been
                     // exported.
                     pDuplicates[1].Delete();
+                    duplicateDeleted = true;
 
                     Single pAngle;
                     // These orientation and rotation pairs already render upright, so no extra
@@ -641,7 +645,8 @@ namespace SlideExport2
             }
             catch
             {
-                pDuplicates[1].Delete();
+                if (!duplicateDeleted)
+                    pDuplicates[1].Delete();
                 mobjFENVITECConvertedElement = new JSgOr1t5ergTLo1b61R.ShapeFrame(mobjObjectIdsManager, true);
                 return;
             }
@@ -656,7 +661,7 @@ namespace SlideExport2
         {
             shape = FixInvisibleEdges(shape);
 
-            var newName = mobjConverterInfo.atkZ2SmJ7().GetTempFiles().GetNewName();
+            var newName = mobjConverterInfo.GetConverter().GetTempFiles().GetNewName();
             float lineOffset = 0;
             // Line settings do not apply to autoshapes, and reading them throws for some shape
             // types; the empty catch leaves the offset at 0.
@@ -777,9 +782,9 @@ namespace SlideExport2
             {
                 var preExportScale = 1.0f;
 
-                // ImageQuality 2 exports at 1.5 times the size, so the rectangle is divided back
-                // by 1.5 to keep the shape's slide size.
-                if (mobjConverterInfo.atkZ2SmJ7().ImageQuality == 2)
+                // Every ImageQuality but 1 exports at 1.5 times the size (ResizeImageWithMask), so
+                // the rectangle is divided back by 1.5 to keep the shape's slide size.
+                if (mobjConverterInfo.GetConverter().ImageQuality != 1)
                 {
                     preExportScale = 1.5f;                
                 }
@@ -791,8 +796,7 @@ namespace SlideExport2
                 Drawing.Rectangle rectangle = new Drawing.Rectangle(Convert.ToInt32(left - offsetLineWeight), Convert.ToInt32(top - offsetLineWeight), Convert.ToInt32((image.Width) / preExportScale), Convert.ToInt32((image.Height) / preExportScale));
 
                 // Exported lines are displaced by a few points depending on flips; these constants
-                // were fitted to each flip combination. The divisor here is always 1.5, whatever
-                // the quality setting.
+                // were fitted to each flip combination.
                 if (shape.Type == MsoShapeType.msoLine)
                 {
                     //Устрняем баг сдвига экспортированной линии (на 1п, 2 или 0) подбором метода и поправки
@@ -820,7 +824,7 @@ namespace SlideExport2
                         imgLeft = left - correctVal - 8 + 5;
                         imgTop = top - correctVal - 3;
                     }
-                    rectangle = new Drawing.Rectangle(Convert.ToInt32(imgLeft), Convert.ToInt32(imgTop), Convert.ToInt32((image.Width) / 1.5), Convert.ToInt32((image.Height) / 1.5));
+                    rectangle = new Drawing.Rectangle(Convert.ToInt32(imgLeft), Convert.ToInt32(imgTop), Convert.ToInt32((image.Width) / preExportScale), Convert.ToInt32((image.Height) / preExportScale));
                 }
 
                 k9d2g8cgPdBkbKm2TJK.BitmapShape bitmapShape;
@@ -849,7 +853,7 @@ namespace SlideExport2
                 // the whole result.
                 if (mblnIsShapeInTextRange)
                 {
-                    mobjFENVITECShapeContainerFactory.Children.k5yNtQa03(bitmapShape);
+                    mobjFENVITECShapeContainerFactory.Children().k5yNtQa03(bitmapShape);
                 }
                 else
                 {
@@ -903,7 +907,7 @@ namespace SlideExport2
                     // Quality 1 tries PNG first and falls back to JPEG when the PNG has no
                     // transparent pixels, which keeps files small. The name must contain a "."
                     // followed by at least three characters, or Remove throws.
-                    if (mobjConverterInfo.atkZ2SmJ7().ImageQuality == 1)
+                    if (mobjConverterInfo.GetConverter().ImageQuality == 1)
                     {
                         newName = newName.Remove(newName.LastIndexOf("."), 4) + ".png";
                         shape.Export(newName,
@@ -1036,14 +1040,14 @@ namespace SlideExport2
         {
             try
             {
-                var ldfSprite = new PBo9ixdaAoXDbLX8nim.SwfMovieWriter(mobjObjectIdsManager, 1, true);
-                var ldfSpriteBuilder = new PowerPointTextConversion.ShapeTextConverter(mobjShape, shapeText, ldfSprite, mobjConverterInfo.atkZ2SmJ7().TP2asknW9(),
-                                                                 mobjConverterInfo.atkZ2SmJ7().GetPresentation().SlideMaster, this, pAngle);
+                var ldfSprite = new PptShapes.SwfMovieWriter(mobjObjectIdsManager, 1, true);
+                var ldfSpriteBuilder = new PowerPointTextConversion.ShapeTextConverter(mobjShape, shapeText, ldfSprite, mobjConverterInfo.GetConverter().GetDocumentFonts(),
+                                                                 mobjConverterInfo.GetConverter().GetPresentation().SlideMaster, this, pAngle);
                 ldfSpriteBuilder.ConvertParagraphs();
 
                 if (mblnIsShapeInTextRange)
                 {
-                    mobjFENVITECShapeContainerFactory.Children.k5yNtQa03(ldfSprite);
+                    mobjFENVITECShapeContainerFactory.Children().k5yNtQa03(ldfSprite);
                 }
                 else
                 {

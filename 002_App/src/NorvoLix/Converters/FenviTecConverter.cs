@@ -18,6 +18,9 @@ namespace NorvoLix.Converters
 	using global::SlideAnimation;
 	using global::SlideExport;
 	using global::Tree.Core;
+	using global::hVF43nNKKIEr4WYj7ur;
+	using global::j6ijDNjxnyarhpxCYDG;
+	using global::AAyKqtjZ3XEw9xhxxMD;
 	using Microsoft.Office.Core;
 	using Microsoft.Office.Interop.PowerPoint;
 	using Microsoft.Win32;
@@ -730,7 +733,7 @@ namespace NorvoLix.Converters
 					string fileName = Path.GetFileName(thisEntry.GetEntryName());
 					if (string.Empty != fileName)
 					{
-						string newFilePath = folder + "\\" + thisEntry.GetEntryName();
+						string newFilePath = folder + Path.DirectorySeparatorChar + thisEntry.GetEntryName();
 						newFilePath = newFilePath.Replace("\\ ", "\\");
 						newFilePath = Path.GetFullPath(newFilePath);
 						if (!newFilePath.StartsWith(folderRoot, StringComparison.OrdinalIgnoreCase))
@@ -770,7 +773,7 @@ namespace NorvoLix.Converters
 				int nSlideCount = presentation.Slides.Count;
 				for (int i = 1; i <= nSlideCount; i++)
 				{
-					string slideXml = Path.Combine(folder, "ppt\\slides\\slide" + i + ".xml");
+					string slideXml = Path.Combine(folder, "ppt", "slides", "slide" + i + ".xml");
 					XmlDocument slideXmlDoc = new XmlDocument();
 					slideXmlDoc.Load(slideXml);
 
@@ -899,7 +902,7 @@ namespace NorvoLix.Converters
 
 			if (convertToExe)
 			{
-				BuildExecutable(e, OutputDirectory + "\\" + Path.GetFileNameWithoutExtension(e) + ".exe");
+				BuildExecutable(e, OutputDirectory + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(e) + ".exe");
 			}
 
 			if (RenderDone != null && !SeparateSlides)
@@ -942,7 +945,7 @@ namespace NorvoLix.Converters
 
 				while (File.Exists(exeFile))
 				{
-					exeFile = OutputDirectory + "\\" + Path.GetFileNameWithoutExtension(exeFile) + "_copy" + ".exe";
+					exeFile = OutputDirectory + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(exeFile) + "_copy" + ".exe";
 				}
 
 				using (FileStream fsOutExe = File.OpenWrite(exeFile))
