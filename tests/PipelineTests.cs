@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -8,7 +9,11 @@ using Xunit;
 
 namespace NorvoLix.Tests
 {
-	/// <summary>Pieces of the conversion pipeline: the package reader and the movie's font tag.</summary>
+	// Inside the namespace, so that Shapes and Presentation name the interop types, not namespaces.
+	using Microsoft.Office.Core;
+	using Microsoft.Office.Interop.PowerPoint;
+
+	/// <summary>Pieces of the conversion pipeline: the package reader, the master's footer texts, bullet labels, the movie's font tag.</summary>
 	public class PipelineTests
 	{
 		[Fact]
@@ -47,6 +52,54 @@ namespace NorvoLix.Tests
 			Assert.Empty(contents[0]);
 			Assert.Equal(slide, contents[1]);
 			Assert.Equal(new byte[] { 1, 2, 3 }, contents[2]);
+		}
+
+		[Fact]
+		public void MasterPlaceholdersGiveEachSlideItsDateFooterAndNumber()
+		{
+			string shownDate = new DateTime(2020, 1, 2).ToShortDateString();
+			Shape date = Placeholder("Date Placeholder 3", shownDate), number = Placeholder("Slide Number Placeholder 5", "<#>"),
+				footer = Placeholder("Footer Placeholder 4", "Acme");
+			Master master = Fake.Of<Master>("Shapes", Fake.Of<Shapes>("GetEnumerator", new[] {
+				Placeholder("Title Placeholder 1", "Title"), date, footer, number,
+				Fake.Of<Shape>("Type", MsoShapeType.msoPicture, "Name", "Date Placeholder 9") }));
+			string dateText = null, numberText = null, footerText = null;
+			Shape dateShape = null, numberShape = null, footerShape = null;
+			SlideMasterHelper.ReadMasterPlaceholders(master, ref dateText, ref numberText, ref footerText, ref dateShape, ref numberShape, ref footerShape);
+			Assert.Equal(new[] { shownDate, "<#>", "Acme" }, new[] { dateText, numberText, footerText });
+			Assert.Same(date, dateShape);
+			Assert.Same(number, numberShape);
+			Assert.Same(footer, footerShape);
+
+			// The first slide has its own footer; slide numbers count from 6.
+			Slide first = Fake.Of<Slide>("SlideNumber", 6, "Shapes", Fake.Of<Shapes>("GetEnumerator", new[] { Placeholder("Footer Placeholder 2", "Own footer") }));
+			Slide second = Fake.Of<Slide>("SlideNumber", 7, "Shapes", Fake.Of<Shapes>("GetEnumerator", new Shape[0]));
+			Slide[] slides = { first, second };
+			Presentation presentation = Fake.Of<Presentation>("Slides", Fake.Of<Slides>("GetEnumerator", slides,
+				"Item", (Func<object[], object>)(args => slides[(int)args[0] - 1])));
+			DateTime start = new DateTime(2024, 5, 6, 14, 30, 0);
+			Assert.Equal(new[] { start.ToShortDateString(), start.ToShortDateString() }, SlideMasterHelper.CollectSlideLinkNames(presentation, dateText, start));
+			Assert.Equal(new[] { "Fixed", "Fixed" }, SlideMasterHelper.CollectSlideLinkNames(presentation, "Fixed", start));
+			Assert.Equal(new[] { "Own footer", "Acme" }, SlideMasterHelper.CollectSlideNoteNames(presentation, footerText));
+			Assert.Equal(7, new SlideMasterHelper(presentation.Slides).Format(2));
+		}
+
+		static Shape Placeholder(string name, string text)
+		{
+			TextRange range = Fake.Of<TextRange>("Text", text);
+			return Fake.Of<Shape>("Type", MsoShapeType.msoPlaceholder, "Name", name, "HasTextFrame", MsoTriState.msoTrue,
+				"TextFrame", Fake.Of<TextFrame>("TextRange", range));
+		}
+
+		[Theory]
+		[InlineData(PpNumberedBulletStyle.ppBulletRomanLCPeriod, 4, "iv.")]
+		[InlineData(PpNumberedBulletStyle.ppBulletRomanUCPeriod, 49, "XLIX.")]
+		[InlineData(PpNumberedBulletStyle.ppBulletRomanUCPeriod, 1994, "MCMXCIV.")]
+		[InlineData(PpNumberedBulletStyle.ppBulletArabicPlain, 3, "3.")]
+		public void NumberedBulletLabel(PpNumberedBulletStyle style, int number, string label)
+		{
+			BulletFormat bullet = Fake.Of<BulletFormat>("Style", style, "Number", number);
+			Assert.Equal(label, BulletFormatting.BulletTextHelper.FormatBulletLabel(Fake.Of<ParagraphFormat>("Bullet", bullet)));
 		}
 
 		[Fact]
