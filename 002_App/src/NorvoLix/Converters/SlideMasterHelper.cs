@@ -7,9 +7,9 @@ namespace NorvoLix.Converters
 
 	/// <summary>
 	/// The footer placeholders of the slide master (date, slide number, footer) and the text each
-	/// slide shows in them. The converter draws the master's placeholder shapes on every slide and
-	/// replaces their text with the slide's own: the date with the conversion date when it is a
-	/// date, the footer with the slide's footer text, the number with the slide's number.
+	/// slide shows in them. Where a master placeholder shape is drawn on a slide, the text
+	/// converter replaces its text with the slide's own: the date with the conversion date when it
+	/// is a date, the footer with the slide's footer text, the number with the slide's number.
 	/// Placeholders are told apart by the names PowerPoint gives them ("Date Placeholder 3",
 	/// "Slide Number Placeholder 5", "Footer Placeholder 4").
 	/// </summary>
