@@ -193,44 +193,44 @@ namespace AudioFileReader
             int[] frameList = new int[maxFrameListCnt];
             Int32 cnt = 0;
             Int32 tmp = 0;
-            KIAkLUVdenHPH8iI6tu.FrameHeader NextFrameHeader = new KIAkLUVdenHPH8iI6tu.FrameHeader();
+            Mp3Frames.FrameHeader NextFrameHeader = new Mp3Frames.FrameHeader();
             this.mMP3Stream.Seek(seekPosition, System.IO.SeekOrigin.Begin);
             this.mMP3Stream.Read(MP3Header, 0, 4);
-            NextFrameHeader.KYWrAUXif(MP3Header[0], MP3Header[1], MP3Header[2], MP3Header[3]);
-            this.mMP3SampleRate = NextFrameHeader.pcK4LedaC();
-            this.mMP3ChannelMode = NextFrameHeader.UscbaO0lK();
+            NextFrameHeader.LoadBytes(MP3Header[0], MP3Header[1], MP3Header[2], MP3Header[3]);
+            this.mMP3SampleRate = NextFrameHeader.SampleRate();
+            this.mMP3ChannelMode = (eS52uMV4kNEhb119A1Q.AudioChannelMode)NextFrameHeader.ChannelMode();
             // The first header's values are kept as the reference; the scan below stops at the
             // first frame whose values differ.
-            this.mMP3Padding = 4 - NextFrameHeader.mO0O89Yhv();
-            this.mMP3Duration = NextFrameHeader.QG6pbrs4K();
-            this.mMP3BitRate = NextFrameHeader.rx1f99WRt();
+            this.mMP3Padding = 4 - NextFrameHeader.Layer();
+            this.mMP3Duration = NextFrameHeader.VersionIndex();
+            this.mMP3BitRate = NextFrameHeader.Bitrate();
             mMP3FrameCount = 0;
             do
             {
                 if (this.mMP3FrameCount < maxFrameListCnt)
                 {
-                    frameList[this.mMP3FrameCount] = NextFrameHeader.rx1f99WRt();
+                    frameList[this.mMP3FrameCount] = NextFrameHeader.Bitrate();
                 }
                 this.mMP3FrameCount++;
                 // Frame length is 144 * bit rate * 1000 / sample rate, e.g. 128 kbps at 44100 Hz
                 // gives 144 * 128000 / 44100 = 417 bytes, then the padding byte count is added.
-                tmp = 144 * NextFrameHeader.rx1f99WRt() * 1000 / this.mMP3SampleRate;
+                tmp = 144 * NextFrameHeader.Bitrate() * 1000 / this.mMP3SampleRate;
                 // Below 32000 Hz the length is halved.
                 if (this.mMP3SampleRate < 32000)
                     tmp = tmp / 2;
-                tmp = tmp + NextFrameHeader.wz();
+                tmp = tmp + NextFrameHeader.Padding();
                 seekPosition = seekPosition + tmp;
                 this.mMP3Stream.Seek(seekPosition, System.IO.SeekOrigin.Begin);
                 cnt = this.mMP3Stream.Read(MP3Header, 0, 4);
                 // End of file ends the scan without decoding a header.
                 if (cnt <= 0)
                     break;
-                NextFrameHeader.KYWrAUXif(MP3Header[0], MP3Header[1], MP3Header[2], MP3Header[3]);
-            } while (NextFrameHeader.xa()
-                        & this.mMP3SampleRate == NextFrameHeader.pcK4LedaC()
-                        & this.mMP3ChannelMode == NextFrameHeader.UscbaO0lK()
-                        & this.mMP3Duration == NextFrameHeader.QG6pbrs4K()
-                        & this.mMP3Padding == 4 - NextFrameHeader.mO0O89Yhv());
+                NextFrameHeader.LoadBytes(MP3Header[0], MP3Header[1], MP3Header[2], MP3Header[3]);
+            } while (NextFrameHeader.IsValid()
+                        & this.mMP3SampleRate == NextFrameHeader.SampleRate()
+                        & this.mMP3ChannelMode == (eS52uMV4kNEhb119A1Q.AudioChannelMode)NextFrameHeader.ChannelMode()
+                        & this.mMP3Duration == NextFrameHeader.VersionIndex()
+                        & this.mMP3Padding == 4 - NextFrameHeader.Layer());
             // Populate bit rates
             this.mMP3MinBitRate = frameList[0];
             this.mMP3MaxBitRate = frameList[0];
@@ -269,22 +269,22 @@ namespace AudioFileReader
             if (GetState() < 1)
                 return null;
             System.Int32 frameLength = 0;
-            KIAkLUVdenHPH8iI6tu.FrameHeader header = new KIAkLUVdenHPH8iI6tu.FrameHeader();
+            Mp3Frames.FrameHeader header = new Mp3Frames.FrameHeader();
             Byte[] byteHeader = new Byte[4];
             Int32 retCnt = this.mMP3Stream.Read(byteHeader, 0, 4);
             // Fewer than 4 bytes means the end of the file; null is returned.
             if (retCnt < 4)
                 return null;
-            header.KYWrAUXif(byteHeader[0], byteHeader[1], byteHeader[2], byteHeader[3]);
+            header.LoadBytes(byteHeader[0], byteHeader[1], byteHeader[2], byteHeader[3]);
             // The bit rate is read from each frame header, so GetBitrate reflects the last frame
             // read.
-            this.mMP3BitRate = header.rx1f99WRt();
+            this.mMP3BitRate = header.Bitrate();
             // The sample rate from the first header is used for every frame, as the scan in
             // ReadMP3Header checked that it stays the same.
             frameLength = 144 * this.mMP3BitRate * 1000 / this.mMP3SampleRate;
             if (this.mMP3SampleRate < 32000)
                 frameLength = frameLength / 2;
-            frameLength = frameLength + header.wz();
+            frameLength = frameLength + header.Padding();
             // Steps back over the header so that the returned frame includes its own 4 header
             // bytes.
             mMP3Stream.Seek(-4, System.IO.SeekOrigin.Current);
@@ -305,7 +305,7 @@ namespace AudioFileReader
             Int32 retCnt = 0;
             Int32 currPosn = 0;
             Byte[] tstBytes = new Byte[bufferSize];
-            KIAkLUVdenHPH8iI6tu.FrameHeader header1 = new KIAkLUVdenHPH8iI6tu.FrameHeader();
+            Mp3Frames.FrameHeader header1 = new Mp3Frames.FrameHeader();
 
             while (currPosn < this.mMP3Stream.Length && this.mMP3StartsAtByte < 0)
             {
@@ -323,14 +323,14 @@ namespace AudioFileReader
                 // Stops 4 bytes short so that ii + 3 stays within the bytes read.
                 for (ii = 0; ii < retCnt - 4; ii++)
                 {
-                    header1.KYWrAUXif(tstBytes[ii], tstBytes[ii + 1], tstBytes[ii + 2], tstBytes[ii + 3]);
-                    if (header1.xa() && header1.pcK4LedaC() > 0 && header1.rx1f99WRt() > 0)
+                    header1.LoadBytes(tstBytes[ii], tstBytes[ii + 1], tstBytes[ii + 2], tstBytes[ii + 3]);
+                    if (header1.IsValid() && header1.SampleRate() > 0 && header1.Bitrate() > 0)
                     {
                         Int32 tmp;
-                        Int32 testFreq = header1.pcK4LedaC();
-                        eS52uMV4kNEhb119A1Q.AudioChannelMode Layr = header1.UscbaO0lK();
-                        headerPad = header1.me79uAgn8();
-                        headerLength = header1.mO0O89Yhv();
+                        Int32 testFreq = header1.SampleRate();
+                        eS52uMV4kNEhb119A1Q.AudioChannelMode Layr = (eS52uMV4kNEhb119A1Q.AudioChannelMode)header1.ChannelMode();
+                        headerPad = header1.Version();
+                        headerLength = header1.Layer();
                         // Reloads the buffer from the candidate header so offsets below are
                         // relative to it.
                         this.mMP3Stream.Seek(ii + currPosn, System.IO.SeekOrigin.Begin);
@@ -342,22 +342,22 @@ namespace AudioFileReader
                         Int32 offset = 0;
                         while (i <= cf)
                         {
-                            tmp = 144 * header1.rx1f99WRt() * 1000 / testFreq;
+                            tmp = 144 * header1.Bitrate() * 1000 / testFreq;
                             if (testFreq < 32000)
                                 tmp = tmp / 2;
-                            tmp = tmp + header1.wz();
+                            tmp = tmp + header1.Padding();
                             // A non-positive length would loop in place, and an offset past the
                             // buffer cannot be read, so either ends the check.
                             if (tmp < 1 || offset > retCnt - 4)
                             {
                                 break;
                             }
-                            header1.KYWrAUXif(tstBytes[offset], tstBytes[offset + 1], tstBytes[offset + 2], tstBytes[offset + 3]);
-                            if (!(header1.xa()
-                                        & testFreq == header1.pcK4LedaC()
-                                        & Layr == header1.UscbaO0lK()
-                                        & headerPad == header1.me79uAgn8()
-                                        & headerLength == header1.mO0O89Yhv()))
+                            header1.LoadBytes(tstBytes[offset], tstBytes[offset + 1], tstBytes[offset + 2], tstBytes[offset + 3]);
+                            if (!(header1.IsValid()
+                                        & testFreq == header1.SampleRate()
+                                        & Layr == (eS52uMV4kNEhb119A1Q.AudioChannelMode)header1.ChannelMode()
+                                        & headerPad == header1.Version()
+                                        & headerLength == header1.Layer()))
                             {
                                 break;
                             }
@@ -371,6 +371,10 @@ namespace AudioFileReader
                             mMP3StartsAtByte = ii + currPosn;
                             break;
                         }
+                        // The buffer was reloaded from the candidate; reload it from currPosn so that
+                        // ii indexes the file at currPosn + ii again.
+                        this.mMP3Stream.Seek(currPosn, System.IO.SeekOrigin.Begin);
+                        retCnt = this.mMP3Stream.Read(tstBytes, 0, bufferSize);
                     }// look for first possible frame header, with a valid BR, SR, and non-reserved Layr
                 }// for ii
                 // The next buffer starts where this scan of candidates stopped.

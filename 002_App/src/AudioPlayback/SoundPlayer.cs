@@ -144,7 +144,7 @@ namespace AudioPlayback
 
             // Converting via process
             ProcessStartInfo startInfo = new ProcessStartInfo();
-            startInfo.FileName = baseDirectory + "\\convert_sound.exe";
+            startInfo.FileName = Path.Combine(baseDirectory, "convert_sound.exe");
             if (!File.Exists(startInfo.FileName))
             {
                 MessageBox.Show("convert_sound.exe not found", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -191,6 +191,10 @@ namespace Mp3Stream
                             firstFrameOffset = j + i;
                             break;
                         }
+                        // The buffer was refilled from the candidate; refill it from i so that j
+                        // indexes the file at i + j again.
+                        stream.Seek(i, SeekOrigin.Begin);
+                        ret = stream.Read(buf, 0, BUFFER_SIZE);
                     }
                 }
                 // Moves on by the bytes scanned; because the inner loop stops 4 short of the read

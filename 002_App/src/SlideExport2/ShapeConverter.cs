@@ -432,7 +432,7 @@ namespace SlideExport2
                 if (pDirectory == null || pDirectory == "" || !File.Exists(pDirectory))
                     throw new Exception("Source video not found");
 
-                string pExePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\convert_video.exe";
+                string pExePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "convert_video.exe");
 
                 if (!File.Exists(pExePath))
                     throw new Exception("convert_video.exe not found");
@@ -444,7 +444,7 @@ namespace SlideExport2
                 // The output file takes the source's base name, so two videos sharing a name
                 // overwrite each other in the output directory. Encoding runs at 25 frames per
                 // second with 128 kbit/s, 44.1 kHz MP3 audio.
-                string pArguments = "-i \"" + pDirectory + "\" -y -sameq -r 25 -f flv -vcodec flv -acodec mp3 -ab 128 -ar 44100 \"" + mobjConverterInfo.atkZ2SmJ7().OutputDirectory + "\\" + pFileName + "\"";
+                string pArguments = "-i \"" + pDirectory + "\" -y -sameq -r 25 -f flv -vcodec flv -acodec mp3 -ab 128 -ar 44100 \"" + Path.Combine(mobjConverterInfo.atkZ2SmJ7().OutputDirectory, pFileName) + "\"";
                 ProcessStartInfo pProcessStartInfo = new ProcessStartInfo(pExePath, pArguments);
                 pProcessStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
@@ -452,7 +452,7 @@ namespace SlideExport2
                 // Waits without any time limit; a converter that hangs blocks the whole export.
                 process.WaitForExit();
 
-                if (!File.Exists(mobjConverterInfo.atkZ2SmJ7().OutputDirectory + "\\" + pFileName))
+                if (!File.Exists(Path.Combine(mobjConverterInfo.atkZ2SmJ7().OutputDirectory, pFileName)))
                     throw new Exception("Video not converted");
             }
             catch
@@ -484,7 +484,7 @@ namespace SlideExport2
                 {
                     if (string.IsNullOrEmpty(mobjShape.SoundFormat.SourceFullName))
                     {
-                        sourcePath = tempFiles.UniqueTemporaryDirectory + "\\" + mobjShape.Name;
+                        sourcePath = Path.Combine(tempFiles.UniqueTemporaryDirectory, mobjShape.Name);
                         mobjShape.SoundFormat.Export(sourcePath);
                     }
                     else
@@ -506,7 +506,7 @@ namespace SlideExport2
                     {
                         bool muxingResult = false;
                         mp3FileName = Path.ChangeExtension(sourcePath, "mp3");
-                        mp3FileName = tempFiles.UniqueTemporaryDirectory + "\\" + Path.GetFileNameWithoutExtension(mp3FileName) + Path.GetExtension(mp3FileName);
+                        mp3FileName = Path.Combine(tempFiles.UniqueTemporaryDirectory, Path.GetFileNameWithoutExtension(mp3FileName) + Path.GetExtension(mp3FileName));
                         SoundPlayer mp3Encoder = new SoundPlayer(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
                         muxingResult = mp3Encoder.ConvertSound(sourcePath, mp3FileName, true, mobjAudioProperties);
                         if (muxingResult)

@@ -149,8 +149,9 @@ namespace SoundImport
 
                 dec.Close();
 
-                // Each MP3 frame here counts as 1152 samples, so 100 frames give 115200 samples.
-                Stream.bncxuin3c((uint)( 1152 * frameCount ));
+                // An MPEG-1 Layer III frame holds 1152 samples; an MPEG-2/2.5 one (below 32 kHz)
+                // holds 576.
+                Stream.bncxuin3c((uint)( (Frequency < 32000 ? 576 : 1152) * frameCount ));
 
                 return true;
             }
