@@ -29,11 +29,11 @@ namespace ButtonBuilders
 			this.buttons = new List<SlideObject>();
 			// Centres the artwork horizontally inside the outer width, e.g. outer 800 and artwork
 			// 300 give 400 - 150 = 250.
-			this.left = ButtonBuilder.CenterOffset(context.VRN6yN3Av().QBfxGkcA2().MA5AoGJ5Q().Width, ButtonArtwork.ControlPanel().Width);
+			this.left = ButtonBuilder.CenterOffset(context.VRN6yN3Av().GetFrameSize().MA5AoGJ5Q().Width, ButtonArtwork.ControlPanel().Width);
 			this.nextLeft = this.left;
 			// Places the bar 10 pixels above the bottom edge, e.g. outer 600 and artwork 40 give
 			// 600 - 40 - 10 = 550.
-			this.top = ButtonBuilder.BottomOffset(context.VRN6yN3Av().QBfxGkcA2().MA5AoGJ5Q().Height, ButtonArtwork.ControlPanel().Height);
+			this.top = ButtonBuilder.BottomOffset(context.VRN6yN3Av().GetFrameSize().MA5AoGJ5Q().Height, ButtonArtwork.ControlPanel().Height);
 			this.flag = flag;
 		}
 

@@ -29,7 +29,7 @@ namespace CenteredZoomTransitions
             // With centre (480,270) and progress 0.5, the halves are 240 and 135, giving the
             // region (240,135,480,270). At progress 1 the size is twice the centre coordinates.
             region = new System.Drawing.Rectangle(center.X - halfWidth, this.GetSlideCenter().Y - halfHeight, halfWidth * 2, halfHeight * 2);
-            geometry.pYT0C9Cuw(region);
+            geometry.TP2asknW9(region);
         }
     }
 }

@@ -37,8 +37,8 @@ namespace DiagonalShift
 			};
 			// Offsets the old slide by -width·delta in x and +height·delta in y. At delta 1 it has
 			// moved one full slide in both directions.
-			elements[0, 2] = -NumericHelper.ScaleValue(this.GetSlideSize().Width * delta);
-			elements[1, 2] = NumericHelper.ScaleValue(this.GetSlideSize().Height * delta);
+			elements[0, 2] = -NumericHelper.ToTwips(this.GetSlideSize().Width * delta);
+			elements[1, 2] = NumericHelper.ToTwips(this.GetSlideSize().Height * delta);
 			preceding.SetMatrix(new TransformMatrix(elements));
 		}
 	}

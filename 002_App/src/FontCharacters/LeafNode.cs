@@ -37,28 +37,28 @@ internal class LeafNode : nJ5Gr8rZLJ3FosRtCxR.ConvertedElement
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)] public override void WriteFont()
+    [MethodImpl(MethodImplOptions.NoInlining)] public override void Commit()
     {
         // Writes only when the guard is false, and then sets the flag, so a repeated call emits
         // nothing twice.
         if (!NO3xDyheI())
         {
             // The sound tag goes out first, then a registry entry holding the same character id.
-            W4jnc9Ulc().LVUfXQGkv(Font);
+            W4jnc9Ulc().AddItem(Font);
             XrTukHAl19IL8aFrLfi.AssetRegistry registry;
             XrTukHAl19IL8aFrLfi.AssetRegistry created = new XrTukHAl19IL8aFrLfi.AssetRegistry();
             created.rM8Nd2UCf(Font.CharacterId);
             registry = created;
-            W4jnc9Ulc().LVUfXQGkv(registry);
+            W4jnc9Ulc().AddItem(registry);
             ss3tLVL5R(true);
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)] public override void Reset()
+    [MethodImpl(MethodImplOptions.NoInlining)] public override void Initialize()
     {
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)] public override void Write()
+    [MethodImpl(MethodImplOptions.NoInlining)] public override void Refresh()
     {
         // Returns without writing when the guard is already set.
         if (OwR0OGwPX())
@@ -66,7 +66,7 @@ internal class LeafNode : nJ5Gr8rZLJ3FosRtCxR.ConvertedElement
             return;
         }
 
-        WriteFont();
+        Commit();
         tnsE139gP(true);
     }
 

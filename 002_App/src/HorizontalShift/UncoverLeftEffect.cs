@@ -37,7 +37,7 @@ namespace HorizontalShift
 			};
 			// Shifts the old slide by -width·delta in x: 0 at delta 0, a full slide width at delta
 			// 1. For example, width 720 at 0.5 gives -360 before ScaleValue.
-			elements[0, 2] = -NumericHelper.ScaleValue(this.GetSlideSize().Width * delta);
+			elements[0, 2] = -NumericHelper.ToTwips(this.GetSlideSize().Width * delta);
 			preceding.SetMatrix(new TransformMatrix(elements));
 		}
 	}

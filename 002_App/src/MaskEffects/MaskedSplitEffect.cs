@@ -229,7 +229,7 @@ namespace MaskEffects
 				}
 				Rectangle rectangle = new Rectangle((int)left, (int)top, (int)width, (int)height);
 				GeometryBuilder geometryBuilder = new GeometryBuilder(rectangle);
-				geometryBuilder.pYT0C9Cuw(rectangle);
+				geometryBuilder.TP2asknW9(rectangle);
 				AnimationTarget mask = new AnimationTarget(context, geometryBuilder.IblHuUQNI(), true);
 				mask.EpR9Am1Hy(context.yk().apg(IdCategory.Mask));
 				// Overrides the id set just above. Strips get depths baseDepth-2 through

@@ -37,8 +37,8 @@ internal class CoverRightUpEffect : TransformTransitionBase
             { 0f, 0f, 1f }
         };
         // On a 720-wide slide at time 0.25 the x offset is 180 - 720 = -540 before scaling.
-        array[0, 2] = NumericHelper.ScaleValue(offsetX - (float)GetSlideSize().Width);
-        array[1, 2] = NumericHelper.ScaleValue((float)GetSlideSize().Height - offsetY);
+        array[0, 2] = NumericHelper.ToTwips(offsetX - (float)GetSlideSize().Width);
+        array[1, 2] = NumericHelper.ToTwips((float)GetSlideSize().Height - offsetY);
         matrixValues = array;
         endSprite.SetMatrix(new TransformMatrix(matrixValues));
     }

@@ -20,7 +20,7 @@ namespace MotionEffects
             float[,] values = new float[,] { { 1f, 0f, 0f }, { 0f, 1f, 0f }, { 0f, 0f, 1f } };
             // The [1,2] entry holds the vertical offset. With a height of 540 and progress 0.5,
             // the offset is -(270 after PnmH6qBDR).
-            values[1, 2] = -xWWnIcXKqGM271hEwkL.NumericHelper.PnmH6qBDR((float)(GetSlideSize().Height) * progress);
+            values[1, 2] = -xWWnIcXKqGM271hEwkL.NumericHelper.ToTwips((float)(GetSlideSize().Height) * progress);
             matrix = values;
             back.E5Kryth5gw(new TransformMatrix(matrix));
         }

@@ -23,8 +23,8 @@ namespace OffsetTransitions
                             };
             // The translation sits in the third column of a 3x3 affine matrix; both axes use the
             // same progress, so the motion stays on the slide diagonal.
-            matrix[0, 2] = xWWnIcXKqGM271hEwkL.NumericHelper.PnmH6qBDR(GetSlideSize().Width * progress);
-            matrix[1, 2] = xWWnIcXKqGM271hEwkL.NumericHelper.PnmH6qBDR(GetSlideSize().Height * progress);
+            matrix[0, 2] = xWWnIcXKqGM271hEwkL.NumericHelper.ToTwips(GetSlideSize().Width * progress);
+            matrix[1, 2] = xWWnIcXKqGM271hEwkL.NumericHelper.ToTwips(GetSlideSize().Height * progress);
 
             current.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
         }

@@ -629,7 +629,7 @@ namespace PowerPointAnimation
                                 shapeFrame.RarlOIk7g(writer.pURUHrOZk()[0].pgCjlOVaU());
                                 if (writer.fK2f6Bf9B().Count > 0)
                                 {
-                                    int left = NumericHelper.aVPNyMusV(subEff.GetTargetShape().Left);
+                                    int left = NumericHelper.ToTwips(subEff.GetTargetShape().Left);
                                     if (writer.fK2f6Bf9B().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c() > 0)
                                     {
                                         left = writer.fK2f6Bf9B().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c();
@@ -644,10 +644,10 @@ namespace PowerPointAnimation
                                 // NumericHelper, given as left, top, right and bottom rather than
                                 // width and height.
                                 shapeFrame.RarlOIk7g(new NodeComparer(
-                                    NumericHelper.aVPNyMusV(shape.Left),
-                                    NumericHelper.aVPNyMusV(shape.Top),
-                                    NumericHelper.aVPNyMusV(shape.Left + shape.Width),
-                                    NumericHelper.aVPNyMusV(shape.Top + shape.Height)));
+                                    NumericHelper.ToTwips(shape.Left),
+                                    NumericHelper.ToTwips(shape.Top),
+                                    NumericHelper.ToTwips(shape.Left + shape.Width),
+                                    NumericHelper.ToTwips(shape.Top + shape.Height)));
                             }
 
                             lastEffectShapeId = subEff.GetTarget().tAar4NWW1();

@@ -245,7 +245,7 @@ namespace PowerPointTextConversion
                     case Microsoft.Office.Interop.PowerPoint.PpBulletType.ppBulletUnnumbered:
                     case Microsoft.Office.Interop.PowerPoint.PpBulletType.ppBulletNumbered:
                         var size = System.Windows.Forms.TextRenderer.MeasureText(bulletText, bulletFont);
-                        bulletWidth = NumericHelper.PointsToTwips(size.Width);
+                        bulletWidth = NumericHelper.J5Nf4iR7q(size.Width);
                         // The bullet is drawn at the run size times the bullet's relative size.
                         // For example, 20 pt at 0.8 gives 16 pt.
                         float bulletSize = firstRun.Font.Size * firstRun.ParagraphFormat.Bullet.RelativeSize;
@@ -500,10 +500,10 @@ namespace PowerPointTextConversion
             string fontName, string text, int paragraphIndex, int textWidth, 
             bool isRun, bool isBullet)
         {
-            int height = NumericHelper.PointsToTwips(bounds.Height);
+            int height = NumericHelper.J5Nf4iR7q(bounds.Height);
             int fieldHeight = 0;
-            int left = NumericHelper.PointsToTwips(bounds.Left);
-            int top = NumericHelper.PointsToTwips(bounds.Top);
+            int left = NumericHelper.J5Nf4iR7q(bounds.Left);
+            int top = NumericHelper.J5Nf4iR7q(bounds.Top);
 
             if (range.Font.Subscript == MsoTriState.msoTrue
                 || range.Font.Superscript == MsoTriState.msoTrue)
@@ -586,7 +586,7 @@ namespace PowerPointTextConversion
             // gives 1.5 pt, which is 30 twips.
             int borderOffset = NumericHelper.ToTwips((lineWeight + 1f) / 2f);
 
-            textWidth = NumericHelper.PointsToTwips(System.Windows.Forms.TextRenderer.MeasureText(html, font).Width);
+            textWidth = NumericHelper.J5Nf4iR7q(System.Windows.Forms.TextRenderer.MeasureText(html, font).Width);
             Rectangle rect = new Rectangle(NumericHelper.ScaleTwips(left - borderOffset), NumericHelper.ScaleTwips(fieldTop - borderOffset),
                 NumericHelper.ScaleTwips(textWidth), NumericHelper.ScaleTwips(fieldHeight));
 

@@ -78,20 +78,20 @@ namespace PptShapes
 			this.borderColor = value;
 		}
 
-		public override void ApplyEffects()
+		public override void Commit()
 		{
-			if (!this.AreEffectsApplied())
+			if (!this.NO3xDyheI())
 			{
 				// Effect items are gathered before child items, so they come first in the list.
 				// BranchNode items are held in fixedItems instead of being added here.
 				foreach (GroupElement effect in this.effects)
 				{
-					effect.Activate();
-					foreach (DefineFontTag tag in effect.GetItems())
+					effect.Refresh();
+					foreach (DefineFontTag tag in effect.W4jnc9Ulc())
 					{
 						if (!((object)tag is BranchNode))
 						{
-							this.GetItems().AddItem(tag);
+							this.W4jnc9Ulc().AddItem(tag);
 						}
 						else
 						{
@@ -103,12 +103,12 @@ namespace PptShapes
 				{
 					// Each child is run first so that its own item list is filled before it is
 					// read.
-					child.Run();
-					foreach (DefineFontTag childTag in child.GetItems())
+					child.Refresh();
+					foreach (DefineFontTag childTag in child.W4jnc9Ulc())
 					{
 						if (!((object)childTag is BranchNode))
 						{
-							this.GetItems().AddItem(childTag);
+							this.W4jnc9Ulc().AddItem(childTag);
 						}
 						else
 						{
@@ -117,19 +117,19 @@ namespace PptShapes
 					}
 				}
 				// The flag makes a second call add nothing, so items are never added twice.
-				this.SetEffectsApplied(true);
+				this.ss3tLVL5R(true);
 			}
 		}
 
 		/// <summary>
 		/// The flag keeps the held BranchNode items from being appended a second time.
 		/// </summary>
-		public override void AttachFixedLayer()
+		public override void Initialize()
 		{
-			if (!this.IsFixedLayerAttached())
+			if (!this.mz())
 			{
-				this.GetItems().AddRange(this.fixedItems);
-				this.SetFixedLayerAttached(true);
+				this.W4jnc9Ulc().AddRange(this.fixedItems);
+				this.HtKA9gWBw(true);
 			}
 		}
 
@@ -137,42 +137,42 @@ namespace PptShapes
 		/// Effects and children go first and the fixed layer last, so BranchNode items always sit
 		/// at the tail of the item list.
 		/// </summary>
-		public override void Run()
+		public override void Refresh()
 		{
-			if (this.HasRun())
+			if (this.OwR0OGwPX())
 			{
 				return;
 			}
-			this.ApplyEffects();
-			this.AttachFixedLayer();
-			this.SetHasRun(true);
+			this.Commit();
+			this.Initialize();
+			this.tnsE139gP(true);
 		}
 
 		internal override ConvertedElement Clone()
 		{
-			SwfMovieWriter copy = new SwfMovieWriter(this.GetContext(), this.groupCount, true);
+			SwfMovieWriter copy = new SwfMovieWriter(this.nb(), this.groupCount, true);
 			foreach (GroupElement effect in this.GetEffects())
 			{
 				GroupElement effectCopy = (object)effect.Clone() as GroupElement;
 				if (effectCopy != null)
 				{
-					effectCopy.SetIsCopy(true);
+					effectCopy.iEiLhnjLl(true);
 					copy.GetEffects().Add(effectCopy);
 				}
 			}
 			foreach (ConvertedElement child in this.GetChildren())
 			{
 				ConvertedElement childCopy = child.Clone();
-				childCopy.SetIsCopy(true);
-				copy.GetChildren().Add(childCopy);
+				childCopy.iEiLhnjLl(true);
+				copy.GetChildren().k5yNtQa03(childCopy);
 			}
-			copy.SetId(this.GetId());
-			copy.SetIsCopy(this.IsCopy());
-			copy.SetDepth(this.GetDepth());
-			copy.SetBounds(this.GetBounds());
+			copy.CRupW68hj(this.GyoG03Lu1());
+			copy.iEiLhnjLl(this.nd());
+			copy.EpR9Am1Hy(this.na());
+			copy.RarlOIk7g(this.pgCjlOVaU());
 			copy.SetChildren(this.GetChildren());
-			copy.SetStartFrame(this.GetStartFrame());
-			copy.SetEndFrame(this.GetEndFrame());
+			copy.ybuV72wh2(this.vHaMSQLKu());
+			copy.uZJrXEwbhf(this.EsFrtCjfyE());
 			return copy;
 		}
 
@@ -193,31 +193,31 @@ namespace PptShapes
 			{
 				for (int i = 1; i <= this.groupCount; i++)
 				{
-					SwfMovieWriter part = new SwfMovieWriter(this.GetContext(), 1, true);
+					SwfMovieWriter part = new SwfMovieWriter(this.nb(), 1, true);
 					foreach (GroupElement effect in this.GetEffects())
 					{
-						if (effect.GetLevel() == i)
+						if (effect.T9YwrA5Kp() == i)
 						{
 							// When several effects share a level, the last one's timeline is the
 							// one kept.
-							part.SetTimeline(effect.GetTimeline());
+							part.B9Ws0xDHK(effect.EtAqpRbBW());
 							part.GetEffects().Add(effect);
 						}
 					}
 					foreach (ConvertedElement child in this.children)
 					{
-						if (child.GetLevel() == i)
+						if (child.T9YwrA5Kp() == i)
 						{
-							part.children.Add(child);
+							part.children.k5yNtQa03(child);
 							// Frames of all children on the same level add up on the part's
 							// timeline, so 10 and 5 frames add 15.
-							if (child.GetTimeline().GetFrameCount() > 0)
+							if (child.EtAqpRbBW().GetFrameCount() > 0)
 							{
-								part.GetTimeline().AddFrames(child.GetTimeline().GetFrameCount());
+								part.EtAqpRbBW().AddFrames(child.EtAqpRbBW().GetFrameCount());
 							}
 						}
 					}
-					part.SetLevel(i);
+					part.rTITuFTud(i);
 					arrayList.Add(part);
 				}
 			}

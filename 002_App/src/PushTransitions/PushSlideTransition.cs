@@ -41,7 +41,7 @@ namespace PushTransitions
 					1f
 				}
 			};
-			outgoingValues[0, 2] = NumericHelper.PnmH6qBDR(offsetX);
+			outgoingValues[0, 2] = NumericHelper.ToTwips(offsetX);
 			float[,] outgoingMatrix = outgoingValues;
 			float[,] incomingValues = new float[,]
 			{
@@ -63,7 +63,7 @@ namespace PushTransitions
 			};
 			// Beginning one width to the left puts the incoming slide right beside the outgoing
 			// one, so it reaches 0 when progress is 1.
-			incomingValues[0, 2] = NumericHelper.PnmH6qBDR(offsetX - (float)GetSlideSize().Width);
+			incomingValues[0, 2] = NumericHelper.ToTwips(offsetX - (float)GetSlideSize().Width);
 			float[,] incomingMatrix = incomingValues;
 			outgoing.E5Kryth5gw(new TransformMatrix(outgoingMatrix));
 			incoming.E5Kryth5gw(new TransformMatrix(incomingMatrix));

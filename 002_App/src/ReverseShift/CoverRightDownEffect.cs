@@ -42,8 +42,8 @@ namespace ReverseShift
 			};
 			// The new slide starts one full slide up and to the left at delta 0 and reaches (0,0)
 			// at delta 1. Width 720 at delta 0.25 gives x = -540 before ScaleValue.
-			elements[0, 2] = NumericHelper.ScaleValue(num2 - this.GetSlideSize().Width);
-			elements[1, 2] = NumericHelper.ScaleValue(num - this.GetSlideSize().Height);
+			elements[0, 2] = NumericHelper.ToTwips(num2 - this.GetSlideSize().Width);
+			elements[1, 2] = NumericHelper.ToTwips(num - this.GetSlideSize().Height);
 			following.SetMatrix(new TransformMatrix(elements));
 		}
 	}

@@ -34,7 +34,7 @@ namespace ScaledClipTransitions
             // Subtracting half the size on each axis keeps the region centred on the slide centre
             // as it grows.
             region = new System.Drawing.Rectangle(center.X - width/2, this.GetSlideCenter().Y - height/2, width, height);
-            geometry.OCge5k861(region);
+            geometry.TP2asknW9(region);
         }
     }
 }

@@ -3,6 +3,7 @@ namespace ShapeIdAllocation
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
+	using GCepuF1CVHTNGsGjMrE;
 
 	/// <summary>
 	/// This hands out ushort ids from separate counters per category. Each id is pre-incremented,
@@ -55,9 +56,9 @@ namespace ShapeIdAllocation
 			lastSlideId = 0;
 			lastBackgroundId = 500;
 			lastImageId = 999;
-			lastShapeId = 1999;
-			// The shared counter starts at the same value as the shape counter, so NextId and
-			// Shape category ids can both yield 2000 onward and collide.
+			// The shape range lies above the shared range, so shape ids and shared ids never
+			// meet: shared ids run from 2000, shape ids from 9000.
+			lastShapeId = 8999;
 			lastSharedId = 1999;
 			lastFontId = 9999;
 			lastSoundId = 16000;

@@ -35,8 +35,8 @@ namespace ShiftTransitions
                 };
                 // At ratio 0 the next slide sits at (Width, -Height); at ratio 1 it sits at (0,
                 // 0). Example: 720 x 540 at ratio 0.5 gives (360, -270).
-                a[0, 2] = NumericHelper.ToSingle(GetSlideSize().Width - offsetX);
-                a[1, 2] = NumericHelper.ToSingle(offsetY - GetSlideSize().Height);
+                a[0, 2] = NumericHelper.ToTwips(GetSlideSize().Width - offsetX);
+                a[1, 2] = NumericHelper.ToTwips(offsetY - GetSlideSize().Height);
                 nextSlideMatrix.SetMatrix(new TransformMatrix(a));
             }
         }

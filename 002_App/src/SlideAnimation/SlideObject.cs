@@ -1,8 +1,28 @@
 using System;
 using System.Drawing;
+using AAyKqtjZ3XEw9xhxxMD;
 using ActionScript.Compiler;
+using ah;
+using App.ShapeData;
+using ci7qmHrxhQSsL0ETC3B;
+using dn;
+using eScVokHv9yTwtH19ukB;
+using EndShapes;
+using GCepuF1CVHTNGsGjMrE;
+using iWnFwQjALplhY0HN7br;
+using j6ijDNjxnyarhpxCYDG;
+using k9d2g8cgPdBkbKm2TJK;
+using kPu9ZXcXMJ1DbaV6HvX;
+using LqnXFR2oGF9O3AiCosh;
+using mrbMVvrVahCfkbob2Cu;
+using MtkQ65459tmeDsgyXGA;
+using nJ5Gr8rZLJ3FosRtCxR;
+using qhCZq8dRV7AYovMq0a;
+using RJNBGyHME99m8VqRvrS;
+using Shapes.FillStyles;
 using tlrW5Q4c851LwqUm8D0;
 using Tree.Core;
+using vcuaMGUgnJaZHa49hVZ;
 
 namespace SlideAnimation
 {
@@ -183,27 +203,27 @@ namespace SlideAnimation
             // built in the constructors.
             if (objectKind == ObjectKind.Picture)
             {
-                var fillStyles = new ShapeFillStyles();
+                var fillStyles = new FillStyleList();
                 // Three identical bitmap fills; the move record below picks fill style 1, so only
                 // the first one is used.
-                fillStyles.Add(new BitmapFill(GetBitmapId()));
-                fillStyles.Add(new BitmapFill(GetBitmapId()));
-                fillStyles.Add(new BitmapFill(GetBitmapId()));
+                fillStyles.AppendFillStyle(new BitmapFill(GetBitmapId()));
+                fillStyles.AppendFillStyle(new BitmapFill(GetBitmapId()));
+                fillStyles.AppendFillStyle(new BitmapFill(GetBitmapId()));
 
-                var lineStyles = new FillStyleList();
+                var lineStyles = new LineStyleArray();
 
                 var path = new PathGeometry();
                 // Starts a closed rectangle at the top-left of the bounds, then draws right, down,
                 // left and up. For bounds 10,20 to 110,70 the edges are (100,0), (0,50), (-100,0),
                 // (0,-50), ending back at the start.
-                path.AddRecord(new MoveRecord((ushort)1, (ushort)0, (ushort)1, GetBounds().GetLeft(), GetBounds().GetTop()));
-                path.AddRecord(new LineEdgeRecord(GetBounds().GetRight() - GetBounds().GetLeft(), 0));
-                path.AddRecord(new LineEdgeRecord(0, GetBounds().GetBottom() - GetBounds().GetTop()));
-                path.AddRecord(new LineEdgeRecord(-(GetBounds().GetRight() - GetBounds().GetLeft()), 0));
-                path.AddRecord(new LineEdgeRecord(0, -(GetBounds().GetBottom() - GetBounds().GetTop())));
+                path.AddRecord(new MoveRecord((ushort)1, (ushort)0, (ushort)1, pgCjlOVaU().GetLeft(), pgCjlOVaU().GetTop()));
+                path.AddRecord(new LineEdgeRecord(pgCjlOVaU().GetRight() - pgCjlOVaU().GetLeft(), 0));
+                path.AddRecord(new LineEdgeRecord(0, pgCjlOVaU().GetBottom() - pgCjlOVaU().GetTop()));
+                path.AddRecord(new LineEdgeRecord(-(pgCjlOVaU().GetRight() - pgCjlOVaU().GetLeft()), 0));
+                path.AddRecord(new LineEdgeRecord(0, -(pgCjlOVaU().GetBottom() - pgCjlOVaU().GetTop())));
                 path.AddRecord(new ShapeEndRecord());
 
-                GetShapeTag().SetShape(new ColorTransform(fillStyles, lineStyles, path));
+                GetShapeTag().SetShapeData(new ColorTransform(fillStyles, lineStyles, path));
             }
         }
 
@@ -213,7 +233,7 @@ namespace SlideAnimation
             CharacterData placeObject = new CharacterData();
             // Every call takes a new character id, so rebuilding in HandleEvent gives the button a
             // fresh id rather than reusing the old one.
-            placeObject.CharacterId = GetContainer().NextCharacterId();
+            placeObject.CharacterId = nb().qbPrl7uof();
             SetCharacter(placeObject);
 
             ButtonRecordList list = new ButtonRecordList();
@@ -232,7 +252,7 @@ namespace SlideAnimation
                         // A hotspot shows its normal image in all four states, so it never changes
                         // look when hovered or clicked.
                         list.Add(new ButtonRecord(true, true, true, true,
-                            normalShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
+                            normalShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                 }
                 else
@@ -242,28 +262,28 @@ namespace SlideAnimation
                         // Flags false, false, false, true: the normal image appears only in the up
                         // state.
                         list.Add(new ButtonRecord
-                            (false, false, false, true, normalShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
+                            (false, false, false, true, normalShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                     if (enableShape != null)
                     {
                         // Flags false, false, true, false: this image appears only in the over
                         // state.
                         list.Add(new ButtonRecord
-                            (false, false, true, false, enableShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
+                            (false, false, true, false, enableShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                     if (downShape != null)
                     {
                         // Flags true, true, false, false: this image appears in the hit and down
                         // states, so it also sets the clickable area.
                         list.Add(new ButtonRecord(true, true, false,
-                            false, downShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
+                            false, downShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                 }
             }
             else
             {
                 list.Add(new ButtonRecord
-                    (true, true, true, true, GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
+                    (true, true, true, true, GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
             }
             this.GetCharacter().SetButtonRecords(list);
             this.GetCharacter().Events = new EventList();
@@ -284,11 +304,11 @@ namespace SlideAnimation
         {
             // Guards against emitting the same tags twice when both Refresh and an outside caller
             // commit.
-            if (!IsCommitted())
+            if (!NO3xDyheI())
             {
                 if (objectKind == ObjectKind.Picture)
                 {
-                    GetTags().Add(GetShapeTag());
+                    W4jnc9Ulc().AddItem(GetShapeTag());
                 }
 
                 // Each state shape is committed and its tags added before the button character, so
@@ -296,21 +316,21 @@ namespace SlideAnimation
                 if (normalShape != null)
                 {
                     normalShape.Commit();
-                    GetTags().AddRange(normalShape.GetTags());
+                    W4jnc9Ulc().AddRange(normalShape.W4jnc9Ulc());
                 }
                 if (enableShape != null)
                 {
                     enableShape.Commit();
-                    GetTags().AddRange(enableShape.GetTags());
+                    W4jnc9Ulc().AddRange(enableShape.W4jnc9Ulc());
                 }
                 if (downShape != null)
                 {
                     downShape.Commit();
-                    GetTags().AddRange(downShape.GetTags());
+                    W4jnc9Ulc().AddRange(downShape.W4jnc9Ulc());
                 }
 
-                GetTags().Add(this.GetCharacter());
-                SetCommitted(true);
+                W4jnc9Ulc().AddItem(this.GetCharacter());
+                ss3tLVL5R(true);
             }
         }
 
@@ -319,23 +339,23 @@ namespace SlideAnimation
         {
             // Depth 0 means not yet assigned; once set, later calls keep the same depth, so
             // rebuilt characters replace the element at one depth.
-            if (GetDepth() == 0)
+            if (na() == 0)
             {
                 if (objectKind == ObjectKind.Hotspot)
                 {
-                    SetDepth(GetContainer().GetIdPool().Allocate(IdCategory.Hotspot));
+                    EpR9Am1Hy(nb().yk().NextIdFor(IdCategory.Hotspot));
                 }
                 else if (objectKind == ObjectKind.Button)
                 {
-                    SetDepth(GetContainer().GetIdPool().Allocate(IdCategory.Button));
+                    EpR9Am1Hy(nb().yk().NextIdFor(IdCategory.Button));
                 }
                 else
                 {
-                    SetDepth(GetContainer().GetIdPool().Allocate(IdCategory.Picture));
+                    EpR9Am1Hy(nb().yk().NextIdFor(IdCategory.Picture));
                 }
             }
             this.GetDepthEntries().Add(new DepthEntry
-                (GetDepth(), GetCharacter().CharacterId));
+                (na(), GetCharacter().CharacterId));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -347,14 +367,14 @@ namespace SlideAnimation
                 return;
             }
 
-            if (IsRefreshed())
+            if (OwR0OGwPX())
             {
                 return;
             }
 
             Commit();
             Flush();
-            SetRefreshed(true);
+            tnsE139gP(true);
         }
 
         /// <summary>
@@ -373,16 +393,16 @@ namespace SlideAnimation
 
             // Sound events always rebuild the character, even if the same event came before; other
             // events rebuild only on first use or when the kind or index changes after a refresh.
-            if (item.Kind == ElementKind.PlaySound)
+            if (item.qbPrl7uof == ElementKind.PlaySound)
             {
                 Attach(maker);
                 // Clears tags that were already produced so that only the freshly built character,
                 // with its new id, is emitted.
-                GetTags().Clear();
+                W4jnc9Ulc().Clear();
                 BuildCharacter();
-                GetTags().Add(GetCharacter());
+                W4jnc9Ulc().AddItem(GetCharacter());
 
-                DefineFontTag[] acts = maker.GetDocument().GetDefinitions();
+                DefineFontTag[] acts = maker.GetWriter().ToArray();
 
                 // With more than one definition, each SymbolClassTag among them adds its own
                 // event, so several symbol tags produce several events.
@@ -394,31 +414,31 @@ namespace SlideAnimation
                         actPlaySound = (object)act as SymbolClassTag;
                         if (actPlaySound != null)
                         {
-                            if (item.Index == 0)
+                            if (item.jBHfIelH4 == 0)
                             {
                                 // Index 0 plays the sound by the name of the first symbol in that
                                 // tag; a nonzero index is encoded directly.
-                                AddStringEvent(item.Kind, actPlaySound.GetSymbols()[0].GetName());
+                                AddStringEvent(item.qbPrl7uof, actPlaySound.GetSymbols()[0].GetName());
                             }
                             else
                             {
-                                AddShortEvent(item.Kind, item.Index);
+                                AddShortEvent(item.qbPrl7uof, item.jBHfIelH4);
                             }
                         }
                     }
-                    maker.GetChildren().Register(this);
+                    maker.GetChildren().k5yNtQa03(this);
                 }
                 else
                 {
-                    if (item.Index == 0)
+                    if (item.jBHfIelH4 == 0)
                     {
-                        AddEvent(item.Kind);
+                        AddEvent(item.qbPrl7uof);
                     }
                     else
                     {
-                        AddShortEvent(item.Kind, item.Index);
+                        AddShortEvent(item.qbPrl7uof, item.jBHfIelH4);
                     }
-                    maker.GetChildren().Register(this);
+                    maker.GetChildren().k5yNtQa03(this);
                 }
             }
             else
@@ -428,22 +448,22 @@ namespace SlideAnimation
                     // After a refresh, a repeat of the same kind and index is dropped; before a
                     // refresh, any new event is also dropped because the character is still
                     // pending.
-                    if (IsRefreshed() && (item.Kind != lastEvent.Kind || item.Index != lastEvent.Index))
+                    if (OwR0OGwPX() && (item.qbPrl7uof != lastEvent.qbPrl7uof || item.jBHfIelH4 != lastEvent.jBHfIelH4))
                     {
                         Attach(maker);
-                        GetTags().Clear();
+                        W4jnc9Ulc().Clear();
                         BuildCharacter();
-                        GetTags().Add(this.GetCharacter());
+                        W4jnc9Ulc().AddItem(this.GetCharacter());
 
-                        if (item.Index == 0)
+                        if (item.jBHfIelH4 == 0)
                         {
-                            AddEvent(item.Kind);
+                            AddEvent(item.qbPrl7uof);
                         }
                         else
                         {
-                            AddShortEvent(item.Kind, item.Index);
+                            AddShortEvent(item.qbPrl7uof, item.jBHfIelH4);
                         }
-                        maker.GetChildren().Register(this);
+                        maker.GetChildren().k5yNtQa03(this);
                     }
                     else
                     {
@@ -453,19 +473,19 @@ namespace SlideAnimation
                 else
                 {
                     Attach(maker);
-                    GetTags().Clear();
+                    W4jnc9Ulc().Clear();
                     BuildCharacter();
-                    GetTags().Add(this.GetCharacter());
+                    W4jnc9Ulc().AddItem(this.GetCharacter());
 
-                    if (item.Index == 0)
+                    if (item.jBHfIelH4 == 0)
                     {
-                        AddEvent(item.Kind);
+                        AddEvent(item.qbPrl7uof);
                     }
                     else
                     {
-                        AddShortEvent(item.Kind, item.Index);
+                        AddShortEvent(item.qbPrl7uof, item.jBHfIelH4);
                     }
-                    maker.GetChildren().Register(this);
+                    maker.GetChildren().k5yNtQa03(this);
                 }
             }
         }
@@ -527,7 +547,7 @@ namespace SlideAnimation
             {
                 GetCharacter().Events.Add(act.BuildPushScript(etype, index));
                 // Index is stored so HandleEvent can tell a repeated event from a new one.
-                lastEvent = new Channel(etype) { Index = index };
+                lastEvent = new Channel(etype) { jBHfIelH4 = index };
             }
         }
 
@@ -551,7 +571,7 @@ namespace SlideAnimation
         {
             // The clone keeps kind, container and foreground flag but uses empty bounds and no
             // images, so it has no state shapes.
-            var item = new SlideObject(objectKind, GetContainer(), default(System.Drawing.Rectangle), IsForeground());
+            var item = new SlideObject(objectKind, nb(), default(System.Drawing.Rectangle), mcXrVZIlhH());
             return item;
         }
     }

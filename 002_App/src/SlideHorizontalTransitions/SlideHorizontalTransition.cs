@@ -27,10 +27,10 @@ namespace SlideHorizontalTransitions
 				{0, 0, 1}
 			};
 
-			matrix[0, 2] = NumericHelper.Snap(distance);
+			matrix[0, 2] = NumericHelper.ToTwips(distance);
 			// The y offset is negative, so the current slide moves up as well as sideways, in
 			// proportion to the slide height.
-			matrix[1, 2] = -NumericHelper.Snap(GetSlideSize().Height * maxStepNumberPercent);
+			matrix[1, 2] = -NumericHelper.ToTwips(GetSlideSize().Height * maxStepNumberPercent);
 			// Only the current slide is transformed; the next slide is not moved by this method.
 			graphics.ApplyTransform(new TransformMatrix(matrix));
 		}

@@ -31,7 +31,7 @@ namespace SlideVerticalTransitions
 			};
 
 			// The current slide moves down by the progress fraction of the slide height.
-			thisMatrix[1, 2] = NumericHelper.Snap(distance);
+			thisMatrix[1, 2] = NumericHelper.ToTwips(distance);
 
 			float[,] nextMatrix = new float[,]
 			{
@@ -42,7 +42,7 @@ namespace SlideVerticalTransitions
 
 			// The next slide starts one slide height above and reaches zero offset at full
 			// progress; for example with height 540 at 0.25 it sits at 135 - 540 = -405.
-			nextMatrix[1, 2] = NumericHelper.Snap(distance - GetSlideSize().Height);
+			nextMatrix[1, 2] = NumericHelper.ToTwips(distance - GetSlideSize().Height);
 
 			graphics.ApplyTransform(new TransformMatrix(thisMatrix));
 			onGraphics.ApplyTransform(new TransformMatrix(nextMatrix));

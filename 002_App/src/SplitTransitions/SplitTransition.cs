@@ -24,7 +24,7 @@ namespace SplitTransitions
                                 {0, 0, 1}
                             };
             // Negative, so the current slide leaves through the top edge.
-            currentMatrix[1, 2] = -xWWnIcXKqGM271hEwkL.NumericHelper.PnmH6qBDR(offset);
+            currentMatrix[1, 2] = -xWWnIcXKqGM271hEwkL.NumericHelper.ToTwips(offset);
 
             float[,] nextMatrix = {
                                 {1, 0, 0},
@@ -32,7 +32,7 @@ namespace SplitTransitions
                                 {0, 0, 1}
                             };
             // The next slide starts one slide height down and reaches 0 when progress is 1.
-            nextMatrix[1, 2] = xWWnIcXKqGM271hEwkL.NumericHelper.PnmH6qBDR(GetSlideSize().Height - offset);
+            nextMatrix[1, 2] = xWWnIcXKqGM271hEwkL.NumericHelper.ToTwips(GetSlideSize().Height - offset);
 
             current.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(currentMatrix));
             next.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(nextMatrix));

@@ -39,7 +39,7 @@ namespace StripeClipTransitions
             int x = shifted ? ast : 0;
             while (x < this.GetSlideSize().Width)
             {
-                geometry.OCge5k861(new System.Drawing.Rectangle(x, 0, ast, this.GetSlideSize().Height));
+                geometry.TP2asknW9(new System.Drawing.Rectangle(x, 0, ast, this.GetSlideSize().Height));
                 // This step must stay at twice the stripe width, or the two masks will overlap or
                 // leave gaps.
                 x += 108;
@@ -69,7 +69,7 @@ namespace StripeClipTransitions
             if (firstBack != null && firstFront != null && secondBack != null && secondFront != null)
             {
                 // Get samples for up and down sliding in.
-                int offsetY = -NumericHelper.X9NdMnKyX(System.Convert.ToInt32(this.GetSlideSize().Height * progress));
+                int offsetY = -NumericHelper.J5Nf4iR7q(System.Convert.ToInt32(this.GetSlideSize().Height * progress));
 
                 // Create each direction.
                 TransformMatrix firstBackMatrix = TransformTransitionBase.CreateIdentityMatrix(), firstFrontMatrix = TransformTransitionBase.CreateIdentityMatrix(), secondBackMatrix = TransformTransitionBase.CreateIdentityMatrix(), secondFrontMatrix = TransformTransitionBase.CreateIdentityMatrix();
@@ -82,12 +82,12 @@ namespace StripeClipTransitions
                 // The first pair slides one way; its front is offset by one slide height so it
                 // enters right behind the back slide.
                 firstBackMatrix.PDQr6mWuZ(0, offsetY);
-                firstFrontMatrix.PDQr6mWuZ(0, NumericHelper.X9NdMnKyX(this.GetSlideSize().Height) + offsetY);
+                firstFrontMatrix.PDQr6mWuZ(0, NumericHelper.J5Nf4iR7q(this.GetSlideSize().Height) + offsetY);
 
                 // The second pair mirrors the first with negated offsets, so alternate stripes
                 // move in opposite directions.
                 secondBackMatrix.PDQr6mWuZ(0, -offsetY);
-                secondFrontMatrix.PDQr6mWuZ(0, -NumericHelper.X9NdMnKyX(this.GetSlideSize().Height) - offsetY);
+                secondFrontMatrix.PDQr6mWuZ(0, -NumericHelper.J5Nf4iR7q(this.GetSlideSize().Height) - offsetY);
 
                 // Add them to their timeline.
                 firstStack.adh().k5yNtQa03(this.CreateStripeMask(firstFront.nb(), false));

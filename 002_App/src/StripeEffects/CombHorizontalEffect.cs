@@ -79,7 +79,7 @@ internal class CombHorizontalEffect : TransformTransitionBase
         {
             // The offset grows from 0 to minus the full width. At time 0.5 on a 720-wide slide it
             // is -360 before scaling.
-            int offset = -NumericHelper.ScaleInteger(Convert.ToInt32((float)GetSlideSize().Width * time));
+            int offset = -NumericHelper.J5Nf4iR7q(Convert.ToInt32((float)GetSlideSize().Width * time));
             TransformMatrix fromLeftwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
             TransformMatrix toLeftwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
             TransformMatrix fromRightwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
@@ -91,9 +91,9 @@ internal class CombHorizontalEffect : TransformTransitionBase
             fromLeftwardMatrix.Translate(offset, 0);
             // The incoming copy trails the outgoing one by exactly one slide width, so the pair
             // moves left as a unit. The rightward group mirrors this.
-            toLeftwardMatrix.Translate(NumericHelper.ScaleInteger(GetSlideSize().Width) + offset, 0);
+            toLeftwardMatrix.Translate(NumericHelper.J5Nf4iR7q(GetSlideSize().Width) + offset, 0);
             fromRightwardMatrix.Translate(-offset, 0);
-            toRightwardMatrix.Translate(-NumericHelper.ScaleInteger(GetSlideSize().Width) - offset, 0);
+            toRightwardMatrix.Translate(-NumericHelper.J5Nf4iR7q(GetSlideSize().Width) - offset, 0);
             // Each mask is appended before its slide copies so that it sits below them and clips
             // them.
             leftwardGroup.GetChildren().Append(CreateStripeMask(toLeftward.GetContext(), false));

@@ -28,7 +28,7 @@ namespace StripeWipeTransitions
                 // At progress 0 the stripe is full width; at progress 1 it is 0 wide.
                 int width = Convert.ToInt32(stripeWidth * (1 - progress));
                 Rectangle rect = new Rectangle(right - width, 0, width, GetSlideSize().Height);
-                geometry.OCge5k861(rect);
+                geometry.TP2asknW9(rect);
             }
         }
     }

@@ -104,43 +104,43 @@ namespace SwfDisplay
 			this.sprite = value;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void Attach()
+		public override void Commit()
 		{
 			// The shape is added only while NO3xDyheI() is false, and then true is passed to
 			// ss3tLVL5R.
 			if (!NO3xDyheI())
 			{
-				W4jnc9Ulc().LVUfXQGkv(this.shape);
+				W4jnc9Ulc().AddItem(this.shape);
 				this.ss3tLVL5R(true);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void Register()
+		public override void Initialize()
 		{
 			// While na() is still 0, a value is taken from category 7 for a selected group,
 			// otherwise from category 2.
 			if (this.na() == 0)
 			{
-				this.EpR9Am1Hy(this.isSelected ? this.nb().yk().apg((GCepuF1CVHTNGsGjMrE.IdCategory)(7)) : this.nb().yk().apg((GCepuF1CVHTNGsGjMrE.IdCategory)(2)));
+				this.EpR9Am1Hy(this.isSelected ? this.nb().yk().NextIdFor((GCepuF1CVHTNGsGjMrE.IdCategory)(7)) : this.nb().yk().NextIdFor((GCepuF1CVHTNGsGjMrE.IdCategory)(2)));
 			}
 			// The display entry pairs that value with the shape's character id, not the sprite's.
-			this.HVLrANRSxx().Add(
-			    new ci7qmHrxhQSsL0ETC3B.DisplayEntry(
+			this.GetDepthEntries().Add(
+			    new ci7qmHrxhQSsL0ETC3B.DepthEntry(
 			        this.na(),
 			        this.shape.CharacterId));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void Activate()
+		public override void Refresh()
 		{
-			// Nothing happens once OwR0OGwPX() is true. Otherwise the element attaches, registers,
-			// then passes true to tnsE139gP.
+			// Nothing happens once OwR0OGwPX() is true. Otherwise the element commits, initializes,
+			// flushes, then passes true to tnsE139gP.
 			if (this.OwR0OGwPX())
 			{
 				return;
 			}
-			this.Attach();
-			this.Register();
-			this.pYuvV9vOr2();
+			this.Commit();
+			this.Initialize();
+			this.Flush();
 			this.tnsE139gP(true);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -21,7 +21,7 @@ namespace Transitions
             // Shifts the frame horizontally by a fraction of the slide width. For a width of 960
             // and a ratio of 0.25, the offset is 240.
             var delta = new float[,] { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } };
-            delta[0, 2] = NumericHelper.Round(GetSlideSize().Width * ratio);
+            delta[0, 2] = NumericHelper.ToTwips(GetSlideSize().Width * ratio);
 
             // Only the shape is moved; frame, visible and swapBufers are left untouched.
             shape.Transform(new TransformMatrix(delta));

@@ -283,7 +283,7 @@ namespace Transitions3
 
                     Rectangle rectangle3 = new Rectangle(x4, y4, width4, height4);
                     GeometryBuilder builder3 = new GeometryBuilder(rectangle3);
-                    builder3.OCge5k861(rectangle3);
+                    builder3.TP2asknW9(rectangle3);
                     AnimationTarget o3 = new AnimationTarget(GetTiming().GetOwner(),
                                                              builder3.IblHuUQNI(), true);
                     o3.EpR9Am1Hy((ushort)(GetSlideIndex() - 5));

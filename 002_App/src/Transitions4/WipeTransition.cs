@@ -38,7 +38,7 @@ namespace Transitions4
 			// reaching zero width at 1.
 			Rectangle m = new Rectangle(t, 0, VF4UDq9xE().Width - t, VF4UDq9xE().Height);
 
-			swf.OCge5k861(m);
+			swf.TP2asknW9(m);
 		}
 	}
 }

@@ -38,8 +38,8 @@ namespace TranslateTransitions
 			};
 			// At progress 1 the offset equals the full width and height, moving the slide wholly
 			// off the slide area.
-			matrix[0, 2] = (-NumericHelper.PnmH6qBDR(GetSlideSize().Width * progress));
-			matrix[1, 2] = (-NumericHelper.PnmH6qBDR(GetSlideSize().Height * progress));
+			matrix[0, 2] = (-NumericHelper.ToTwips(GetSlideSize().Width * progress));
+			matrix[1, 2] = (-NumericHelper.ToTwips(GetSlideSize().Height * progress));
 			outgoing.E5Kryth5gw(new TransformMatrix(matrix));
 		}
 	}

@@ -5,7 +5,7 @@ using Lists;
 using ZZ7bpmU53KxldvJUGgq;
 using qhCZq8dRV7AYovMq0a;
 using Callbacks;
-using mVLUDZ142ncTv6OkqE8;
+using FontCharacters;
 using cTURc7UeyHyldHFlVgX;
 using SlideAnimation;
 
@@ -38,7 +38,7 @@ namespace Trees
 
 		private readonly EventfulList deferredBranches;
 
-		public override void Expand()
+		public override void Commit()
 		{
 			// Runs once; the flag set at the end stops a second pass from adding the same tags
 			// again.
@@ -55,8 +55,8 @@ namespace Trees
 						// Leaf children are skipped entirely, so none of their tags are gathered.
 						if (!(nevLineOfObject is LeafNode))
 						{
-							// Each child is normalized before its tag list is read.
-							nevLineOfObject.Normalize();
+							// Each child is refreshed before its tag list is read.
+							nevLineOfObject.Refresh();
 							DefineFontTag nevObjMember;
 							foreach (DefineFontTag nevObjMember_loopVariable in nevLineOfObject.W4jnc9Ulc())
 							{
@@ -67,7 +67,7 @@ namespace Trees
 								}
 								else
 								{
-									// Branch tags wait here until Collapse appends them after all
+									// Branch tags wait here until Initialize appends them after all
 									// other tags.
 									deferredBranches.AddItem(nevObjMember);
 								}
@@ -88,7 +88,7 @@ namespace Trees
 			}
 		}
 
-		public override void Collapse()
+		public override void Initialize()
 		{
 			if (!mz())
 			{
@@ -98,16 +98,16 @@ namespace Trees
 			}
 		}
 
-		public override void Normalize()
+		public override void Refresh()
 		{
 			if (OwR0OGwPX())
 			{
 				return; // bail
 			}
-			// Expand must come before Collapse, or the deferred branch tags would still be empty
+			// Commit must come before Initialize, or the deferred branch tags would still be empty
 			// when appended.
-			Expand();
-			Collapse();
+			Commit();
+			Initialize();
             tnsE139gP(true);
 		}
 

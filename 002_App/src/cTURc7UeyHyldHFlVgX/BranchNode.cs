@@ -26,6 +26,7 @@ namespace cTURc7UeyHyldHFlVgX
 		private bool hasRatio;
 		private ushort ratio;
 		private string name;
+		private ushort clipDepth;
 
 		/// <summary>
 		/// Empty placement; set the depth and the changed fields.
@@ -98,6 +99,12 @@ namespace cTURc7UeyHyldHFlVgX
 			this.ratio = (ushort)System.Math.Round(System.Math.Max(0f, System.Math.Min(1f, value)) * 65535f);
 		}
 
+		/// <summary>Sets the last depth the placed character masks (0: it masks nothing).</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetClipDepth(ushort value)
+		{
+			this.clipDepth = value;
+		}
 		/// <summary>Sets the instance name.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void haMFcU6d3(string value)
@@ -131,7 +138,8 @@ namespace cTURc7UeyHyldHFlVgX
 			}
 			this.ratio = this.hasRatio ? reader.ReadUInt16() : (ushort)0;
 			this.name = (flags & 0x20) != 0 ? reader.ReadString() : null;
-			// Clip depth and clip actions are not kept.
+			this.clipDepth = (flags & 0x40) != 0 ? reader.ReadUInt16() : (ushort)0;
+			// Clip actions are not kept.
 			reader.BaseStream.Position = end;
 		}
 
@@ -147,6 +155,7 @@ namespace cTURc7UeyHyldHFlVgX
 			TagWriter header = new TagWriter(this.lg(), 0);
 			header.eUyfPxISj(writer);
 			int flags = 0;
+			flags |= this.clipDepth != 0 ? 0x40 : 0;
 			flags |= this.name != null ? 0x20 : 0;
 			flags |= this.hasRatio ? 0x10 : 0;
 			flags |= this.colorTransform != null ? 0x08 : 0;
@@ -174,6 +183,10 @@ namespace cTURc7UeyHyldHFlVgX
 			if (this.name != null)
 			{
 				writer.Write(this.name);
+			}
+			if (this.clipDepth != 0)
+			{
+				writer.Write(this.clipDepth);
 			}
 			DefineFontTag.WriteTagEnd(stream, writer, header);
 			this.le = stream.ToArray();
@@ -204,6 +217,10 @@ namespace cTURc7UeyHyldHFlVgX
 			if (this.name != null)
 			{
 				writer.WriteElementString("Name", this.name);
+			}
+			if (this.clipDepth != 0)
+			{
+				writer.WriteElementString("ClipDepth", this.clipDepth.ToString());
 			}
 			writer.WriteEndElement();
 		}

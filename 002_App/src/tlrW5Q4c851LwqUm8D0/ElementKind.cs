@@ -21,6 +21,10 @@ namespace tlrW5Q4c851LwqUm8D0
 		Frame = 1,
 		Shape = 1,
 		/// <summary>
+		/// Stop and go to the next frame (a button script).
+		/// </summary>
+		NextFrame = 3,
+		/// <summary>
 		/// Back to frame 1 (the end of a looping presentation).
 		/// </summary>
 		Loop = 4,
@@ -33,6 +37,10 @@ namespace tlrW5Q4c851LwqUm8D0
 		/// </summary>
 		Action = 9,
 		Sprite = 9,
+		/// <summary>
+		/// Go to the previous frame (a button script).
+		/// </summary>
+		PreviousFrame = 10,
 		/// <summary>
 		/// Play a sound by its export name.
 		/// </summary>

@@ -99,6 +99,15 @@ namespace vcuaMGUgnJaZHa49hVZ
 			this.yMax = rectangle.Bottom;
 		}
 
+		/// <summary>
+		/// The rectangle in points of a rectangle kept in twips (edges divided by 20).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal Rectangle MA5AoGJ5Q()
+		{
+			return Rectangle.FromLTRB(this.xMin / 20, this.yMin / 20, this.xMax / 20, this.yMax / 20);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetBitCount()
 		{

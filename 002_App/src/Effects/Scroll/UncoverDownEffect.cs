@@ -38,7 +38,7 @@ namespace Effects.Scroll
 			};
 			// The vertical offset grows with progress, so the source slide slides down and off. On
 			// a slide 540 high, progress 0.5 moves it 270.
-			elements[1, 2] = NumericHelper.Round(this.GetSlideSize().Height * progress);
+			elements[1, 2] = NumericHelper.ToTwips(this.GetSlideSize().Height * progress);
 			float[,] matrixElements = elements;
 			source.SetTransform(new TransformMatrix(matrixElements));
 		}

@@ -43,8 +43,8 @@ namespace Effects.Zoom
 			};
 			// The target starts one full slide right and down and moves to the origin. On 960×540
 			// at progress 0.25, the offset is (720, 405).
-			elements[0, 2] = NumericHelper.Round((float)this.GetSlideSize().Width - scaledWidth);
-			elements[1, 2] = NumericHelper.Round((float)this.GetSlideSize().Height - scaledHeight);
+			elements[0, 2] = NumericHelper.ToTwips((float)this.GetSlideSize().Width - scaledWidth);
+			elements[1, 2] = NumericHelper.ToTwips((float)this.GetSlideSize().Height - scaledHeight);
 			float[,] matrixElements = elements;
 			target.SetTransform(new TransformMatrix(matrixElements));
 		}

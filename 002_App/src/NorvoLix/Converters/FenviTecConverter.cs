@@ -354,11 +354,6 @@ namespace NorvoLix.Converters
 		/// </summary>
 		private TemporaryFiles tempFiles;
 
-		/// <summary>
-		/// For listeners
-		/// </summary>
-		private static bool notRenderEventListener;
-
 		private string fileToWriteTo;
 
 		private int frameRate = 25;
@@ -507,15 +502,6 @@ namespace NorvoLix.Converters
 		{
 			get => fileToWriteTo;
 			set => fileToWriteTo = value;
-		}
-
-		/// <summary>
-		/// Indicates if effect listener should be called
-		/// </summary>
-		public static bool NotRenderEventListener
-		{
-			get => notRenderEventListener;
-			set => notRenderEventListener = value;
 		}
 
 		/// <summary>

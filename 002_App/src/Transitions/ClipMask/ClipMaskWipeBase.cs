@@ -53,7 +53,7 @@ namespace Transitions.ClipMask
             }
 
             // Only X is shifted. Y and size come unchanged from the subclass mask.
-            StrippingClipMask.Select(strip => new Rectangle(Convert.ToInt32(xOffset + strip.Left), strip.Y, strip.Width, strip.Height)).ToList().ForEach(geometry.OCge5k861);
+            StrippingClipMask.Select(strip => new Rectangle(Convert.ToInt32(xOffset + strip.Left), strip.Y, strip.Width, strip.Height)).ToList().ForEach(geometry.TP2asknW9);
         }
 
         #endregion

@@ -48,10 +48,10 @@ namespace Transitions.Quadrant
             Rectangle bottomRight = new Rectangle(right, bottom, width, height);
             Rectangle bottomLeft = new Rectangle(0, bottom, width, height);
 
-            geometry.OCge5k861(topLeft);
-            geometry.OCge5k861(topRight);
-            geometry.OCge5k861(bottomRight);
-            geometry.OCge5k861(bottomLeft);
+            geometry.TP2asknW9(topLeft);
+            geometry.TP2asknW9(topRight);
+            geometry.TP2asknW9(bottomRight);
+            geometry.TP2asknW9(bottomLeft);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Transitions.Shrink
             // up to 1 pixel of rounding.
             area = new Rectangle(center.X - halfWidth, nv().Y - halfHeight, halfWidth * 2, halfHeight * 2);
 
-            geometry.pYT0C9Cuw(area);
+            geometry.TP2asknW9(area);
         }
 
         #endregion

@@ -36,8 +36,8 @@ namespace Transitions.Stripe
                     Rectangle upper = new Rectangle(left, top, width, CellHeight());
                     Rectangle lower = new Rectangle(left - offset, top + CellHeight(), width, CellHeight());
 
-                    geometry.OCge5k861(upper);
-                    geometry.OCge5k861(lower);
+                    geometry.TP2asknW9(upper);
+                    geometry.TP2asknW9(lower);
                 }
             }
         }

@@ -237,11 +237,11 @@ namespace Tree.Core
 			{
 				if (this.depth == 0)
 				{
-					this.owner.I9WxYD69o().ack(this);
+					this.owner.I9WxYD69o().Emit(this);
 				}
 				else if (this.previousNode != null)
 				{
-					this.owner.I9WxYD69o().s5VKlHG57(this.previousNode, this);
+					this.owner.I9WxYD69o().ApplyRecords(this.previousNode, this);
 				}
 			}
 		}
@@ -257,7 +257,7 @@ namespace Tree.Core
 				}
 				else if (this.nextNode != null)
 				{
-					this.owner.tevO0Rl9s().yp(this.nextNode, this);
+					this.owner.tevO0Rl9s().HandleEvent(this.nextNode, this);
 				}
 			}
 		}
@@ -266,7 +266,7 @@ namespace Tree.Core
 		{
 			if (this.emitsSummary)
 			{
-				this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(this.owner.yk().c2ZUaaxVq()));
+				this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(this.owner.yk().GetCurrentId()));
 			}
 		}
 
@@ -299,15 +299,15 @@ namespace Tree.Core
 								// each of its extra elements, when that list is not null. A
 								// container node is opened one level, and other elements add their
 								// own character.
-								if (current is PBo9ixdaAoXDbLX8nim.SwfMovieWriter)
+								if (current is PptShapes.SwfMovieWriter)
 								{
-									foreach (LZL7cpLKOsmR7StkaZ8.GroupElement current2 in (current as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).pURUHrOZk())
+									foreach (SwfDisplay.GroupElement current2 in (current as PptShapes.SwfMovieWriter).GetEffects())
 									{
 										this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current2.na()));
 									}
-									if ((current as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B() != null)
+									if ((current as PptShapes.SwfMovieWriter).GetChildren() != null)
 									{
-										foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current3 in (current as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B())
+										foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current3 in (current as PptShapes.SwfMovieWriter).GetChildren())
 										{
 											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current3.na()));
 										}
@@ -315,17 +315,17 @@ namespace Tree.Core
 								}
 								else if (current is Trees.ContainerNode)
 								{
-									foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current4 in (current as Trees.ContainerNode).Children)
+									foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current4 in (current as Trees.ContainerNode).Children())
 									{
-										if (current4 is PBo9ixdaAoXDbLX8nim.SwfMovieWriter)
+										if (current4 is PptShapes.SwfMovieWriter)
 										{
-											foreach (LZL7cpLKOsmR7StkaZ8.GroupElement current5 in (current4 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).pURUHrOZk())
+											foreach (SwfDisplay.GroupElement current5 in (current4 as PptShapes.SwfMovieWriter).GetEffects())
 											{
 												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current5.na()));
 											}
-											if ((current4 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B() != null)
+											if ((current4 as PptShapes.SwfMovieWriter).GetChildren() != null)
 											{
-												foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current6 in (current4 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B())
+												foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current6 in (current4 as PptShapes.SwfMovieWriter).GetChildren())
 												{
 													this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current6.na()));
 												}
@@ -360,15 +360,15 @@ namespace Tree.Core
 							{
 								if (current7.mcXrVZIlhH())
 								{
-									if (current7 is PBo9ixdaAoXDbLX8nim.SwfMovieWriter)
+									if (current7 is PptShapes.SwfMovieWriter)
 									{
-										foreach (LZL7cpLKOsmR7StkaZ8.GroupElement current8 in (current7 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).pURUHrOZk())
+										foreach (SwfDisplay.GroupElement current8 in (current7 as PptShapes.SwfMovieWriter).GetEffects())
 										{
 											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current8.na()));
 										}
-										if ((current7 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B() != null)
+										if ((current7 as PptShapes.SwfMovieWriter).GetChildren() != null)
 										{
-											foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current9 in (current7 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B())
+											foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current9 in (current7 as PptShapes.SwfMovieWriter).GetChildren())
 											{
 												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current9.na()));
 											}
@@ -376,17 +376,17 @@ namespace Tree.Core
 									}
 									else if (current7 is Trees.ContainerNode)
 									{
-										foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current10 in (current7 as Trees.ContainerNode).Children)
+										foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current10 in (current7 as Trees.ContainerNode).Children())
 										{
-											if (current10 is PBo9ixdaAoXDbLX8nim.SwfMovieWriter)
+											if (current10 is PptShapes.SwfMovieWriter)
 											{
-												foreach (LZL7cpLKOsmR7StkaZ8.GroupElement current11 in (current10 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).pURUHrOZk())
+												foreach (SwfDisplay.GroupElement current11 in (current10 as PptShapes.SwfMovieWriter).GetEffects())
 												{
 													this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current11.na()));
 												}
-												if ((current10 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B() != null)
+												if ((current10 as PptShapes.SwfMovieWriter).GetChildren() != null)
 												{
-													foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current12 in (current10 as PBo9ixdaAoXDbLX8nim.SwfMovieWriter).fK2f6Bf9B())
+													foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current12 in (current10 as PptShapes.SwfMovieWriter).GetChildren())
 													{
 														this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current12.na()));
 													}

@@ -70,7 +70,7 @@ namespace App.Effects.Blinds
             {
                 // Each strip is one pixel wide and spans the full height.
                 Rectangle strip = new Rectangle(_columns[i], 0, 1, VF4UDq9xE().Height);
-                builder.OCge5k861(strip);
+                builder.TP2asknW9(strip);
             }
         }
     }

@@ -28,12 +28,12 @@ internal class SplitSlideEffect : TransformTransitionBase
         var width = GetSlideSize().Width;
         var offset = width * progress;
         float[,] outgoingValues = new float[3, 3] { { 1f, 0f, 0f }, { 0f, 1f, 0f }, { 0f, 0f, 1f } };
-        outgoingValues[0, 2] = -NumericHelper.PnmH6qBDR(offset);
+        outgoingValues[0, 2] = -NumericHelper.ToTwips(offset);
         float[,] outgoingMatrix = outgoingValues;
         float[,] incomingValues = new float[3, 3] { { 1f, 0f, 0f }, { 0f, 1f, 0f }, { 0f, 0f, 1f } };
         // The incoming slide trails the outgoing one by exactly one slide width, so the two never
         // overlap or leave a gap.
-        incomingValues[0, 2] = NumericHelper.PnmH6qBDR(GetSlideSize().Width - offset);
+        incomingValues[0, 2] = NumericHelper.ToTwips(GetSlideSize().Width - offset);
         float[,] incomingMatrix = incomingValues;
         outgoing.E5Kryth5gw(new TransformMatrix(outgoingMatrix));
         incoming.E5Kryth5gw(new TransformMatrix(incomingMatrix));

@@ -25,7 +25,7 @@ namespace App.Slides.Effects
         {
             Point midPoint = this.GetSlideCenter();
             // Both coordinates go through the same conversion before being used as the pivot.
-            Point point = new Point(NumericHelper.X9NdMnKyX(midPoint.X), NumericHelper.X9NdMnKyX(this.GetSlideCenter().Y));
+            Point point = new Point(NumericHelper.J5Nf4iR7q(midPoint.X), NumericHelper.J5Nf4iR7q(this.GetSlideCenter().Y));
             TransformMatrix item = TransformTransitionBase.CreateIdentityMatrix();
             // Each operation is bracketed by a translate to the centre and a translate back, so it
             // pivots there.
