@@ -115,7 +115,7 @@ namespace Animations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTween(ActionBlock block)
         {
-            Frames.SVaxtHB35(block);
+            Frames.AddSpan(block);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -123,13 +123,13 @@ namespace Animations
         {
             // A Sprite pair becomes an Adjustment tween, while a PlacedObject pair uses
             // FramePairTween. Both go through the same timeline entry point.
-            frames.SVaxtHB35(new Adjustment(from, to));
+            frames.AddSpan(new Adjustment(from, to));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTween(PlacedObject from, PlacedObject to)
         {
-            frames.SVaxtHB35(new FramePairTween(from, to));
+            frames.AddSpan(new FramePairTween(from, to));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,6 @@
 namespace BottomClipTransitions
 {
-    using Geometry;
+    using ZDlyGFHDLIyIC3Mnub4;
     using Microsoft.Office.Interop.PowerPoint;
     using SlideTransitions3;
     using System.Drawing;

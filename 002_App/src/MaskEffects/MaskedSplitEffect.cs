@@ -231,7 +231,7 @@ namespace MaskEffects
 				GeometryBuilder geometryBuilder = new GeometryBuilder(rectangle);
 				geometryBuilder.TP2asknW9(rectangle);
 				AnimationTarget mask = new AnimationTarget(context, geometryBuilder.IblHuUQNI(), true);
-				mask.EpR9Am1Hy(context.yk().apg(IdCategory.Mask));
+				mask.EpR9Am1Hy(context.yk().NextIdFor(IdCategory.Mask));
 				// Overrides the id set just above. Strips get depths baseDepth-2 through
 				// baseDepth-7.
 				mask.EpR9Am1Hy((ushort)((int)baseDepth - index - 1));

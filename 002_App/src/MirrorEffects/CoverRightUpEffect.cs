@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Transforms;
+using LqnXFR2oGF9O3AiCosh;
 using Microsoft.Office.Interop.PowerPoint;
-using Frames;
+using JSgOr1t5ergTLo1b61R;
 using Numerics;
 using SlideTransitions3;
 using TransitionEffects;

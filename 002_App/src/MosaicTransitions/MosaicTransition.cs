@@ -55,7 +55,7 @@ namespace MosaicTransitions
 		}
 
 
-		protected override void RenderFrame(int animationStep, float maxStepNumberPercent, Geometry.GeometryBuilder graphics)
+		protected override void RenderFrame(int animationStep, float maxStepNumberPercent, ZDlyGFHDLIyIC3Mnub4.GeometryBuilder graphics)
 		{
 			// The drawn count falls linearly from all cells at step 0 to none at the last step;
 			// for example 1000 cells, step 25 of 100 gives floor(1000 * 75 / 100) = 750. Only a

@@ -7,7 +7,7 @@ using iWnFwQjALplhY0HN7br;
 using j6ijDNjxnyarhpxCYDG;
 using JSgOr1t5ergTLo1b61R;
 using nJ5Gr8rZLJ3FosRtCxR;
-using PBo9ixdaAoXDbLX8nim;
+using PptShapes;
 using PowerPointShapes;
 using NorvoLix.Converters.Utilities.Sound;
 using Presentation.Animation;
@@ -533,10 +533,10 @@ namespace PowerPointAnimation
                             // A movie writer with more than one part, on an effect with a
                             // paragraph order, is split into one child frame per part that some
                             // effect in this layer animates.
-                            if (convertedElement is SwfMovieWriter && (convertedElement as SwfMovieWriter).LlnsMphNu() > 1 &&
+                            if (convertedElement is SwfMovieWriter && (convertedElement as SwfMovieWriter).GetGroupCount() > 1 &&
                                 subEff.GetOrder() != 0)
                             {
-                                instanceList = (convertedElement as SwfMovieWriter).LyMroHRFX();
+                                instanceList = (convertedElement as SwfMovieWriter).SplitByLevel();
                                 if (instanceList.Count > 0)
                                 {
                                     // The parts are walked backwards so that removing a part does
@@ -623,16 +623,16 @@ namespace PowerPointAnimation
                             // is replaced by the first child's value only when that value is
                             // positive; otherwise the shape's own Left is used.
                             if (convertedElement is SwfMovieWriter &&
-                                (convertedElement as SwfMovieWriter).pURUHrOZk().Count > 0 && !subEff.GetIsHidden())
+                                (convertedElement as SwfMovieWriter).GetEffects().Count > 0 && !subEff.GetIsHidden())
                             {
                                 SwfMovieWriter writer = convertedElement as SwfMovieWriter;
-                                shapeFrame.RarlOIk7g(writer.pURUHrOZk()[0].pgCjlOVaU());
-                                if (writer.fK2f6Bf9B().Count > 0)
+                                shapeFrame.RarlOIk7g(writer.GetEffects()[0].pgCjlOVaU());
+                                if (writer.GetChildren().Count > 0)
                                 {
                                     int left = NumericHelper.ToTwips(subEff.GetTargetShape().Left);
-                                    if (writer.fK2f6Bf9B().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c() > 0)
+                                    if (writer.GetChildren().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c() > 0)
                                     {
-                                        left = writer.fK2f6Bf9B().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c();
+                                        left = writer.GetChildren().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c();
                                     }
                                     shapeFrame.pgCjlOVaU().alp(left);
                                 }
@@ -1160,14 +1160,14 @@ namespace PowerPointAnimation
                             if (!presentation.P9MitSXwX() && !presentation.atkZ2SmJ7().SlideToSlideMode)
                             {
                                 tmp.GetLeadingItems().AddElement(ElementKind.Stop);
-                                tmp.Jpot0v0Gt(new Channel(ElementKind.Action));
+                                tmp.SetNextNode(new Channel(ElementKind.Action));
                                 tmp.GetNextNode().jBHfIelH4 = (short)(tmp.GetDepth() + 1);
                             }
                         }
                         else if (!presentation.P9MitSXwX())
                         {
                             tmp.GetLeadingItems().AddElement(ElementKind.Stop);
-                            tmp.Jpot0v0Gt(new Channel(ElementKind.Action));
+                            tmp.SetNextNode(new Channel(ElementKind.Action));
                             tmp.GetNextNode().jBHfIelH4 = (short)(tmp.GetDepth() + 1);
                         }
                         tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
@@ -1180,7 +1180,7 @@ namespace PowerPointAnimation
                         if (!presentation.P9MitSXwX() && !presentation.atkZ2SmJ7().SlideToSlideMode)
                         {
                             tmp.GetLeadingItems().AddElement(ElementKind.Stop);
-                            tmp.Jpot0v0Gt(new Channel(ElementKind.Action));
+                            tmp.SetNextNode(new Channel(ElementKind.Action));
                             tmp.GetNextNode().jBHfIelH4 = (short)(tmp.GetDepth() + 1);
                         }
                         tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth() + 1, tmp.GetDepth() + 1, false, true);
@@ -1195,7 +1195,7 @@ namespace PowerPointAnimation
                         // set, jumps back to frame 1.
                         if (!presentation.atkZ2SmJ7().PlayCircle)
                         {
-                            tmp.Jpot0v0Gt(new Channel(ElementKind.Stop));
+                            tmp.SetNextNode(new Channel(ElementKind.Stop));
                             tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth(), tmp.GetDepth(), false, false);
                             channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                                 ElementKind.Frame, 0, ElementKind.Script, (short)tmp.GetDepth());
@@ -1203,7 +1203,7 @@ namespace PowerPointAnimation
                         }
                         else
                         {
-                            tmp.Jpot0v0Gt(new Channel(ElementKind.Loop));
+                            tmp.SetNextNode(new Channel(ElementKind.Loop));
                             tmp.GetLeadingItems().AddEventListener(layer - 1, 1, 1, false, true);
                             channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                                 ElementKind.Frame, 0, ElementKind.Action, 1);
@@ -1213,7 +1213,7 @@ namespace PowerPointAnimation
                     else if (!presentation.atkZ2SmJ7().PlayCircle)
                     {
                         tmp.GetLeadingItems().AddElement(ElementKind.Stop);
-                        tmp.Jpot0v0Gt(new Channel(ElementKind.Stop));
+                        tmp.SetNextNode(new Channel(ElementKind.Stop));
                         tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth(), tmp.GetDepth(), false, false);
                         channels = new ChannelSet(ElementKind.Script, (short)(layer - 1), ElementKind.Stop, 0,
                             ElementKind.Frame, 0, ElementKind.Stop, (short)tmp.GetDepth());
@@ -1235,7 +1235,7 @@ namespace PowerPointAnimation
                     {
                         if (periodTimelinePoint > tmp.GetDepth())
                         {
-                            tmp.Jpot0v0Gt(new Channel(ElementKind.Action));
+                            tmp.SetNextNode(new Channel(ElementKind.Action));
                             tmp.GetNextNode().jBHfIelH4 = (short)periodTimelinePoint;
                             flag = true;
                             layer = tmp.GetDepth();

@@ -4,6 +4,7 @@ namespace PowerPointShapeIds
 	using System.Collections.Generic;
 	using PowerPointShape = Microsoft.Office.Interop.PowerPoint.Shape;
 	using IdPool = ShapeIdAllocation.IdPool;
+	using GCepuF1CVHTNGsGjMrE;
 
 	/// <summary>
 	/// One assigner is created per shape. It reserves one shared id for the shape itself and one id

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using SlideHorizontalTransitions;
 using MathHelpers;
-using Transforms;
-using Frames;
+using LqnXFR2oGF9O3AiCosh;
+using JSgOr1t5ergTLo1b61R;
 
 namespace SlideHorizontalTransitions
 {

@@ -215,14 +215,14 @@ namespace SlideTransitions3
             // Each build takes a fresh shape id and, just below, a fresh depth from the owner's
             // allocator, so two transitions never share a character id or depth from the same
             // allocator.
-            target.SetCharacterId(currentNode.GetOwner().GetIdAllocator().NextId(GCepuF1CVHTNGsGjMrE.IdCategory.Shape));
+            target.SetCharacterId(currentNode.GetOwner().yk().NextIdFor(GCepuF1CVHTNGsGjMrE.IdCategory.Shape));
             // The same AnimationTarget is given to the effect both as its pending shape and as its
             // current item.
             Zix6hlXqDPEU6kUkrKU.AnimationTarget pendingShape = target;
             nJ5Gr8rZLJ3FosRtCxR.ConvertedElement currentItem = pendingShape;
             effect.SetPendingShape(pendingShape);
             effect.SetCurrentItem(currentItem);
-            ushort depth = currentNode.GetOwner().GetIdAllocator().NextId(GCepuF1CVHTNGsGjMrE.IdCategory.Depth);
+            ushort depth = currentNode.GetOwner().yk().NextIdFor(GCepuF1CVHTNGsGjMrE.IdCategory.Depth);
             effect.SetZOrder(depth);
             // Increments the owner's last index and stores it back. Every step node of this
             // transition then shares that one sibling index, and the next build gets the following
@@ -234,7 +234,7 @@ namespace SlideTransitions3
             // elements are blended in as the front frame.
             foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in currentNode.GetChildren())
             {
-                if (!(element is SlideAnimation.SlideObject)) { frontFrame.GetElements().Add(element); }
+                if (!(element is SlideAnimation.SlideObject)) { frontFrame.adh().k5yNtQa03(element); }
             }
             // Starts as an empty frame on the timeline. On the first slide there is no previous
             // slide, so the back frame stays empty.
@@ -245,9 +245,9 @@ namespace SlideTransitions3
                 // node at GetPreviousIndex, again without SlideObject elements. That index must
                 // name an existing node.
                 backFrame = new JSgOr1t5ergTLo1b61R.ShapeFrame(currentNode.GetOwner(), true);
-                foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement previousElement in currentNode.GetOwner().GetNodes().GetAt(currentNode.GetOwner().GetPreviousIndex()).GetChildren())
+                foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement previousElement in currentNode.GetOwner().pYXb10A1g().BP0vSFIlD(currentNode.GetOwner().GetPreviousIndex()).GetChildren())
                 {
-                    if (!(previousElement is SlideAnimation.SlideObject)) { backFrame.GetElements().Add(previousElement); }
+                    if (!(previousElement is SlideAnimation.SlideObject)) { backFrame.adh().k5yNtQa03(previousElement); }
                 }
             }
             effect.SetFrontFrame(frontFrame);
@@ -255,12 +255,12 @@ namespace SlideTransitions3
             // lastFrame is fixed once, from the timeline's node count before any step node is
             // made, plus the step count. For example, 20 existing nodes and 15 steps give 35.
             // Every step refers to this same value.
-            int lastFrame = timeline.GetNodes().Count + effect.GetStepDuration();
+            int lastFrame = timeline.pYXb10A1g().Count + effect.GetStepDuration();
             for (int step = 0; step < effect.GetStepDuration(); step++)
             {
                 // Each node's frame index is the timeline's current node count plus the step
                 // number.
-                Tree.Core.ChainNode node = new Tree.Core.ChainNode(timeline, false, timeline.GetNodes().Count + step);
+                Tree.Core.ChainNode node = new Tree.Core.ChainNode(timeline, false, timeline.pYXb10A1g().Count + step);
                 // Only the first step carries the frame-label channel, the leading-item range and
                 // the previous-node channel set, and all of them point at lastFrame. Later steps
                 // get only the direction and sibling settings below.
@@ -268,8 +268,8 @@ namespace SlideTransitions3
                 {
                     Tree.Core.ChainNode firstNode = node;
                     iWnFwQjALplhY0HN7br.Channel channel = new iWnFwQjALplhY0HN7br.Channel(tlrW5Q4c851LwqUm8D0.ElementKind.FrameLabel);
-                    channel.Target = (short)lastFrame;
-                    firstNode.AddChannel(channel);
+                    channel.jBHfIelH4 = (short)lastFrame;
+                    firstNode.SetNextNode(channel);
                     node.GetLeadingItems().AddElement(tlrW5Q4c851LwqUm8D0.ElementKind.Shape);
                     node.GetLeadingItems().AddEventListener(lastFrame, lastFrame, lastFrame, false, false);
                     App.Effects.Channels.ChannelSet channels = new App.Effects.Channels.ChannelSet(tlrW5Q4c851LwqUm8D0.ElementKind.Sprite, (short)lastFrame, tlrW5Q4c851LwqUm8D0.ElementKind.None, 0, tlrW5Q4c851LwqUm8D0.ElementKind.Shape, 0, tlrW5Q4c851LwqUm8D0.ElementKind.Sprite, (short)lastFrame);

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using SlideVerticalTransitions;
 using MathHelpers;
-using Transforms;
-using Frames;
+using LqnXFR2oGF9O3AiCosh;
+using JSgOr1t5ergTLo1b61R;
 using System.Drawing;
 
 namespace SlideVerticalTransitions

@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Transforms;
+using LqnXFR2oGF9O3AiCosh;
 using Microsoft.Office.Interop.PowerPoint;
-using Frames;
-using AnimationTargets;
+using JSgOr1t5ergTLo1b61R;
+using Zix6hlXqDPEU6kUkrKU;
 using TransitionContexts;
-using Geometry;
+using ZDlyGFHDLIyIC3Mnub4;
 using Numerics;
 using SlideTransitions3;
 using TransitionEffects;

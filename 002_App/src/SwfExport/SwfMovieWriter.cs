@@ -1033,7 +1033,7 @@ namespace SwfExport {
             if (record.XDW2uihqe == TextKind.Static) {
                 // The text's characters are registered with the font so that its glyphs exist for
                 // the static text record.
-                fontMap.LVUfXQGkv(label, record.gOlusqmIs);
+                fontMap.AddItem(label, record.gOlusqmIs);
 
                 TextDefinitionTag definition = null;
                 if (CurrentMode >= 3) {

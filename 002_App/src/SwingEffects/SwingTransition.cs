@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using Transforms;
-using Frames;
+using LqnXFR2oGF9O3AiCosh;
+using JSgOr1t5ergTLo1b61R;
 using Presentation.Animation;
 using Presentation.Animation.Timeline;
 using Tree.Core;

@@ -111,7 +111,7 @@ namespace Timelines
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddTween(ActionBlock action)
 		{
-			Frames.SVaxtHB35(action);
+			Frames.AddSpan(action);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -119,13 +119,13 @@ namespace Timelines
 		{
 			// A sprite pair tweens through an Adjustment and a placement pair through a
 			// FramePairTween. Both are queued with the same call.
-			frames.SVaxtHB35(new Adjustment(from, to));
+			frames.AddSpan(new Adjustment(from, to));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddTween(PlacedObject from, PlacedObject to)
 		{
-			frames.SVaxtHB35(new FramePairTween(from, to));
+			frames.AddSpan(new FramePairTween(from, to));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
 
-using Frames;
-using Geometry;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
 using PowerPointAnimation;
 using Presentation.Animation;
 using Presentation.Animation.Timeline;

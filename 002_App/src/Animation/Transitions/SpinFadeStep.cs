@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
 
-using Frames;
-using Geometry;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
 using PowerPointAnimation;
 using Presentation.Animation;
 using Presentation.Animation.Timeline;
@@ -70,7 +70,7 @@ namespace Animation.Transitions {
 			// is 0.
 			if (!GetIsEnabled() || step != Duration - 1) {
 				frame.SetFrameIndex(GetSlideIndex());
-				frame.SetColorTransform(new ColorModel.ArgbColor(256, 256, 256, alpha));
+				frame.SetColorTransform(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
 				node.GetChildren().Add(frame);
 			}
 			if (GetTimingFrames() == EndFrameIndex) {

@@ -824,7 +824,7 @@ namespace NorvoLix.Converters
 						masterCanvas.GetChildren().Append(logoTexts);
 					}
 
-					context.GetLayers().Append(masterCanvas);
+					context.pYXb10A1g().Append(masterCanvas);
 				}
 
 				if (slides.Count == slideNum)

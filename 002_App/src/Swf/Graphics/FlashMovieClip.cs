@@ -315,15 +315,15 @@ namespace Swf.Graphics
 
 		public void AddTween(ActionBlock action)
 		{
-			frames.AddTween(action);
+			frames.AddSpan(action);
 		}
 		public void AddTween(Sprite from, Sprite to)
 		{
-			frames.AddTween(new Adjustment(from, to));
+			frames.AddSpan(new Adjustment(from, to));
 		}
 		public void AddTween(PlacedObject from, PlacedObject to)
 		{
-			frames.AddTween(new FramePairTween(from, to));
+			frames.AddSpan(new FramePairTween(from, to));
 		}
 
 		internal void Accept(TagWriterBase writer)

@@ -1,8 +1,12 @@
 using System;
+using Aoc4h3s5LlLqkcPyTm9;
+using JSgOr1t5ergTLo1b61R;
+using NikwX8UyHcmooiNTV0I;
 using Presentation.Animation;
 using Tree.Core;
 using PowerPointAnimation;
 using Microsoft.Office.Interop.PowerPoint;
+using Zix6hlXqDPEU6kUkrKU;
 
 namespace Presentation.Animation.Timeline
 {
