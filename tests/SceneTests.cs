@@ -156,23 +156,13 @@ namespace NorvoLix.Tests
 		{
 			TransitionContext movie = Movie(zipped);
 			JSgOr1t5ergTLo1b61R.ShapeFrame box = Box(movie, new Rectangle(10, 10, 40, 30));
+			box.EpR9Am1Hy(movie.yk().NextId());
 			Step(movie, 0).GetChildren().k5yNtQa03(box);
 			// The next step shows a copy of it, which defines nothing again.
 			JSgOr1t5ergTLo1b61R.ShapeFrame copy = (JSgOr1t5ergTLo1b61R.ShapeFrame)box.Clone();
 			copy.iEiLhnjLl(true);
 			Step(movie, 1).GetChildren().k5yNtQa03(copy);
-			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".swf");
-			byte[] file;
-			try
-			{
-				movie.Save(path);
-				file = File.ReadAllBytes(path);
-			}
-			finally
-			{
-				File.Delete(path);
-			}
-
+			byte[] file = Save(movie);
 			Assert.Equal(zipped ? "CWS" : "FWS", Encoding.ASCII.GetString(file, 0, 3));
 			byte[] body = new byte[file.Length - 8];
 			Array.Copy(file, 8, body, 0, body.Length);
@@ -193,16 +183,76 @@ namespace NorvoLix.Tests
 			Assert.Equal(new[] { 0, 0, 2000, 1600 }, new[] { size.GetLeft(), size.GetTop(), size.GetRight(), size.GetBottom() });
 			Assert.Equal(25 * 256, reader.ReadUInt16());
 			Assert.Equal(2, reader.ReadUInt16());
-			List<int> codes = new List<int>();
-			while (reader.BaseStream.Position < body.Length)
+			// Background, the shape and its clip, placement, frame; removal, placement again (the
+			// copy, at the same depth), frame; End.
+			string depth = "@" + box.na();
+			Assert.Equal(new[] { "9", "32", "39", "26/6" + depth, "1", "28" + depth, "26/6" + depth, "1", "0" }, Tags(reader));
+		}
+
+		[Fact]
+		public void NavigationBarIsPlacedByTheFirstFrameAndLaterFramesReplaceTheButtonsTheyChange()
+		{
+			TransitionContext movie = new TransitionContext(new Rectangle(0, 0, 720, 540), true, false, false);
+			Step(movie, 0);
+			ChainNode next = Step(movie, 1);
+			// The second frame asks for "back to frame 2" and "forward to frame 3"; pause and
+			// play stay as they were. A click anywhere goes on to frame 3.
+			next.SetPreviousNode(new App.Effects.Channels.ChannelSet(tlrW5Q4c851LwqUm8D0.ElementKind.Script, 2, tlrW5Q4c851LwqUm8D0.ElementKind.Stop, 0, tlrW5Q4c851LwqUm8D0.ElementKind.Frame, 0, tlrW5Q4c851LwqUm8D0.ElementKind.Action, 3));
+			next.SetNextNode(new iWnFwQjALplhY0HN7br.Channel(tlrW5Q4c851LwqUm8D0.ElementKind.Action) { jBHfIelH4 = 3 });
+			byte[] file = Save(movie);
+			BinaryDataReader reader = new BinaryDataReader(new MemoryStream(file, 8, file.Length - 8));
+			new NodeComparer().Ip7cwIMdi(reader);
+			reader.ReadUInt32();
+			List<string> tags = Tags(reader);
+			List<string> first = tags.GetRange(0, tags.IndexOf("1"));
+			List<string> second = tags.GetRange(first.Count + 1, tags.Count - first.Count - 1);
+			// The background picture, then four buttons of three pictures each, placed anew.
+			Assert.Equal(new[] { "9", "36", "32", "26/6" }, first.GetRange(0, 4).ConvertAll(t => t.Split('@')[0]));
+			Assert.Equal(4, first.FindAll(t => t == "34").Count);
+			List<string> buttons = first.FindAll(t => t.StartsWith("26/6@")).GetRange(1, 4);
+			// Back and forward are rebuilt and replace the buttons at their depths; the click
+			// area is placed with its script.
+			Assert.Equal(new[] { "34", buttons[0].Replace("26/6", "26/7"), "34", buttons[3].Replace("26/6", "26/7"), "34", "32" }, second.GetRange(0, 6));
+			Assert.StartsWith("26/6@", second[6]);
+			Assert.Equal(new[] { "1", "0" }, second.GetRange(7, 2));
+		}
+
+		static byte[] Save(TransitionContext movie)
+		{
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".swf");
+			try
+			{
+				movie.Save(path);
+				return File.ReadAllBytes(path);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		/// <summary>The tag codes up to the end, with the flags and depth of placements and removals ("26/6@1000").</summary>
+		static List<string> Tags(BinaryDataReader reader)
+		{
+			List<string> codes = new List<string>();
+			while (reader.BaseStream.Position < reader.BaseStream.Length)
 			{
 				TagWriter header = new TagWriter();
 				header.rM8Nd2UCf(reader);
-				codes.Add(header.GetTagCode());
-				reader.BaseStream.Position += header.UNrxDuQFX();
+				long start = reader.BaseStream.Position;
+				string code = header.GetTagCode().ToString();
+				if (code == "26")
+				{
+					code += "/" + reader.ReadByte();
+				}
+				if (code.StartsWith("26") || code == "28")
+				{
+					code += "@" + reader.ReadUInt16();
+				}
+				codes.Add(code);
+				reader.BaseStream.Position = start + header.UNrxDuQFX();
 			}
-			// Background, the shape and its clip, placement, frame; removal, placement again, frame; End.
-			Assert.Equal(new[] { 9, 32, 39, 26, 1, 28, 26, 1, 0 }, codes);
+			return codes;
 		}
 	}
 }

@@ -499,13 +499,14 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		}
 
 		/// <summary>
-		/// Makes the element render again in the given frame: the three steps run again the
-		/// next time it is placed.
+		/// Makes the element render again in the given frame: placements noted before are
+		/// dropped, and the three steps run again the next time it is placed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void Attach(ChainNode node)
 		{
 			this.frame = node;
+			this.depthEntries.Clear();
 			this.isCommitted = false;
 			this.isInitialized = false;
 			this.isRefreshed = false;
