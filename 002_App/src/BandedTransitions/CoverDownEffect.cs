@@ -32,7 +32,7 @@ namespace BandedTransitions
                 {
                     // Frame 0 adds the pending shape as it is. Later frames replace it with a
                     // fresh clone of the current item, flagged as not newly placed.
-                    currentTag.GetChildren().Add(GetPendingShape());
+                    currentTag.GetChildren().k5yNtQa03(GetPendingShape());
                 }
                 else
                 {
@@ -41,7 +41,7 @@ namespace BandedTransitions
                     if (GetPendingShape() != null)
                     {
                         GetPendingShape().SetPlaceNew(false);
-                        currentTag.GetChildren().Add(GetPendingShape());
+                        currentTag.GetChildren().k5yNtQa03(GetPendingShape());
                     }
                 }
             }
@@ -59,7 +59,7 @@ namespace BandedTransitions
                         // Only frame 0 places these clones as new; later frames move the ones
                         // already placed.
                         slide1.SetPlaceNew(frameIndex == 0);
-                        currentTag.GetChildren().Add(slide1);
+                        currentTag.GetChildren().k5yNtQa03(slide1);
                     }
                 }
                 ConvertedElement slide2;
@@ -70,7 +70,7 @@ namespace BandedTransitions
                         slide2 = aSlide.Clone();
                         slide2.SetIsMove(true);
                         slide2.SetPlaceNew(frameIndex == 0);
-                        currentTag.GetChildren().Add(slide2);
+                        currentTag.GetChildren().k5yNtQa03(slide2);
                     }
                 }
 
@@ -86,7 +86,7 @@ namespace BandedTransitions
                                 lastNextSlide = aSlide.Clone();
                                 lastNextSlide.SetIsMove(true);
                                 lastNextSlide.SetPlaceNew(false);
-                                currentTag.GetChildren().Add(lastNextSlide);
+                                currentTag.GetChildren().k5yNtQa03(lastNextSlide);
                             }
                         }
                     }
@@ -112,7 +112,7 @@ namespace BandedTransitions
                 disLastNextSlide.SetIsMove(true);
 
                 disLastNextSlide.SetMatrix(new TransformMatrix(dc));
-                currentTag.GetChildren().Add(disLastNextSlide);
+                currentTag.GetChildren().k5yNtQa03(disLastNextSlide);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace EdgeSweepAnimations
                         firstframeslide = GetSlide().Clone() as ShapeFrame;
                         firstframeslide.SetDepth(GetSlideIndex());
                         currentTag.GetPendingValues().Add((int)GetSlideIndex());
-                        GetTiming().GetChildren().Add(firstframeslide);
+                        GetTiming().GetChildren().k5yNtQa03(firstframeslide);
                     }
 
                     // The mask sits one depth below the slide and clips up to it, and its
@@ -133,11 +133,11 @@ namespace EdgeSweepAnimations
 
             AnimationTarget rectSlide = new AnimationTarget(GetTiming().GetOwner(), rectangle.Build(), true);
                     rectSlide.SetDepth((ushort)(GetSlideIndex() - 2));
-                    maskFrame.GetItems().Add(rectSlide);
+                    maskFrame.GetItems().k5yNtQa03(rectSlide);
 
                     // The slide is added before its mask.
-                    currentTag.GetChildren().Add(slide);
-                    currentTag.GetChildren().Add(maskFrame);
+                    currentTag.GetChildren().k5yNtQa03(slide);
+                    currentTag.GetChildren().k5yNtQa03(maskFrame);
 
                     //如果到了最后一帧的处理，强行设置值
                     if (GetTimingFrames() == EndFrameIndex){

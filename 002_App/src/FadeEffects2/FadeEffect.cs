@@ -34,7 +34,7 @@ namespace FadeEffects2
             {
                 ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
                 startFrame.SetSlideIndex(this.GetSlideIndex());
-                this.GetTiming().GetChildren().Add(startFrame);
+                this.GetTiming().GetChildren().k5yNtQa03(startFrame);
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
             }
             if (num == 0)
@@ -54,7 +54,7 @@ namespace FadeEffects2
             {
                 frame.SetColorTransform(new ArgbColor(256, 256, 256, color));
             }
-            node.GetChildren().Add(frame);
+            node.GetChildren().k5yNtQa03(frame);
         }
     }
 }

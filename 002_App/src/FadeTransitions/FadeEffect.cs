@@ -68,7 +68,7 @@ namespace FadeTransitions
             // division above.
             temp.SetColorTransform(new ArgbColor(256 - alpha, 256 - alpha, 256 - alpha, 255));
 
-            node.GetChildren().Add(temp);
+            node.GetChildren().k5yNtQa03(temp);
 
             // The end frame still shows its tint, then the frame is flagged for removal.
             if (GetTimingFrames() == EndFrameIndex)

@@ -39,7 +39,7 @@ namespace FadeTransitions2
 			}
 			frame.SetSlideIndex(GetSlideIndex());
 			frame.SetColor(new ArgbColor(256, 256, 256, alpha));
-			node.GetChildren().AddFrame(frame);
+			node.GetChildren().k5yNtQa03(frame);
 			// The flag is set after AddFrame, so it only reaches the added frame if AddFrame keeps
 			// the same instance.
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧

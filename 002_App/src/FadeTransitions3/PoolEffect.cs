@@ -24,7 +24,7 @@ namespace FadeTransitions3
                     {
                         GetPendingShape().SetIsFinal(true);
                     }
-                    currentTag.GetChildren().Add(GetPendingShape());
+                    currentTag.GetChildren().k5yNtQa03(GetPendingShape());
 
                 }
         }

@@ -167,7 +167,7 @@ namespace SlideTransitions
 				// later pass replaces it with a hidden clone of the current item.
 				if (pass == 0)
 				{
-					element.GetChildren().Add(GetPendingShape());
+					element.GetChildren().k5yNtQa03(GetPendingShape());
 				}
 				else
 				{
@@ -175,7 +175,7 @@ namespace SlideTransitions
 					if (GetPendingShape() != null)
 					{
 						GetPendingShape().SetVisible(false);
-						element.GetChildren().Add(GetPendingShape());
+						element.GetChildren().k5yNtQa03(GetPendingShape());
 					}
 				}
 			}
@@ -193,7 +193,7 @@ namespace SlideTransitions
 						backgroundCopy.SetIsClone(true);
 						// Background and master copies are shown only on the first pass.
 						backgroundCopy.SetVisible(pass == 0);
-						element.GetChildren().Add(backgroundCopy);
+						element.GetChildren().k5yNtQa03(backgroundCopy);
 					}
 				}
 				ConvertedElement masterCopy = null;
@@ -205,7 +205,7 @@ namespace SlideTransitions
 						masterCopy = item2.Clone();
 						masterCopy.SetIsClone(true);
 						masterCopy.SetVisible(pass == 0);
-						element.GetChildren().Add(masterCopy);
+						element.GetChildren().k5yNtQa03(masterCopy);
 					}
 				}
 				ConvertedElement previousCopy = null;
@@ -226,7 +226,7 @@ namespace SlideTransitions
 							previousCopy = item4.Clone();
 							previousCopy.SetIsClone(true);
 							previousCopy.SetVisible(false);
-							element.GetChildren().Add(previousCopy);
+							element.GetChildren().k5yNtQa03(previousCopy);
 						}
 					}
 				}
@@ -257,7 +257,7 @@ namespace SlideTransitions
 			{
 				frame.SetIsClone(true);
 				frame.SetMatrix(new TransformMatrix(matrix));
-				element.GetChildren().Add(frame);
+				element.GetChildren().k5yNtQa03(frame);
 			}
 		}
 	}

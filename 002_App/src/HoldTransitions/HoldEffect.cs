@@ -55,7 +55,7 @@ namespace HoldTransitions
                 if (GetStartFrameIndex() == GetTimingFrames() && GetIsPreview())
                 {
                     temp_switch.SetDepth(GetSlideIndex());
-                    GetTiming().GetChildren().Add(temp_switch);
+                    GetTiming().GetChildren().k5yNtQa03(temp_switch);
                 }
 
                 // For the first third of Duration after the start, only the depth is queued as
@@ -70,12 +70,12 @@ namespace HoldTransitions
                 // EndFrameIndex.
                 if (GetTimingFrames() > GetStartFrameIndex() + Duration / 3 && GetTimingFrames() < EndFrameIndex)
                 {
-                    node.GetChildren().Add(temp);
+                    node.GetChildren().k5yNtQa03(temp);
                 }
             }
             else if (GetTimingFrames() > GetStartFrameIndex() && GetTimingFrames() < EndFrameIndex)
             {
-                node.GetChildren().Add(temp);
+                node.GetChildren().k5yNtQa03(temp);
             }
         }
     }

@@ -55,7 +55,7 @@ namespace HoldTransitions2
 			{
 				ShapeFrame staticFrame = GetSlide().Clone() as ShapeFrame;
 				staticFrame.SetSlideIndex(GetSlideIndex());
-				GetTiming().GetChildren().AddFrame(staticFrame);
+				GetTiming().GetChildren().k5yNtQa03(staticFrame);
 			}
 			// Only the tick at the end of the hold is marked as both first and last, so it is
 			// treated as a single complete frame.
@@ -65,7 +65,7 @@ namespace HoldTransitions2
 				frame.SetIsFirstFrame(true);
 			}
 			// Frames go to the active timing and not to the node passed in.
-			GetActiveTiming().GetChildren().AddFrame(frame);
+			GetActiveTiming().GetChildren().k5yNtQa03(frame);
 		}
 	}
 }

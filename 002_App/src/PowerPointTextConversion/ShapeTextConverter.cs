@@ -307,10 +307,10 @@ namespace PowerPointTextConversion
 
                             BitmapShape bulletShape = new BitmapShape(BitmapKind.Default,
                                 shapeConverter.GetIdSource(), imgRect, picturePath, true);
-                            bulletShape.SetMatrix(new TransformMatrix());
+                            bulletShape.E5Kryth5gw(new TransformMatrix());
 
-                            bulletShape.GetMatrix().Scale(pictureScale, pictureScale);
-                            this.movieWriter.GetChildren().Add(bulletShape);
+                            bulletShape.RRAznZ0eK().Scale(pictureScale, pictureScale);
+                            this.movieWriter.GetChildren().k5yNtQa03(bulletShape);
 
                             // The counter rises only when a picture was extracted, so each
                             // extraction gets its own index.
@@ -597,10 +597,10 @@ namespace PowerPointTextConversion
 
             // Rotation is about the shape centre: move the centre to the origin, rotate, then move
             // back. The calls are applied in that order.
-            element.SetMatrix(new TransformMatrix());
-            element.GetMatrix().Translate(NumericHelper.ToTwips(centerX), NumericHelper.ToTwips(centerY));
-            element.GetMatrix().Rotate(this.rotation);
-            element.GetMatrix().Translate(NumericHelper.ToTwips(-centerX), NumericHelper.ToTwips(-centerY));
+            element.E5Kryth5gw(new TransformMatrix());
+            element.RRAznZ0eK().Translate(NumericHelper.ToTwips(centerX), NumericHelper.ToTwips(centerY));
+            element.RRAznZ0eK().Rotate(this.rotation);
+            element.RRAznZ0eK().Translate(NumericHelper.ToTwips(-centerX), NumericHelper.ToTwips(-centerY));
 
             if (range.LanguageID == Microsoft.Office.Core.MsoLanguageID.msoLanguageIDHebrew)
             {                
@@ -623,7 +623,7 @@ namespace PowerPointTextConversion
             // list.
             if (isBullet)
             {
-                this.movieWriter.GetChildren().Add(element);
+                this.movieWriter.GetChildren().k5yNtQa03(element);
             }
             else
             {

@@ -39,7 +39,7 @@ namespace RandomCells
 					point.SetDepth(this.GetSlideIndex());
 				}
 				stream.GetPendingValues().Add((int)this.GetSlideIndex());
-				this.GetTiming().GetChildren().Append(point);
+				this.GetTiming().GetChildren().k5yNtQa03(point);
 			}
 			// Counts frames since the start. It is 0 on the first frame, which builds the strips.
 			int num = this.GetTimingFrames() - this.GetStartFrameIndex();
@@ -124,7 +124,7 @@ namespace RandomCells
 			}
 			foreach (AnimationTarget atom in this.visibleStrips)
 			{
-				layer.GetClipChildren().Append(atom);
+				layer.GetClipChildren().k5yNtQa03(atom);
 			}
 			// The slide clone is appended before the end frame, and at the end frame only when not
 			// enabled. At the end frame it is flagged as removed.
@@ -132,15 +132,15 @@ namespace RandomCells
 			{
 				point2.SetIsRemoved(true);
 			}
-			stream.GetChildren().Append(layer);
+			stream.GetChildren().k5yNtQa03(layer);
 			if (this.GetTimingFrames() < this.EndFrameIndex)
 			{
-				stream.GetChildren().Append(point2);
+				stream.GetChildren().k5yNtQa03(point2);
 				return;
 			}
 			if (this.GetTimingFrames() == this.EndFrameIndex && !this.GetIsEnabled())
 			{
-				stream.GetChildren().Append(point2);
+				stream.GetChildren().k5yNtQa03(point2);
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace RotationAnimations
                     {
                         ShapeFrame firstFrmSlide = GetSlide().Clone() as ShapeFrame;
                         firstFrmSlide.SetDepth(GetSlideIndex());
-                        GetTiming().GetChildren().Add(firstFrmSlide);
+                        GetTiming().GetChildren().k5yNtQa03(firstFrmSlide);
                         currentTag.GetPendingValues().Add((int)GetSlideIndex());
                     }
                     // The slide is placed as new on the second frame, not the first.
@@ -84,7 +84,7 @@ namespace RotationAnimations
                     }
 
                     slide.SetDepth(GetSlideIndex());
-                    currentTag.GetChildren().Add(slide);
+                    currentTag.GetChildren().k5yNtQa03(slide);
 
                     if (GetTimingFrames() == EndFrameIndex)
                     {

@@ -51,7 +51,7 @@ namespace SamplePathAnimations
                 {
                     ShapeFrame firstFrmSlide = GetSlide().Clone() as ShapeFrame;
                     firstFrmSlide.SetDepth(GetSlideIndex());
-                    GetTiming().GetChildren().Add(firstFrmSlide);
+                    GetTiming().GetChildren().k5yNtQa03(firstFrmSlide);
                 }
 
                     // Once every pair is used, later frames add no slide.
@@ -83,7 +83,7 @@ namespace SamplePathAnimations
                         slide.SetMatrix(new TransformMatrix(test));
                         slide.SetDepth(GetSlideIndex());
 
-                        currentTag.GetChildren().Add(slide);
+                        currentTag.GetChildren().k5yNtQa03(slide);
 
                     }
 

@@ -44,7 +44,7 @@ internal sealed class ShatterTransition : TimelineAnimation
             previewFrame = GetSlide().Clone() as ShapeFrame;
             previewFrame?.SetDepth(GetSlideIndex());
             node.GetPendingValues().Add((int)GetSlideIndex());
-            GetTiming().GetChildren().Append(previewFrame);
+            GetTiming().GetChildren().k5yNtQa03(previewFrame);
         }
 
         int step = GetTimingFrames() - GetStartFrameIndex();
@@ -133,7 +133,7 @@ internal sealed class ShatterTransition : TimelineAnimation
 
         foreach (AnimationTarget item in visiblePieces)
         {
-            maskGroup.GetChildren().Append(item);
+            maskGroup.GetChildren().k5yNtQa03(item);
         }
 
         // On the last frame the copy is marked removed. An enabled run then leaves it out, while a
@@ -143,14 +143,14 @@ internal sealed class ShatterTransition : TimelineAnimation
             frame.SetIsRemoved(true);
         }
 
-        node.GetChildren().Append(maskGroup);
+        node.GetChildren().k5yNtQa03(maskGroup);
         if (GetTimingFrames() < EndFrameIndex)
         {
-            node.GetChildren().Append(frame);
+            node.GetChildren().k5yNtQa03(frame);
         }
         else if (GetTimingFrames() == EndFrameIndex && !GetIsEnabled())
         {
-            node.GetChildren().Append(frame);
+            node.GetChildren().k5yNtQa03(frame);
         }
     }
 

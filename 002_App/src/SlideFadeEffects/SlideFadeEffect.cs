@@ -36,7 +36,7 @@ namespace SlideFadeEffects
                 {
                     startFrame = (this.GetSlide().Clone() as ShapeFrame);
                     startFrame.SetSlideIndex(this.GetSlideIndex());
-                    this.GetTiming().GetChildren().Add(startFrame);
+                    this.GetTiming().GetChildren().k5yNtQa03(startFrame);
                     node.GetPendingValues().Add((int)this.GetSlideIndex());
                 }
             }
@@ -75,7 +75,7 @@ namespace SlideFadeEffects
             }
             frame.SetMatrix(new TransformMatrix(array));
             frame.SetSlideIndex(this.GetSlideIndex());
-            node.GetChildren().Add(frame);
+            node.GetChildren().k5yNtQa03(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
                 frame.SetIsLast(true);

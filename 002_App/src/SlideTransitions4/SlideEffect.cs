@@ -58,7 +58,7 @@ namespace SlideTransitions4
                 ShapeFrame temp_switch = GetSlide().Clone() as ShapeFrame;
                 temp_switch.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().Add(temp_switch);
+                GetTiming().GetChildren().k5yNtQa03(temp_switch);
             }
 
             // Only the first frame marks its clone as new; every later frame reuses the same
@@ -277,7 +277,7 @@ namespace SlideTransitions4
             // The depth is set again after the matrix so the frame added to the node keeps the
             // slide's depth.
             temp.SetDepth(GetSlideIndex());
-            node.GetChildren().Add(temp);
+            node.GetChildren().k5yNtQa03(temp);
 
             // The last frame still shows the moved shape, then flags it for removal after this
             // frame.

@@ -38,7 +38,7 @@ namespace SlideTransitions5
 				staticFrame = GetSlide().Clone() as ShapeFrame;
 				staticFrame.SetSlideIndex(GetSlideIndex());
 				node.GetPendingValues().Add((int)GetSlideIndex());
-				GetTiming().GetChildren().AddFrame(staticFrame);
+				GetTiming().GetChildren().k5yNtQa03(staticFrame);
 			}
 			if (GetStartFrameIndex() == GetTimingFrames())
 			{
@@ -120,7 +120,7 @@ namespace SlideTransitions5
                 }
 			}
 			frame.SetSlideIndex(GetSlideIndex());
-			node.GetChildren().AddFrame(frame);
+			node.GetChildren().k5yNtQa03(frame);
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧
 			{
 				frame.SetIsLastFrame(true);

@@ -96,16 +96,16 @@ internal class CombHorizontalEffect : TransformTransitionBase
             toRightwardMatrix.Translate(-NumericHelper.J5Nf4iR7q(GetSlideSize().Width) - offset, 0);
             // Each mask is appended before its slide copies so that it sits below them and clips
             // them.
-            leftwardGroup.GetChildren().Append(CreateStripeMask(toLeftward.GetContext(), false));
-            rightwardGroup.GetChildren().Append(CreateStripeMask(toRightward.GetContext(), true));
-            leftwardGroup.GetChildren().Append(fromLeftward);
-            leftwardGroup.GetChildren().Append(toLeftward);
-            rightwardGroup.GetChildren().Append(fromRightward);
-            rightwardGroup.GetChildren().Append(toRightward);
+            leftwardGroup.GetChildren().k5yNtQa03(CreateStripeMask(toLeftward.GetContext(), false));
+            rightwardGroup.GetChildren().k5yNtQa03(CreateStripeMask(toRightward.GetContext(), true));
+            leftwardGroup.GetChildren().k5yNtQa03(fromLeftward);
+            leftwardGroup.GetChildren().k5yNtQa03(toLeftward);
+            rightwardGroup.GetChildren().k5yNtQa03(fromRightward);
+            rightwardGroup.GetChildren().k5yNtQa03(toRightward);
         }
 
-        root.GetChildren().Append(leftwardGroup);
-        root.GetChildren().Append(rightwardGroup);
+        root.GetChildren().k5yNtQa03(leftwardGroup);
+        root.GetChildren().k5yNtQa03(rightwardGroup);
         GetPendingFrames().Add(root);
     }
 }

@@ -37,7 +37,7 @@ internal sealed class SwingTransition : TimelineAnimation
         {
             ShapeFrame previewFrame = GetSlide().Clone() as ShapeFrame;
             previewFrame.SetDepth(GetSlideIndex());
-            GetTiming().GetChildren().Append(previewFrame);
+            GetTiming().GetChildren().k5yNtQa03(previewFrame);
         }
 
         if (step < Duration - 1)
@@ -96,14 +96,14 @@ internal sealed class SwingTransition : TimelineAnimation
             matrixValues = array;
             frame.SetMatrix(new TransformMatrix(matrixValues));
             frame.SetDepth(GetSlideIndex());
-            node.GetChildren().Append(frame);
+            node.GetChildren().k5yNtQa03(frame);
         }
 
         // The slide copy is removed when the angle is negative or on the last disabled step.
         if ((step == Duration - 1 && !GetIsEnabled()) || angle < 0f)
         {
             frame.SetDepth(GetSlideIndex());
-            node.GetChildren().Append(frame);
+            node.GetChildren().k5yNtQa03(frame);
             frame.SetIsRemoved(true);
         }
     }

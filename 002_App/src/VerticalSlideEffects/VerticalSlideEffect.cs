@@ -33,7 +33,7 @@ namespace VerticalSlideEffects
                 startFrame = (this.GetSlide().Clone() as ShapeFrame);
                 startFrame.SetSlideIndex(this.GetSlideIndex());
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
-                this.GetTiming().GetChildren().Add(startFrame);
+                this.GetTiming().GetChildren().k5yNtQa03(startFrame);
             }
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // Convert.ToInt32 rounds, while the other effects truncate, so alpha can differ by
@@ -108,7 +108,7 @@ namespace VerticalSlideEffects
             {
                 frame.SetColorTransform(new ArgbColor(256, 256, 256, color));
             }
-            node.GetChildren().Add(frame);
+            node.GetChildren().k5yNtQa03(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
                 frame.SetIsLast(true);

@@ -36,7 +36,7 @@ namespace WhiteFade
 			point.GetColorTransform().SetRedAdd(150);
 			point.GetColorTransform().SetGreenAdd(150);
 			point.GetColorTransform().SetBlueAdd(150);
-			stream.GetChildren().Append(point);
+			stream.GetChildren().k5yNtQa03(point);
 			if (this.GetTimingFrames() == this.EndFrameIndex)
 			{
 				point.SetIsRemoved(true);

@@ -37,7 +37,7 @@ namespace ZigzagSlideEffects
                 ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
                 startFrame.SetSlideIndex(this.GetSlideIndex());
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
-                this.GetTiming().GetChildren().Add(startFrame);
+                this.GetTiming().GetChildren().k5yNtQa03(startFrame);
             }
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // Alpha rises linearly with the frame count; with Duration 10, frame 4 gives 255*5/10
@@ -146,7 +146,7 @@ namespace ZigzagSlideEffects
             }
             frame.SetMatrix(new TransformMatrix(array));
             frame.SetSlideIndex(this.GetSlideIndex());
-            node.GetChildren().Add(frame);
+            node.GetChildren().k5yNtQa03(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
                 frame.SetIsLast(true);

@@ -33,7 +33,7 @@ namespace ZoomTransitions
 				staticFrame = GetSlide().Clone() as ShapeFrame;
 				staticFrame.SetSlideIndex(GetSlideIndex());
 				node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().AddFrame(staticFrame);
+                GetTiming().GetChildren().k5yNtQa03(staticFrame);
 			}
 			if (elapsed == 0)
 			{
@@ -74,7 +74,7 @@ namespace ZoomTransitions
 		    frame.SetTransform(new TransformMatrix(bst));
 
 		    frame.SetSlideIndex(GetSlideIndex());
-			node.GetChildren().AddFrame(frame);
+			node.GetChildren().k5yNtQa03(frame);
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧
 			{
 				frame.SetIsLastFrame(true);

@@ -37,7 +37,7 @@ namespace a
             {
                 fb_shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
                 fb_shape.SetDepth(this.GetSlideIndex());
-                this.GetTiming().GetChildren().GetFrames(fb_shape);
+                this.GetTiming().GetChildren().k5yNtQa03(fb_shape);
                 swfWriter.GetPendingValues().Add((int)this.GetSlideIndex());
             }
 
@@ -310,7 +310,7 @@ namespace a
                 || this.GetDirectionKind() == NikwX8UyHcmooiNTV0I.AnimationDirectionKind.ZoomOutSlightly
                 || this.GetDirectionKind() == NikwX8UyHcmooiNTV0I.AnimationDirectionKind.ZoomInToScreenBottom)))
             {
-                swfWriter.GetChildren().GetFrames(end_shape);
+                swfWriter.GetChildren().k5yNtQa03(end_shape);
             }
 
             // The last-frame flag is set after the frame has already been added.

@@ -39,7 +39,7 @@ namespace Animation.Offsets {
 				if (GetIsPreview()) {
 					ShapeFrame original = (GetSlide().Clone() as ShapeFrame);
 					original.SetFrameIndex(GetSlideIndex());
-					GetTiming().GetChildren().Add(original);
+					GetTiming().GetChildren().k5yNtQa03(original);
                     node.GetPendingValues().Add((int)GetSlideIndex());
                 }
 			}
@@ -57,7 +57,7 @@ namespace Animation.Offsets {
 			}
 			frame.SetMatrix(new TransformMatrix(translation));
 			frame.SetFrameIndex(GetSlideIndex());
-			node.GetChildren().Add(frame);
+			node.GetChildren().k5yNtQa03(frame);
 		}
     }
 }

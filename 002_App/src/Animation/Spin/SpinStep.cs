@@ -34,7 +34,7 @@ namespace Animation.Spin {
 			if (step == 0 && GetIsPreview()) {
 				ShapeFrame original = GetSlide().Clone() as ShapeFrame;
 				original.SetFrameIndex(GetSlideIndex());
-				GetTiming().GetChildren().Add(original);
+				GetTiming().GetChildren().k5yNtQa03(original);
                 node.GetPendingValues().Add((int)GetSlideIndex());
             }
 			if (step == 0) {
@@ -52,7 +52,7 @@ namespace Animation.Spin {
 			frame.SetMatrix(matrix);
 			frame.GetMatrix().Translate(center[0] - moved[0], center[1] - moved[1]);
 			frame.SetFrameIndex(GetSlideIndex());
-			node.GetChildren().Add(frame);
+			node.GetChildren().k5yNtQa03(frame);
 			if (GetTimingFrames() == EndFrameIndex) {
 				frame.SetIsLast(true);
 			}

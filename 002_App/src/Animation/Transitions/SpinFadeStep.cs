@@ -34,7 +34,7 @@ namespace Animation.Transitions {
 				ShapeFrame original = GetSlide().Clone() as ShapeFrame;
 				original.SetFrameIndex(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().Add(original);
+                GetTiming().GetChildren().k5yNtQa03(original);
 			}
 			if (step == 0) {
 				frame.SetIsFirst(true);
@@ -71,7 +71,7 @@ namespace Animation.Transitions {
 			if (!GetIsEnabled() || step != Duration - 1) {
 				frame.SetFrameIndex(GetSlideIndex());
 				frame.SetColorTransform(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
-				node.GetChildren().Add(frame);
+				node.GetChildren().k5yNtQa03(frame);
 			}
 			if (GetTimingFrames() == EndFrameIndex) {
 				frame.SetIsLast(true);

@@ -33,7 +33,7 @@ namespace Effects.Shapes2
 					startFrame.SetDepth((ushort)this.GetSlideIndex());
 				}
 				node.GetPendingValues().Add((int)this.GetSlideIndex());
-				this.GetTiming().GetChildren().Append(startFrame);
+				this.GetTiming().GetChildren().k5yNtQa03(startFrame);
 			}
 			// This counts the frames since the effect started, and is zero on the first frame.
 			int frameOffset = this.GetTimingFrames() - this.GetStartFrameIndex();
@@ -156,10 +156,10 @@ namespace Effects.Shapes2
 					rightGeometry.AddRectangle(rightRect);
 					AnimationTarget rightBar = new AnimationTarget(this.GetTiming().GetOwner(), rightGeometry.GetGeometry(), true);
 					rightBar.SetDepth((ushort)(this.GetSlideIndex() - 5));
-					maskFrame.GetChildren().Append(topBar);
-					maskFrame.GetChildren().Append(bottomBar);
-					maskFrame.GetChildren().Append(leftBar);
-					maskFrame.GetChildren().Append(rightBar);
+					maskFrame.GetChildren().k5yNtQa03(topBar);
+					maskFrame.GetChildren().k5yNtQa03(bottomBar);
+					maskFrame.GetChildren().k5yNtQa03(leftBar);
+					maskFrame.GetChildren().k5yNtQa03(rightBar);
 				}
 			}
 			else
@@ -198,24 +198,24 @@ namespace Effects.Shapes2
 				centerGeometry.AddRectangle(centerRect);
 				AnimationTarget centerBox = new AnimationTarget(this.GetTiming().GetOwner(), centerGeometry.GetGeometry(), true);
 				centerBox.SetDepth((ushort)(this.GetSlideIndex() - 2));
-				maskFrame.GetChildren().Append(centerBox);
+				maskFrame.GetChildren().k5yNtQa03(centerBox);
 			}
 			if (this.GetTimingFrames() == this.EndFrameIndex && currentFrame != null)
 			{
 				currentFrame.SetFinal(true);
 			}
 			// The mask is appended before the copy it clips.
-			node.GetChildren().Append(maskFrame);
+			node.GetChildren().k5yNtQa03(maskFrame);
 			// Before the end frame the copy is always added. At the end frame it is added only
 			// when disabled.
 			if (this.GetTimingFrames() < this.EndFrameIndex)
 			{
-				node.GetChildren().Append(currentFrame);
+				node.GetChildren().k5yNtQa03(currentFrame);
 				return;
 			}
 			if (this.GetTimingFrames() == this.EndFrameIndex && !this.GetIsEnabled())
 			{
-				node.GetChildren().Append(currentFrame);
+				node.GetChildren().k5yNtQa03(currentFrame);
 			}
 		}
 	}

@@ -821,7 +821,7 @@ namespace NorvoLix.Converters
 							false);
 						logoTexts.AddTextEvent(tlrW5Q4c851LwqUm8D0.ElementKind.Hyperlink, "http://www.slideconverter.example",
 							"_blank");
-						masterCanvas.GetChildren().Append(logoTexts);
+						masterCanvas.GetChildren().k5yNtQa03(logoTexts);
 					}
 
 					context.pYXb10A1g().Append(masterCanvas);

@@ -23,7 +23,7 @@ namespace Transitions.Rotate
                 ShapeFrame crop = GetSlide().Clone() as ShapeFrame;// Shrink добавляем растянутое для дальнейшей обрезки
                 crop.EpR9Am1Hy(GetSlideIndex());
 
-                GetTiming().GetChildren().GetFrames(crop);
+                GetTiming().GetChildren().k5yNtQa03(crop);
             }
 
             // The final frame(s) are skipped unless disabled. Then only the plain end frame is
@@ -64,12 +64,12 @@ namespace Transitions.Rotate
                 sh.E5Kryth5gw(new TransformMatrix(matrix));
 
                 sh.EpR9Am1Hy(GetSlideIndex());
-                node.GetChildren().GetFrames(sh);
+                node.GetChildren().k5yNtQa03(sh);
             }
             else if (csFrames == Duration - 1 && !GetIsEnabled())
             {
                 sh.EpR9Am1Hy(GetSlideIndex());
-                node.GetChildren().GetFrames(sh);
+                node.GetChildren().k5yNtQa03(sh);
                 sh.ZrggHF33y(true);
             }
 

@@ -30,7 +30,7 @@ namespace Transitions.SplitFade
                 crop.EpR9Am1Hy(GetSlideIndex());
 
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().GetFrames(crop);
+                GetTiming().GetChildren().k5yNtQa03(crop);
             }
 
             if (GetStartFrameIndex() == GetTimingFrames())
@@ -106,7 +106,7 @@ namespace Transitions.SplitFade
             // The alpha set here was computed above and follows the enabled reversal.
             sh.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
 
-            node.GetChildren().GetFrames(sh);
+            node.GetChildren().k5yNtQa03(sh);
             if (GetTimingFrames() == EndFrameIndex)
                 sh.ZrggHF33y(true);
         }

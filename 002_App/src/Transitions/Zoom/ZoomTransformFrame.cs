@@ -28,7 +28,7 @@ namespace Transitions.Zoom
                 crop.EpR9Am1Hy(GetSlideIndex());
 
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().GetFrames(crop);
+                GetTiming().GetChildren().k5yNtQa03(crop);
             }
             if (csFrames == 0)
                 sh.yY7K0fPVF(true);
@@ -73,7 +73,7 @@ namespace Transitions.Zoom
 
             sh.E5Kryth5gw(new TransformMatrix(matrix));
             sh.EpR9Am1Hy(GetSlideIndex());
-            node.GetChildren().GetFrames(sh);
+            node.GetChildren().k5yNtQa03(sh);
             // The last frame is marked after being added.
             if (GetTimingFrames() == EndFrameIndex)
                 sh.ZrggHF33y(true);
