@@ -4,6 +4,11 @@ using Presentation.Animation;
 using Presentation.Animation.Timeline;
 using PowerPointAnimation;
 using Tree.Core;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using MtkQ65459tmeDsgyXGA;
+using ZDlyGFHDLIyIC3Mnub4;
+using Zix6hlXqDPEU6kUkrKU;
 
 namespace EntranceEffects
 {

@@ -6,6 +6,13 @@ using Presentation.Animation;
 using Presentation.Animation.Timeline;
 using PowerPointAnimation;
 using Tree.Core;
+using GCepuF1CVHTNGsGjMrE;
+using j6ijDNjxnyarhpxCYDG;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using NikwX8UyHcmooiNTV0I;
+using ZDlyGFHDLIyIC3Mnub4;
+using Zix6hlXqDPEU6kUkrKU;
 
 namespace MaskEffects
 {
