@@ -6,6 +6,13 @@ using Presentation.Animation;
 using Presentation.Animation.Timeline;
 using PowerPointAnimation;
 using Tree.Core;
+using GCepuF1CVHTNGsGjMrE;
+using j6ijDNjxnyarhpxCYDG;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using NikwX8UyHcmooiNTV0I;
+using ZDlyGFHDLIyIC3Mnub4;
+using Zix6hlXqDPEU6kUkrKU;
 
 namespace MaskEffects
 {
@@ -229,9 +236,9 @@ namespace MaskEffects
 				}
 				Rectangle rectangle = new Rectangle((int)left, (int)top, (int)width, (int)height);
 				GeometryBuilder geometryBuilder = new GeometryBuilder(rectangle);
-				geometryBuilder.pYT0C9Cuw(rectangle);
+				geometryBuilder.TP2asknW9(rectangle);
 				AnimationTarget mask = new AnimationTarget(context, geometryBuilder.IblHuUQNI(), true);
-				mask.EpR9Am1Hy(context.yk().apg(IdCategory.Mask));
+				mask.EpR9Am1Hy(context.yk().NextIdFor(IdCategory.Mask));
 				// Overrides the id set just above. Strips get depths baseDepth-2 through
 				// baseDepth-7.
 				mask.EpR9Am1Hy((ushort)((int)baseDepth - index - 1));

@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Transforms;
+using LqnXFR2oGF9O3AiCosh;
 using Microsoft.Office.Interop.PowerPoint;
-using Frames;
-using AnimationTargets;
+using JSgOr1t5ergTLo1b61R;
+using Zix6hlXqDPEU6kUkrKU;
 using TransitionContexts;
-using Geometry;
+using ZDlyGFHDLIyIC3Mnub4;
 using Numerics;
 using SlideTransitions3;
 using TransitionEffects;
@@ -79,7 +79,7 @@ internal class CombHorizontalEffect : TransformTransitionBase
         {
             // The offset grows from 0 to minus the full width. At time 0.5 on a 720-wide slide it
             // is -360 before scaling.
-            int offset = -NumericHelper.ScaleInteger(Convert.ToInt32((float)GetSlideSize().Width * time));
+            int offset = -NumericHelper.J5Nf4iR7q(Convert.ToInt32((float)GetSlideSize().Width * time));
             TransformMatrix fromLeftwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
             TransformMatrix toLeftwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
             TransformMatrix fromRightwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
@@ -91,21 +91,21 @@ internal class CombHorizontalEffect : TransformTransitionBase
             fromLeftwardMatrix.Translate(offset, 0);
             // The incoming copy trails the outgoing one by exactly one slide width, so the pair
             // moves left as a unit. The rightward group mirrors this.
-            toLeftwardMatrix.Translate(NumericHelper.ScaleInteger(GetSlideSize().Width) + offset, 0);
+            toLeftwardMatrix.Translate(NumericHelper.J5Nf4iR7q(GetSlideSize().Width) + offset, 0);
             fromRightwardMatrix.Translate(-offset, 0);
-            toRightwardMatrix.Translate(-NumericHelper.ScaleInteger(GetSlideSize().Width) - offset, 0);
+            toRightwardMatrix.Translate(-NumericHelper.J5Nf4iR7q(GetSlideSize().Width) - offset, 0);
             // Each mask is appended before its slide copies so that it sits below them and clips
             // them.
-            leftwardGroup.GetChildren().Append(CreateStripeMask(toLeftward.GetContext(), false));
-            rightwardGroup.GetChildren().Append(CreateStripeMask(toRightward.GetContext(), true));
-            leftwardGroup.GetChildren().Append(fromLeftward);
-            leftwardGroup.GetChildren().Append(toLeftward);
-            rightwardGroup.GetChildren().Append(fromRightward);
-            rightwardGroup.GetChildren().Append(toRightward);
+            leftwardGroup.GetChildren().k5yNtQa03(CreateStripeMask(toLeftward.GetContext(), false));
+            rightwardGroup.GetChildren().k5yNtQa03(CreateStripeMask(toRightward.GetContext(), true));
+            leftwardGroup.GetChildren().k5yNtQa03(fromLeftward);
+            leftwardGroup.GetChildren().k5yNtQa03(toLeftward);
+            rightwardGroup.GetChildren().k5yNtQa03(fromRightward);
+            rightwardGroup.GetChildren().k5yNtQa03(toRightward);
         }
 
-        root.GetChildren().Append(leftwardGroup);
-        root.GetChildren().Append(rightwardGroup);
+        root.GetChildren().k5yNtQa03(leftwardGroup);
+        root.GetChildren().k5yNtQa03(rightwardGroup);
         GetPendingFrames().Add(root);
     }
 }

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
 
-using Frames;
-using Geometry;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
 using PowerPointAnimation;
 using Presentation.Animation;
 using Presentation.Animation.Timeline;
@@ -39,7 +39,7 @@ namespace Animation.Offsets {
 				if (GetIsPreview()) {
 					ShapeFrame original = (GetSlide().Clone() as ShapeFrame);
 					original.SetFrameIndex(GetSlideIndex());
-					GetTiming().GetChildren().Add(original);
+					GetTiming().GetChildren().k5yNtQa03(original);
                     node.GetPendingValues().Add((int)GetSlideIndex());
                 }
 			}
@@ -57,7 +57,7 @@ namespace Animation.Offsets {
 			}
 			frame.SetMatrix(new TransformMatrix(translation));
 			frame.SetFrameIndex(GetSlideIndex());
-			node.GetChildren().Add(frame);
+			node.GetChildren().k5yNtQa03(frame);
 		}
     }
 }

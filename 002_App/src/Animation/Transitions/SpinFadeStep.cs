@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
 
-using Frames;
-using Geometry;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
 using PowerPointAnimation;
 using Presentation.Animation;
 using Presentation.Animation.Timeline;
@@ -34,7 +34,7 @@ namespace Animation.Transitions {
 				ShapeFrame original = GetSlide().Clone() as ShapeFrame;
 				original.SetFrameIndex(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().Add(original);
+                GetTiming().GetChildren().k5yNtQa03(original);
 			}
 			if (step == 0) {
 				frame.SetIsFirst(true);
@@ -70,8 +70,8 @@ namespace Animation.Transitions {
 			// is 0.
 			if (!GetIsEnabled() || step != Duration - 1) {
 				frame.SetFrameIndex(GetSlideIndex());
-				frame.SetColorTransform(new ColorModel.ArgbColor(256, 256, 256, alpha));
-				node.GetChildren().Add(frame);
+				frame.SetColorTransform(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
+				node.GetChildren().k5yNtQa03(frame);
 			}
 			if (GetTimingFrames() == EndFrameIndex) {
 				frame.SetIsLast(true);

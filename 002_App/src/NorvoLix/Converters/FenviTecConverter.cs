@@ -354,11 +354,6 @@ namespace NorvoLix.Converters
 		/// </summary>
 		private TemporaryFiles tempFiles;
 
-		/// <summary>
-		/// For listeners
-		/// </summary>
-		private static bool notRenderEventListener;
-
 		private string fileToWriteTo;
 
 		private int frameRate = 25;
@@ -507,15 +502,6 @@ namespace NorvoLix.Converters
 		{
 			get => fileToWriteTo;
 			set => fileToWriteTo = value;
-		}
-
-		/// <summary>
-		/// Indicates if effect listener should be called
-		/// </summary>
-		public static bool NotRenderEventListener
-		{
-			get => notRenderEventListener;
-			set => notRenderEventListener = value;
 		}
 
 		/// <summary>
@@ -835,10 +821,10 @@ namespace NorvoLix.Converters
 							false);
 						logoTexts.AddTextEvent(tlrW5Q4c851LwqUm8D0.ElementKind.Hyperlink, "http://www.slideconverter.example",
 							"_blank");
-						masterCanvas.GetChildren().Append(logoTexts);
+						masterCanvas.GetChildren().k5yNtQa03(logoTexts);
 					}
 
-					context.GetLayers().Append(masterCanvas);
+					context.pYXb10A1g().Append(masterCanvas);
 				}
 
 				if (slides.Count == slideNum)
