@@ -115,6 +115,45 @@ namespace NorvoLix.Tests
 		}
 
 		[Fact]
+		public void EncoderScriptsAreTheExpectedRecords()
+		{
+			ActionScript.Compiler.EventEncoder encoder = new ActionScript.Compiler.EventEncoder();
+			EncodedTags.EncodedTag play = encoder.BuildNavigationScript(tlrW5Q4c851LwqUm8D0.ElementKind.Frame);
+			play.UpdateData(8);
+			Assert.Equal(new byte[] { 0x02, 0x03, 0x06, 0x00 }, play.GetData());
+
+			// The "next" button of the navigation bar: stop, stop sounds, next frame, on release.
+			ActionScript.Compiler.ActionPacket next = encoder.BuildMovieClipScript(tlrW5Q4c851LwqUm8D0.ElementKind.NextFrame);
+			Assert.Equal(0x0008, next.GetConditionField());
+			Assert.Equal(new byte[] { 0x07, 0x09, 0x04, 0x00 }, next.GetActions());
+
+			// Keyboard navigation: every If and Jump of the script and of its onKeyDown body lands on a record.
+			foreach (bool play1 in new[] { false, true })
+				foreach (bool play2 in new[] { false, true })
+				{
+					EncodedTags.EncodedTag keys = encoder.BuildKeyListenerScript(2, 39, 37, play1, play2);
+					keys.UpdateData(8);
+					byte[] data = keys.GetData();
+					int start = (data[0] & 0x3F) == 0x3F ? 6 : 2;
+					var records = new System.Collections.Generic.List<int>();
+					var targets = new System.Collections.Generic.List<int>();
+					for (int at = start; at < data.Length; )
+					{
+						records.Add(at);
+						int code = data[at];
+						int length = code < 0x80 ? 0 : BitConverter.ToUInt16(data, at + 1);
+						int next2 = at + 1 + (code < 0x80 ? 0 : 2 + length);
+						if (code == 0x99 || code == 0x9D)
+							targets.Add(next2 + BitConverter.ToInt16(data, at + 3));
+						at = next2;
+					}
+					Assert.Equal(data.Length - 1, records[records.Count - 1]);
+					Assert.NotEmpty(targets);
+					Assert.All(targets, target => Assert.Contains(target, records));
+				}
+		}
+
+		[Fact]
 		public void ButtonActionRecordOnRelease()
 		{
 			ActionScript.Compiler.ActionPacket packet = new ActionScript.Compiler.ActionPacket(8, 0, Serialize(new Playback.PlayInstruction()));
