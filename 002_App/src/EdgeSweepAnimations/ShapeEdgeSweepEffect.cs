@@ -28,8 +28,8 @@ namespace EdgeSweepAnimations
                     base.ApplyTiming(currentTag);
 
                     ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
-                    slide.SetDepth(GetSlideIndex());
-                    slide.SetIsMove(true);
+                    slide.EpR9Am1Hy(GetSlideIndex());
+                    slide.iEiLhnjLl(true);
 
                     ShapeFrame firstframeslide;
                     // On the first timing frame of an enabled preview, an unmasked copy goes to
@@ -37,7 +37,7 @@ namespace EdgeSweepAnimations
                     if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
                     {
                         firstframeslide = GetSlide().Clone() as ShapeFrame;
-                        firstframeslide.SetDepth(GetSlideIndex());
+                        firstframeslide.EpR9Am1Hy(GetSlideIndex());
                         currentTag.GetPendingValues().Add((int)GetSlideIndex());
                         GetTiming().GetChildren().k5yNtQa03(firstframeslide);
                     }
@@ -45,11 +45,11 @@ namespace EdgeSweepAnimations
                     // The mask sits one depth below the slide and clips up to it, and its
                     // rectangle sits two below. A slide index under 2 wraps when cast to ushort.
                     ShapeFrame maskFrame = new ShapeFrame(GetEasing().GetTimeline(), true);
-                    maskFrame.SetDepth((ushort)(GetSlideIndex() - 1));
-                    maskFrame.SetClipDepth(GetSlideIndex());
+                    maskFrame.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+                    maskFrame.AcYYTuLfT(GetSlideIndex());
                     if (GetStartFrameIndex() == GetTimingFrames())
                     {
-                        slide.SetPlaceNew(true);
+                        slide.yY7K0fPVF(true);
                     }
 
                     //判断编辑区域大小
@@ -105,7 +105,7 @@ namespace EdgeSweepAnimations
             {
                 leftOffset = (int)Animation.GetTargetShape().Left;
                 // Top comes from the slide clone's bounds, not the target shape.
-                topOffset = slide.GetShape().GetBounds().Top;
+                topOffset = slide.pgCjlOVaU().MA5AoGJ5Q().Top;
                 width = xWidth;
                 height = (int)Animation.GetTargetShape().Height;
 
@@ -117,7 +117,7 @@ namespace EdgeSweepAnimations
                 // Column anchored at the right edge. Example: Left 50, Width 200 and xWidth 40
                 // give left 210.
                 leftOffset = (int)Animation.GetTargetShape().Left + (int)Animation.GetTargetShape().Width - xWidth;
-                topOffset = slide.GetShape().GetBounds().Top;
+                topOffset = slide.pgCjlOVaU().MA5AoGJ5Q().Top;
                 width = xWidth;
                 height = (int)Animation.GetTargetShape().Height;
 
@@ -129,11 +129,11 @@ namespace EdgeSweepAnimations
 
             //建立并设置一个矩形对象。
             GeometryBuilder rectangle = new GeometryBuilder(rect);
-            rectangle.AddRectangle(rect);
+            rectangle.TP2asknW9(rect);
 
-            AnimationTarget rectSlide = new AnimationTarget(GetTiming().GetOwner(), rectangle.Build(), true);
-                    rectSlide.SetDepth((ushort)(GetSlideIndex() - 2));
-                    maskFrame.GetItems().k5yNtQa03(rectSlide);
+            AnimationTarget rectSlide = new AnimationTarget(GetTiming().GetOwner(), rectangle.IblHuUQNI(), true);
+                    rectSlide.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
+                    maskFrame.adh().k5yNtQa03(rectSlide);
 
                     // The slide is added before its mask.
                     currentTag.GetChildren().k5yNtQa03(slide);
@@ -141,8 +141,8 @@ namespace EdgeSweepAnimations
 
                     //如果到了最后一帧的处理，强行设置值
                     if (GetTimingFrames() == EndFrameIndex){
-                        slide.SetIsFinal(true);
-                        maskFrame.SetIsFinal(true);
+                        slide.ZrggHF33y(true);
+                        maskFrame.ZrggHF33y(true);
                     }
                 }
     }

@@ -111,24 +111,24 @@ namespace Effects
                 transform1.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(point1.X), NumericHelper.J5Nf4iR7q(point1.Y));
                 // The angle is atan((Height/2)/(Width/2)), the slope of the shape's diagonal. The
                 // halves are integer-divided before the cast, so a 101x51 shape uses 25/50.
-                transform1.Y8iwBfRj1(transform1.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
+                transform1.Rotate(transform1.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
                 transform1.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(-point1.X), NumericHelper.J5Nf4iR7q(-point1.Y));
                 target1.E5Kryth5gw(transform1);
                 TransformMatrix transform2 = new TransformMatrix(1, 1);
                 transform2.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(point2.X), NumericHelper.J5Nf4iR7q(point2.Y));
                 // The bottom-left and top-right panels use 360 minus the angle, which mirrors the
                 // slope of the other pair.
-                transform2.Y8iwBfRj1(360.0 - transform2.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
+                transform2.Rotate(360.0 - transform2.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
                 transform2.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(-point2.X), NumericHelper.J5Nf4iR7q(-point2.Y));
                 target2.E5Kryth5gw(transform2);
                 TransformMatrix transform3 = new TransformMatrix(1, 1);
                 transform3.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(point3.X), NumericHelper.J5Nf4iR7q(point3.Y));
-                transform3.Y8iwBfRj1(transform3.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
+                transform3.Rotate(transform3.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
                 transform3.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(-point3.X), NumericHelper.J5Nf4iR7q(-point3.Y));
                 target3.E5Kryth5gw(transform3);
                 TransformMatrix transform4 = new TransformMatrix(1, 1);
                 transform4.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(point4.X), NumericHelper.J5Nf4iR7q(point4.Y));
-                transform4.Y8iwBfRj1(360.0 - transform4.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
+                transform4.Rotate(360.0 - transform4.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
                 transform4.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(-point4.X), NumericHelper.J5Nf4iR7q(-point4.Y));
                 target4.E5Kryth5gw(transform4);
                 mask.adh().k5yNtQa03(target1);

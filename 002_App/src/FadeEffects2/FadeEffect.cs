@@ -23,8 +23,8 @@ namespace FadeEffects2
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.SetSlideIndex(this.GetSlideIndex());
-            frame.SetIsAnimated(true);
+            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.iEiLhnjLl(true);
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // With Duration 5, frame 0 gives 255*1/5 = 51 and the last frame gives 255.
             int color = (int)((float)(255 * (num + 1)) / (float)this.Duration);
@@ -33,26 +33,26 @@ namespace FadeEffects2
             if (this.GetIsEnabled() && this.GetIsPreview())
             {
                 ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
-                startFrame.SetSlideIndex(this.GetSlideIndex());
+                startFrame.EpR9Am1Hy(this.GetSlideIndex());
                 this.GetTiming().GetChildren().k5yNtQa03(startFrame);
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
             }
             if (num == 0)
             {
-                frame.SetIsFirst(true);
+                frame.yY7K0fPVF(true);
             }
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
-                frame.SetIsLast(true);
+                frame.ZrggHF33y(true);
             }
-            frame.SetSlideIndex(this.GetSlideIndex());
+            frame.EpR9Am1Hy(this.GetSlideIndex());
             if (this.GetIsEnabled())
             {
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, 256 - color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - color));
             }
             else
             {
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
             node.GetChildren().k5yNtQa03(frame);
         }

@@ -66,17 +66,17 @@ namespace FadeRotateEffects
 			}
 
 			LqnXFR2oGF9O3AiCosh.TransformMatrix rm = new LqnXFR2oGF9O3AiCosh.TransformMatrix();
-			rm.vZ6xd2W2Q(zoomVal, zoomVal);
-			rm.Y8iwBfRj1(degree);
+			rm.Scale(zoomVal, zoomVal);
+			rm.Rotate(degree);
 			int[] origPt = new int[] {
 				(shape.pgCjlOVaU().MA5AoGJ5Q().Left + shape.pgCjlOVaU().MA5AoGJ5Q().Width / 2) * 20,
 				(shape.pgCjlOVaU().MA5AoGJ5Q().Top + shape.pgCjlOVaU().MA5AoGJ5Q().Height / 2) * 20
 			};
 			// The centre is mapped through the scale-rotate matrix, and the difference is applied
 			// as a translation, so the shape spins and zooms about its own centre.
-			int[] afpt = rm.hZkavugFH(origPt[0], origPt[1]);
+			int[] afpt = rm.TransformPoint(origPt[0], origPt[1]);
 			shape.E5Kryth5gw(rm);
-			shape.RRAznZ0eK().ahSNscpdb(origPt[0] - afpt[0], origPt[1] - afpt[1]);
+			shape.RRAznZ0eK().Translate(origPt[0] - afpt[0], origPt[1] - afpt[1]);
 			shape.EpR9Am1Hy(base.GetSlideIndex());
 			e.GetChildren().k5yNtQa03(shape);
 			if (base.GetTimingFrames() == base.EndFrameIndex)

@@ -261,7 +261,7 @@ namespace PowerPointAnimation
                         // For custom and motion-path effects the frame scale becomes half the
                         // number of points parsed from the label. This overwrites the shared
                         // scale, so every later effect in the layer is measured with it too.
-                        int pointCount = ab.oJbued4K8F5vv8tkknc.emyrvrwRS(subEff.GetLabel()).Count;
+                        int pointCount = PathParsing.PathParser.ParsePath(subEff.GetLabel()).Count;
                         frameScale = pointCount / 2;
                     }
 
@@ -323,7 +323,7 @@ namespace PowerPointAnimation
                         else if (subEff.GetEffect() == Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectCustom ||
                                  subEff.GetEffect().ToString().Contains("Path"))
                         {
-                            int pointCount = ab.oJbued4K8F5vv8tkknc.emyrvrwRS(subEff.GetLabel()).Count / 2;
+                            int pointCount = PathParsing.PathParser.ParsePath(subEff.GetLabel()).Count / 2;
                             // Path length is speed times half the point count, halved again, plus
                             // the offset. With speed 2 and 40 parsed points this is 2 × 20 / 2 =
                             // 20 frames.
@@ -732,7 +732,7 @@ namespace PowerPointAnimation
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectPathStairsDown:
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectPathUp:
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectPathRight:
-                            effEntry = new ImYcAWZ2eyg5II3KVSd.ulF9ZEZAepcDEnSSkPx(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new SamplePathAnimations.SampledPathEffect(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline, subEff.GetLabel());
                             break;
@@ -762,19 +762,19 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectCredits:
-                            effEntry = new rT7KlxlWeLBXRCoKHQn.hz(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new Animation.Offsets.OffsetStep(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectZoom:
-                            effEntry = new a.in7THQWP9DglKmtAmoo(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new a.ZoomAnimation(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectVerticalGrow:
-                            effEntry = new TNjixfHB8VB1tvGfkbH.d6wevgHg35XSbY4bVfQ(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new App.Slides.Animations.ZoomTransition(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -798,7 +798,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectSpin:
-                            effEntry = new F26eNClckhLSGmMKiG8.hy(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new Animation.Spin.SpinStep(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -812,13 +812,13 @@ namespace PowerPointAnimation
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectTeeter:
                             // The teeter entry receives a shared counter by reference, so
                             // consecutive teeter effects in one layer can tell each other apart.
-                            effEntry = new dd.dU5JdrZsynHYeH2c7B6(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new RotationAnimations.OscillatingRotateEffect(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline, ref teeterCount);
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectBox:
-                            effEntry = new d2DCxagUrqtpLDuZqLr.ix(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new Effects.Shapes2.ShapeEffect(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -830,7 +830,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectDissolve:
-                            effEntry = new KEZQ3V4JZrL5AsoRCF7.ig(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new ShatterEffects.ShatterTransition(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -854,7 +854,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectRandomBars:
-                            effEntry = new tsbFkRdVxD0g8l0rOKY.JDXn4gdLCGIZa1DtOZw(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new RandomCells.RandomCellWipe(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -872,7 +872,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectGrowAndTurn:
-                            effEntry = new d.GuADnmlAhhs8ATSkVJJ(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new Animation.Transitions.SpinFadeStep(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -939,7 +939,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectLighten:
-                            effEntry = new pCA9S8dxXIDRqacEaw1.io(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new WhiteFade.WhiteFadeWipe(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -969,7 +969,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectWipe:
-                            effEntry = new HYOrkXZWgyVlXy2etbU.HQ0232ZHEIqegSCpMgZ(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new EdgeSweepAnimations.ShapeEdgeSweepEffect(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this,
                                 willForceNewTimeline);
                             break;
@@ -1010,7 +1010,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectExpand:
-                            effEntry = new MI4EYOVAyCRXkporelZ.WipeEffect(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new WipeEffects.WipeEffect(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale,
                                 this, willForceNewTimeline);
                             break;
@@ -1061,7 +1061,7 @@ namespace PowerPointAnimation
                             break;
 
                         case Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectSpiral:
-                            effEntry = new vBgQvq4Gu1rXOjCTitB.FXcB5D48DWgs8ZkEqJx(subEff, shapeFrame, lastEffectShapeId,
+                            effEntry = new SwingEffects.SwingTransition(subEff, shapeFrame, lastEffectShapeId,
                                 effectThis, currentFrame, frameScale, this, willForceNewTimeline);
                             break;
 

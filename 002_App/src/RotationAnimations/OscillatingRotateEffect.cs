@@ -27,21 +27,21 @@ namespace RotationAnimations
                     base.ApplyTiming(currentTag);
 
                     ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
-                    slide.SetDepth(GetSlideIndex());
-                    slide.SetIsMove(true);
+                    slide.EpR9Am1Hy(GetSlideIndex());
+                    slide.iEiLhnjLl(true);
 
                     int currFrame = GetTimingFrames() - GetStartFrameIndex();
                     if (currFrame == 0 && GetIsPreview())
                     {
                         ShapeFrame firstFrmSlide = GetSlide().Clone() as ShapeFrame;
-                        firstFrmSlide.SetDepth(GetSlideIndex());
+                        firstFrmSlide.EpR9Am1Hy(GetSlideIndex());
                         GetTiming().GetChildren().k5yNtQa03(firstFrmSlide);
                         currentTag.GetPendingValues().Add((int)GetSlideIndex());
                     }
                     // The slide is placed as new on the second frame, not the first.
                     if (currFrame == 1)
                     {
-                        slide.SetPlaceNew(true);
+                        slide.yY7K0fPVF(true);
                     }
 
                     // The last frame gets no rotation, so the clone keeps its own matrix.
@@ -74,21 +74,21 @@ namespace RotationAnimations
                         int[] center = new int[2];
                         // The centre is scaled by 20 to match the matrix units; halving with
                         // integer division truncates.
-                        center[0] = (slide.GetShape().GetBounds().Left + slide.GetShape().GetBounds().Width / 2) * 20;
-                        center[1] = (slide.GetShape().GetBounds().Top + slide.GetShape().GetBounds().Height / 2) * 20;
+                        center[0] = (slide.pgCjlOVaU().MA5AoGJ5Q().Left + slide.pgCjlOVaU().MA5AoGJ5Q().Width / 2) * 20;
+                        center[1] = (slide.pgCjlOVaU().MA5AoGJ5Q().Top + slide.pgCjlOVaU().MA5AoGJ5Q().Height / 2) * 20;
                         int[] rotated = matrix.TransformPoint(center[0], center[1]);
-                        slide.SetMatrix(matrix);
+                        slide.E5Kryth5gw(matrix);
                         // Translating by centre minus its rotated image keeps the centre fixed, so
                         // the shape turns in place.
-                        slide.GetMatrix().Translate(center[0] - rotated[0], center[1] - rotated[1]);
+                        slide.RRAznZ0eK().Translate(center[0] - rotated[0], center[1] - rotated[1]);
                     }
 
-                    slide.SetDepth(GetSlideIndex());
+                    slide.EpR9Am1Hy(GetSlideIndex());
                     currentTag.GetChildren().k5yNtQa03(slide);
 
                     if (GetTimingFrames() == EndFrameIndex)
                     {
-                        slide.SetIsFinal(true);
+                        slide.ZrggHF33y(true);
                     }
          }
         }

@@ -102,11 +102,11 @@ namespace RotationEffects
 			if (currentPlayTime > Duration * 3 / 4)
 			{
 				int delay = currentPlayTime - (Duration - 1) * 3 / 4;
-				shape.RRAznZ0eK().Y8iwBfRj1(90f - 90 * delay / (Duration / 4f));
+				shape.RRAznZ0eK().Rotate(90f - 90 * delay / (Duration / 4f));
 			}
 			else
 			{
-				shape.RRAznZ0eK().Y8iwBfRj1(90d);
+				shape.RRAznZ0eK().Rotate(90d);
 			}
 
 			// This undoes the earlier move to the shape's centre, so the rotation pivots about the

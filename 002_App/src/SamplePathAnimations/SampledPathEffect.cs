@@ -40,8 +40,8 @@ namespace SamplePathAnimations
                 base.ApplyTiming(currentTag);                                                                  //必须调用基类的方法
 
                 ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
-                slide.SetDepth(GetSlideIndex());
-                slide.SetIsMove(true);
+                slide.EpR9Am1Hy(GetSlideIndex());
+                slide.iEiLhnjLl(true);
 
                 Single m_x = 0;
                 Single m_y = 0;
@@ -50,14 +50,14 @@ namespace SamplePathAnimations
                 if (endFrame == 0 && GetIsPreview())
                 {
                     ShapeFrame firstFrmSlide = GetSlide().Clone() as ShapeFrame;
-                    firstFrmSlide.SetDepth(GetSlideIndex());
+                    firstFrmSlide.EpR9Am1Hy(GetSlideIndex());
                     GetTiming().GetChildren().k5yNtQa03(firstFrmSlide);
                 }
 
                     // Once every pair is used, later frames add no slide.
                     if (pointsIndex < _pathPoints.Length)
                     {
-                        if (endFrame == 1) slide.SetPlaceNew(true);
+                        if (endFrame == 1) slide.yY7K0fPVF(true);
 
                         // Coordinates are rounded to 3 decimals, then x is scaled by 20 * 700 and
                         // y by 20 * 550. Example: 0.1234 gives x 1722 and y 1353. Each frame sets
@@ -80,15 +80,15 @@ namespace SamplePathAnimations
                         frame[0, 2] = m_x;
                         frame[1, 2] = m_y;
                         Single[,] test = frame;
-                        slide.SetMatrix(new TransformMatrix(test));
-                        slide.SetDepth(GetSlideIndex());
+                        slide.E5Kryth5gw(new TransformMatrix(test));
+                        slide.EpR9Am1Hy(GetSlideIndex());
 
                         currentTag.GetChildren().k5yNtQa03(slide);
 
                     }
 
                 // The frame that uses the last pair is marked final.
-                if (pointsIndex == _pathPoints.Length) slide.SetIsFinal(true);
+                if (pointsIndex == _pathPoints.Length) slide.ZrggHF33y(true);
             }
         }
 }

@@ -24,9 +24,17 @@ namespace ScaleEffects
 		{
 			base.ApplyTiming(e);
 			float scaleRate = 50;
-			if (GetEasing().GetPlaybackOptions().wVvRpgNya().TimeLine.MainSequence.Count > 0)
+			// The size is read from this effect's own entry of the slide's main sequence: the
+			// first Grow/Shrink there on the same shape.
+			Microsoft.Office.Interop.PowerPoint.Sequence sequence = GetEasing().GetPlaybackOptions().wVvRpgNya().TimeLine.MainSequence;
+			for (int i = 1; i <= sequence.Count; i++)
 			{
-				scaleRate = GetEasing().GetPlaybackOptions().wVvRpgNya().TimeLine.MainSequence[1].Behaviors[1].ScaleEffect.ByX;
+				Microsoft.Office.Interop.PowerPoint.Effect effect = sequence[i];
+				if (effect.Shape == this.Animation.GetTargetShape() && effect.EffectType == Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectGrowShrink)
+				{
+					scaleRate = effect.Behaviors[1].ScaleEffect.ByX;
+					break;
+				}
 			}
 
 			var shp = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
@@ -49,15 +57,16 @@ namespace ScaleEffects
 			}
 
 			float zoomVal;
-			// A rate above 100% grows the shape and any other rate shrinks it. For example, 150%
-			// over 10 frames at k 9 gives a zoom of 2.5.
+			// A rate above 100% grows the shape and any other rate shrinks it; either way the
+			// last frame shows the rate itself. For example, 150% over 10 frames at k 9 gives a
+			// zoom of 1.5, and 25% gives 0.25.
 			if ((scaleRate / 100) > 1)
 			{
-				zoomVal = 1 + (scaleRate / 100) / Duration * (playCounts + 1);
+				zoomVal = 1 + (scaleRate / 100 - 1) / Duration * (playCounts + 1);
 			}
 			else
 			{
-				zoomVal = 1 - (scaleRate / 100) / Duration * (playCounts + 1);
+				zoomVal = 1 - (1 - scaleRate / 100) / Duration * (playCounts + 1);
 			}
 
 			float[,] value = new float[3, 3];

@@ -25,8 +25,8 @@ namespace SlideFadeEffects
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.SetSlideIndex(this.GetSlideIndex());
-            frame.SetIsAnimated(true);
+            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.iEiLhnjLl(true);
             ShapeFrame startFrame;
             // Only on the first frame of an enabled preview is an unchanged start copy queued
             // ahead of the animated frames.
@@ -35,7 +35,7 @@ namespace SlideFadeEffects
                 if (this.GetIsEnabled() && this.GetIsPreview())
                 {
                     startFrame = (this.GetSlide().Clone() as ShapeFrame);
-                    startFrame.SetSlideIndex(this.GetSlideIndex());
+                    startFrame.EpR9Am1Hy(this.GetSlideIndex());
                     this.GetTiming().GetChildren().k5yNtQa03(startFrame);
                     node.GetPendingValues().Add((int)this.GetSlideIndex());
                 }
@@ -44,7 +44,7 @@ namespace SlideFadeEffects
             int color = (int)((float)(255 * (num + 1)) / (float)this.Duration);
             if (this.GetTimingFrames() == this.GetStartFrameIndex())
             {
-                frame.SetIsFirst(true);
+                frame.yY7K0fPVF(true);
             }
             float num2;
             if (this.GetIsEnabled())
@@ -62,23 +62,23 @@ namespace SlideFadeEffects
             array[0, 0] = num2;
             // The left edge stays fixed while the width scales; the factor 20 converts pixels to
             // twips.
-            array[0, 2] = (float)(frame.GetShape().GetBounds().Left * (1f - num2)) * 20f;
+            array[0, 2] = (float)(frame.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - num2)) * 20f;
             array[1, 1] = 1f;
             array[2, 2] = 1f;
             if (this.GetIsEnabled())
             {
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, 256 - color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - color));
             }
             else
             {
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
-            frame.SetMatrix(new TransformMatrix(array));
-            frame.SetSlideIndex(this.GetSlideIndex());
+            frame.E5Kryth5gw(new TransformMatrix(array));
+            frame.EpR9Am1Hy(this.GetSlideIndex());
             node.GetChildren().k5yNtQa03(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
-                frame.SetIsLast(true);
+                frame.ZrggHF33y(true);
             }
         }
     }

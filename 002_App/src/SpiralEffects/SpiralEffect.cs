@@ -58,16 +58,16 @@ namespace SpiralEffects
             }
 
             LqnXFR2oGF9O3AiCosh.TransformMatrix matrix = new LqnXFR2oGF9O3AiCosh.TransformMatrix();
-            matrix.vZ6xd2W2Q(scale, scale);
-            matrix.Y8iwBfRj1(angle);
+            matrix.Scale(scale, scale);
+            matrix.Rotate(angle);
             // Shape center, multiplied by 20 to turn the bounds into the units the matrix uses.
             int[] center = new[] { (frame.pgCjlOVaU().MA5AoGJ5Q().Left + frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2) * 20, (frame.pgCjlOVaU().MA5AoGJ5Q().Top + frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2) * 20 };
-            int[] moved = matrix.hZkavugFH(center[0], center[1]);
+            int[] moved = matrix.TransformPoint(center[0], center[1]);
 
             frame.E5Kryth5gw(matrix);
             // Moves back by how far the center drifted under the matrix, so the shape turns and
             // scales about its own center.
-            frame.RRAznZ0eK().ahSNscpdb(center[0] - moved[0], center[1] - moved[1]);
+            frame.RRAznZ0eK().Translate(center[0] - moved[0], center[1] - moved[1]);
 
             // When entering, the final step adds no frame.
             if (!(GetIsEnabled() && step == Duration - 1))

@@ -25,13 +25,13 @@ namespace VerticalSlideEffects
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.SetSlideIndex(this.GetSlideIndex());
-            frame.SetIsAnimated(true);
+            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.iEiLhnjLl(true);
             ShapeFrame startFrame;
             if (this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview())
             {
                 startFrame = (this.GetSlide().Clone() as ShapeFrame);
-                startFrame.SetSlideIndex(this.GetSlideIndex());
+                startFrame.EpR9Am1Hy(this.GetSlideIndex());
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
                 this.GetTiming().GetChildren().k5yNtQa03(startFrame);
             }
@@ -41,14 +41,14 @@ namespace VerticalSlideEffects
             int color = Convert.ToInt32((float)(255 * (num + 1)) / (float)this.Duration);
             if (this.GetStartFrameIndex() == this.GetTimingFrames())
             {
-                frame.SetIsFirst(true);
+                frame.yY7K0fPVF(true);
             }
             float[,] array;
             if (this.GetIsEnabled())
             {
                 // The offset grows linearly to a fifth of the shape's bottom coordinate in twips;
                 // with Bottom 100 px and Duration 10, frame 0 gives 100*0.2*20*0.1 = 40.
-                float num2 = (float)frame.GetShape().GetBounds().Bottom * 0.2f * 20f * ((float)(this.GetTimingFrames() + 1 - this.GetStartFrameIndex()) / (float)this.Duration);
+                float num2 = (float)frame.pgCjlOVaU().MA5AoGJ5Q().Bottom * 0.2f * 20f * ((float)(this.GetTimingFrames() + 1 - this.GetStartFrameIndex()) / (float)this.Duration);
                 array = new float[,]
                 {
                     {
@@ -75,7 +75,7 @@ namespace VerticalSlideEffects
                 int height = this.GetEasing().GetPlaybackOptions().GetStageBounds().Height;
                 // The travel distance is a fifth of the gap from the shape's top to the stage
                 // bottom.
-                float num3 = (float)(height - frame.GetShape().GetBounds().Top) * 0.2f * 20f * ((float)(this.GetTimingFrames() + 1 - this.GetStartFrameIndex()) / (float)this.Duration);
+                float num3 = (float)(height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.2f * 20f * ((float)(this.GetTimingFrames() + 1 - this.GetStartFrameIndex()) / (float)this.Duration);
                 array = new float[,]
                 {
                     {
@@ -96,22 +96,22 @@ namespace VerticalSlideEffects
                 };
                 // The offset starts at the full travel and falls to zero on the last frame, so the
                 // shape rises into place.
-                array[1, 2] = (float)(this.GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShape().GetBounds().Top) * 0.2f * 20f - num3;
+                array[1, 2] = (float)(this.GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.2f * 20f - num3;
             }
-            frame.SetMatrix(new TransformMatrix(array));
-            frame.SetSlideIndex(this.GetSlideIndex());
+            frame.E5Kryth5gw(new TransformMatrix(array));
+            frame.EpR9Am1Hy(this.GetSlideIndex());
             if (this.GetIsEnabled())
             {
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, 256 - color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - color));
             }
             else
             {
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
             node.GetChildren().k5yNtQa03(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
-                frame.SetIsLast(true);
+                frame.ZrggHF33y(true);
             }
         }
     }

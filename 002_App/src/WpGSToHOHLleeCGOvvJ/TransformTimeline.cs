@@ -11,20 +11,20 @@ namespace WpGSToHOHLleeCGOvvJ {
 			// The method works on a clone, so the transform and flags set below are applied to
 			// this copy rather than the object GetSlide() returns.
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-			frame.SetSlideIndex (GetSlideIndex ());
-			frame.SetIsAnimated (true);
+			frame.EpR9Am1Hy (GetSlideIndex ());
+			frame.iEiLhnjLl (true);
 			// On the run's first frame, for an enabled preview only, an extra unshifted copy of
 			// the slide is added before the shifted frame. Its slide index is recorded in the
 			// node's pending values.
 			if (GetStartFrameIndex () == GetTimingFrames () && GetIsEnabled () && GetIsPreview ()) {
 				JSgOr1t5ergTLo1b61R.ShapeFrame firstFrame = GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-				firstFrame.SetSlideIndex (GetSlideIndex ());
+				firstFrame.EpR9Am1Hy (GetSlideIndex ());
 				node.GetPendingValues ().Add ((int)GetSlideIndex ());
-				GetTiming ().GetChildren ().AddFrame (firstFrame);
+				GetTiming ().GetChildren ().k5yNtQa03 (firstFrame);
 			}
 			// The first-frame flag is set whether or not the animation is enabled or in preview.
 			if (GetStartFrameIndex () == GetTimingFrames ()) {
-				frame.SetIsFirstFrame (true);
+				frame.yY7K0fPVF (true);
 			}
 			float[,] matrix;
 			float offset;
@@ -32,7 +32,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 				NikwX8UyHcmooiNTV0I.AnimationDirectionKind direction = GetDirectionKind ();
 				switch (direction) {
 				case NikwX8UyHcmooiNTV0I.AnimationDirectionKind.FromTop:
-					System.Drawing.Rectangle topBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle topBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					// The shift scales with the frame's position in the run, (GetTimingFrames() +
 					// 1 - GetStartFrameIndex()) / Duration. For example, with Bottom = 100, the
 					// factor 20 and Duration = 10, the frame where GetTimingFrames() equals the
@@ -53,7 +53,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 					// from the shape's top or left edge to the stage height or width.
 					System.Drawing.Rectangle bottomStage = GetEasing ().GetPlaybackOptions ().GetStageBounds ();
 					int bottomStageHeight = bottomStage.Height;
-					System.Drawing.Rectangle bottomBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle bottomBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = ((bottomStageHeight - bottomBounds.Top) * 20) * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] bottomMatrix = new float[,] {
 						{1,0,0},
@@ -64,7 +64,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 					matrix = bottomMatrix;
 					break;
 				case NikwX8UyHcmooiNTV0I.AnimationDirectionKind.FromLeft:
-					System.Drawing.Rectangle leftBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle leftBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = leftBounds.Right * 20 * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] leftMatrix = new float[,] {
 						{1,0,0},
@@ -79,7 +79,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 				case NikwX8UyHcmooiNTV0I.AnimationDirectionKind.FromRight:
 					System.Drawing.Rectangle rightStage = GetEasing ().GetPlaybackOptions ().GetStageBounds ();
 					int rightStageWidth = rightStage.Width;
-					System.Drawing.Rectangle rightBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle rightBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = ((rightStageWidth - rightBounds.Left) * 20) * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] rightMatrix = new float[,] {
 						{1,0,0},
@@ -92,7 +92,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 				// Any other direction is handled the same as FromBottom.
 				default:
 					System.Drawing.Rectangle defaultStage = GetEasing ().GetPlaybackOptions ().GetStageBounds ();
-					offset = ((defaultStage.Height - frame.GetShape ().GetBounds ().Top) * 20) * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
+					offset = ((defaultStage.Height - frame.pgCjlOVaU ().MA5AoGJ5Q ().Top) * 20) * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] defaultMatrix = new float[,] {
 						{1,0,0},
 						{0,1,0},
@@ -106,7 +106,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 				NikwX8UyHcmooiNTV0I.AnimationDirectionKind direction = GetDirectionKind ();
 				switch (direction) {
 				case NikwX8UyHcmooiNTV0I.AnimationDirectionKind.FromTop:
-					System.Drawing.Rectangle exitTopBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle exitTopBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = exitTopBounds.Bottom * 20 * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] exitTopMatrix = new float[,] {
 						{1,0,0},
@@ -117,13 +117,13 @@ namespace WpGSToHOHLleeCGOvvJ {
 					// Bottom it starts, offset 0 moves it toward the top, and offset = 20 * Bottom
 					// gives 0 (unshifted). With the numbers above, the first frame gives -2000 +
 					// 200 = -1800.
-					exitTopMatrix [1, 2] = -frame.GetShape ().GetBounds ().Bottom * 20 + offset;
+					exitTopMatrix [1, 2] = -frame.pgCjlOVaU ().MA5AoGJ5Q ().Bottom * 20 + offset;
 					matrix = exitTopMatrix;
 					break;
 				case NikwX8UyHcmooiNTV0I.AnimationDirectionKind.FromBottom:
 					System.Drawing.Rectangle exitBottomStage = GetEasing ().GetPlaybackOptions ().GetStageBounds ();
 					int exitBottomStageHeight = exitBottomStage.Height;
-					System.Drawing.Rectangle exitBottomBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle exitBottomBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = ((exitBottomStageHeight - exitBottomBounds.Top) * 20) * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] exitBottomMatrix = new float[,] {
 						{1,0,0},
@@ -133,56 +133,56 @@ namespace WpGSToHOHLleeCGOvvJ {
 					// This is the mirror of the enabled FromBottom case: the full distance from
 					// the shape's top to the stage height, minus the growing offset. It reaches 0
 					// when the offset equals that distance.
-					exitBottomMatrix [1, 2] = ((GetEasing ().GetPlaybackOptions ().GetStageBounds ().Height - frame.GetShape ().GetBounds ().Top) * 20) - offset;
+					exitBottomMatrix [1, 2] = ((GetEasing ().GetPlaybackOptions ().GetStageBounds ().Height - frame.pgCjlOVaU ().MA5AoGJ5Q ().Top) * 20) - offset;
 					matrix = exitBottomMatrix;
 					break;
 				case NikwX8UyHcmooiNTV0I.AnimationDirectionKind.FromLeft:
-					System.Drawing.Rectangle exitLeftBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle exitLeftBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = exitLeftBounds.Right * 20 * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] exitLeftMatrix = new float[,] {
 						{1,0,0},
 						{0,1,0},
 						{0,0,1}
 					};
-					exitLeftMatrix [0, 2] = -frame.GetShape ().GetBounds ().Right * 20 + offset;
+					exitLeftMatrix [0, 2] = -frame.pgCjlOVaU ().MA5AoGJ5Q ().Right * 20 + offset;
 					matrix = exitLeftMatrix;
 					break;
 				case NikwX8UyHcmooiNTV0I.AnimationDirectionKind.FromRight:
 					System.Drawing.Rectangle exitRightStage = GetEasing ().GetPlaybackOptions ().GetStageBounds ();
 					int exitRightStageWidth = exitRightStage.Width;
-					System.Drawing.Rectangle exitRightBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle exitRightBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = ((exitRightStageWidth - exitRightBounds.Left) * 20) * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] exitRightMatrix = new float[,] {
 						{1,0,0},
 						{0,1,0},
 						{0,0,1}
 					};
-					exitRightMatrix [0, 2] = ((GetEasing ().GetPlaybackOptions ().GetStageBounds ().Width - frame.GetShape ().GetBounds ().Left) * 20) - offset;
+					exitRightMatrix [0, 2] = ((GetEasing ().GetPlaybackOptions ().GetStageBounds ().Width - frame.pgCjlOVaU ().MA5AoGJ5Q ().Left) * 20) - offset;
 					matrix = exitRightMatrix;
 					break;
 				// Any other direction is handled the same as FromBottom in this branch.
 				default:
 					System.Drawing.Rectangle exitDefaultStage = GetEasing ().GetPlaybackOptions ().GetStageBounds ();
 					int exitDefaultStageHeight = exitDefaultStage.Height;
-					System.Drawing.Rectangle exitDefaultBounds = frame.GetShape ().GetBounds ();
+					System.Drawing.Rectangle exitDefaultBounds = frame.pgCjlOVaU ().MA5AoGJ5Q ();
 					offset = ((exitDefaultStageHeight - exitDefaultBounds.Top) * 20) * (float)(((float)(GetTimingFrames () + 1 - GetStartFrameIndex ())) / ((float)Duration));
 					float[,] exitDefaultMatrix = new float[,] {
 						{1,0,0},
 						{0,1,0},
 						{0,0,1}
 					};
-					exitDefaultMatrix [1, 2] = (((GetEasing ().GetPlaybackOptions ().GetStageBounds ().Height - frame.GetShape ().GetBounds ().Top)) * 20) - offset;
+					exitDefaultMatrix [1, 2] = (((GetEasing ().GetPlaybackOptions ().GetStageBounds ().Height - frame.pgCjlOVaU ().MA5AoGJ5Q ().Top)) * 20) - offset;
 					matrix = exitDefaultMatrix;
 					break;
 				}
 			}
-			frame.SetTransform (new LqnXFR2oGF9O3AiCosh.TransformMatrix (matrix));
+			frame.E5Kryth5gw (new LqnXFR2oGF9O3AiCosh.TransformMatrix (matrix));
 			// The slide index is set again just before the frame is added to the node's children.
-			frame.SetSlideIndex (GetSlideIndex ());
-			node.GetChildren ().AddFrame (frame);
+			frame.EpR9Am1Hy (GetSlideIndex ());
+			node.GetChildren ().k5yNtQa03 (frame);
 			// The last-frame flag is set only when the current timing frame equals EndFrameIndex.
 			if (GetTimingFrames () == EndFrameIndex) {
-				frame.SetIsLastFrame (true);
+				frame.ZrggHF33y (true);
 			}
 		}
 	}

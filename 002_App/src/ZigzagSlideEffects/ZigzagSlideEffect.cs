@@ -27,15 +27,15 @@ namespace ZigzagSlideEffects
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.SetSlideIndex(this.GetSlideIndex());
-            frame.SetIsAnimated(true);
+            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.iEiLhnjLl(true);
             float[,] array;
             // Only on the first frame of an enabled preview is an unchanged copy of the slide
             // queued, so the shape shows before the effect runs.
             if (this.GetTimingFrames() == this.GetStartFrameIndex() && this.GetIsEnabled() && this.GetIsPreview())
             {
                 ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
-                startFrame.SetSlideIndex(this.GetSlideIndex());
+                startFrame.EpR9Am1Hy(this.GetSlideIndex());
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
                 this.GetTiming().GetChildren().k5yNtQa03(startFrame);
             }
@@ -45,18 +45,18 @@ namespace ZigzagSlideEffects
             int color = (int)((float)(255 * (num + 1)) / (float)this.Duration);
             if (num == 0)
             {
-                frame.SetIsFirst(true);
+                frame.yY7K0fPVF(true);
             }
             float num2 = 0f;
             int num3;
             if (this.GetDirectionKind() == AnimationDirectionKind.Horizontal)
             {
-                Rectangle position = frame.GetShape().GetBounds();
+                Rectangle position = frame.pgCjlOVaU().MA5AoGJ5Q();
                 num3 = position.Width;
             }
             else
             {
-                Rectangle position2 = frame.GetShape().GetBounds();
+                Rectangle position2 = frame.pgCjlOVaU().MA5AoGJ5Q();
                 num3 = position2.Height;
             }
             if (this.GetIsEnabled())
@@ -91,7 +91,7 @@ namespace ZigzagSlideEffects
                     num2 = 1f - (float)num3 / (float)this.Duration * 5f * (float)(num + 1) / (float)num3;
                 }
                 // Enabled effects fade out, so alpha counts down from 256.
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, 256 - color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - color));
             }
             else
             {
@@ -121,7 +121,7 @@ namespace ZigzagSlideEffects
                     num -= this.Duration * 4 / 5;
                     num2 = (float)num3 / (float)this.Duration * 5f * (float)(num + 1) / (float)num3;
                 }
-                frame.SetColorTransform(new ArgbColor(256, 256, 256, color));
+                frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
             // A direction of None is handled like Horizontal.
             if (this.GetDirectionKind() == AnimationDirectionKind.Horizontal || this.GetDirectionKind() == AnimationDirectionKind.None)
@@ -130,7 +130,7 @@ namespace ZigzagSlideEffects
                 array[0, 0] = num2;
                 // The translation keeps the scaled shape centred on its original bounds and is
                 // multiplied by 20 to turn pixels into twips.
-                array[0, 2] = (float)(frame.GetShape().GetBounds().Left * (1f - num2) + (float)(frame.GetShape().GetBounds().Width - frame.GetShape().GetBounds().Width * num2) / 2f) * 20f;
+                array[0, 2] = (float)(frame.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - num2) + (float)(frame.pgCjlOVaU().MA5AoGJ5Q().Width - frame.pgCjlOVaU().MA5AoGJ5Q().Width * num2) / 2f) * 20f;
                 array[1, 1] = 1f;
                 array[2, 2] = 1f;
             }
@@ -141,15 +141,15 @@ namespace ZigzagSlideEffects
                 array[1, 1] = num2;
                 // This is the vertical equivalent: it centres the scaled height on the shape, in
                 // twips.
-                array[1, 2] = (float)(frame.GetShape().GetBounds().Top * (1f - num2) + (float)(frame.GetShape().GetBounds().Height - frame.GetShape().GetBounds().Height * num2) / 2f) * 20f;
+                array[1, 2] = (float)(frame.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - num2) + (float)(frame.pgCjlOVaU().MA5AoGJ5Q().Height - frame.pgCjlOVaU().MA5AoGJ5Q().Height * num2) / 2f) * 20f;
                 array[2, 2] = 1f;
             }
-            frame.SetMatrix(new TransformMatrix(array));
-            frame.SetSlideIndex(this.GetSlideIndex());
+            frame.E5Kryth5gw(new TransformMatrix(array));
+            frame.EpR9Am1Hy(this.GetSlideIndex());
             node.GetChildren().k5yNtQa03(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
-                frame.SetIsLast(true);
+                frame.ZrggHF33y(true);
             }
         }
     }

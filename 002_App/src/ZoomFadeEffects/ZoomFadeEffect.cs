@@ -68,7 +68,7 @@ namespace ZoomFadeEffects
                 frame.RRAznZ0eK().PDQr6mWuZ(xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q(frame.pgCjlOVaU().MA5AoGJ5Q().Left + frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2), xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q(frame.pgCjlOVaU().MA5AoGJ5Q().Top + frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2));
                 angleRange = 60;
                 // Duration - 1 in the divisor, so Duration 1 divides by zero.
-                frame.RRAznZ0eK().Y8iwBfRj1(300 + (angleRange * 2 * step) / (float)(Duration - 1));
+                frame.RRAznZ0eK().Rotate(300 + (angleRange * 2 * step) / (float)(Duration - 1));
                 frame.RRAznZ0eK().PDQr6mWuZ(xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q(-(frame.pgCjlOVaU().MA5AoGJ5Q().Left + frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)), xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q(-(frame.pgCjlOVaU().MA5AoGJ5Q().Top + frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)));
             }
             else

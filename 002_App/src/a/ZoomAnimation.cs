@@ -26,8 +26,8 @@ namespace a
             var end_shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
             // The clone is what gets transformed, so the source shape's placement stays the
             // reference for every frame.
-            end_shape.SetDepth(this.GetSlideIndex());
-            end_shape.SetIsAnimated(true);
+            end_shape.EpR9Am1Hy(this.GetSlideIndex());
+            end_shape.iEiLhnjLl(true);
 
             // 向主时间轴添加背景图
             JSgOr1t5ergTLo1b61R.ShapeFrame fb_shape = null;
@@ -36,7 +36,7 @@ namespace a
             if (this.GetTimingFrames() == this.GetStartFrameIndex() && this.GetIsEnabled() && this.GetIsPreview())
             {
                 fb_shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-                fb_shape.SetDepth(this.GetSlideIndex());
+                fb_shape.EpR9Am1Hy(this.GetSlideIndex());
                 this.GetTiming().GetChildren().k5yNtQa03(fb_shape);
                 swfWriter.GetPendingValues().Add((int)this.GetSlideIndex());
             }
@@ -45,7 +45,7 @@ namespace a
             // sequence.
             if (this.GetTimingFrames() == this.GetStartFrameIndex())
             {
-                end_shape.SetIsFirstFrame(true);
+                end_shape.yY7K0fPVF(true);
             }
 
             // Identity defaults; a direction kind not handled below leaves the shape
@@ -92,11 +92,11 @@ namespace a
                         // Translation that keeps the shape's centre fixed while it scales:
                         // Left*(1-s) + (W - W*s)/2, multiplied by 20 to turn points into twips.
                         // For Left 100, W 200 and s 2 this gives (-100 - 100) * 20 = -4000.
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f;
                         // Repeats the value set in the matrix initializer; the rows stay
                         // consistent.
                         matrix[1, 1] = n_scale;
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -120,9 +120,9 @@ namespace a
                             { 0f, 0f, 1f }
                         };
 
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f;
                         matrix[1, 1] = n_scale;
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -148,9 +148,9 @@ namespace a
                             { 0f, 0f, 1f }
                         };
 
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f;
                         matrix[1, 1] = n_scale;
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -173,9 +173,9 @@ namespace a
                             { 0f, 0f, 1f }
                         };
 
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f;
                         matrix[1, 1] = n_scale;
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -187,7 +187,7 @@ namespace a
                         // Despite the names, min_top is the slide height and left is the shape's
                         // Top.
                         Int32 min_top = GetEasing().GetPlaybackOptions().GetSlideRectangle().Height;
-                        Int32 left = end_shape.GetPlacement().GetRectangle().Top;
+                        Int32 left = end_shape.pgCjlOVaU().MA5AoGJ5Q().Top;
 
                         // The upward travel so far, in twips, grows with progress until it equals
                         // the full distance from the shape's Top to the slide bottom.
@@ -200,11 +200,11 @@ namespace a
                             { 0f, 0f, 1f }
                         };
 
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f;
                         matrix[1, 1] = n_scale;
                         // Starts offset by the whole distance to the slide bottom, and subtracting
                         // x_bias brings that offset to zero on the last frame.
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f + (GetEasing().GetPlaybackOptions().GetSlideRectangle().Height - end_shape.GetPlacement().GetRectangle().Top) * 20 - x_bias;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f + (GetEasing().GetPlaybackOptions().GetSlideRectangle().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Top) * 20 - x_bias;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -215,7 +215,7 @@ namespace a
                         // x_bias.
                         n_scale = 1f + 2f / this.Duration * (GetTimingFrames() - GetStartFrameIndex() + 1);
                         Int32 min_top = GetEasing().GetPlaybackOptions().GetSlideRectangle().Height;
-                        Int32 left = end_shape.GetPlacement().GetRectangle().Top;
+                        Int32 left = end_shape.pgCjlOVaU().MA5AoGJ5Q().Top;
 
                         x_bias = (Single)(min_top - left) * 20 * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
@@ -226,9 +226,9 @@ namespace a
                             { 0f, 0f, 1f }
                         };
 
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f;
                         matrix[1, 1] = n_scale;
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f + x_bias;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f + x_bias;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -242,11 +242,11 @@ namespace a
                         // y_bias and m_bias are the vertical and horizontal distances from the
                         // shape's centre to the slide centre, in twips, scaled by progress.
                         y_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Height / 2f -
-                            ((Single)end_shape.GetPlacement().GetRectangle().Top + (Single)end_shape.GetPlacement().GetRectangle().Height / 2f))
+                            ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top + (Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Height / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
                         m_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Width / 2f -
-                            ((Single)end_shape.GetPlacement().GetRectangle().Left + (Single)end_shape.GetPlacement().GetRectangle().Width / 2f))
+                            ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left + (Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Width / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
                         matrix = new Single[3, 3]
@@ -258,11 +258,11 @@ namespace a
 
                         // Full offset to the slide centre minus m_bias, so the shape starts at the
                         // centre and ends at its own place.
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f +
-                            ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Width / 2f - ((Single)end_shape.GetPlacement().GetRectangle().Left + (Single)end_shape.GetPlacement().GetRectangle().Width / 2f)) * 20f - m_bias;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f +
+                            ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Width / 2f - ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left + (Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Width / 2f)) * 20f - m_bias;
                         matrix[1, 1] = n_scale;
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f +
-                            ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Height / 2f - ((Single)end_shape.GetPlacement().GetRectangle().Top + (Single)end_shape.GetPlacement().GetRectangle().Height / 2f)) * 20f - y_bias;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f +
+                            ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Height / 2f - ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top + (Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Height / 2f)) * 20f - y_bias;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -274,11 +274,11 @@ namespace a
                         n_scale = 1f - 1f / this.Duration * (GetTimingFrames() - GetStartFrameIndex() + 1);
 
                         y_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Height / 2f -
-                            ((Single)end_shape.GetPlacement().GetRectangle().Top + (Single)end_shape.GetPlacement().GetRectangle().Height / 2f))
+                            ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top + (Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Height / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
                         m_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Width / 2f -
-                            ((Single)end_shape.GetPlacement().GetRectangle().Left + (Single)end_shape.GetPlacement().GetRectangle().Width / 2f))
+                            ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left + (Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Width / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
                         matrix = new Single[3, 3]
@@ -288,9 +288,9 @@ namespace a
                             { 0f, 0f, 1f } 
                         };
 
-                        matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f + m_bias;
+                        matrix[0, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Width - end_shape.pgCjlOVaU().MA5AoGJ5Q().Width * n_scale) / 2f) * 20f + m_bias;
                         matrix[1, 1] = n_scale;
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f + y_bias;
+                        matrix[1, 2] = ((Single)end_shape.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - n_scale) + (Single)(end_shape.pgCjlOVaU().MA5AoGJ5Q().Height - end_shape.pgCjlOVaU().MA5AoGJ5Q().Height * n_scale) / 2f) * 20f + y_bias;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -298,9 +298,9 @@ namespace a
 
             // The matrix is wrapped only after every entry is final; later changes to the array
             // have no effect once it is set.
-            end_shape.SetMatrix(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
+            end_shape.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
             // Depth is set again after the matrix, keeping the shape at the slide's layer.
-            end_shape.SetDepth(this.GetSlideIndex());
+            end_shape.EpR9Am1Hy(this.GetSlideIndex());
 
             // On the last frame of an enabled ZoomIn, ZoomInSlightly, ZoomOutSlightly or
             // ZoomInToScreenBottom, the shape is not emitted. Every other frame and kind adds it.
@@ -316,7 +316,7 @@ namespace a
             // The last-frame flag is set after the frame has already been added.
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
-                end_shape.SetIsLastFrame(true);
+                end_shape.ZrggHF33y(true);
             }
         }
     }

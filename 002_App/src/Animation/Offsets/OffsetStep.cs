@@ -25,11 +25,11 @@ namespace Animation.Offsets {
 		public override void ApplyTiming(ChainNode node) {
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.SetFrameIndex(GetSlideIndex());
-			frame.SetIsMoved(true);
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.iEiLhnjLl(true);
 			Rectangle stage = GetEasing().GetPlaybackOptions().GetStageBounds();
 			int stageHeight = stage.Height;
-			Rectangle bounds = frame.GetShape().GetBounds();
+			Rectangle bounds = frame.pgCjlOVaU().MA5AoGJ5Q();
 			// The total travel is the stage height plus twice the shape height, scaled by 20. The
 			// division happens before the multiplication, so the per-frame amount is truncated.
 			// With stage 400, shape height 50 and Duration 10, each frame moves 1000.
@@ -38,25 +38,25 @@ namespace Animation.Offsets {
 			if (GetIsEnabled()) {
 				if (GetIsPreview()) {
 					ShapeFrame original = (GetSlide().Clone() as ShapeFrame);
-					original.SetFrameIndex(GetSlideIndex());
+					original.EpR9Am1Hy(GetSlideIndex());
 					GetTiming().GetChildren().k5yNtQa03(original);
                     node.GetPendingValues().Add((int)GetSlideIndex());
                 }
 			}
 			if (GetTimingFrames() == GetStartFrameIndex()) {
-				frame.SetIsFirst(true);
+				frame.yY7K0fPVF(true);
 			}
 			float[,] values = new float[,]{{1f, 0f, 0f}, {0f, 1f, 0f}, {0f, 0f, 1f}};
 			// Only element [1,2] departs from identity. It starts from the distance between the
 			// shape top and the stage bottom. With stage 400 and top 100, the first frame gives
 			// 6000 - 1000 = 5000.
-			values[1, 2] = (GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShape().GetBounds().Top) * 20 - offset;
+			values[1, 2] = (GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 20 - offset;
 			float[,] translation = values;
 			if (GetTimingFrames() == EndFrameIndex) {
-				frame.SetIsLast(true);
+				frame.ZrggHF33y(true);
 			}
-			frame.SetMatrix(new TransformMatrix(translation));
-			frame.SetFrameIndex(GetSlideIndex());
+			frame.E5Kryth5gw(new TransformMatrix(translation));
+			frame.EpR9Am1Hy(GetSlideIndex());
 			node.GetChildren().k5yNtQa03(frame);
 		}
     }

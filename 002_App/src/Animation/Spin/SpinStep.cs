@@ -26,19 +26,19 @@ namespace Animation.Spin {
             base.ApplyTiming(node);
 
             ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.SetFrameIndex(GetSlideIndex());
-			frame.SetIsMoved(true);
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.iEiLhnjLl(true);
 			int step = GetTimingFrames() - GetStartFrameIndex();
 			// In preview, the first step also adds an unrotated copy to the timing and records the
 			// slide index as pending.
 			if (step == 0 && GetIsPreview()) {
 				ShapeFrame original = GetSlide().Clone() as ShapeFrame;
-				original.SetFrameIndex(GetSlideIndex());
+				original.EpR9Am1Hy(GetSlideIndex());
 				GetTiming().GetChildren().k5yNtQa03(original);
                 node.GetPendingValues().Add((int)GetSlideIndex());
             }
 			if (step == 0) {
-				frame.SetIsFirst(true);
+				frame.yY7K0fPVF(true);
 			}
 			// The angle grows linearly and ends at 360. With Duration 8, step 0 gives 45 degrees
 			// and step 7 gives 360.
@@ -47,14 +47,14 @@ namespace Animation.Spin {
 			matrix.Rotate(angle);
 			// The bounds centre is scaled by 20 to match the matrix coordinates. The translation
 			// then moves the rotated centre back onto itself, so the shape turns in place.
-			int[] center = new int[]{(frame.GetShape().GetBounds().Left + frame.GetShape().GetBounds().Width / 2) * 20, (frame.GetShape().GetBounds().Top + frame.GetShape().GetBounds().Height / 2) * 20};
+			int[] center = new int[]{(frame.pgCjlOVaU().MA5AoGJ5Q().Left + frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2) * 20, (frame.pgCjlOVaU().MA5AoGJ5Q().Top + frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2) * 20};
         	int[] moved = matrix.TransformPoint(center[0], center[1]);
-			frame.SetMatrix(matrix);
-			frame.GetMatrix().Translate(center[0] - moved[0], center[1] - moved[1]);
-			frame.SetFrameIndex(GetSlideIndex());
+			frame.E5Kryth5gw(matrix);
+			frame.RRAznZ0eK().Translate(center[0] - moved[0], center[1] - moved[1]);
+			frame.EpR9Am1Hy(GetSlideIndex());
 			node.GetChildren().k5yNtQa03(frame);
 			if (GetTimingFrames() == EndFrameIndex) {
-				frame.SetIsLast(true);
+				frame.ZrggHF33y(true);
 			}
 		}
     }

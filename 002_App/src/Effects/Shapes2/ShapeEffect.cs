@@ -30,7 +30,7 @@ namespace Effects.Shapes2
 				ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
 				if (startFrame != null)
 				{
-					startFrame.SetDepth((ushort)this.GetSlideIndex());
+					startFrame.EpR9Am1Hy((ushort)this.GetSlideIndex());
 				}
 				node.GetPendingValues().Add((int)this.GetSlideIndex());
 				this.GetTiming().GetChildren().k5yNtQa03(startFrame);
@@ -40,21 +40,21 @@ namespace Effects.Shapes2
 			ShapeFrame currentFrame = this.GetSlide().Clone() as ShapeFrame;
 			if (currentFrame != null)
 			{
-				currentFrame.SetDepth((ushort)this.GetSlideIndex());
-				currentFrame.SetMasked(true);
+				currentFrame.EpR9Am1Hy((ushort)this.GetSlideIndex());
+				currentFrame.iEiLhnjLl(true);
 			}
 			// The mask sits one depth below the slide copy and clips up to the slide's depth. Its
 			// bars and box sit further below it.
 			ShapeFrame maskFrame = new ShapeFrame(this.GetEasing().GetTimeline(), true);
-			maskFrame.SetDepth((ushort)(this.GetSlideIndex() - 1));
-			maskFrame.SetClipDepth(this.GetSlideIndex());
+			maskFrame.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 1));
+			maskFrame.AcYYTuLfT(this.GetSlideIndex());
 			// This marks the first frame the masked copy appears. That is offset 1 when the
 			// preview copy took offset 0, and offset 0 otherwise.
 			if ((frameOffset == 1 && this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview()) || (frameOffset == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
 			{
 				if (currentFrame != null)
 				{
-					currentFrame.SetPlaceNew(true);
+					currentFrame.yY7K0fPVF(true);
 				}
 			}
 			int barHeight;
@@ -76,18 +76,18 @@ namespace Effects.Shapes2
 					{
 						// Bars thin from half the size by a truncated step. Height 400 over 5
 						// frames gives a step of 50, so offset 1 yields 200 − 100 = 100.
-						barHeight = (int)((float)currentFrame.GetShape().GetBounds().Height / 2f) - (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
-						barWidth = (int)((float)currentFrame.GetShape().GetBounds().Width / 2f) - (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+						barHeight = (int)((float)currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height / 2f) - (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+						barWidth = (int)((float)currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width / 2f) - (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
 					}
 					else
 					{
 						// Bars thicken by the same step, so offset 1 yields 100.
-						barHeight = (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
-						barWidth = (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+						barHeight = (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+						barWidth = (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
 					}
-					int topLeft = currentFrame.GetShape().GetBounds().Left;
-					int topTop = currentFrame.GetShape().GetBounds().Top;
-					int topWidth = currentFrame.GetShape().GetBounds().Width;
+					int topLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left;
+					int topTop = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Top;
+					int topWidth = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width;
 					int topHeight = barHeight;
 					// Every size is clamped to at least 1, so no rectangle is empty or negative.
 					if (topWidth < 1)
@@ -100,14 +100,14 @@ namespace Effects.Shapes2
 					}
 					Rectangle topRect = new Rectangle(topLeft, topTop, topWidth, topHeight);
 					GeometryBuilder topGeometry = new GeometryBuilder(topRect);
-					topGeometry.AddRectangle(topRect);
-					AnimationTarget topBar = new AnimationTarget(this.GetTiming().GetOwner(), topGeometry.GetGeometry(), true);
-					topBar.SetDepth((ushort)(this.GetSlideIndex() - 2));
-					int bottomLeft = currentFrame.GetShape().GetBounds().Left;
+					topGeometry.TP2asknW9(topRect);
+					AnimationTarget topBar = new AnimationTarget(this.GetTiming().GetOwner(), topGeometry.IblHuUQNI(), true);
+					topBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 2));
+					int bottomLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left;
 					// The bottom and right bars are anchored to the far edge by subtracting their
 					// thickness.
-					int bottomTop = currentFrame.GetShape().GetBounds().Top + currentFrame.GetShape().GetBounds().Height - barHeight;
-					int bottomWidth = currentFrame.GetShape().GetBounds().Width;
+					int bottomTop = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Top + currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height - barHeight;
+					int bottomWidth = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width;
 					int bottomHeight = barHeight;
 					if (bottomWidth < 1)
 					{
@@ -119,13 +119,13 @@ namespace Effects.Shapes2
 					}
 					Rectangle bottomRect = new Rectangle(bottomLeft, bottomTop, bottomWidth, bottomHeight);
 					GeometryBuilder bottomGeometry = new GeometryBuilder(bottomRect);
-					bottomGeometry.AddRectangle(bottomRect);
-					AnimationTarget bottomBar = new AnimationTarget(this.GetTiming().GetOwner(), bottomGeometry.GetGeometry(), true);
-					bottomBar.SetDepth((ushort)(this.GetSlideIndex() - 3));
-					int leftLeft = currentFrame.GetShape().GetBounds().Left;
-					int leftTop = currentFrame.GetShape().GetBounds().Top;
+					bottomGeometry.TP2asknW9(bottomRect);
+					AnimationTarget bottomBar = new AnimationTarget(this.GetTiming().GetOwner(), bottomGeometry.IblHuUQNI(), true);
+					bottomBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 3));
+					int leftLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left;
+					int leftTop = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Top;
 					int leftWidth = barWidth;
-					int leftHeight = currentFrame.GetShape().GetBounds().Height;
+					int leftHeight = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height;
 					if (leftWidth < 1)
 					{
 						leftWidth = 1;
@@ -136,13 +136,13 @@ namespace Effects.Shapes2
 					}
 					Rectangle leftRect = new Rectangle(leftLeft, leftTop, leftWidth, leftHeight);
 					GeometryBuilder leftGeometry = new GeometryBuilder(leftRect);
-					leftGeometry.AddRectangle(leftRect);
-					AnimationTarget leftBar = new AnimationTarget(this.GetTiming().GetOwner(), leftGeometry.GetGeometry(), true);
-					leftBar.SetDepth((ushort)(this.GetSlideIndex() - 4));
-					int rightLeft = currentFrame.GetShape().GetBounds().Left + currentFrame.GetShape().GetBounds().Width - barWidth;
-					int rightTop = currentFrame.GetShape().GetBounds().Top;
+					leftGeometry.TP2asknW9(leftRect);
+					AnimationTarget leftBar = new AnimationTarget(this.GetTiming().GetOwner(), leftGeometry.IblHuUQNI(), true);
+					leftBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 4));
+					int rightLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left + currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width - barWidth;
+					int rightTop = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Top;
 					int rightWidth = barWidth;
-					int rightHeight = currentFrame.GetShape().GetBounds().Height;
+					int rightHeight = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height;
 					if (rightWidth < 1)
 					{
 						rightWidth = 1;
@@ -153,13 +153,13 @@ namespace Effects.Shapes2
 					}
 					Rectangle rightRect = new Rectangle(rightLeft, rightTop, rightWidth, rightHeight);
 					GeometryBuilder rightGeometry = new GeometryBuilder(rightRect);
-					rightGeometry.AddRectangle(rightRect);
-					AnimationTarget rightBar = new AnimationTarget(this.GetTiming().GetOwner(), rightGeometry.GetGeometry(), true);
-					rightBar.SetDepth((ushort)(this.GetSlideIndex() - 5));
-					maskFrame.GetChildren().k5yNtQa03(topBar);
-					maskFrame.GetChildren().k5yNtQa03(bottomBar);
-					maskFrame.GetChildren().k5yNtQa03(leftBar);
-					maskFrame.GetChildren().k5yNtQa03(rightBar);
+					rightGeometry.TP2asknW9(rightRect);
+					AnimationTarget rightBar = new AnimationTarget(this.GetTiming().GetOwner(), rightGeometry.IblHuUQNI(), true);
+					rightBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 5));
+					maskFrame.adh().k5yNtQa03(topBar);
+					maskFrame.adh().k5yNtQa03(bottomBar);
+					maskFrame.adh().k5yNtQa03(leftBar);
+					maskFrame.adh().k5yNtQa03(rightBar);
 				}
 			}
 			else
@@ -172,18 +172,18 @@ namespace Effects.Shapes2
 				{
 					// With width 400 over 5 frames the step is 50, so offset 1 gives an inset of
 					// 100 and a box 200 wide.
-					insetY = (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
-					insetX = (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					insetY = (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					insetX = (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
 				}
 				else
 				{
-					insetY = (int)(currentFrame.GetShape().GetBounds().Height / 2f) - (int)(currentFrame.GetShape().GetBounds().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
-					insetX = (int)(currentFrame.GetShape().GetBounds().Width / 2f) - (int)(currentFrame.GetShape().GetBounds().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					insetY = (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height / 2f) - (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height / 2f / (this.Duration - 1)) * (frameOffset + 1);
+					insetX = (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width / 2f) - (int)(currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width / 2f / (this.Duration - 1)) * (frameOffset + 1);
 				}
-				int centerLeft = currentFrame.GetShape().GetBounds().Left + insetX;
-				int centerTop = currentFrame.GetShape().GetBounds().Top + insetY;
-				int centerWidth = currentFrame.GetShape().GetBounds().Width - 2 * insetX;
-				int centerHeight = currentFrame.GetShape().GetBounds().Height - 2 * insetY;
+				int centerLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left + insetX;
+				int centerTop = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Top + insetY;
+				int centerWidth = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width - 2 * insetX;
+				int centerHeight = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Height - 2 * insetY;
 				// This also covers negative sizes when twice the inset exceeds the bounds.
 				if (centerWidth <= 1)
 				{
@@ -195,14 +195,14 @@ namespace Effects.Shapes2
 				}
 				Rectangle centerRect = new Rectangle(centerLeft, centerTop, centerWidth, centerHeight);
 				GeometryBuilder centerGeometry = new GeometryBuilder(centerRect);
-				centerGeometry.AddRectangle(centerRect);
-				AnimationTarget centerBox = new AnimationTarget(this.GetTiming().GetOwner(), centerGeometry.GetGeometry(), true);
-				centerBox.SetDepth((ushort)(this.GetSlideIndex() - 2));
-				maskFrame.GetChildren().k5yNtQa03(centerBox);
+				centerGeometry.TP2asknW9(centerRect);
+				AnimationTarget centerBox = new AnimationTarget(this.GetTiming().GetOwner(), centerGeometry.IblHuUQNI(), true);
+				centerBox.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 2));
+				maskFrame.adh().k5yNtQa03(centerBox);
 			}
 			if (this.GetTimingFrames() == this.EndFrameIndex && currentFrame != null)
 			{
-				currentFrame.SetFinal(true);
+				currentFrame.ZrggHF33y(true);
 			}
 			// The mask is appended before the copy it clips.
 			node.GetChildren().k5yNtQa03(maskFrame);

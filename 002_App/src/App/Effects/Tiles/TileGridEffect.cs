@@ -1,4 +1,3 @@
-using TransitionEffects;
 using Presentation.Animation;
 using JSgOr1t5ergTLo1b61R;
 using Microsoft.Office.Interop.PowerPoint;
