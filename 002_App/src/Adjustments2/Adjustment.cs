@@ -41,7 +41,7 @@ namespace Adjustments2
 
         internal void SetOffset(int value)
         {
-            if (offset < -100 || offset > 100)
+            if (value < -100 || value > 100)
             {
                 throw new Errors.InvalidArgumentException();
             }

@@ -513,7 +513,7 @@ namespace PowerPointAnimation
                                 if (!subEff.GetIsHidden() && isTakeAnim != false)
                                 {
                                     ShapeFrame startProperty = t.nh();
-                                    startProperty.EpR9Am1Hy(subEff.GetTarget().api());
+                                    startProperty.EpR9Am1Hy(subEff.GetTarget().GetFirstId());
                                     effectThis.GetChildren().k5yNtQa03(startProperty);
                                 }
                                 else
@@ -550,7 +550,7 @@ namespace PowerPointAnimation
                                                 instanceList[l].T9YwrA5Kp() == enabRepet.GetOrder())
                                             {
                                                 ShapeFrame splitFrame = instanceList[l].nh();
-                                                ushort kind = subEff.GetTarget().tAar4NWW1();
+                                                ushort kind = subEff.GetTarget().TakeId();
                                                 // Each split part reserves its own index on the
                                                 // timeline context. The index is stored on the frame
                                                 // and in the child node.
@@ -581,7 +581,7 @@ namespace PowerPointAnimation
                                         if (!fn)
                                         {
                                             ShapeFrame w = instanceList[l].nh();
-                                            w.EpR9Am1Hy(subEff.GetTarget().tAar4NWW1());
+                                            w.EpR9Am1Hy(subEff.GetTarget().TakeId());
                                             effectThis.GetChildren().k5yNtQa03(w);
                                             instanceList.Remove(instanceList[l]);
                                         }
@@ -630,11 +630,11 @@ namespace PowerPointAnimation
                                 if (writer.GetChildren().Count > 0)
                                 {
                                     int left = NumericHelper.ToTwips(subEff.GetTargetShape().Left);
-                                    if (writer.GetChildren().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c() > 0)
+                                    if (writer.GetChildren().DTbAE9c2h(0).pgCjlOVaU().GetLeft() > 0)
                                     {
-                                        left = writer.GetChildren().DTbAE9c2h(0).pgCjlOVaU().dkaZfP42c();
+                                        left = writer.GetChildren().DTbAE9c2h(0).pgCjlOVaU().GetLeft();
                                     }
-                                    shapeFrame.pgCjlOVaU().alp(left);
+                                    shapeFrame.pgCjlOVaU().SetXMin(left);
                                 }
                             }
                             else
@@ -650,7 +650,7 @@ namespace PowerPointAnimation
                                     NumericHelper.ToTwips(shape.Top + shape.Height)));
                             }
 
-                            lastEffectShapeId = subEff.GetTarget().tAar4NWW1();
+                            lastEffectShapeId = subEff.GetTarget().TakeId();
                             // Like the split parts above, every new frame takes the next index
                             // from the timeline context and records it on the frame.
                             int priority = effEl.LxxIsiUjW() + 1;
