@@ -12,6 +12,8 @@ using Microsoft.Win32;
 using Tree.Entries;
 using Tree.Headers;
 using EndShapes;
+using rjJaJMAc3JMGa8Efmvi;
+using ZDlyGFHDLIyIC3Mnub4;
 #endregion
 
 
@@ -760,21 +762,21 @@ internal class FontHelper
                 // outlines and metrics stay in the same units.
                 int x = ox + (int)((double)header.Entries[j].Offset * 0.5);
                 int y = oy +(int)((double)header.Entries[j].Length * 0.5);
-                if (x < builder.GetShape().GetBounds().GetXMin())
+                if (x < builder.IblHuUQNI().GetBounds().GetLeft())
                 {
-                    builder.GetShape().GetBounds().SetXMin(x);
+                    builder.IblHuUQNI().GetBounds().SetXMin(x);
                 }
-                if (x > builder.GetShape().GetBounds().GetXMax())
+                if (x > builder.IblHuUQNI().GetBounds().GetRight())
                 {
-                    builder.GetShape().GetBounds().SetXMax(x); 
+                    builder.IblHuUQNI().GetBounds().SetXMax(x); 
                 }
-                if (y < builder.GetShape().GetBounds().GetYMin())
+                if (y < builder.IblHuUQNI().GetBounds().GetTop())
                 {
-                    builder.GetShape().GetBounds().SetYMin(y);
+                    builder.IblHuUQNI().GetBounds().SetYMin(y);
                 }
-                if (y > builder.GetShape().GetBounds().GetYMax())
+                if (y > builder.IblHuUQNI().GetBounds().GetBottom())
                 {
-                    builder.GetShape().GetBounds().SetYMax(y);
+                    builder.IblHuUQNI().GetBounds().SetYMax(y);
                 }
 
 
@@ -820,7 +822,7 @@ internal class FontHelper
                 j++;
             }
 
-            builder.GetShape().GetRecords().GetLast().Add(new ShapeEndRecord());//end figure
+            builder.IblHuUQNI().GetShapeData().QqbnsrHsi().AddRecord(new ShapeEndRecord());//end figure
         }
         catch (Exception ex)
         {

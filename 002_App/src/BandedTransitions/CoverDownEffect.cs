@@ -26,7 +26,7 @@ namespace BandedTransitions
         // With a next item pending, only that shape is reused. Otherwise the children of the
         // current page, the next page and the timeline entry whose index is slide number minus one
         // are copied in.
-        if (GetContext().GetPresentation().HasNext())
+        if (GetContext().GetPresentation().IsFirstSlide())
             {
                 if (frameIndex == 0)
                 {
@@ -94,7 +94,7 @@ namespace BandedTransitions
                 }
             }
 
-                System.Drawing.Rectangle r = GetContext().GetPresentation().GetPageBounds();
+                System.Drawing.Rectangle r = GetContext().GetPresentation().GetStageBounds();
                 // Integer division runs before the scale by 20, so any remainder is dropped.
                 // Example: height 540 and 12 steps give 45 * 20 = 900 per frame. A step duration
                 // of 0 throws.
@@ -103,7 +103,7 @@ namespace BandedTransitions
                 // The offset starts one page height above the page and rises by distance each
                 // frame. With 540 and 12 steps it is -9900 at frame 0 and 0 at frame 11; it only
                 // reaches 0 when the height divides evenly by the steps.
-                dc[1, 2] = -GetContext().GetPresentation().GetPageBounds().Height * 20 + (distance * (frameIndex + 1));
+                dc[1, 2] = -GetContext().GetPresentation().GetStageBounds().Height * 20 + (distance * (frameIndex + 1));
                 ShapeFrame disLastNextSlide = GetFrontFrame().Clone() as ShapeFrame;
                 // Returning here leaves the content already added to currentTag in place.
                 if (disLastNextSlide == null) return;

@@ -4,7 +4,7 @@ using MtkQ65459tmeDsgyXGA;
 namespace FadeEffects3
 {
     /// <summary>
-    /// Cross-fade: the front frame's alpha rises with each step, and unless SVaxtHB35().tp() is
+    /// Cross-fade: the front frame's alpha rises with each step, and unless SVaxtHB35().IsFirstSlide() is
     /// true, the back frame's alpha falls while it sits one z-level below.
     /// </summary>
     internal sealed class FadeTransition : TransitionBase
@@ -18,7 +18,7 @@ namespace FadeEffects3
         {
             int alpha;
             JSgOr1t5ergTLo1b61R.ShapeFrame item;
-            if (!GetContext().SVaxtHB35().tp())
+            if (!GetContext().SVaxtHB35().IsFirstSlide())
             {
                 // With a stepDuration of 10, step 0 gives a back alpha of 229 and the last step
                 // (step 9) gives 0.

@@ -1157,7 +1157,7 @@ namespace PowerPointAnimation
                         // two slide settings tested here are set, so playback runs on.
                         if (k != relFrameTotalCount)
                         {
-                            if (!presentation.P9MitSXwX() && !presentation.atkZ2SmJ7().SlideToSlideMode)
+                            if (!presentation.P9MitSXwX() && !presentation.GetConverter().SlideToSlideMode)
                             {
                                 tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                                 tmp.SetNextNode(new Channel(ElementKind.Action));
@@ -1177,7 +1177,7 @@ namespace PowerPointAnimation
                     }
                     else if (k != relFrameTotalCount)
                     {
-                        if (!presentation.P9MitSXwX() && !presentation.atkZ2SmJ7().SlideToSlideMode)
+                        if (!presentation.P9MitSXwX() && !presentation.GetConverter().SlideToSlideMode)
                         {
                             tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                             tmp.SetNextNode(new Channel(ElementKind.Action));
@@ -1193,7 +1193,7 @@ namespace PowerPointAnimation
                         tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                         // The last frame of the layer either stops on itself or, when looping is
                         // set, jumps back to frame 1.
-                        if (!presentation.atkZ2SmJ7().PlayCircle)
+                        if (!presentation.GetConverter().PlayCircle)
                         {
                             tmp.SetNextNode(new Channel(ElementKind.Stop));
                             tmp.GetLeadingItems().AddEventListener(layer - 1, tmp.GetDepth(), tmp.GetDepth(), false, false);
@@ -1210,7 +1210,7 @@ namespace PowerPointAnimation
                             tmp.SetPreviousNode(channels);
                         }
                     }
-                    else if (!presentation.atkZ2SmJ7().PlayCircle)
+                    else if (!presentation.GetConverter().PlayCircle)
                     {
                         tmp.GetLeadingItems().AddElement(ElementKind.Stop);
                         tmp.SetNextNode(new Channel(ElementKind.Stop));

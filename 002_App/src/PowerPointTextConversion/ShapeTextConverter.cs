@@ -636,7 +636,7 @@ namespace PowerPointTextConversion
         private void SetupEditText(GroupElement element, ushort fontHeight, string html, bool isHyperlink,
             bool wordWrap)
         {
-            element.SetHyperlink(isHyperlink);
+            element.SetIsSelected(isHyperlink);
             element.SetBounds(lineBounds);
             element.Shape().SetFontHeight(System.Convert.ToUInt16(fontHeight));
             element.Shape().SetInitialText(html);
@@ -670,7 +670,7 @@ namespace PowerPointTextConversion
                         {
                             element.SetSprite(entry);
                             element.Shape().SetFontId(entry.CharacterId);
-                            element.SetFontShared(true);
+                            element.SetIsActive(true);
                             fontFound = true;
                             break;
                         }
@@ -700,14 +700,16 @@ namespace PowerPointTextConversion
                                                                                    ToArgb(color.RGB)), false, 0, 0,
                                                                            (int) font.Size, fontName, font.Style);
                         element.Sprite().GetGlyphTable().Add(character,
-                                                                           glyph.GetShape().GetGeometry().GetRecords());
+                                                                           glyph.IblHuUQNI().GetShapeData().QqbnsrHsi());
                         // Only the first record of each glyph is touched, because the loop breaks
-                        // after one pass.
-                        foreach (GlyphRecord record in glyph.GetShape().GetGeometry().GetRecords())
+                        // after one pass. It becomes the glyph's opening record: it selects fill
+                        // style 0 = 1 and moves nowhere (Int32.MinValue marks the unset pen
+                        // position, which is not written without the MoveTo flag).
+                        foreach (GlyphRecord record in glyph.IblHuUQNI().GetShapeData().QqbnsrHsi())
                         {
                             if (record is MoveRecord)
                             {
-                                ((MoveRecord) record).SetFlags(1);
+                                ((MoveRecord) record).SetFlags(MoveRecord.FillStyle0Flag);
                                 ((MoveRecord) record).SetMoveX(Int32.MinValue);
                                 ((MoveRecord) record).SetMoveY(Int32.MinValue);
                             }

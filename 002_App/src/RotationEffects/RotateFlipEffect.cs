@@ -58,7 +58,7 @@ namespace RotationEffects
 			// remaining distance. Sizes are multiplied by 20 to reach the matrix units.
 			if (currentPlayTime < Duration / 2)
 			{
-				offsetX = (GetEasing().GetPlaybackOptions().DZh5cgrZv().Width + (int)(((float)shape.pgCjlOVaU().MA5AoGJ5Q().Width) / 2f) - shape.pgCjlOVaU().MA5AoGJ5Q().Height / 2) * 20 * ((float)(currentPlayTime + 1) / Duration);
+				offsetX = (GetEasing().GetPlaybackOptions().GetStageBounds().Width + (int)(((float)shape.pgCjlOVaU().MA5AoGJ5Q().Width) / 2f) - shape.pgCjlOVaU().MA5AoGJ5Q().Height / 2) * 20 * ((float)(currentPlayTime + 1) / Duration);
 				value = new float[3, 3] {
 					{
 						1, 0, 0
@@ -77,7 +77,7 @@ namespace RotationEffects
 			}
 			else
 			{
-				offsetX = (GetEasing().GetPlaybackOptions().DZh5cgrZv().Width - (shape.pgCjlOVaU().MA5AoGJ5Q().Left)) * 20 * ((float)(currentPlayTime + 1) / Duration);
+				offsetX = (GetEasing().GetPlaybackOptions().GetStageBounds().Width - (shape.pgCjlOVaU().MA5AoGJ5Q().Left)) * 20 * ((float)(currentPlayTime + 1) / Duration);
 				value = new float[3, 3] {
 					{
 						1, 0, 0
@@ -92,7 +92,7 @@ namespace RotationEffects
 
 					}
 				};
-				value[0, 2] = (GetEasing().GetPlaybackOptions().DZh5cgrZv().Width - (shape.pgCjlOVaU().MA5AoGJ5Q().Left)) * 20 - offsetX;
+				value[0, 2] = (GetEasing().GetPlaybackOptions().GetStageBounds().Width - (shape.pgCjlOVaU().MA5AoGJ5Q().Left)) * 20 - offsetX;
 			}
 
 			shape.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(value));

@@ -157,7 +157,7 @@ namespace SlideExport2
                             {
                                 PptShapes.SwfMovieWriter textShape = con.Children().DTbAE9c2h(i) as PptShapes.SwfMovieWriter;
 
-                                if (textShape != null && textShape.GetEffects().Count > 0 && textShape.GetEffects()[0].mfgnOJcxo())
+                                if (textShape != null && textShape.GetEffects().Count > 0 && textShape.GetEffects()[0].IsSelected())
                                 {
                                     lTextElement = textShape.GetEffects()[0];
                                     break;

@@ -68,12 +68,12 @@ namespace SlideTransitions2
 
         /// <summary>
         /// Writes the shapes that belong under the animated slides for this step. When
-        /// SVaxtHB35().tp() is true, only the pending shape or a clone of the current item is
+        /// SVaxtHB35().IsFirstSlide() is true, only the pending shape or a clone of the current item is
         /// emitted; otherwise background elements are copied from the owner.
         /// </summary>
         protected void BuildStepFrames(ref Int32 step, Tree.Core.ChainNode output, Tree.Core.ChainNode source)
         {
-            if (GetContext().SVaxtHB35().tp())
+            if (GetContext().SVaxtHB35().IsFirstSlide())
             {
                 // Step 0 reuses the pending shape as it stands, with no clone. Every later step
                 // replaces it with a fresh clone of the current item.
@@ -121,9 +121,9 @@ namespace SlideTransitions2
                 }
                 foreach (fX0CKfjVMRgjBndboAB.SlideEntry entry in GetContext().GetTimeline().oQjjLYZDj())
                 {
-                    // Only timeline entries whose yb() equals tq() - 1 are copied, and their
+                    // Only timeline entries whose yb() equals GetSlideNumber() - 1 are copied, and their
                     // copies never get the step 0 flag.
-                    if (entry.yb() == GetContext().SVaxtHB35().tq() - 1)
+                    if (entry.yb() == GetContext().SVaxtHB35().GetSlideNumber() - 1)
                     {
                         foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in GetContext().GetTimeline().pYXb10A1g().BP0vSFIlD(entry.qbPrl7uof()).abh())
                         {
@@ -144,7 +144,7 @@ namespace SlideTransitions2
         protected TransitionBase(SlideShowTransition transition, SlideTransitions3.TransitionBuilder builder, Int32 frameCount)
         {
             advanceOnClick = transition.AdvanceOnClick == Microsoft.Office.Core.MsoTriState.msoTrue;
-            isAlternate = builder.SVaxtHB35().i8JF6mUPb();
+            isAlternate = builder.SVaxtHB35().tr();
             slideCount = builder.SVaxtHB35().P4sTAOA3x();
             context = builder;
             // Integer division runs before the multiply, so the remainder of frameCount / 5 is
@@ -165,7 +165,7 @@ namespace SlideTransitions2
                     stepDuration = frameCount / 5 * 2;
                     break;
             }
-            slideSize = new Size(GetContext().SVaxtHB35().DZh5cgrZv().Width, GetContext().SVaxtHB35().DZh5cgrZv().Height);
+            slideSize = new Size(GetContext().SVaxtHB35().GetStageBounds().Width, GetContext().SVaxtHB35().GetStageBounds().Height);
             // Integer halving, so an odd width or height rounds down. A width of 961 gives a
             // center x of 480.
             slideCenter = new Point(slideSize.Width / 2, slideSize.Height / 2);

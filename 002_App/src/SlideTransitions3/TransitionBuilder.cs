@@ -205,8 +205,8 @@ namespace SlideTransitions3
             // Only effects deriving from ar.TransitionBase need Initialize. It runs before the
             // shape, z-order and frames are assigned, so Initialize cannot rely on them.
             if ((effect as ar.TransitionBase) != null) { (effect as ar.TransitionBase).Initialize(); }
-            ZDlyGFHDLIyIC3Mnub4.GeometryBuilder geometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(conversion.GetBounds());
-            geometry.AddRectangle(conversion.GetBounds());
+            ZDlyGFHDLIyIC3Mnub4.GeometryBuilder geometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(conversion.GetStageBounds());
+            geometry.AddRectangle(conversion.GetStageBounds());
             // A single rectangle covering the conversion bounds, filled and clipped, serves as the
             // surface the effect animates.
             Zix6hlXqDPEU6kUkrKU.AnimationTarget target = new Zix6hlXqDPEU6kUkrKU.AnimationTarget(timeline, geometry.GetGeometry(), true);

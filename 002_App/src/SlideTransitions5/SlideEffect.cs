@@ -55,7 +55,7 @@ namespace SlideTransitions5
 				// the division below 0/0, which is NaN in float arithmetic, not an exception.
 				if (elapsed <= (int)(0.1f * Duration))
 				{
-					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetSlideBounds();
+					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					top = (slideSize.Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 * elapsed / (int)(0.1f * Duration);
 					float[,] bst = { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } };
 					bst[1, 2] = -top;
@@ -63,7 +63,7 @@ namespace SlideTransitions5
 				}
 				else
 				{
-					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetSlideBounds();
+					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					var nHeight = slideSize.Height;
 					Rectangle rectangle = frame.GetShapeInfo().GetBounds();
 					// Division by (Duration - elapsed) makes the offset grow sharply as the last
@@ -73,7 +73,7 @@ namespace SlideTransitions5
 					float[,] bst =
 					{
 					    {1, 0, 0},
-					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetSlideBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 +
+					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 +
 					            top)},
 					    {0, 0, 1}
 					};
@@ -89,21 +89,21 @@ namespace SlideTransitions5
 				// distance 300 px, Duration 10, elapsed 4 gives 6000 - 300*1.1*20*4/9, about 3067.
 				if (elapsed <= (int)(0.9f * Duration))
 				{
-					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetSlideBounds();
+					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					var slideHeigth = slideSize.Height;
 					Rectangle rectangle = frame.GetShapeInfo().GetBounds();
 					top = ((slideHeigth - rectangle.Top) * 1.1f * 20 * elapsed / (int)(0.9f * Duration));
 				    float[,] bst =
 				    {
 				        {1, 0, 0},
-				        {0, 1, ((GetEasing().GetPlaybackOptions().GetSlideBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 20 - top)},
+				        {0, 1, ((GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 20 - top)},
 				        {0, 0, 1}
 				    };
 					frame.SetTransform(new TransformMatrix(bst));
                 }
 				else
 				{
-					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetSlideBounds();
+					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					var slideHeigth = slideSize.Height;
 					Rectangle rectangle = frame.GetShapeInfo().GetBounds();
 					// The final 10% of ticks settle the shape around its original position, using
@@ -112,7 +112,7 @@ namespace SlideTransitions5
                     float[,] bst =
 					{
 					    {1, 0, 0},
-					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetSlideBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 +
+					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 +
 					            top)},
 					    {0, 0, 1}
 					};

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using ah;
 using App.ShapeData;
 using dn;
+using Iyr8WhlmRTFxe4DsCpd;
 using NorvoLix.Converters.Characters;
 using Shapes.FillStyles;
 using vcuaMGUgnJaZHa49hVZ;
@@ -13,7 +14,8 @@ namespace ZDlyGFHDLIyIC3Mnub4
 {
 	/// <summary>
 	/// Draws filled rectangles and polygons, given in points, into a DefineShape3 (records in
-	/// twips). The shape is made at once and handed out live: what is drawn after
+	/// twips), or outlines given point by point in record units (a font glyph). The shape is
+	/// made at once and handed out live: what is drawn after
 	/// <see cref="IblHuUQNI"/> still goes into it. Its bounds start as the rectangle given and
 	/// grow to take in everything drawn.
 	/// </summary>
@@ -23,9 +25,15 @@ namespace ZDlyGFHDLIyIC3Mnub4
 
 		private readonly FillStyleList fillStyles;
 
+		private readonly SolidFill firstFill;
+
 		private readonly PathGeometry records;
 
 		private bool hasBounds;
+
+		private int penX;
+
+		private int penY;
 
 		/// <summary>
 		/// An empty shape with one fill style, opaque black.
@@ -35,7 +43,7 @@ namespace ZDlyGFHDLIyIC3Mnub4
 		{
 			this.fillStyles = new FillStyleList();
 			this.records = new PathGeometry();
-			this.fillStyles.AppendFillStyle(CreateSolidFill(new rjJaJMAc3JMGa8Efmvi.ArgbColor(0, 0, 0, 255)));
+			this.firstFill = (SolidFill)this.fillStyles.AppendFillStyle(CreateSolidFill(new rjJaJMAc3JMGa8Efmvi.ArgbColor(0, 0, 0, 255)));
 			this.shape = new ShapeTags.DefineShape3Tag();
 			this.shape.SetShapeData(new eScVokHv9yTwtH19ukB.ColorTransform(this.fillStyles, new LineStyleArray(), this.records));
 			this.shape.SetBounds(new NodeComparer());
@@ -100,6 +108,75 @@ namespace ZDlyGFHDLIyIC3Mnub4
 		internal void HfpTHFiaT(Point[] points)
 		{
 			this.AddPolygon(1, points);
+		}
+
+		/// <summary>
+		/// Gives the first fill style a colour and opens an outline drawn with it: the next
+		/// records select fill style 0 = 1 (the way a font glyph starts).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetFillColor(rjJaJMAc3JMGa8Efmvi.ArgbColor color)
+		{
+			this.firstFill.eUyfPxISj(color);
+			this.SetDefaultFill();
+		}
+
+		/// <summary>
+		/// Opens an outline drawn with the first fill style as it is (opaque black unless
+		/// coloured): a record that selects fill style 0 = 1 and does not move the pen.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetDefaultFill()
+		{
+			MoveRecord select = new MoveRecord();
+			select.CdApI8ZD2(1);
+			this.records.AddRecord(select);
+		}
+
+		/// <summary>
+		/// Moves the pen to a point of an outline. Outline points are taken in the units of the
+		/// records as they are (a font glyph's 1024-unit em square), rounded; they are not
+		/// turned into twips like the rectangles and polygons.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void MoveTo(double x, double y)
+		{
+			this.penX = (int)Math.Round(x);
+			this.penY = (int)Math.Round(y);
+			this.records.AddRecord(new MoveRecord(this.penX, this.penY));
+		}
+
+		/// <summary>
+		/// A straight edge from the pen to a point (units as for <see cref="MoveTo"/>); an edge
+		/// of no length is left out.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void LineTo(double x, double y)
+		{
+			int toX = (int)Math.Round(x);
+			int toY = (int)Math.Round(y);
+			if (toX != this.penX || toY != this.penY)
+			{
+				this.records.AddRecord(new LineEdgeRecord(toX - this.penX, toY - this.penY));
+			}
+			this.penX = toX;
+			this.penY = toY;
+		}
+
+		/// <summary>
+		/// A quadratic curve from the pen through the control point to the anchor point (units
+		/// as for <see cref="MoveTo"/>).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void CurveTo(double controlX, double controlY, double anchorX, double anchorY)
+		{
+			int cx = (int)Math.Round(controlX);
+			int cy = (int)Math.Round(controlY);
+			int ax = (int)Math.Round(anchorX);
+			int ay = (int)Math.Round(anchorY);
+			this.records.AddRecord(new CurvedEdgeRecord(cx - this.penX, cy - this.penY, ax - cx, ay - cy));
+			this.penX = ax;
+			this.penY = ay;
 		}
 
 		/// <summary>

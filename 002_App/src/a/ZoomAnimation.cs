@@ -186,7 +186,7 @@ namespace a
                         n_scale = 3f - 2f / this.Duration * (GetTimingFrames() - GetStartFrameIndex() + 1);
                         // Despite the names, min_top is the slide height and left is the shape's
                         // Top.
-                        Int32 min_top = GetEasing().GetPlaybackOptions().GetSlideRectangle().Height;
+                        Int32 min_top = GetEasing().GetPlaybackOptions().GetStageBounds().Height;
                         Int32 left = end_shape.GetPlacement().GetRectangle().Top;
 
                         // The upward travel so far, in twips, grows with progress until it equals
@@ -204,7 +204,7 @@ namespace a
                         matrix[1, 1] = n_scale;
                         // Starts offset by the whole distance to the slide bottom, and subtracting
                         // x_bias brings that offset to zero on the last frame.
-                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f + (GetEasing().GetPlaybackOptions().GetSlideRectangle().Height - end_shape.GetPlacement().GetRectangle().Top) * 20 - x_bias;
+                        matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f + (GetEasing().GetPlaybackOptions().GetStageBounds().Height - end_shape.GetPlacement().GetRectangle().Top) * 20 - x_bias;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -214,7 +214,7 @@ namespace a
                         // Grows from 1 to 3 while the shape moves down toward the slide bottom by
                         // x_bias.
                         n_scale = 1f + 2f / this.Duration * (GetTimingFrames() - GetStartFrameIndex() + 1);
-                        Int32 min_top = GetEasing().GetPlaybackOptions().GetSlideRectangle().Height;
+                        Int32 min_top = GetEasing().GetPlaybackOptions().GetStageBounds().Height;
                         Int32 left = end_shape.GetPlacement().GetRectangle().Top;
 
                         x_bias = (Single)(min_top - left) * 20 * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
@@ -241,11 +241,11 @@ namespace a
 
                         // y_bias and m_bias are the vertical and horizontal distances from the
                         // shape's centre to the slide centre, in twips, scaled by progress.
-                        y_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Height / 2f -
+                        y_bias = ((Single)GetEasing().GetPlaybackOptions().GetStageBounds().Height / 2f -
                             ((Single)end_shape.GetPlacement().GetRectangle().Top + (Single)end_shape.GetPlacement().GetRectangle().Height / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
-                        m_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Width / 2f -
+                        m_bias = ((Single)GetEasing().GetPlaybackOptions().GetStageBounds().Width / 2f -
                             ((Single)end_shape.GetPlacement().GetRectangle().Left + (Single)end_shape.GetPlacement().GetRectangle().Width / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
@@ -259,10 +259,10 @@ namespace a
                         // Full offset to the slide centre minus m_bias, so the shape starts at the
                         // centre and ends at its own place.
                         matrix[0, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Left * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Width - end_shape.GetPlacement().GetRectangle().Width * n_scale) / 2f) * 20f +
-                            ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Width / 2f - ((Single)end_shape.GetPlacement().GetRectangle().Left + (Single)end_shape.GetPlacement().GetRectangle().Width / 2f)) * 20f - m_bias;
+                            ((Single)GetEasing().GetPlaybackOptions().GetStageBounds().Width / 2f - ((Single)end_shape.GetPlacement().GetRectangle().Left + (Single)end_shape.GetPlacement().GetRectangle().Width / 2f)) * 20f - m_bias;
                         matrix[1, 1] = n_scale;
                         matrix[1, 2] = ((Single)end_shape.GetPlacement().GetRectangle().Top * (1f - n_scale) + (Single)(end_shape.GetPlacement().GetRectangle().Height - end_shape.GetPlacement().GetRectangle().Height * n_scale) / 2f) * 20f +
-                            ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Height / 2f - ((Single)end_shape.GetPlacement().GetRectangle().Top + (Single)end_shape.GetPlacement().GetRectangle().Height / 2f)) * 20f - y_bias;
+                            ((Single)GetEasing().GetPlaybackOptions().GetStageBounds().Height / 2f - ((Single)end_shape.GetPlacement().GetRectangle().Top + (Single)end_shape.GetPlacement().GetRectangle().Height / 2f)) * 20f - y_bias;
                         matrix[2, 2] = 1f;
                     }
                     break;
@@ -273,11 +273,11 @@ namespace a
                         // toward the slide centre.
                         n_scale = 1f - 1f / this.Duration * (GetTimingFrames() - GetStartFrameIndex() + 1);
 
-                        y_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Height / 2f -
+                        y_bias = ((Single)GetEasing().GetPlaybackOptions().GetStageBounds().Height / 2f -
                             ((Single)end_shape.GetPlacement().GetRectangle().Top + (Single)end_shape.GetPlacement().GetRectangle().Height / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 
-                        m_bias = ((Single)GetEasing().GetPlaybackOptions().GetSlideRectangle().Width / 2f -
+                        m_bias = ((Single)GetEasing().GetPlaybackOptions().GetStageBounds().Width / 2f -
                             ((Single)end_shape.GetPlacement().GetRectangle().Left + (Single)end_shape.GetPlacement().GetRectangle().Width / 2f))
                             * 20f * ((Single)(GetTimingFrames() + 1 - GetStartFrameIndex()) / (Single)Duration);
 

@@ -194,7 +194,7 @@ namespace Animation.Transitions
             else if ((zoomType == ZoomType.OutFromScreenBottom)) {
                 scale = (3f 
                             - ((2f / this.Duration) * ((this.GetCurrentFrameIndex() - this.GetStartFrameIndex()) + 1)));
-                bottomSlideBounds = this.GetParentConverter().GetPresentationInfo().GetSlideBounds();
+                bottomSlideBounds = this.GetParentConverter().GetPresentationInfo().GetStageBounds();
                 bottomSlideHeight = bottomSlideBounds.Height;
                 bottomClipBounds = clip.GetShape().GetBounds();
                 offsetDown = (((bottomSlideHeight - bottomClipBounds.Top) * 20) 
@@ -216,7 +216,7 @@ namespace Animation.Transitions
                                             + ((clip.GetShape().GetBounds().Height 
                                                         - (clip.GetShape().GetBounds().Height * scale)) 
                                                         / 2f)) * 20f) 
-                            + (((this.GetParentConverter().GetPresentationInfo().GetSlideBounds().Height - clip.GetShape().GetBounds().Top) 
+                            + (((this.GetParentConverter().GetPresentationInfo().GetStageBounds().Height - clip.GetShape().GetBounds().Top) 
                             * 20) - offsetDown))},
                         {
                             0f,
@@ -227,7 +227,7 @@ namespace Animation.Transitions
             else if ((zoomType == ZoomType.InToScreenBottom)) {
                 scale = (1f 
                             + ((2f / this.Duration) * ((this.GetCurrentFrameIndex() - this.GetStartFrameIndex()) + 1)));
-                downSlideBounds = this.GetParentConverter().GetPresentationInfo().GetSlideBounds();
+                downSlideBounds = this.GetParentConverter().GetPresentationInfo().GetStageBounds();
                 downSlideHeight = downSlideBounds.Height;
                 downClipBounds = clip.GetShape().GetBounds();
                 offsetDown = (((downSlideHeight - downClipBounds.Top) * 20) 
@@ -258,14 +258,14 @@ namespace Animation.Transitions
             }
             else if ((zoomType == ZoomType.InFromScreenCenter)) {
                 scale = ((1f / this.Duration) * ((this.GetCurrentFrameIndex() - this.GetStartFrameIndex()) + 1));
-                centerSlideBoundsY = this.GetParentConverter().GetPresentationInfo().GetSlideBounds();
+                centerSlideBoundsY = this.GetParentConverter().GetPresentationInfo().GetStageBounds();
                 offsetY = ((((((float)(centerSlideBoundsY.Height) / 2f) 
                                 - (clip.GetShape().GetBounds().Top + (clip.GetShape().GetBounds().Height / 2f))) 
                             * 20f) 
                             * ((float)((((float)(((this.GetCurrentFrameIndex() + 1) 
                                             - this.GetStartFrameIndex()))) 
                                             / ((float)(this.Duration)))))));
-                centerSlideBoundsX = this.GetParentConverter().GetPresentationInfo().GetSlideBounds();
+                centerSlideBoundsX = this.GetParentConverter().GetPresentationInfo().GetStageBounds();
                 offsetX = ((((((float)(centerSlideBoundsX.Width) / 2f) 
                                 - (clip.GetShape().GetBounds().Left + (clip.GetShape().GetBounds().Width / 2f))) 
                             * 20f) 
@@ -280,7 +280,7 @@ namespace Animation.Transitions
                                             + ((clip.GetShape().GetBounds().Width 
                                                         - (clip.GetShape().GetBounds().Width * scale)) 
                                                         / 2f)) * 20f) 
-                            + (((((float)(this.GetParentConverter().GetPresentationInfo().GetSlideBounds().Width) / 2f) 
+                            + (((((float)(this.GetParentConverter().GetPresentationInfo().GetStageBounds().Width) / 2f) 
                                             - (clip.GetShape().GetBounds().Left + (clip.GetShape().GetBounds().Width / 2f))) 
                                             * 20f) - offsetX))},
                         {
@@ -290,7 +290,7 @@ namespace Animation.Transitions
                                             + ((clip.GetShape().GetBounds().Height 
                                                         - (clip.GetShape().GetBounds().Height * scale)) 
                                                         / 2f)) * 20f) 
-                            + (((((float)(this.GetParentConverter().GetPresentationInfo().GetSlideBounds().Height) / 2f) 
+                            + (((((float)(this.GetParentConverter().GetPresentationInfo().GetStageBounds().Height) / 2f) 
                                             - (clip.GetShape().GetBounds().Top + (clip.GetShape().GetBounds().Height / 2f))) 
                                             * 20f) - offsetY))},
                         {
@@ -302,13 +302,13 @@ namespace Animation.Transitions
             else if ((zoomType == ZoomType.OutToScreenCenter)) {
                 scale = (1f 
                             - ((1f / this.Duration) * ((this.GetCurrentFrameIndex() - this.GetStartFrameIndex()) + 1)));
-                offsetY = ((((((float)(this.GetParentConverter().GetPresentationInfo().GetSlideBounds().Height) / 2f) 
+                offsetY = ((((((float)(this.GetParentConverter().GetPresentationInfo().GetStageBounds().Height) / 2f) 
                                 - (clip.GetShape().GetBounds().Top + (clip.GetShape().GetBounds().Height / 2f))) 
                             * 20f) 
                             * ((float)((((float)(((this.GetCurrentFrameIndex() + 1) 
                                             - this.GetStartFrameIndex()))) 
                                             / ((float)(this.Duration)))))));
-                offsetX = ((((((float)(this.GetParentConverter().GetPresentationInfo().GetSlideBounds().Width) / 2f) 
+                offsetX = ((((((float)(this.GetParentConverter().GetPresentationInfo().GetStageBounds().Width) / 2f) 
                                 - (clip.GetShape().GetBounds().Left + (clip.GetShape().GetBounds().Width / 2f))) 
                             * 20f) 
                             * ((float)((((float)(((this.GetCurrentFrameIndex() + 1) 

@@ -40,7 +40,7 @@ namespace Transitions.Zoom
                 // Enabled grows the scale from just above 1 toward 2. Otherwise it goes from just
                 // below 2 toward 1. With Duration 10 and csFrames 4, that gives 1.5 and 1.5.
                 factor = 1 + (float) (1/(float) Duration*(csFrames + 1));
-                Rectangle bounds = GetEasing().GetPlaybackOptions().DZh5cgrZv();
+                Rectangle bounds = GetEasing().GetPlaybackOptions().GetStageBounds();
 
                
 
@@ -53,7 +53,7 @@ namespace Transitions.Zoom
             {
                 factor = 2 - (float) (1/(float) Duration*(csFrames + 1));
 
-                Rectangle bounds = GetEasing().GetPlaybackOptions().DZh5cgrZv();
+                Rectangle bounds = GetEasing().GetPlaybackOptions().GetStageBounds();
                 Rectangle shapeR = sh.pgCjlOVaU().MA5AoGJ5Q();
                 yOffset = ((bounds.Height - shapeR.Top)*20/Duration*(csFrames + 1));
             }
@@ -69,7 +69,7 @@ namespace Transitions.Zoom
             if (GetIsEnabled())
                 matrix[1, 2] += yOffset;
             else
-                matrix[1, 2] += (GetEasing().GetPlaybackOptions().DZh5cgrZv().Height - sh.pgCjlOVaU().MA5AoGJ5Q().Top)*20 - yOffset;
+                matrix[1, 2] += (GetEasing().GetPlaybackOptions().GetStageBounds().Height - sh.pgCjlOVaU().MA5AoGJ5Q().Top)*20 - yOffset;
 
             sh.E5Kryth5gw(new TransformMatrix(matrix));
             sh.EpR9Am1Hy(GetSlideIndex());

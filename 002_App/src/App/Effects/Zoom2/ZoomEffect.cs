@@ -69,7 +69,7 @@ internal sealed class ZoomEffect : TimelineAnimation
         // Places the scaled shape so its centre lands on half the playback width. The result is
         // multiplied by 20, like every translation here.
         var translateX = ((frame.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - scaleX)
-            + GetEasing().GetPlaybackOptions().DZh5cgrZv().Width / 2 - frame.pgCjlOVaU().MA5AoGJ5Q().Left)
+            + GetEasing().GetPlaybackOptions().GetStageBounds().Width / 2 - frame.pgCjlOVaU().MA5AoGJ5Q().Left)
             - frame.pgCjlOVaU().MA5AoGJ5Q().Width * scaleX / 2f) * 20f;
         var translateY = (frame.pgCjlOVaU().MA5AoGJ5Q().Top * (1f - scaleY) + 263f - frame.pgCjlOVaU().MA5AoGJ5Q().Height * scaleY / 2f) * 20f;
         if (elapsed > Duration / 4)
@@ -87,7 +87,7 @@ internal sealed class ZoomEffect : TimelineAnimation
                 scaleY = 1f;
             }
             translateX = ((frame.pgCjlOVaU().MA5AoGJ5Q().Left * (1f - scaleX)
-                + GetEasing().GetPlaybackOptions().DZh5cgrZv().Width / 2 - frame.pgCjlOVaU().MA5AoGJ5Q().Left)
+                + GetEasing().GetPlaybackOptions().GetStageBounds().Width / 2 - frame.pgCjlOVaU().MA5AoGJ5Q().Left)
                 - frame.pgCjlOVaU().MA5AoGJ5Q().Width * scaleX / 2f) * 20f;
             // Extra drift grows with time past the first quarter. It is subtracted from the
             // translation below.

@@ -1,0 +1,330 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using App.Effects.Channels;
+using iWnFwQjALplhY0HN7br;
+using j6ijDNjxnyarhpxCYDG;
+using Microsoft.Office.Interop.PowerPoint;
+using NorvoLix.Converters;
+using PowerPointShapeIds;
+using SlideExport2;
+using tlrW5Q4c851LwqUm8D0;
+using Tree.Core;
+
+namespace hVF43nNKKIEr4WYj7ur
+{
+	/// <summary>
+	/// Renders one slide into the movie: the frames of its entry transition, the frame that
+	/// shows all its shapes, and the frames of its animations, each frame with the scripts that
+	/// stop, go on, loop and jump between slides. It reports every shape, text, transition and
+	/// effect it renders through its events.
+	/// </summary>
+	internal class ConversionContext
+	{
+		/// <summary>
+		/// Names of the sounds of the slide being rendered that play as soon as it is shown.
+		/// </summary>
+		private static List<string> entrySounds = new List<string>();
+
+		/// <summary>
+		/// The frame index the next slide starts at.
+		/// </summary>
+		private static int nextFrameIndex;
+
+		private readonly FenviTecConverter converter;
+
+		private readonly TransitionContext context;
+
+		private readonly Slide slide;
+
+		private readonly Rectangle bounds;
+
+		private readonly bool isFirstSlide;
+
+		private readonly bool isLastSlide;
+
+		private readonly int slideNumber;
+
+		private readonly int frameRate;
+
+		private readonly Queue<int> frameQueue;
+
+		private ChainNode currentNode;
+
+		private int bulletPictureCount;
+
+		/// <summary>
+		/// Raised for each shape converted: its number, the number of shapes, and its name.
+		/// </summary>
+		internal event FenviTecConverter.ShapeRenderHandler ShapeRendered;
+
+		/// <summary>
+		/// Raised once the slide's entry transition has its frames.
+		/// </summary>
+		internal event FenviTecConverter.SlideTransitionHandler SlideTransitionRendered;
+
+		/// <summary>
+		/// Raised once an animation layer of the slide has its frames.
+		/// </summary>
+		internal event FenviTecConverter.ShapeEffectRenderHandler ShapeEffectRendered;
+
+		/// <summary>
+		/// Raised for each shape whose text is converted, with the text.
+		/// </summary>
+		internal event FenviTecConverter.TextRenderHandler TextRendered;
+
+		/// <summary>
+		/// A renderer of one slide of the presentation into the movie.
+		/// </summary>
+		/// <param name="conv">The converter and its options.</param>
+		/// <param name="ctx">The movie.</param>
+		/// <param name="slide">The slide.</param>
+		/// <param name="bounds">The stage, in points.</param>
+		/// <param name="isFirstSlide">Whether this is the first slide of the movie.</param>
+		/// <param name="isLastSlide">Whether this is the last slide of the movie.</param>
+		/// <param name="slideNumber">The slide's number in the movie, from 1.</param>
+		/// <param name="frameRate">Frames per second.</param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal ConversionContext(FenviTecConverter conv, TransitionContext ctx, Slide slide, Rectangle bounds, bool isFirstSlide, bool isLastSlide, int slideNumber, int frameRate)
+		{
+			this.converter = conv;
+			this.context = ctx;
+			this.slide = slide;
+			this.bounds = bounds;
+			this.isFirstSlide = isFirstSlide;
+			this.isLastSlide = isLastSlide;
+			this.slideNumber = slideNumber;
+			this.frameRate = frameRate > 0 ? frameRate : 25;
+			this.frameQueue = new Queue<int>();
+		}
+
+		/// <summary>
+		/// Starts a new movie: its first slide begins at the given frame index (after the
+		/// frames placed before any slide), and no entry sound is pending.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void Initialize(int firstFrameIndex)
+		{
+			nextFrameIndex = firstFrameIndex;
+			entrySounds = new List<string>();
+		}
+
+		/// <summary>
+		/// The names of the slide's sounds that play when it is shown; the shape converter adds
+		/// to it, the slide frame plays them in turn.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static List<string> ZgvgnALVt()
+		{
+			return entrySounds;
+		}
+
+		/// <summary>
+		/// The converter and its options.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal FenviTecConverter GetConverter()
+		{
+			return this.converter;
+		}
+
+		/// <summary>
+		/// The slide being rendered.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal Slide wVvRpgNya()
+		{
+			return this.slide;
+		}
+
+		/// <summary>
+		/// The stage, in points.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal Rectangle GetStageBounds()
+		{
+			return this.bounds;
+		}
+
+		/// <summary>
+		/// Whether this is the first slide of the movie (there is no slide to come from).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal bool IsFirstSlide()
+		{
+			return this.isFirstSlide;
+		}
+
+		/// <summary>
+		/// Whether this is the last slide of the movie (it stops or loops at its end).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal bool tr()
+		{
+			return this.isLastSlide;
+		}
+
+		/// <summary>
+		/// The slide's number in the movie, from 1.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal int GetSlideNumber()
+		{
+			return this.slideNumber;
+		}
+
+		/// <summary>
+		/// The slide's position in the presentation, from 1 (it indexes the per-slide lists of
+		/// the converter).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal int GetSlideIndex()
+		{
+			return this.slide.SlideIndex;
+		}
+
+		/// <summary>
+		/// Frames per second.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal int P4sTAOA3x()
+		{
+			return this.frameRate;
+		}
+
+		/// <summary>
+		/// The length of one frame in 1/300 s, the time unit the animation builder divides its
+		/// 300 by to get the frames per second of effect time.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal float bJOVRF1fT()
+		{
+			return 300f / this.frameRate;
+		}
+
+		/// <summary>
+		/// Whether the movie plays on by itself: no stop waits for a click.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal bool P9MitSXwX()
+		{
+			return this.converter.IsAnimationAutomated;
+		}
+
+		/// <summary>
+		/// The frame that shows the slide's shapes; null before Render.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal ChainNode GetCurrentNode()
+		{
+			return this.currentNode;
+		}
+
+		/// <summary>
+		/// The number of picture bullets made so far for the slide (it names their files).
+		/// </summary>
+		internal int BulletPictureCount
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return this.bulletPictureCount; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { this.bulletPictureCount = value; }
+		}
+
+		/// <summary>
+		/// The frame index of each animation effect of the slide, in sequence order (empty when
+		/// the slide has no animation).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal Queue<int> GetFrameQueue()
+		{
+			return this.frameQueue;
+		}
+
+		/// <summary>
+		/// Renders the slide into the movie.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void Render()
+		{
+			entrySounds.Clear();
+			int start = nextFrameIndex;
+			this.context.GetSlideFrameIndexes().Add(start);
+			ChainNode node = new ChainNode(this.context, !this.isFirstSlide, start);
+			this.currentNode = node;
+			this.ConvertShapes(node);
+
+			node.SetDepth(this.context.pYXb10A1g().Count);
+			this.context.pYXb10A1g().Append(node);
+			this.WriteSlideScripts(node, start);
+			nextFrameIndex = this.context.pYXb10A1g().Count;
+		}
+
+		/// <summary>
+		/// Converts every shape of the slide into the frame.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ConvertShapes(ChainNode node)
+		{
+			int count = this.slide.Shapes.Count;
+			for (int i = 1; i <= count; i++)
+			{
+				Shape shape = this.slide.Shapes[i];
+				ShapeIdAssigner ids = new ShapeIdAssigner(this.context.yk(), shape, false);
+				ShapeConverter shapeConverter = new ShapeConverter(shape, node, this, this.context, ids, this.converter.AudioProperties);
+				if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && this.TextRendered != null)
+				{
+					this.TextRendered(shape.TextFrame.TextRange.Text);
+				}
+				shapeConverter.ConvertShape();
+				if (this.ShapeRendered != null)
+				{
+					this.ShapeRendered(i, count, shape.Name);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The slide frame's scripts: the slide number, the sounds played on entry, and the stop
+		/// that waits for a click (or the loop back at the end of the last slide).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void WriteSlideScripts(ChainNode node, int start)
+		{
+			int depth = node.GetDepth();
+			// Back goes to the frame the previous slide stopped on, the one before this slide's
+			// first frame; the first slide has none and stays.
+			int previous = this.isFirstSlide ? depth : start - 1;
+			node.GetLeadingItems().AddIndexed(this.slideNumber);
+			if (entrySounds.Count > 0)
+			{
+				node.GetLeadingItems().AddElement(ElementKind.PlaySound, new ArrayList(entrySounds));
+			}
+			if (this.P9MitSXwX())
+			{
+				return;
+			}
+			node.GetLeadingItems().AddElement(ElementKind.Stop);
+			if (!this.isLastSlide)
+			{
+				node.SetNextNode(new Channel(ElementKind.Action) { jBHfIelH4 = (short)(depth + 1) });
+				node.GetLeadingItems().AddEventListener(previous, depth + 1, depth + 1, false, true);
+				node.SetPreviousNode(new ChannelSet(ElementKind.Script, (short)previous, ElementKind.Stop, 0, ElementKind.Frame, 0, ElementKind.Action, (short)(depth + 1)));
+			}
+			else if (this.converter.PlayCircle)
+			{
+				node.SetNextNode(new Channel(ElementKind.Loop));
+				node.GetLeadingItems().AddEventListener(previous, 1, 1, false, true);
+				node.SetPreviousNode(new ChannelSet(ElementKind.Script, (short)previous, ElementKind.Stop, 0, ElementKind.Frame, 0, ElementKind.Action, 1));
+			}
+			else
+			{
+				node.SetNextNode(new Channel(ElementKind.Stop));
+				node.GetLeadingItems().AddEventListener(previous, depth, depth, false, false);
+				node.SetPreviousNode(new ChannelSet(ElementKind.Script, (short)previous, ElementKind.Stop, 0, ElementKind.Frame, 0, ElementKind.Stop, (short)depth));
+			}
+		}
+	}
+}
