@@ -47,7 +47,7 @@ internal class FontHelper
     {
         try
         {
-            fallbackFont = TrueTypeFont.Load(Environment.GetEnvironmentVariable("windir") + @"\Fonts\ARIALUNI.TTF");
+            fallbackFont = TrueTypeFont.Load(Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", "ARIALUNI.TTF"));
             // Matches theme font placeholders such as "+mj-lt" and "+mn-ea". These are not real
             // family names.
             themeFontPattern = new Regex(@"\+(mj|mn)\-[a-z]{2}");
@@ -275,7 +275,7 @@ internal class FontHelper
             // exist as given is taken to be relative to the Windows Fonts folder.
             if (!File.Exists(fileName))
             {
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
             }
             else
             {
@@ -286,7 +286,7 @@ internal class FontHelper
             if (this.fontFilePath == "" || !File.Exists(this.fontFilePath))
             {
                 fileName = this.FindFontFileByPartialName(this.FontName);
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
             }
 
             try
@@ -299,7 +299,7 @@ internal class FontHelper
                     fileName = this.FindFontFile("Bitstream CyberCJK");
                     if (!File.Exists(fileName))
                     {
-                        this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                        this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
                     }
                 }
             }
@@ -312,14 +312,14 @@ internal class FontHelper
             {
                 Trace.WriteLine("font from path" + this.fontFilePath + " isn't found");
                 fileName = this.FindFontFile(this.DefaultFontName);
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
                 Trace.WriteLine("Using a default font" + this.fontFilePath + " ; " + styledName);
 
                 this.FontName = this.DefaultFontName;
             }
             if (this.fontFilePath == "" || !File.Exists(this.fontFilePath))
             {
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\Arial.ttf";
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", "Arial.ttf");
                 this.FontName = this.DefaultFontName;
             }
             // Only .ttf and .ttc files are accepted. Any other extension is replaced with
@@ -327,7 +327,7 @@ internal class FontHelper
             if (Path.GetExtension(this.fontFilePath).Remove(0, 1).ToLower() != "ttf"
                 && Path.GetExtension(this.fontFilePath).Remove(0, 1).ToLower() != "ttc")
             {
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\Arial.ttf";
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", "Arial.ttf");
                 this.FontName = this.DefaultFontName;
                 Trace.WriteLine("SET Default fontname : " + fileName);
 
@@ -347,7 +347,7 @@ internal class FontHelper
 
                     if (!File.Exists(fileName))
                     {
-                        this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                        this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
 
 
                     }

@@ -40,7 +40,7 @@ namespace SlideExport
 			xmlWriterSettings.Encoding = Encoding.UTF8;
 			// The output file takes the presentation's base name with an .xml extension in the
 			// converter's output directory, and an existing file of that name is overwritten.
-			string text = outputDirectory + "\\" + Path.GetFileNameWithoutExtension(presentationPath) + ".xml";
+			string text = Path.Combine(outputDirectory, Path.GetFileNameWithoutExtension(presentationPath) + ".xml");
 			slidesWriter = XmlWriter.Create(text, xmlWriterSettings);
 		}
 

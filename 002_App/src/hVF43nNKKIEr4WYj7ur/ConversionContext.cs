@@ -274,15 +274,24 @@ namespace hVF43nNKKIEr4WYj7ur
 				Shape shape = this.slide.Shapes[i];
 				ShapeIdAssigner ids = new ShapeIdAssigner(this.context.yk(), shape, false);
 				ShapeConverter shapeConverter = new ShapeConverter(shape, node, this, this.context, ids, this.converter.AudioProperties);
-				if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && this.TextRendered != null)
-				{
-					this.TextRendered(shape.TextFrame.TextRange.Text);
-				}
+				shapeConverter.StatusChanged += this.OnTextRendered;
 				shapeConverter.ConvertShape();
 				if (this.ShapeRendered != null)
 				{
 					this.ShapeRendered(i, count, shape.Name);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Passes on what the shape converter reports of a text it converted.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnTextRendered(string text)
+		{
+			if (this.TextRendered != null)
+			{
+				this.TextRendered(text);
 			}
 		}
 

@@ -810,8 +810,10 @@ namespace NorvoLix.Converters
 							(int)(ButtonArtwork.GetTrialImage().Height * 0.95)
 							);
 
+						// A hotspot shows its image in every state and is clicked through to the link;
+						// a picture of this constructor would take no image and draw nothing.
 						var logoTexts = new SlideObject(
-							ObjectKind.Picture,
+							ObjectKind.Hotspot,
 							context,
 							ImageResizer.FitImage(ButtonArtwork.GetTrialImage(), maxSize),
 							null,
