@@ -26,7 +26,7 @@ namespace BandedTransitions
         // With a next item pending, only that shape is reused. Otherwise the children of the
         // current page, the next page and the timeline entry whose index is slide number minus one
         // are copied in.
-        if (GetContext().GetPresentation().HasNext())
+        if (GetContext().GetConversion().HasNext())
             {
                 if (frameIndex == 0)
                 {
@@ -40,7 +40,7 @@ namespace BandedTransitions
                     // The clone is cast with "as", so a null result adds nothing for this frame.
                     if (GetPendingShape() != null)
                     {
-                        GetPendingShape().SetPlaceNew(false);
+                        GetPendingShape().yY7K0fPVF(false);
                         currentTag.GetChildren().k5yNtQa03(GetPendingShape());
                     }
                 }
@@ -48,44 +48,44 @@ namespace BandedTransitions
             else
             {
                 ConvertedElement slide1;
-                foreach (ConvertedElement aSlide in prevFrameTag.GetOwner().GetSlidePool().GetPage(prevFrameTag.GetOwner().GetCurrentSlideId()).GetChildren())
+                foreach (ConvertedElement aSlide in prevFrameTag.GetOwner().pYXb10A1g().BP0vSFIlD(prevFrameTag.GetOwner().akdXwOcOY()).GetChildren())
                 {
                     // SlideObject children are skipped; only the other elements are cloned into
                     // the frame.
                     if (!(aSlide is SlideObject))
                     {
                         slide1 = aSlide.Clone();
-                        slide1.SetIsMove(true);
+                        slide1.iEiLhnjLl(true);
                         // Only frame 0 places these clones as new; later frames move the ones
                         // already placed.
-                        slide1.SetPlaceNew(frameIndex == 0);
+                        slide1.yY7K0fPVF(frameIndex == 0);
                         currentTag.GetChildren().k5yNtQa03(slide1);
                     }
                 }
                 ConvertedElement slide2;
-                foreach (ConvertedElement aSlide in prevFrameTag.GetOwner().GetSlidePool().GetPage(prevFrameTag.GetOwner().GetNextSlideId()).GetChildren())
+                foreach (ConvertedElement aSlide in prevFrameTag.GetOwner().pYXb10A1g().BP0vSFIlD(prevFrameTag.GetOwner().EeDFCj61k()).GetChildren())
                 {
                     if (!(aSlide is SlideObject))
                     {
                         slide2 = aSlide.Clone();
-                        slide2.SetIsMove(true);
-                        slide2.SetPlaceNew(frameIndex == 0);
+                        slide2.iEiLhnjLl(true);
+                        slide2.yY7K0fPVF(frameIndex == 0);
                         currentTag.GetChildren().k5yNtQa03(slide2);
                     }
                 }
 
                 ConvertedElement lastNextSlide ;
-                foreach (SlideEntry anEntry in GetContext().GetTimeline().GetEntries())
+                foreach (SlideEntry anEntry in GetContext().GetTimeline().oQjjLYZDj())
                 {
-                    if (anEntry.GetIndex() == GetContext().GetPresentation().GetSlideNumber() - 1)
+                    if (anEntry.yb() == GetContext().GetConversion().GetSlideNumber() - 1)
                     {
-                        foreach (ConvertedElement aSlide in prevFrameTag.GetOwner().GetSlidePool().GetPage(anEntry.GetSlideId()).GetChildren())
+                        foreach (ConvertedElement aSlide in prevFrameTag.GetOwner().pYXb10A1g().BP0vSFIlD(anEntry.qbPrl7uof()).GetChildren())
                         {
                             if (!(aSlide is SlideObject))
                             {
                                 lastNextSlide = aSlide.Clone();
-                                lastNextSlide.SetIsMove(true);
-                                lastNextSlide.SetPlaceNew(false);
+                                lastNextSlide.iEiLhnjLl(true);
+                                lastNextSlide.yY7K0fPVF(false);
                                 currentTag.GetChildren().k5yNtQa03(lastNextSlide);
                             }
                         }
@@ -94,7 +94,7 @@ namespace BandedTransitions
                 }
             }
 
-                System.Drawing.Rectangle r = GetContext().GetPresentation().GetPageBounds();
+                System.Drawing.Rectangle r = GetContext().GetConversion().GetPageBounds();
                 // Integer division runs before the scale by 20, so any remainder is dropped.
                 // Example: height 540 and 12 steps give 45 * 20 = 900 per frame. A step duration
                 // of 0 throws.
@@ -103,15 +103,15 @@ namespace BandedTransitions
                 // The offset starts one page height above the page and rises by distance each
                 // frame. With 540 and 12 steps it is -9900 at frame 0 and 0 at frame 11; it only
                 // reaches 0 when the height divides evenly by the steps.
-                dc[1, 2] = -GetContext().GetPresentation().GetPageBounds().Height * 20 + (distance * (frameIndex + 1));
+                dc[1, 2] = -GetContext().GetConversion().GetPageBounds().Height * 20 + (distance * (frameIndex + 1));
                 ShapeFrame disLastNextSlide = GetFrontFrame().Clone() as ShapeFrame;
                 // Returning here leaves the content already added to currentTag in place.
                 if (disLastNextSlide == null) return;
-                if (frameIndex == 0) disLastNextSlide.SetPlaceNew(true);
+                if (frameIndex == 0) disLastNextSlide.yY7K0fPVF(true);
 
-                disLastNextSlide.SetIsMove(true);
+                disLastNextSlide.iEiLhnjLl(true);
 
-                disLastNextSlide.SetMatrix(new TransformMatrix(dc));
+                disLastNextSlide.E5Kryth5gw(new TransformMatrix(dc));
                 currentTag.GetChildren().k5yNtQa03(disLastNextSlide);
         }
     }

@@ -22,10 +22,10 @@ namespace BlindsTransitions
         {
             // Integer division drops the remainder, so up to five pixel rows at the bottom are
             // never covered.
-            blankHeight = this.GetBounds().Height / BLANKS;
+            blankHeight = this.GetSlideSize().Height / BLANKS;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void DrawBlinds(int frame, float percent, GeometryBuilder path)
+        protected override void RenderFrame(int frame, float percent, GeometryBuilder path)
         {
             for (int i = 1; i <= BLANKS; i++)
             {
@@ -34,8 +34,8 @@ namespace BlindsTransitions
                 // is 75 px.
                 int blankThisHeight = Convert.ToInt32(blankHeight * (1 - percent));
                 // Each strip is anchored at its bottom edge and grows upward from there.
-                Rectangle br = new Rectangle(0, y - blankThisHeight, this.GetBounds().Width, blankThisHeight);
-                path.AddRectangle(br);
+                Rectangle br = new Rectangle(0, y - blankThisHeight, this.GetSlideSize().Width, blankThisHeight);
+                path.TP2asknW9(br);
             }
         }
     }

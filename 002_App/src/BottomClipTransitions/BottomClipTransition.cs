@@ -5,8 +5,8 @@ namespace BottomClipTransitions
     using SlideTransitions3;
     using System.Drawing;
     using System.Runtime.CompilerServices;
-    using TransitionContexts;
-    using Transitions;
+    using j6ijDNjxnyarhpxCYDG;
+    using ar;
 
     internal sealed class BottomClipTransition : TransitionBase
     {
@@ -16,7 +16,7 @@ namespace BottomClipTransitions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void DrawFrame(int frame, float progress, GeometryBuilder geometry)
+        protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
         {
             // The top edge moves down as progress rises while the bottom stays fixed, so the area
             // uncovers from the bottom.
@@ -26,7 +26,7 @@ namespace BottomClipTransitions
             // 270, and progress 1 leaves an empty rectangle.
             num = (int)(size.Height * progress);
             Rectangle rectangle = new Rectangle(0, num, base.GetSlideSize().Width, base.GetSlideSize().Height - num);
-            geometry.AddRectangle(rectangle);
+            geometry.TP2asknW9(rectangle);
         }
     }
 }

@@ -8,12 +8,12 @@ namespace CenteredZoomTransitions
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CenteredZoomTransition(SlideShowTransition transitionSettings, SlideTransitions3.TransitionBuilder outputSwf, int slideTransitionAnimationSpeed, j6ijDNjxnyarhpxCYDG.TransitionContext transitionSoundFile)
-            : base(transitionSettings, outputSwf, slideTransitionAnimationSpeed, transitionSoundFile, dIZXQ0WBfDsM4Vtj1UF.SectorMode.InsideSingle)
+            : base(transitionSettings, outputSwf, slideTransitionAnimationSpeed, transitionSoundFile, dIZXQ0WBfDsM4Vtj1UF.SectorMode.Mask)
         {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected override void BuildClipRegion(int frame, float progress, GeometryBuilder geometry)
+        protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
         {
             // Working from half sizes and doubling them keeps the region centred with even width
             // and height.

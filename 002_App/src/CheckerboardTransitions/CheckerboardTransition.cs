@@ -17,26 +17,26 @@ namespace CheckerboardTransitions
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CheckerboardTransition(SlideShowTransition transition, TransitionBuilder sc, int index, TransitionContext state)
-            : base(transition, sc, index, state, GraphicsPathMode.Polygon)
+            : base(transition, sc, index, state, VvMpjeNTJrnfWNtIkDJ.Down)
         { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void DrawCheckerboard(int frame, float percent, GeometryBuilder path)
+        protected override void RenderFrame(int frame, float percent, GeometryBuilder path)
         {
             // Visible cell height scales with progress: at 0.5 with a 40 px cell this is 20 px.
             int num = Convert.ToInt32(percent * this.CellHeight());
             int num2 = this.CellHeight() / 2;
 
-            for (int i = 0; i < this.GetBounds().Width; i = i + this.CellWidth() * 2)
+            for (int i = 0; i < this.GetSlideSize().Width; i = i + this.CellWidth() * 2)
             {
                 // Rows run one cell width past the bottom so the shifted column still covers the
                 // lower edge.
-                for (int j = 0; j < this.GetBounds().Height + this.CellWidth(); j = j + this.CellHeight())
+                for (int j = 0; j < this.GetSlideSize().Height + this.CellWidth(); j = j + this.CellHeight())
                 {
-                    path.AddRectangle(new Rectangle(i, j, this.CellWidth(), num));
+                    path.TP2asknW9(new Rectangle(i, j, this.CellWidth(), num));
                     // Odd columns are shifted up by half a cell, which gives the staggered
                     // checkerboard.
-                    path.AddRectangle(new Rectangle(i + this.CellWidth(), j - num2, this.CellWidth(), num));
+                    path.TP2asknW9(new Rectangle(i + this.CellWidth(), j - num2, this.CellWidth(), num));
                 }
             }
         }

@@ -38,7 +38,7 @@ namespace ClipMaskTransitions
         {
             get
             {
-                return Transitions.ClipMask.ClipMaskWipeBase.ClipShape.Square;
+                return Transitions.ClipMask.ClipMaskWipeBase.ClipShape.LeftBottom;
             }
         }
     }

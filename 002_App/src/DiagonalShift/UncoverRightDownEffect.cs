@@ -39,7 +39,7 @@ namespace DiagonalShift
 			// moved one full slide in both directions.
 			elements[0, 2] = -NumericHelper.ToTwips(this.GetSlideSize().Width * delta);
 			elements[1, 2] = NumericHelper.ToTwips(this.GetSlideSize().Height * delta);
-			preceding.SetMatrix(new TransformMatrix(elements));
+			preceding.E5Kryth5gw(new TransformMatrix(elements));
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace FadeEffects3
         {
             int alpha;
             JSgOr1t5ergTLo1b61R.ShapeFrame item;
-            if (!GetContext().SVaxtHB35().tp())
+            if (!GetContext().GetConversion().tp())
             {
                 // With a stepDuration of 10, step 0 gives a back alpha of 229 and the last step
                 // (step 9) gives 0.

@@ -18,11 +18,11 @@ namespace FadeTransitions3
                 {
 
                     if (frameIndex == 0) {
-                        GetPendingShape().SetPlaceNew(true);
+                        GetPendingShape().yY7K0fPVF(true);
                     }
                     if (frameIndex == GetStepDuration() - 1)
                     {
-                        GetPendingShape().SetIsFinal(true);
+                        GetPendingShape().ZrggHF33y(true);
                     }
                     currentTag.GetChildren().k5yNtQa03(GetPendingShape());
 

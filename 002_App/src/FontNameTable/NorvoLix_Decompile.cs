@@ -5,7 +5,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Xml;
-using DgyTsZH4HJkut2ijRHV;
+using App.Geometry;
 using dIZXQ0WBfDsM4Vtj1UF;
 using fX0CKfjVMRgjBndboAB;
 using j6ijDNjxnyarhpxCYDG;
@@ -161,7 +161,7 @@ namespace SlideTransitions
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Animate(ChainNode element, int pass, ChainNode nextElement)
 		{
-			if (GetContext().GetSlideInfo().IsFirstSlide())
+			if (GetContext().GetConversion().IsFirstSlide())
 			{
 				// On the first slide, pass 0 reuses the pending shape from an earlier pass. Any
 				// later pass replaces it with a hidden clone of the current item.
@@ -174,7 +174,7 @@ namespace SlideTransitions
 					SetPendingShape(GetCurrentItem().Clone() as AnimationTarget);
 					if (GetPendingShape() != null)
 					{
-						GetPendingShape().SetVisible(false);
+						GetPendingShape().yY7K0fPVF(false);
 						element.GetChildren().k5yNtQa03(GetPendingShape());
 					}
 				}
@@ -182,7 +182,7 @@ namespace SlideTransitions
 			else
 			{
 				ConvertedElement backgroundCopy = null;
-				foreach (ConvertedElement item in nextElement.GetOwner().GetDictionary().GetCharacter(nextElement.GetOwner().GetBackgroundId())
+				foreach (ConvertedElement item in nextElement.GetOwner().pYXb10A1g().BP0vSFIlD(nextElement.GetOwner().akdXwOcOY())
 					.GetChildren())
 				{
 					// SlideObject children are skipped here and in the two loops below, so only
@@ -190,42 +190,42 @@ namespace SlideTransitions
 					if (!(item is SlideObject))
 					{
 						backgroundCopy = item.Clone();
-						backgroundCopy.SetIsClone(true);
+						backgroundCopy.iEiLhnjLl(true);
 						// Background and master copies are shown only on the first pass.
-						backgroundCopy.SetVisible(pass == 0);
+						backgroundCopy.yY7K0fPVF(pass == 0);
 						element.GetChildren().k5yNtQa03(backgroundCopy);
 					}
 				}
 				ConvertedElement masterCopy = null;
-				foreach (ConvertedElement item2 in nextElement.GetOwner().GetDictionary().GetCharacter(nextElement.GetOwner().GetMasterId())
+				foreach (ConvertedElement item2 in nextElement.GetOwner().pYXb10A1g().BP0vSFIlD(nextElement.GetOwner().EeDFCj61k())
 					.GetChildren())
 				{
 					if (!(item2 is SlideObject))
 					{
 						masterCopy = item2.Clone();
-						masterCopy.SetIsClone(true);
-						masterCopy.SetVisible(pass == 0);
+						masterCopy.iEiLhnjLl(true);
+						masterCopy.yY7K0fPVF(pass == 0);
 						element.GetChildren().k5yNtQa03(masterCopy);
 					}
 				}
 				ConvertedElement previousCopy = null;
 				foreach (SlideEntry item3 in GetContext().GetTimeline()
-					.GetEntries())
+					.oQjjLYZDj())
 				{
 					// Only the entry whose number is one less than the current slide supplies the
 					// outgoing content, and its copies start hidden.
-					if (item3.GetSlideNumber() != GetContext().GetSlideInfo().GetSlideNumber() - 1)
+					if (item3.yb() != GetContext().GetConversion().GetSlideNumber() - 1)
 					{
 						continue;
 					}
-					foreach (ConvertedElement item4 in GetContext().GetTimeline().GetDictionary().GetCharacter(item3.GetCharacterId())
+					foreach (ConvertedElement item4 in GetContext().GetTimeline().pYXb10A1g().BP0vSFIlD(item3.qbPrl7uof())
 						.GetChildren())
 					{
 						if (!(item4 is SlideObject))
 						{
 							previousCopy = item4.Clone();
-							previousCopy.SetIsClone(true);
-							previousCopy.SetVisible(false);
+							previousCopy.iEiLhnjLl(true);
+							previousCopy.yY7K0fPVF(false);
 							element.GetChildren().k5yNtQa03(previousCopy);
 						}
 					}
@@ -234,7 +234,7 @@ namespace SlideTransitions
 			// This is the width moved per pass, in twentieths of a pixel, with integer division
 			// done before scaling. A width of 720 and a step duration of 7 give 720/7 = 102, times
 			// 20 = 2040.
-			int num = GetContext().GetSlideInfo().GetBounds().Width / GetStepDuration() * 20;
+			int num = GetContext().GetConversion().GetBounds().Width / GetStepDuration() * 20;
 			float[,] array = new float[3, 3]
 			{
 				{ 1f, 0f, 0f },
@@ -243,7 +243,7 @@ namespace SlideTransitions
 			};
 			// The horizontal translation starts one step short of the full width and shrinks by
 			// num each pass. With width 720 and num 2040, pass 0 gives 14400 - 2040 = 12360.
-			array[0, 2] = GetContext().GetSlideInfo().GetBounds()
+			array[0, 2] = GetContext().GetConversion().GetBounds()
 				.Width * 20 - num * (pass + 1);
 			float[,] matrix = array;
 			ShapeFrame frame = GetFrontFrame().Clone() as ShapeFrame;
@@ -251,12 +251,12 @@ namespace SlideTransitions
 			// whatever visibility the clone carries.
 			if (pass == 0 && frame != null)
 			{
-				frame.SetVisible(true);
+				frame.yY7K0fPVF(true);
 			}
 			if (frame != null)
 			{
-				frame.SetIsClone(true);
-				frame.SetMatrix(new TransformMatrix(matrix));
+				frame.iEiLhnjLl(true);
+				frame.E5Kryth5gw(new TransformMatrix(matrix));
 				element.GetChildren().k5yNtQa03(frame);
 			}
 		}
@@ -303,7 +303,7 @@ namespace SectorTransitions
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void BuildPath(int numberOfFrame, float opacity, GeometryBuilder graphics)
+		protected override void RenderFrame(int numberOfFrame, float opacity, GeometryBuilder graphics)
 		{
 			int sectorCount = SectorCount;
 			double num = FullCircle / (double)sectorCount;
@@ -319,7 +319,7 @@ namespace SectorTransitions
 					double angleFrom = num2 / (double)GetStepDuration() * FullCircle / (double)sectorCount + num * (double)i;
 					double angleTo = (num2 + 1.0) / (double)GetStepDuration() * FullCircle / (double)sectorCount + num * (double)i;
 					LineSegment chord = GetChord(angleFrom, angleTo);
-					graphics.AddTriangle(GetSlideCenter(), chord.GetStart(), chord.GetEnd());
+					graphics.LWh9TpY5C(GetSlideCenter(), chord.StartPoint(), chord.EndPoint());
 				}
 			}
 		}
@@ -356,6 +356,18 @@ namespace TwoSectorTransitions2
 			: base(oppositeEffect, builder, passes, context, SectorMode.Mask)
 		{
 		}
+
+		/// <summary>
+		/// Split Horizontal Out: a band about the middle of the slide grows to the top and the
+		/// bottom edge.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
+		{
+			// Half the band's height; it reaches the centre's y (half the slide) at progress 1.
+			int halfHeight = Convert.ToInt32(GetSlideCenter().Y * progress);
+			geometry.TP2asknW9(new Rectangle(0, GetSlideCenter().Y - halfHeight, GetSlideSize().Width, halfHeight * 2));
+		}
 	}
 }
 
@@ -367,6 +379,19 @@ namespace StripTransitions
 		public StripTransition(SlideShowTransition oppositeEffect, TransitionBuilder builder, int passes, TransitionContext context)
 			: base(oppositeEffect, builder, passes, context, SectorMode.Mask)
 		{
+		}
+
+		/// <summary>
+		/// Split Horizontal In: two bands, from the top and the bottom edge, grow towards the
+		/// middle of the slide.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
+		{
+			// Each band reaches the centre's y (half the slide) at progress 1.
+			int height = Convert.ToInt32(GetSlideCenter().Y * progress);
+			geometry.TP2asknW9(new Rectangle(0, 0, GetSlideSize().Width, height));
+			geometry.TP2asknW9(new Rectangle(0, GetSlideSize().Height - height, GetSlideSize().Width, height));
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace HorizontalShift
 			// Shifts the old slide by -width·delta in x: 0 at delta 0, a full slide width at delta
 			// 1. For example, width 720 at 0.5 gives -360 before ScaleValue.
 			elements[0, 2] = -NumericHelper.ToTwips(this.GetSlideSize().Width * delta);
-			preceding.SetMatrix(new TransformMatrix(elements));
+			preceding.E5Kryth5gw(new TransformMatrix(elements));
 		}
 	}
 }

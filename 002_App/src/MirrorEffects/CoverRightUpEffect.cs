@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using LqnXFR2oGF9O3AiCosh;
 using Microsoft.Office.Interop.PowerPoint;
 using JSgOr1t5ergTLo1b61R;
-using Numerics;
+using xWWnIcXKqGM271hEwkL;
 using SlideTransitions3;
 using TransitionEffects;
 
@@ -40,6 +40,6 @@ internal class CoverRightUpEffect : TransformTransitionBase
         array[0, 2] = NumericHelper.ToTwips(offsetX - (float)GetSlideSize().Width);
         array[1, 2] = NumericHelper.ToTwips((float)GetSlideSize().Height - offsetY);
         matrixValues = array;
-        endSprite.SetMatrix(new TransformMatrix(matrixValues));
+        endSprite.E5Kryth5gw(new TransformMatrix(matrixValues));
     }
 }

@@ -10,7 +10,7 @@ namespace MosaicTransitions
 	/// Covers the slide with 16-unit cells in random order and draws a shrinking number of them
 	/// each step, so the slide goes away tile by tile.
 	/// </summary>
-	sealed class MosaicTransition : SlideTransitions.TransitionBase
+	sealed class MosaicTransition : ar.TransitionBase
 	{
 		private const float cellWidth = 16f;
 		private const float cellHeight = 16f;
@@ -19,7 +19,7 @@ namespace MosaicTransitions
 		readonly IList<Rectangle> cells;
 
 
-		public MosaicTransition(SlideShowTransition transition, SlideTransitions3.TransitionBuilder effectDirectionMode, int level, TransitionContexts.TransitionContext removeTransitionBackColour)
+		public MosaicTransition(SlideShowTransition transition, SlideTransitions3.TransitionBuilder effectDirectionMode, int level, j6ijDNjxnyarhpxCYDG.TransitionContext removeTransitionBackColour)
 			: base(transition, effectDirectionMode, level, removeTransitionBackColour)
 		{
 			// Ceiling adds a partial column or row at the right and bottom edges; for example a
@@ -51,7 +51,7 @@ namespace MosaicTransitions
 				}
 			}
 
-			return CollectionHelpers.ListExtensions.Shuffle<Rectangle>(result);
+			return PlxQElHiaoA1W7EUyQf.CollectionHelper.Shuffle<Rectangle>(result);
 		}
 
 
@@ -64,7 +64,7 @@ namespace MosaicTransitions
 
 			for (int i = 0; i < rectsForOperation; i++)
 			{
-				graphics.AddRectangle(cells[i]);
+				graphics.TP2asknW9(cells[i]);
 			}
 		}
 	}

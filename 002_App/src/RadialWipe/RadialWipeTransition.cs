@@ -14,14 +14,14 @@ namespace RadialWipe
 		private readonly float _radius;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public RadialWipeTransition(Microsoft.Office.Interop.PowerPoint.SlideShowTransition transition, SlideTransitions3.TransitionBuilder builder, int slideIndex, j6ijDNjxnyarhpxCYDG.TransitionContext context) : base(transition, builder, slideIndex, context, dIZXQ0WBfDsM4Vtj1UF.SectorMode.Mirrored)
+		public RadialWipeTransition(Microsoft.Office.Interop.PowerPoint.SlideShowTransition transition, SlideTransitions3.TransitionBuilder builder, int slideIndex, j6ijDNjxnyarhpxCYDG.TransitionContext context) : base(transition, builder, slideIndex, context, dIZXQ0WBfDsM4Vtj1UF.SectorMode.Mask)
 		{
 			// The larger slide side is the radius, so segment ends always fall outside the slide.
 			_radius = (((float) GetSlideSize().Width > (float) GetSlideSize().Height) ? ((float) GetSlideSize().Width) : ((float) GetSlideSize().Height));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected override void DrawWipeSegments(int step, float progress, ZDlyGFHDLIyIC3Mnub4.GeometryBuilder builder)
+		protected override void RenderFrame(int step, float progress, ZDlyGFHDLIyIC3Mnub4.GeometryBuilder builder)
 		{
 			for (double i = 0.0; i <= (double) step; i += 1.0)
 			{
@@ -31,15 +31,15 @@ namespace RadialWipe
 				double endAngle = ((i + 1.0) / (double) GetStepDuration() - 1.0) * 3.1415926535897931;
 				double mirroredStartAngle = -(i / (double) GetStepDuration() - 1.0) * 3.1415926535897931;
 				double mirroredEndAngle = -((i + 1.0) / (double) GetStepDuration() - 1.0) * 3.1415926535897931;
-				DgyTsZH4HJkut2ijRHV.LineSegment segment = CreateSegment(startAngle, endAngle);
-				DgyTsZH4HJkut2ijRHV.LineSegment mirroredSegment = CreateSegment(mirroredStartAngle, mirroredEndAngle);
-				builder.LWh9TpY5C(GetSlideCenter(), segment.PDQr6mWuZ(), segment.ahSNscpdb());
-				builder.LWh9TpY5C(GetSlideCenter(), mirroredSegment.PDQr6mWuZ(), mirroredSegment.ahSNscpdb());
+				App.Geometry.LineSegment segment = CreateSegment(startAngle, endAngle);
+				App.Geometry.LineSegment mirroredSegment = CreateSegment(mirroredStartAngle, mirroredEndAngle);
+				builder.LWh9TpY5C(GetSlideCenter(), segment.StartPoint(), segment.EndPoint());
+				builder.LWh9TpY5C(GetSlideCenter(), mirroredSegment.StartPoint(), mirroredSegment.EndPoint());
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private DgyTsZH4HJkut2ijRHV.LineSegment CreateSegment(double startAngle, double endAngle)
+		private App.Geometry.LineSegment CreateSegment(double startAngle, double endAngle)
 		{
 			// Subtracting -π/2 adds a quarter turn, so angle -π ends up pointing left.
 			startAngle -= AngleOffset;
@@ -50,7 +50,7 @@ namespace RadialWipe
 			int endY = Convert.ToInt32((double) _radius * Math.Sin(endAngle)) + GetSlideCenter().Y;
 			Point start = new Point(startX, startY);
 			Point end = new Point(endX, endY);
-			return new DgyTsZH4HJkut2ijRHV.LineSegment(start, end);
+			return new App.Geometry.LineSegment(start, end);
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace ReverseShift
 			// at delta 1. Width 720 at delta 0.25 gives x = -540 before ScaleValue.
 			elements[0, 2] = NumericHelper.ToTwips(num2 - this.GetSlideSize().Width);
 			elements[1, 2] = NumericHelper.ToTwips(num - this.GetSlideSize().Height);
-			following.SetMatrix(new TransformMatrix(elements));
+			following.E5Kryth5gw(new TransformMatrix(elements));
 		}
 	}
 }

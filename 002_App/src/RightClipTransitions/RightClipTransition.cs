@@ -5,8 +5,8 @@ namespace RightClipTransitions
     using SlideTransitions3;
     using System.Drawing;
     using System.Runtime.CompilerServices;
-    using TransitionContexts;
-    using Transitions;
+    using j6ijDNjxnyarhpxCYDG;
+    using ar;
 
     internal sealed class RightClipTransition : TransitionBase
     {
@@ -16,10 +16,10 @@ namespace RightClipTransitions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void DrawFrame(int frame, float progress, GeometryBuilder geometry)
+        protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
         {
             Rectangle rectangle = new Rectangle(0, 0, (int)((1f - progress) * base.GetSlideSize().Width), base.GetSlideSize().Height);
-            geometry.AddRectangle(rectangle);
+            geometry.TP2asknW9(rectangle);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace RowStrip
 	internal class RandomBarsHorizontalEffect : TransitionBase
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public RandomBarsHorizontalEffect(Microsoft.Office.Interop.PowerPoint.SlideShowTransition entity, TransitionBuilder processor, int samples, TransitionContext input) : base(entity, processor, samples, input, SectorMode.Rows)
+		public RandomBarsHorizontalEffect(Microsoft.Office.Interop.PowerPoint.SlideShowTransition entity, TransitionBuilder processor, int samples, TransitionContext input) : base(entity, processor, samples, input, SectorMode.Mask)
 		{
 			// One entry per pixel row, shuffled once. Each frame's set of rows therefore contains
 			// the previous frame's set.
@@ -24,7 +24,7 @@ namespace RowStrip
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void DrawRowStrips(int frame, float delta, GeometryBuilder buffer)
+		protected override void RenderFrame(int frame, float delta, GeometryBuilder buffer)
 		{
 			float num = (float)this.shuffledRows.Count * delta;
 			// Draws ceil(rows·delta) rows. With 600 rows, delta 0.25 gives 150 and delta 0.2505
@@ -32,7 +32,7 @@ namespace RowStrip
 			for (int i = 0; i < num; i++)
 			{
 				Rectangle rectangle = new Rectangle(0, this.shuffledRows[i], this.GetSlideSize().Width, 1);
-				buffer.AddRectangle(rectangle);
+				buffer.TP2asknW9(rectangle);
 			}
 		}
 

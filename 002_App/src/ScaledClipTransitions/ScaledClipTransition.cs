@@ -14,12 +14,12 @@ namespace ScaledClipTransitions
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ScaledClipTransition(SlideShowTransition transitionSettings, SlideTransitions3.TransitionBuilder outputSwf, int slideTransitionAnimationSpeed, j6ijDNjxnyarhpxCYDG.TransitionContext transitionSoundFile)
-            : base(transitionSettings, outputSwf, slideTransitionAnimationSpeed, transitionSoundFile, dIZXQ0WBfDsM4Vtj1UF.SectorMode.InsideSingle)
+            : base(transitionSettings, outputSwf, slideTransitionAnimationSpeed, transitionSoundFile, dIZXQ0WBfDsM4Vtj1UF.SectorMode.Mask)
         {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected override void BuildClipRegion(int frame, float progress, GeometryBuilder geometry)
+        protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
         {
             int width, height;
             Rectangle region;

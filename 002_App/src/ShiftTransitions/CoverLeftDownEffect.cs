@@ -37,7 +37,7 @@ namespace ShiftTransitions
                 // 0). Example: 720 x 540 at ratio 0.5 gives (360, -270).
                 a[0, 2] = NumericHelper.ToTwips(GetSlideSize().Width - offsetX);
                 a[1, 2] = NumericHelper.ToTwips(offsetY - GetSlideSize().Height);
-                nextSlideMatrix.SetMatrix(new TransformMatrix(a));
+                nextSlideMatrix.E5Kryth5gw(new TransformMatrix(a));
             }
         }
     

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using SlideHorizontalTransitions;
-using MathHelpers;
+using xWWnIcXKqGM271hEwkL;
 using LqnXFR2oGF9O3AiCosh;
 using JSgOr1t5ergTLo1b61R;
 
@@ -32,7 +32,7 @@ namespace SlideHorizontalTransitions
 			// proportion to the slide height.
 			matrix[1, 2] = -NumericHelper.ToTwips(GetSlideSize().Height * maxStepNumberPercent);
 			// Only the current slide is transformed; the next slide is not moved by this method.
-			graphics.ApplyTransform(new TransformMatrix(matrix));
+			graphics.E5Kryth5gw(new TransformMatrix(matrix));
 		}
 	}
 }

@@ -73,7 +73,7 @@ namespace SlideTransitions2
         /// </summary>
         protected void BuildStepFrames(ref Int32 step, Tree.Core.ChainNode output, Tree.Core.ChainNode source)
         {
-            if (GetContext().SVaxtHB35().tp())
+            if (GetContext().GetConversion().tp())
             {
                 // Step 0 reuses the pending shape as it stands, with no clone. Every later step
                 // replaces it with a fresh clone of the current item.
@@ -97,7 +97,7 @@ namespace SlideTransitions2
             {
                 // The two owner sources come first and the previous slide's entries come after
                 // them, so the appended order keeps that stacking. SlideObject items are skipped.
-                foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in source.GetOwner().pYXb10A1g().BP0vSFIlD(source.GetOwner().akdXwOcOY()).abh())
+                foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in source.GetOwner().pYXb10A1g().BP0vSFIlD(source.GetOwner().akdXwOcOY()).GetChildren())
                 {
                     if (!(element is SlideAnimation.SlideObject))
                     {
@@ -109,7 +109,7 @@ namespace SlideTransitions2
                         output.GetChildren().k5yNtQa03(copy);
                     }
                 }
-                foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in source.GetOwner().pYXb10A1g().BP0vSFIlD(source.GetOwner().EeDFCj61k()).abh())
+                foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in source.GetOwner().pYXb10A1g().BP0vSFIlD(source.GetOwner().EeDFCj61k()).GetChildren())
                 {
                     if (!(element is SlideAnimation.SlideObject))
                     {
@@ -123,9 +123,9 @@ namespace SlideTransitions2
                 {
                     // Only timeline entries whose yb() equals tq() - 1 are copied, and their
                     // copies never get the step 0 flag.
-                    if (entry.yb() == GetContext().SVaxtHB35().tq() - 1)
+                    if (entry.yb() == GetContext().GetConversion().tq() - 1)
                     {
-                        foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in GetContext().GetTimeline().pYXb10A1g().BP0vSFIlD(entry.qbPrl7uof()).abh())
+                        foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in GetContext().GetTimeline().pYXb10A1g().BP0vSFIlD(entry.qbPrl7uof()).GetChildren())
                         {
                             if (!(element is SlideAnimation.SlideObject))
                             {
@@ -144,8 +144,8 @@ namespace SlideTransitions2
         protected TransitionBase(SlideShowTransition transition, SlideTransitions3.TransitionBuilder builder, Int32 frameCount)
         {
             advanceOnClick = transition.AdvanceOnClick == Microsoft.Office.Core.MsoTriState.msoTrue;
-            isAlternate = builder.SVaxtHB35().i8JF6mUPb();
-            slideCount = builder.SVaxtHB35().P4sTAOA3x();
+            isAlternate = builder.GetConversion().i8JF6mUPb();
+            slideCount = builder.GetConversion().P4sTAOA3x();
             context = builder;
             // Integer division runs before the multiply, so the remainder of frameCount / 5 is
             // dropped. For example, frameCount 12 gives 12/5 = 2, so Fast is 6, Medium 8, Slow 10
@@ -165,7 +165,7 @@ namespace SlideTransitions2
                     stepDuration = frameCount / 5 * 2;
                     break;
             }
-            slideSize = new Size(GetContext().SVaxtHB35().DZh5cgrZv().Width, GetContext().SVaxtHB35().DZh5cgrZv().Height);
+            slideSize = new Size(GetContext().GetConversion().DZh5cgrZv().Width, GetContext().GetConversion().DZh5cgrZv().Height);
             // Integer halving, so an odd width or height rounds down. A width of 961 gives a
             // center x of 480.
             slideCenter = new Point(slideSize.Width / 2, slideSize.Height / 2);

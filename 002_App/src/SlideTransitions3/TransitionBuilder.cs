@@ -32,27 +32,27 @@ namespace SlideTransitions3
             l.Add(typeof(CenteredZoomTransitions.CenteredZoomTransition));
             l.Add(typeof(Transitions.Stripe.StripeWipe));
             l.Add(typeof(CheckerboardTransitions.CheckerboardTransition));
-            l.Add(typeof(G49l1C4YHWkCpS3lgKs.CombHorizontalEffect));
+            l.Add(typeof(StripeEffects.CombHorizontalEffect));
             l.Add(typeof(StripeClipTransitions.StripeClipTransition));
-            l.Add(typeof(cRSksUZjiL5xjwIQgpF.CoverDownEffect));
+            l.Add(typeof(BandedTransitions.CoverDownEffect));
             l.Add(typeof(SlideTransitions.ShapeCopyTransition));
             l.Add(typeof(bc.CoverRightEffect));
-            l.Add(typeof(dm.CoverUpEffect));
-            l.Add(typeof(DGmIoMZcJdnOajSaUxa.CoverLeftDownEffect));
-            l.Add(typeof(Zlu3GvgWUZ2FTgSSmge.CoverLeftUpEffect));
-            l.Add(typeof(cj72gxdNX8ABZHu79Ef.CoverRightDownEffect));
-            l.Add(typeof(fnC5bb4opSv4lQgIMPX.CoverRightUpEffect));
-            l.Add(typeof(oveyQ1Zto3lWvgy3ZF6.PoolEffect));
+            l.Add(typeof(App.Slides.Transitions.CoverUpEffect));
+            l.Add(typeof(ShiftTransitions.CoverLeftDownEffect));
+            l.Add(typeof(Effects.Zoom.CoverLeftUpEffect));
+            l.Add(typeof(ReverseShift.CoverRightDownEffect));
+            l.Add(typeof(MirrorEffects.CoverRightUpEffect));
+            l.Add(typeof(FadeTransitions3.PoolEffect));
             l.Add(typeof(jU2HqdjEWJUxpdGUsQC.CutThroughBlackEffect));
             l.Add(typeof(MosaicTransitions.MosaicTransition));
             l.Add(typeof(FadeEffects3.FadeTransition));
-            l.Add(typeof(IcgNu3drXacDm2xV5CD.FadeEffect));
-            l.Add(typeof(cDenQcHpKvDgUWFiRmU.NewsflashEffect));
+            l.Add(typeof(HalfFlip.FadeEffect));
+            l.Add(typeof(App.Slides.Effects.NewsflashEffect));
             l.Add(typeof(SlideVerticalTransitions.SlideVerticalTransition));
             l.Add(typeof(App.Effects.Split.SplitSlideEffect));
             l.Add(typeof(PushTransitions.PushSlideTransition));
             l.Add(typeof(SplitTransitions.SplitTransition));
-            l.Add(typeof(vx9q6cXzJAAEImecCSu.RandomBarsHorizontalEffect));
+            l.Add(typeof(RowStrip.RandomBarsHorizontalEffect));
             l.Add(typeof(App.Effects.Blinds.BlindsTransition));
             l.Add(typeof(ScaledClipTransitions.ScaledClipTransition));
             l.Add(typeof(App.Effects.Shapes.BoxOutTransition));
@@ -62,14 +62,14 @@ namespace SlideTransitions3
             l.Add(typeof(Transitions.Wipes.StandardWipe));
             l.Add(typeof(yp8lXuj37RGeuskGcN8.SplitVerticalOutEffect));
             l.Add(typeof(ClipMaskTransitions.StrippingClipMaskTransition));
-            l.Add(typeof(dk.StripsLeftUpEffect));
+            l.Add(typeof(SquareMask.StripsLeftUpEffect));
             l.Add(typeof(StrippingTransitions.StrippingTransition));
             l.Add(typeof(chte01jB1uDqxsJOoLp.StripsRightUpEffect));
-            l.Add(typeof(fdCsAFg2TpcHDoZ6CJg.UncoverDownEffect));
-            l.Add(typeof(B7dE88Xvu8vdlJEgtu4.UncoverLeftEffect));
+            l.Add(typeof(Effects.Scroll.UncoverDownEffect));
+            l.Add(typeof(HorizontalShift.UncoverLeftEffect));
             l.Add(typeof(Transitions.SlideTransition));
             l.Add(typeof(MotionEffects.PushTransition));
-            l.Add(typeof(ApPpDiXuv6N1qskshaK.UncoverRightDownEffect));
+            l.Add(typeof(DiagonalShift.UncoverRightDownEffect));
             l.Add(typeof(TranslateTransitions.TranslateSlideTransition));
             l.Add(typeof(OffsetTransitions.OffsetTransition));
             l.Add(typeof(SlideHorizontalTransitions.SlideHorizontalTransition));
@@ -77,12 +77,12 @@ namespace SlideTransitions3
             l.Add(typeof(OneSectorTransitions.OneSectorTransition));
             l.Add(typeof(TwoSectorTransitions.TwoSectorTransition));
             l.Add(typeof(ThreeSectorTransitions.ThreeSectorTransition));
-            l.Add(typeof(KgsE7DXaO91g46J4BV1.Wheel4SpokesEffect));
+            l.Add(typeof(SectorWipe.Wheel4SpokesEffect));
             l.Add(typeof(Transitions.Sectors.EightSectorWipe));
             l.Add(typeof(BottomClipTransitions.BottomClipTransition));
             l.Add(typeof(RightClipTransitions.RightClipTransition));
             l.Add(typeof(Transitions4.WipeTransition));
-            l.Add(typeof(bh.WipeUpEffect));
+            l.Add(typeof(Effects.Wipe.WipeUpEffect));
             randomTransitionTypes = l;
         }
 
@@ -147,42 +147,42 @@ namespace SlideTransitions3
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectRandom) { effect = CreateRandomTransition(); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverRight) { effect = new bc.CoverRightEffect(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverLeft) { effect = new SlideTransitions.ShapeCopyTransition(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverUp) { effect = new dm.CoverUpEffect(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverDown) { effect = new cRSksUZjiL5xjwIQgpF.CoverDownEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverUp) { effect = new App.Slides.Transitions.CoverUpEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverDown) { effect = new BandedTransitions.CoverDownEffect(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWipeRight) { effect = new Transitions4.WipeTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWipeLeft) { effect = new RightClipTransitions.RightClipTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWipeDown) { effect = new BottomClipTransitions.BottomClipTransition(transition, this, duration, GetTimeline()); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWipeUp) { effect = new bh.WipeUpEffect(transition, this, duration, GetTimeline()); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWipeUp) { effect = new Effects.Wipe.WipeUpEffect(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectDissolve) { effect = new MosaicTransitions.MosaicTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectBlindsHorizontal) { effect = new BlindsTransitions.BlindsTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectBlindsVertical) { effect = new StripeWipeTransitions.StripeWipeTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectBoxIn) { effect = new Transitions.Shrink.ShrinkWipe(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectBoxOut) { effect = new CenteredZoomTransitions.CenteredZoomTransition(transition, this, duration, GetTimeline()); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverLeftDown) { effect = new DGmIoMZcJdnOajSaUxa.CoverLeftDownEffect(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverLeftUp) { effect = new Zlu3GvgWUZ2FTgSSmge.CoverLeftUpEffect(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverRightDown) { effect = new cj72gxdNX8ABZHu79Ef.CoverRightDownEffect(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverRightUp) { effect = new fnC5bb4opSv4lQgIMPX.CoverRightUpEffect(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverDown) { effect = new fdCsAFg2TpcHDoZ6CJg.UncoverDownEffect(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverLeftDown) { effect = new ApPpDiXuv6N1qskshaK.UncoverRightDownEffect(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverLeft) { effect = new B7dE88Xvu8vdlJEgtu4.UncoverLeftEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverLeftDown) { effect = new ShiftTransitions.CoverLeftDownEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverLeftUp) { effect = new Effects.Zoom.CoverLeftUpEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverRightDown) { effect = new ReverseShift.CoverRightDownEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCoverRightUp) { effect = new MirrorEffects.CoverRightUpEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverDown) { effect = new Effects.Scroll.UncoverDownEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverLeftDown) { effect = new DiagonalShift.UncoverRightDownEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverLeft) { effect = new HorizontalShift.UncoverLeftEffect(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverLeftUp) { effect = new TranslateTransitions.TranslateSlideTransition(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverUp) { effect = new MotionEffects.PushTransition(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverRightUp) { effect = new SlideHorizontalTransitions.SlideHorizontalTransition(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverRight) { effect = new Transitions.SlideTransition(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectUncoverRightDown) { effect = new OffsetTransitions.OffsetTransition(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectStripsLeftDown) { effect = new ClipMaskTransitions.StrippingClipMaskTransition(transition, this, duration, GetTimeline()); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectStripsLeftUp) { effect = new dk.StripsLeftUpEffect(transition, this, duration, GetTimeline()); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectStripsLeftUp) { effect = new SquareMask.StripsLeftUpEffect(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectStripsRightUp) { effect = new chte01jB1uDqxsJOoLp.StripsRightUpEffect(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectStripsRightDown) { effect = new StrippingTransitions.StrippingTransition(transition, this, duration, GetTimeline()); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectRandomBarsHorizontal) { effect = new vx9q6cXzJAAEImecCSu.RandomBarsHorizontalEffect(transition, this, duration, GetTimeline()); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectRandomBarsHorizontal) { effect = new RowStrip.RandomBarsHorizontalEffect(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectRandomBarsVertical) { effect = new App.Effects.Blinds.BlindsTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCheckerboardAcross) { effect = new Transitions.Stripe.StripeWipe(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCheckerboardDown) { effect = new CheckerboardTransitions.CheckerboardTransition(transition, this, duration, GetTimeline()); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectFade) { effect = new IcgNu3drXacDm2xV5CD.FadeEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectFade) { effect = new HalfFlip.FadeEffect(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCutThroughBlack) { effect = new jU2HqdjEWJUxpdGUsQC.CutThroughBlackEffect(transition, this, duration, GetTimeline()); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectNewsflash) { effect = new cDenQcHpKvDgUWFiRmU.NewsflashEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectNewsflash) { effect = new App.Slides.Effects.NewsflashEffect(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectFadeSmoothly) { effect = new FadeEffects3.FadeTransition(transition, this, duration); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCombHorizontal) { effect = new G49l1C4YHWkCpS3lgKs.CombHorizontalEffect(transition, this, duration); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCombHorizontal) { effect = new StripeEffects.CombHorizontalEffect(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCombVertical) { effect = new StripeClipTransitions.StripeClipTransition(transition, this, duration); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectCircleOut) { effect = new ScaledClipTransitions.ScaledClipTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectDiamondOut) { effect = new App.Effects.Shapes.BoxOutTransition(transition, this, duration, GetTimeline()); }
@@ -198,7 +198,7 @@ namespace SlideTransitions3
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWheel1Spoke) { effect = new OneSectorTransitions.OneSectorTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWheel2Spokes) { effect = new TwoSectorTransitions.TwoSectorTransition(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWheel3Spokes) { effect = new ThreeSectorTransitions.ThreeSectorTransition(transition, this, duration, GetTimeline()); }
-            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWheel4Spokes) { effect = new KgsE7DXaO91g46J4BV1.Wheel4SpokesEffect(transition, this, duration, GetTimeline()); }
+            else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWheel4Spokes) { effect = new SectorWipe.Wheel4SpokesEffect(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWheel8Spokes) { effect = new Transitions.Sectors.EightSectorWipe(transition, this, duration, GetTimeline()); }
             else if (transition.EntryEffect == Microsoft.Office.Interop.PowerPoint.PpEntryEffect.ppEffectWedge) { effect = new RadialWipe.RadialWipeTransition(transition, this, duration, GetTimeline()); }
             else { return; }
@@ -206,16 +206,16 @@ namespace SlideTransitions3
             // shape, z-order and frames are assigned, so Initialize cannot rely on them.
             if ((effect as ar.TransitionBase) != null) { (effect as ar.TransitionBase).Initialize(); }
             ZDlyGFHDLIyIC3Mnub4.GeometryBuilder geometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(conversion.GetBounds());
-            geometry.AddRectangle(conversion.GetBounds());
+            geometry.TP2asknW9(conversion.GetBounds());
             // A single rectangle covering the conversion bounds, filled and clipped, serves as the
             // surface the effect animates.
-            Zix6hlXqDPEU6kUkrKU.AnimationTarget target = new Zix6hlXqDPEU6kUkrKU.AnimationTarget(timeline, geometry.GetGeometry(), true);
-            target.SetFilled(true);
-            target.SetClipped(true);
+            Zix6hlXqDPEU6kUkrKU.AnimationTarget target = new Zix6hlXqDPEU6kUkrKU.AnimationTarget(timeline, geometry.IblHuUQNI(), true);
+            target.yY7K0fPVF(true);
+            target.iEiLhnjLl(true);
             // Each build takes a fresh shape id and, just below, a fresh depth from the owner's
             // allocator, so two transitions never share a character id or depth from the same
             // allocator.
-            target.SetCharacterId(currentNode.GetOwner().yk().NextIdFor(GCepuF1CVHTNGsGjMrE.IdCategory.Shape));
+            target.CRupW68hj(currentNode.GetOwner().yk().NextIdFor(GCepuF1CVHTNGsGjMrE.IdCategory.Shape));
             // The same AnimationTarget is given to the effect both as its pending shape and as its
             // current item.
             Zix6hlXqDPEU6kUkrKU.AnimationTarget pendingShape = target;
@@ -227,8 +227,8 @@ namespace SlideTransitions3
             // Increments the owner's last index and stores it back. Every step node of this
             // transition then shares that one sibling index, and the next build gets the following
             // one.
-            int siblingIndex = currentNode.GetOwner().GetLastIndex() + 1;
-            currentNode.GetOwner().SetLastIndex(siblingIndex);
+            int siblingIndex = currentNode.GetOwner().LlsLHgYtk() + 1;
+            currentNode.GetOwner().xKv9kTX1Q(siblingIndex);
             JSgOr1t5ergTLo1b61R.ShapeFrame frontFrame = new JSgOr1t5ergTLo1b61R.ShapeFrame(timeline, true);
             // SlideObject elements are left out, so only the current slide's other converted
             // elements are blended in as the front frame.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using SlideVerticalTransitions;
-using MathHelpers;
+using xWWnIcXKqGM271hEwkL;
 using LqnXFR2oGF9O3AiCosh;
 using JSgOr1t5ergTLo1b61R;
 using System.Drawing;
@@ -44,8 +44,8 @@ namespace SlideVerticalTransitions
 			// progress; for example with height 540 at 0.25 it sits at 135 - 540 = -405.
 			nextMatrix[1, 2] = NumericHelper.ToTwips(distance - GetSlideSize().Height);
 
-			graphics.ApplyTransform(new TransformMatrix(thisMatrix));
-			onGraphics.ApplyTransform(new TransformMatrix(nextMatrix));
+			graphics.E5Kryth5gw(new TransformMatrix(thisMatrix));
+			onGraphics.E5Kryth5gw(new TransformMatrix(nextMatrix));
 		}
 	}
 }

@@ -46,7 +46,7 @@ namespace SquareMask
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return ClipMaskWipeBase.ClipShape.LeftUp;
+				return ClipMaskWipeBase.ClipShape.LeftTop;
 			}
 		}
 

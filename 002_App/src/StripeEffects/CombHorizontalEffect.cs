@@ -5,9 +5,9 @@ using LqnXFR2oGF9O3AiCosh;
 using Microsoft.Office.Interop.PowerPoint;
 using JSgOr1t5ergTLo1b61R;
 using Zix6hlXqDPEU6kUkrKU;
-using TransitionContexts;
+using j6ijDNjxnyarhpxCYDG;
 using ZDlyGFHDLIyIC3Mnub4;
-using Numerics;
+using xWWnIcXKqGM271hEwkL;
 using SlideTransitions3;
 using TransitionEffects;
 
@@ -34,18 +34,18 @@ internal class CombHorizontalEffect : TransformTransitionBase
     private AnimationTarget CreateStripeMask(TransitionContext context, bool offsetStripes)
     {
         GeometryBuilder builder = new GeometryBuilder(slideBounds);
-        AnimationTarget mask = new AnimationTarget(context, builder.Build(), true);
-        mask.SetDepth(1);
+        AnimationTarget mask = new AnimationTarget(context, builder.IblHuUQNI(), true);
+        mask.EpR9Am1Hy(1);
         // In the Flash depth model this mask clips the layers from depth 2 up to 9998, which
         // covers the slide copies appended after it.
-        mask.SetClipDepth(9998);
+        mask.AcYYTuLfT(9998);
         // Bands step by twice the height, so the even and odd masks tile the slide without
         // overlap. For a height of 540, bands start at 0, 108, 216, 324 and 432, or at 54, 162,
         // 270, 378 and 486.
         int top = (offsetStripes ? StripeHeight : 0);
         while (top < GetSlideSize().Height)
         {
-            builder.AddRectangle(new Rectangle(0, top, GetSlideSize().Width, StripeHeight));
+            builder.TP2asknW9(new Rectangle(0, top, GetSlideSize().Width, StripeHeight));
             top += StripeHeight * 2;
         }
 
@@ -68,13 +68,13 @@ internal class CombHorizontalEffect : TransformTransitionBase
         // This effect builds its own frame into the pending list, so both piece flags are cleared.
         endPiece = false;
         startPiece = false;
-        ShapeFrame root = new ShapeFrame(GetToFrame().GetContext(), true);
-        ShapeFrame leftwardGroup = new ShapeFrame(root.GetContext(), true);
-        ShapeFrame rightwardGroup = new ShapeFrame(root.GetContext(), true);
-        ShapeFrame fromLeftward = GetFromFrame().Clone() as ShapeFrame;
-        ShapeFrame toLeftward = GetToFrame().Clone() as ShapeFrame;
-        ShapeFrame fromRightward = GetFromFrame().Clone() as ShapeFrame;
-        ShapeFrame toRightward = GetToFrame().Clone() as ShapeFrame;
+        ShapeFrame root = new ShapeFrame(GetFrontFrame().nb(), true);
+        ShapeFrame leftwardGroup = new ShapeFrame(root.nb(), true);
+        ShapeFrame rightwardGroup = new ShapeFrame(root.nb(), true);
+        ShapeFrame fromLeftward = GetBackFrame().Clone() as ShapeFrame;
+        ShapeFrame toLeftward = GetFrontFrame().Clone() as ShapeFrame;
+        ShapeFrame fromRightward = GetBackFrame().Clone() as ShapeFrame;
+        ShapeFrame toRightward = GetFrontFrame().Clone() as ShapeFrame;
         if (fromLeftward != null && toLeftward != null && fromRightward != null && toRightward != null)
         {
             // The offset grows from 0 to minus the full width. At time 0.5 on a 720-wide slide it
@@ -84,10 +84,10 @@ internal class CombHorizontalEffect : TransformTransitionBase
             TransformMatrix toLeftwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
             TransformMatrix fromRightwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
             TransformMatrix toRightwardMatrix = TransformTransitionBase.CreateIdentityMatrix();
-            fromLeftward.SetMatrix(fromLeftwardMatrix);
-            toLeftward.SetMatrix(toLeftwardMatrix);
-            fromRightward.SetMatrix(fromRightwardMatrix);
-            toRightward.SetMatrix(toRightwardMatrix);
+            fromLeftward.E5Kryth5gw(fromLeftwardMatrix);
+            toLeftward.E5Kryth5gw(toLeftwardMatrix);
+            fromRightward.E5Kryth5gw(fromRightwardMatrix);
+            toRightward.E5Kryth5gw(toRightwardMatrix);
             fromLeftwardMatrix.Translate(offset, 0);
             // The incoming copy trails the outgoing one by exactly one slide width, so the pair
             // moves left as a unit. The rightward group mirrors this.
@@ -96,16 +96,16 @@ internal class CombHorizontalEffect : TransformTransitionBase
             toRightwardMatrix.Translate(-NumericHelper.J5Nf4iR7q(GetSlideSize().Width) - offset, 0);
             // Each mask is appended before its slide copies so that it sits below them and clips
             // them.
-            leftwardGroup.GetChildren().k5yNtQa03(CreateStripeMask(toLeftward.GetContext(), false));
-            rightwardGroup.GetChildren().k5yNtQa03(CreateStripeMask(toRightward.GetContext(), true));
-            leftwardGroup.GetChildren().k5yNtQa03(fromLeftward);
-            leftwardGroup.GetChildren().k5yNtQa03(toLeftward);
-            rightwardGroup.GetChildren().k5yNtQa03(fromRightward);
-            rightwardGroup.GetChildren().k5yNtQa03(toRightward);
+            leftwardGroup.adh().k5yNtQa03(CreateStripeMask(toLeftward.nb(), false));
+            rightwardGroup.adh().k5yNtQa03(CreateStripeMask(toRightward.nb(), true));
+            leftwardGroup.adh().k5yNtQa03(fromLeftward);
+            leftwardGroup.adh().k5yNtQa03(toLeftward);
+            rightwardGroup.adh().k5yNtQa03(fromRightward);
+            rightwardGroup.adh().k5yNtQa03(toRightward);
         }
 
-        root.GetChildren().k5yNtQa03(leftwardGroup);
-        root.GetChildren().k5yNtQa03(rightwardGroup);
+        root.adh().k5yNtQa03(leftwardGroup);
+        root.adh().k5yNtQa03(rightwardGroup);
         GetPendingFrames().Add(root);
     }
 }

@@ -20,7 +20,7 @@ namespace StripeWipeTransitions
             stripeWidth = GetSlideSize().Width / StripeCount;
         }
 
-        protected override void DrawStripes(int frameIndex, float progress, ZDlyGFHDLIyIC3Mnub4.GeometryBuilder geometry)
+        protected override void RenderFrame(int frameIndex, float progress, ZDlyGFHDLIyIC3Mnub4.GeometryBuilder geometry)
         {
             for (int stripe = 1; stripe <= StripeCount; ++stripe)
             {

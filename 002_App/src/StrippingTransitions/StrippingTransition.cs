@@ -48,7 +48,7 @@ namespace StrippingTransitions
         protected override ClipMaskWipeBase.ClipShape SemiSquareType
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ClipMaskWipeBase.ClipShape.DiagonalDown; }
+            get { return ClipMaskWipeBase.ClipShape.RightBottom; }
         }
     }
 }

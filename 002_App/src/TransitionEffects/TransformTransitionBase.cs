@@ -82,12 +82,12 @@ namespace TransitionEffects
                 // Frames queued by subclasses are appended after both clones and the list is
                 // cleared at the end of every call, so queued frames last for one step only.
                 pending.ForEach(action);
-                if (this is IcgNu3drXacDm2xV5CD.FadeEffect)
+                if (this is HalfFlip.FadeEffect)
                 {
                     progress = (float)step / GetStepDuration();
                     // Convert.ToByte throws on values above 255. 512 * progress goes past that
                     // once progress is above about 0.498.
-                    alpha = IcgNu3drXacDm2xV5CD.FadeEffect.awy(progress) ? Convert.ToByte(((float)512 * progress)) : Convert.ToByte(((1f - progress) * (float)(byte.MaxValue)));
+                    alpha = HalfFlip.FadeEffect.IsFirstHalf(progress) ? Convert.ToByte(((float)512 * progress)) : Convert.ToByte(((1f - progress) * (float)(byte.MaxValue)));
                     bounds = new Rectangle(0, 0, GetSlideSize().Width, GetSlideSize().Height);
                     geometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(bounds);
                     Zix6hlXqDPEU6kUkrKU.AnimationTarget overlayShape = new Zix6hlXqDPEU6kUkrKU.AnimationTarget(source.GetOwner(), geometry.IblHuUQNI(), true);

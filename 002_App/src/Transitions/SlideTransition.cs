@@ -1,4 +1,7 @@
 using Microsoft.Office.Interop.PowerPoint;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using xWWnIcXKqGM271hEwkL;
 
 namespace Transitions
 {
@@ -24,7 +27,7 @@ namespace Transitions
             delta[0, 2] = NumericHelper.ToTwips(GetSlideSize().Width * ratio);
 
             // Only the shape is moved; frame, visible and swapBufers are left untouched.
-            shape.Transform(new TransformMatrix(delta));
+            shape.E5Kryth5gw(new TransformMatrix(delta));
         }
     }
 }

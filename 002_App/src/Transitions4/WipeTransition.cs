@@ -29,14 +29,14 @@ namespace Transitions4
 		/// <param name="TotalFrames"></param>
 		/// <param name="currFrame">Actual frame</param>
 		/// <param name="swf"></param>
-		protected override void DrawFrame(int TotalFrames, float currFrame, GeometryBuilder swf)
+		protected override void RenderFrame(int TotalFrames, float currFrame, GeometryBuilder swf)
 		{
 			// currFrame is used as a fraction of the width. With a width of 800 and currFrame
 			// 0.25, t is 200 and the rectangle spans x 200 to 800.
-			int t = (int)(VF4UDq9xE().Width * currFrame);
+			int t = (int)(GetSlideSize().Width * currFrame);
 			// The rectangle keeps the full height and narrows from the left as currFrame grows,
 			// reaching zero width at 1.
-			Rectangle m = new Rectangle(t, 0, VF4UDq9xE().Width - t, VF4UDq9xE().Height);
+			Rectangle m = new Rectangle(t, 0, GetSlideSize().Width - t, GetSlideSize().Height);
 
 			swf.TP2asknW9(m);
 		}

@@ -6,6 +6,7 @@ using AAyKqtjZ3XEw9xhxxMD;
 using App.Effects.Channels;
 using ButtonBuilders;
 using CharacterRefs;
+using fX0CKfjVMRgjBndboAB;
 using qhCZq8dRV7AYovMq0a;
 using ShapeIdAllocation;
 using SlideAnimation;
@@ -47,11 +48,19 @@ namespace j6ijDNjxnyarhpxCYDG
 
 		private readonly List<DefineFontTag> fonts;
 
+		private readonly List<SlideEntry> slideEntries;
+
 		private ushort lastCharacterId;
 
 		private int keyFrameCount;
 
 		private int frameIndex;
+
+		private int previousIndex;
+
+		private int backgroundIndex;
+
+		private int masterIndex;
 
 		/// <summary>
 		/// A movie with the given stage (in points), with or without the navigation bar,
@@ -66,6 +75,7 @@ namespace j6ijDNjxnyarhpxCYDG
 			this.idPool = new IdPool();
 			this.slideFrameIndexes = new List<int>();
 			this.fonts = new List<DefineFontTag>();
+			this.slideEntries = new List<SlideEntry>();
 			this.header = new MovieHeaderTag();
 			this.header.ly25RjhgL(new NodeComparer(
 				NumericHelper.J5Nf4iR7q(bounds.Left),
@@ -161,7 +171,7 @@ namespace j6ijDNjxnyarhpxCYDG
 		}
 
 		/// <summary>
-		/// The number of animation layers made so far.
+		/// The number of animation layers and slide transitions made so far.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int LlsLHgYtk()
@@ -197,6 +207,64 @@ namespace j6ijDNjxnyarhpxCYDG
 		internal List<int> GetSlideFrameIndexes()
 		{
 			return this.slideFrameIndexes;
+		}
+
+		/// <summary>
+		/// The frames each slide shows on (its number and the frame's index), as the slides
+		/// record them. A transition copies the previous slide's frames from here.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal List<SlideEntry> oQjjLYZDj()
+		{
+			return this.slideEntries;
+		}
+
+		/// <summary>
+		/// The index of the frame that holds the previous slide's elements, the slide a
+		/// transition starts from.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal int GetPreviousIndex()
+		{
+			return this.previousIndex;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetPreviousIndex(int value)
+		{
+			this.previousIndex = value;
+		}
+
+		/// <summary>
+		/// The index of the frame that holds the slide background, which a transition copies
+		/// under the slides it moves (frame 0 until one is given).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal int akdXwOcOY()
+		{
+			return this.backgroundIndex;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetBackgroundIndex(int value)
+		{
+			this.backgroundIndex = value;
+		}
+
+		/// <summary>
+		/// The index of the frame that holds the master's elements, which a transition copies
+		/// over the background (frame 0 until one is given).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal int EeDFCj61k()
+		{
+			return this.masterIndex;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetMasterIndex(int value)
+		{
+			this.masterIndex = value;
 		}
 
 		/// <summary>

@@ -193,8 +193,7 @@ namespace App.Animation
                 Point toprightpoint5 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 - adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
                 animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint5, toprightpoint5, yPosition++));
             }
-
-            if (Animation.GetEntryEffect() == PpEntryEffect.ppEffectWheel3Spokes)
+            else if (Animation.GetEntryEffect() == PpEntryEffect.ppEffectWheel3Spokes)
             {
                 adjust = 2.6f;
                 // The 3-spoke branch reassigns adjust several times in sequence (2.6, 3.5, 2.3, 8,

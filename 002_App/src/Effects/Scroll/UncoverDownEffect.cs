@@ -40,7 +40,7 @@ namespace Effects.Scroll
 			// a slide 540 high, progress 0.5 moves it 270.
 			elements[1, 2] = NumericHelper.ToTwips(this.GetSlideSize().Height * progress);
 			float[,] matrixElements = elements;
-			source.SetTransform(new TransformMatrix(matrixElements));
+			source.E5Kryth5gw(new TransformMatrix(matrixElements));
 		}
 	}
 }

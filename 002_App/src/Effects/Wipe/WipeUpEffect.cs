@@ -17,10 +17,10 @@ namespace Effects.Wipe
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void ClipToProgress(int frame, float progress, GeometryBuilder geometry)
+		protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
 		{
 			Rectangle rect = new Rectangle(0, 0, GetSlideSize().Width, Convert.ToInt32(GetSlideSize().Height * (1f - progress)));
-			geometry.SetBounds(rect);
+			geometry.TP2asknW9(rect);
 		}
 	}
 }

@@ -46,7 +46,7 @@ namespace Effects.Zoom
 			elements[0, 2] = NumericHelper.ToTwips((float)this.GetSlideSize().Width - scaledWidth);
 			elements[1, 2] = NumericHelper.ToTwips((float)this.GetSlideSize().Height - scaledHeight);
 			float[,] matrixElements = elements;
-			target.SetTransform(new TransformMatrix(matrixElements));
+			target.E5Kryth5gw(new TransformMatrix(matrixElements));
 		}
 	}
 }

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using Microsoft.Office.Interop.PowerPoint;
+using ar;
+using dIZXQ0WBfDsM4Vtj1UF;
+using j6ijDNjxnyarhpxCYDG;
+using ZDlyGFHDLIyIC3Mnub4;
 
 namespace Transitions.ClipMask
 {
@@ -26,7 +30,7 @@ namespace Transitions.ClipMask
         {
             // Rounded up so a partial last tile row still counts. A height of 500 with 48-high
             // tiles gives 11 tiles.
-            tileCount = Convert.ToInt32(Math.Ceiling(VF4UDq9xE().Height / (double)TileHeight));
+            tileCount = Convert.ToInt32(Math.Ceiling(GetSlideSize().Height / (double)TileHeight));
         }
 
         #endregion
@@ -42,13 +46,13 @@ namespace Transitions.ClipMask
                 case ClipShape.LeftBottom:
                     // Strips slide left from +Width to -Height over the run. The travel span of
                     // Width+Height lets the diagonal mask fully clear the area.
-                    xOffset = VF4UDq9xE().Width - (VF4UDq9xE().Width + VF4UDq9xE().Height) * progress;
+                    xOffset = GetSlideSize().Width - (GetSlideSize().Width + GetSlideSize().Height) * progress;
                     break;
 
                 case ClipShape.RightTop: // полосы идут вправо, смещение влево
                 case ClipShape.RightBottom:
                     // Strips slide right from -(Width+Height) to 0 as progress goes from 0 to 1.
-                    xOffset = -(VF4UDq9xE().Width + VF4UDq9xE().Height) * (1 - progress);
+                    xOffset = -(GetSlideSize().Width + GetSlideSize().Height) * (1 - progress);
                     break;
             }
 

@@ -1,4 +1,7 @@
 using Microsoft.Office.Interop.PowerPoint;
+using ar;
+using dIZXQ0WBfDsM4Vtj1UF;
+using j6ijDNjxnyarhpxCYDG;
 
 namespace Transitions.Grid
 {
@@ -39,8 +42,8 @@ namespace Transitions.Grid
 
             // Integer division drops any partial cell, so a remainder strip of the area is not
             // counted. With a width of 810 and 80-wide cells, the count is 10.
-            columnCount = VF4UDq9xE().Width / cellWidth;
-            rowCount = VF4UDq9xE().Height / cellHeight;
+            columnCount = GetSlideSize().Width / cellWidth;
+            rowCount = GetSlideSize().Height / cellHeight;
         }
 
         #endregion

@@ -1,6 +1,10 @@
 using System;
 using System.Drawing;
 using Microsoft.Office.Interop.PowerPoint;
+using ar;
+using dIZXQ0WBfDsM4Vtj1UF;
+using j6ijDNjxnyarhpxCYDG;
+using ZDlyGFHDLIyIC3Mnub4;
 using System.Xml.Linq;
 
 namespace Transitions.Quadrant
@@ -26,21 +30,21 @@ namespace Transitions.Quadrant
             int right;
             int bottom;
 
-            // The value returned by nv() is treated as the half-size point. At progress 0 each
-            // quadrant is that size, and at progress 1 it reaches zero. With nv() at (400,300) and
+            // The value returned by GetSlideCenter() is treated as the half-size point. At progress 0 each
+            // quadrant is that size, and at progress 1 it reaches zero. With GetSlideCenter() at (400,300) and
             // progress 0.25: offset (100,75), size 300x225, right quadrants start at x=500.
-            System.Drawing.Point centerForX = nv();
+            System.Drawing.Point centerForX = GetSlideCenter();
             offsetX = System.Convert.ToInt32(centerForX.X * progress);
 
-            Point centerForY = nv();
+            Point centerForY = GetSlideCenter();
             offsetY = System.Convert.ToInt32(centerForY.Y * progress);
-            Point centerForWidth = nv();
+            Point centerForWidth = GetSlideCenter();
             width = centerForWidth.X - offsetX;
-            Point centerForHeight = nv();
+            Point centerForHeight = GetSlideCenter();
             height = centerForHeight.Y - offsetY;
-            Point centerForRight = nv();
+            Point centerForRight = GetSlideCenter();
             right = centerForRight.X + offsetX;
-            bottom = nv().Y + offsetY;
+            bottom = GetSlideCenter().Y + offsetY;
 
             // Width and height stay non-negative only while progress is at most 1.
             System.Drawing.Rectangle topLeft = new Rectangle(0, 0, width, height);

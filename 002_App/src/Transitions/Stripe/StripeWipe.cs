@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using Microsoft.Office.Interop.PowerPoint;
+using j6ijDNjxnyarhpxCYDG;
+using ZDlyGFHDLIyIC3Mnub4;
 
 namespace Transitions.Stripe
 {
@@ -29,9 +31,9 @@ namespace Transitions.Stripe
             // one extra cell past the width so the shifted row still covers the right edge.
             int offset = CellWidth() / 2;
 
-            for (int top = 0; top < VF4UDq9xE().Height; top += CellHeight() * 2)
+            for (int top = 0; top < GetSlideSize().Height; top += CellHeight() * 2)
             {
-                for (int left = 0; left < VF4UDq9xE().Width + CellWidth(); left += CellWidth())
+                for (int left = 0; left < GetSlideSize().Width + CellWidth(); left += CellWidth())
                 {
                     Rectangle upper = new Rectangle(left, top, width, CellHeight());
                     Rectangle lower = new Rectangle(left - offset, top + CellHeight(), width, CellHeight());

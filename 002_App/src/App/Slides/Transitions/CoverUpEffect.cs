@@ -27,7 +27,7 @@ namespace App.Slides.Transitions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Animate(ChainNode frame, int step, ChainNode source)
         {
-            if (this.GetContext().SVaxtHB35().tp())
+            if (this.GetContext().GetConversion().tp())
             {
                 if (step == 0)
                 {
@@ -74,7 +74,7 @@ namespace App.Slides.Transitions
                 {
                     // Only timeline entries whose value is one less than the context's count are
                     // added.
-                    if (entry.yb() == (this.GetContext().SVaxtHB35().tq() - 1))
+                    if (entry.yb() == (this.GetContext().GetConversion().tq() - 1))
                     {
                         foreach (ConvertedElement entryElement in this.GetContext().GetTimeline().pYXb10A1g().BP0vSFIlD(entry.qbPrl7uof()).GetChildren())
                         {
@@ -89,7 +89,7 @@ namespace App.Slides.Transitions
                     }
                 }
             }
-            Rectangle rectangle = this.GetContext().SVaxtHB35().DZh5cgrZv();
+            Rectangle rectangle = this.GetContext().GetConversion().DZh5cgrZv();
             // Step duration must be nonzero. Integer division truncates before the scaling: height
             // 540 over duration 7 gives 77, and times 20 gives 1540.
             int stepHeight = (rectangle.Height / this.GetStepDuration()) * 20;
@@ -99,7 +99,7 @@ namespace App.Slides.Transitions
             offsetMatrix[1, 1] = 1f;
             // With height 540 and 1540 per step, step 0 gives 10800 - 1540 = 9260, and each later
             // step subtracts another 1540.
-            offsetMatrix[1, 2] = (this.GetContext().SVaxtHB35().DZh5cgrZv().Height * 20) - (stepHeight * (step + 1));
+            offsetMatrix[1, 2] = (this.GetContext().GetConversion().DZh5cgrZv().Height * 20) - (stepHeight * (step + 1));
             offsetMatrix[2, 2] = 1f;
             float[,] matrix = offsetMatrix;
             ShapeFrame clone = this.GetFrontFrame().Clone() as ShapeFrame;
