@@ -78,6 +78,18 @@ namespace LqnXFR2oGF9O3AiCosh
 		}
 
 		/// <summary>
+		/// Translates (twips) before the existing transform: the offset passes through the 2x2
+		/// part and is added to the translation. A pair of these around Rotate or Scale turns or
+		/// scales about the given point.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void PDQr6mWuZ(int x, int y)
+		{
+			this.translateX += (int)Math.Round(this.scaleX * x + this.rotateSkew1 * y);
+			this.translateY += (int)Math.Round(this.rotateSkew0 * x + this.scaleY * y);
+		}
+
+		/// <summary>
 		/// Rotates by an angle in degrees (clockwise on the y-down stage).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]

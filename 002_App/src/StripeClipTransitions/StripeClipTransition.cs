@@ -81,13 +81,13 @@ namespace StripeClipTransitions
 
                 // The first pair slides one way; its front is offset by one slide height so it
                 // enters right behind the back slide.
-                firstBackMatrix.Translate(0, offsetY);
-                firstFrontMatrix.Translate(0, NumericHelper.J5Nf4iR7q(this.GetSlideSize().Height) + offsetY);
+                firstBackMatrix.PDQr6mWuZ(0, offsetY);
+                firstFrontMatrix.PDQr6mWuZ(0, NumericHelper.J5Nf4iR7q(this.GetSlideSize().Height) + offsetY);
 
                 // The second pair mirrors the first with negated offsets, so alternate stripes
                 // move in opposite directions.
-                secondBackMatrix.Translate(0, -offsetY);
-                secondFrontMatrix.Translate(0, -NumericHelper.J5Nf4iR7q(this.GetSlideSize().Height) - offsetY);
+                secondBackMatrix.PDQr6mWuZ(0, -offsetY);
+                secondFrontMatrix.PDQr6mWuZ(0, -NumericHelper.J5Nf4iR7q(this.GetSlideSize().Height) - offsetY);
 
                 // Add them to their timeline.
                 firstStack.adh().k5yNtQa03(this.CreateStripeMask(firstFront.nb(), false));

@@ -29,14 +29,14 @@ namespace App.Slides.Effects
             TransformMatrix item = TransformTransitionBase.CreateIdentityMatrix();
             // Each operation is bracketed by a translate to the centre and a translate back, so it
             // pivots there.
-            item.Translate(point.X, point.Y);
+            item.PDQr6mWuZ(point.X, point.Y);
             // At progress 0.5 the rotation is -180 degrees and the scale is 0.5; at progress 1 it
             // is a full turn at scale 1.
             item.Rotate(-360f * progress);
-            item.Translate(-point.X, -point.Y);
-            item.Translate(point.X, point.Y);
+            item.PDQr6mWuZ(-point.X, -point.Y);
+            item.PDQr6mWuZ(point.X, point.Y);
             item.Scale(progress, progress);
-            item.Translate(-point.X, -point.Y);
+            item.PDQr6mWuZ(-point.X, -point.Y);
             target.E5Kryth5gw(item);
         }
     }
