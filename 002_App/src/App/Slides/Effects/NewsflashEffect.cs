@@ -32,10 +32,10 @@ namespace App.Slides.Effects
             item.PDQr6mWuZ(point.X, point.Y);
             // At progress 0.5 the rotation is -180 degrees and the scale is 0.5; at progress 1 it
             // is a full turn at scale 1.
-            item.Y8iwBfRj1(-360f * progress);
+            item.Rotate(-360f * progress);
             item.PDQr6mWuZ(-point.X, -point.Y);
             item.PDQr6mWuZ(point.X, point.Y);
-            item.vZ6xd2W2Q(progress, progress);
+            item.Scale(progress, progress);
             item.PDQr6mWuZ(-point.X, -point.Y);
             target.E5Kryth5gw(item);
         }
