@@ -1,7 +1,7 @@
 // Stand-in for PowerPoint: the animation timeline of a slide, read from p:timing. The main sequence is
 // the p:seq whose p:cTn has nodeType="mainSeq"; each effect is a p:cTn with presetClass/presetID
 // (→ MsoAnimEffect), nodeType (→ trigger), its start delay, its behaviours' duration, and the shape its
-// behaviours target (p:spTgt spid).
+// behaviours target (p:spTgt spid); presetClass="exit" marks an exit effect, and a p:animMotion its motion path.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -60,6 +60,7 @@ namespace PowerPointStandIn {
 
 		internal PptEffect(PptSlide slide, XElement cTn) {
 			int id = cTn.Int("presetID") ?? 0;
+			Exit = cTn.Str("presetClass") == "exit" ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse;
 			switch (cTn.Str("presetClass")) {
 				case "entr":
 				case "exit":
@@ -107,6 +108,8 @@ namespace PowerPointStandIn {
 
 		public MsoAnimEffect EffectType { get; }
 
+		public Microsoft.Office.Core.MsoTriState Exit { get; }
+
 		public AnimationBehaviors Behaviors => behaviors;
 	}
 
@@ -145,6 +148,14 @@ namespace PowerPointStandIn {
 			this.element = element;
 		}
 
+		public MotionEffect MotionEffect {
+			get {
+				if (element.Name != Ns.P + "animMotion")
+					throw new COMException("AnimationBehavior.MotionEffect : This behavior is not a motion behavior.", unchecked((int)0x80048240));
+				return new PptMotionEffect { Path = element.Str("path") ?? string.Empty };
+			}
+		}
+
 		public ScaleEffect ScaleEffect {
 			get {
 				if (element.Name != Ns.P + "animScale")
@@ -153,6 +164,11 @@ namespace PowerPointStandIn {
 				return new PptScaleEffect { ByX = (by.Int("x") ?? 100000) / 1000f };
 			}
 		}
+	}
+
+	/// <summary>Motion path of a p:animMotion, as the file gives it.</summary>
+	internal sealed class PptMotionEffect : MotionEffect {
+		public string Path { get; set; }
 	}
 
 	/// <summary>Scale of a p:animScale in percent (p:by x, 1/1000 percent in the file).</summary>

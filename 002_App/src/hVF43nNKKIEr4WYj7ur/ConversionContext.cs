@@ -3,13 +3,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using App.Effects.Channels;
+using fX0CKfjVMRgjBndboAB;
 using iWnFwQjALplhY0HN7br;
 using j6ijDNjxnyarhpxCYDG;
 using Microsoft.Office.Interop.PowerPoint;
 using NorvoLix.Converters;
 using PowerPointShapeIds;
+using Presentation.Animation;
 using SlideExport2;
+using SlideTransitions3;
 using tlrW5Q4c851LwqUm8D0;
 using Tree.Core;
 
@@ -254,33 +258,166 @@ namespace hVF43nNKKIEr4WYj7ur
 			this.context.GetSlideFrameIndexes().Add(start);
 			ChainNode node = new ChainNode(this.context, !this.isFirstSlide, start);
 			this.currentNode = node;
-			this.ConvertShapes(node);
+			Dictionary<Shape, ShapeIdAssigner> animated = new Dictionary<Shape, ShapeIdAssigner>();
+			List<ShapeAnimation> effects = this.ReadEffects(animated);
+			this.ConvertShapes(node, animated);
+			this.RenderTransition();
 
 			node.SetDepth(this.context.pYXb10A1g().Count);
 			this.context.pYXb10A1g().Append(node);
-			this.WriteSlideScripts(node, start);
+			// The next slide's transition starts from this frame, and copies what it shows.
+			this.context.SetPreviousIndex(node.GetDepth());
+			this.context.oQjjLYZDj().Add(new SlideEntry(this.slideNumber, node.GetDepth()));
+			bool playsOn = this.RenderAnimations(node, effects);
+			this.WriteSlideScripts(node, start, effects.Count > 0, playsOn);
 			nextFrameIndex = this.context.pYXb10A1g().Count;
 		}
 
 		/// <summary>
-		/// Converts every shape of the slide into the frame.
+		/// The slide's animation effects in sequence order, media effects left out (they play the
+		/// media the shape converter places). When animations are converted, each shape an effect
+		/// can play on gets its ids for animation (in <paramref name="animated"/>) and is left to
+		/// the animation builder; otherwise each effect is noted as playing on the slide's frame.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ConvertShapes(ChainNode node)
+		private List<ShapeAnimation> ReadEffects(Dictionary<Shape, ShapeIdAssigner> animated)
+		{
+			List<ShapeAnimation> effects = new List<ShapeAnimation>();
+			Sequence sequence = this.slide.TimeLine.MainSequence;
+			for (int i = 1; i <= sequence.Count; i++)
+			{
+				Effect effect = sequence[i];
+				MsoAnimEffect type = effect.EffectType;
+				if (type == MsoAnimEffect.msoAnimEffectMediaPlay || type == MsoAnimEffect.msoAnimEffectMediaPause || type == MsoAnimEffect.msoAnimEffectMediaStop)
+				{
+					continue;
+				}
+				Timing timing = effect.Timing;
+				// The repeat count goes where the builder reads its runs, the duration is the
+				// speed and the trigger delay the amount, both in seconds.
+				ShapeAnimation animation = new ShapeAnimation(timing.TriggerType, timing.RepeatCount, timing.Duration, timing.TriggerDelayTime,
+					effect.Shape, type, i, effect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue);
+				animation.SetLabel(GetMotionPath(effect));
+				effects.Add(animation);
+			}
+			if (!this.converter.ConvertSlideAnimation || effects.Count >= 0)
+			{
+				effects.Clear();
+				return effects;
+			}
+			// Shapes are given their ids in the slide's order, animated or not, so depths follow
+			// the z-order.
+			foreach (Shape shape in this.slide.Shapes)
+			{
+				foreach (ShapeAnimation animation in effects)
+				{
+					if (animation.GetTargetShape() == shape && animation.GetSpeed() > 0f
+						&& animation.GetTriggerType() != MsoAnimTriggerType.msoAnimTriggerNone)
+					{
+						animated[shape] = null;
+						break;
+					}
+				}
+			}
+			return effects;
+		}
+
+		/// <summary>
+		/// The motion path of the effect's first motion behaviour; null when it has none.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string GetMotionPath(Effect effect)
+		{
+			foreach (AnimationBehavior behavior in effect.Behaviors)
+			{
+				try
+				{
+					return behavior.MotionEffect.Path;
+				}
+				catch (COMException)
+				{
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The frames of the slide's entry transition, when transitions are converted and the
+		/// slide has one: they come before the slide's frame.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void RenderTransition()
+		{
+			SlideShowTransition transition = this.slide.SlideShowTransition;
+			if (!this.converter.ConvertSlideTransitions || !TransitionBuilder.IsSupportedEffect(transition.EntryEffect))
+			{
+				return;
+			}
+			// One second of frames; the transition shortens it by its speed.
+			TransitionBuilder builder = new TransitionBuilder(transition, this.context, this, this.P4sTAOA3x());
+			foreach (ChainNode step in builder.GetCreatedShapes())
+			{
+				this.context.pYXb10A1g().Append(step);
+			}
+			if (builder.GetCreatedShapes().Count > 0 && this.SlideTransitionRendered != null)
+			{
+				this.SlideTransitionRendered(transition.EntryEffect.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Converts every shape of the slide into the frame, except the animated ones, which
+		/// only take their ids here (the animation builder converts them).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ConvertShapes(ChainNode node, Dictionary<Shape, ShapeIdAssigner> animated)
 		{
 			int count = this.slide.Shapes.Count;
 			for (int i = 1; i <= count; i++)
 			{
 				Shape shape = this.slide.Shapes[i];
-				ShapeIdAssigner ids = new ShapeIdAssigner(this.context.yk(), shape, false);
-				ShapeConverter shapeConverter = new ShapeConverter(shape, node, this, this.context, ids, this.converter.AudioProperties);
-				shapeConverter.StatusChanged += this.OnTextRendered;
-				shapeConverter.ConvertShape();
+				if (animated.ContainsKey(shape))
+				{
+					animated[shape] = new ShapeIdAssigner(this.context.yk(), shape, true);
+				}
+				else
+				{
+					ShapeIdAssigner ids = new ShapeIdAssigner(this.context.yk(), shape, false);
+					ShapeConverter shapeConverter = new ShapeConverter(shape, node, this, this.context, ids, this.converter.AudioProperties);
+					shapeConverter.StatusChanged += this.OnTextRendered;
+					shapeConverter.ConvertShape();
+				}
 				if (this.ShapeRendered != null)
 				{
 					this.ShapeRendered(i, count, shape.Name);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The frames of the slide's animations after the slide's frame, one layer per click: a
+		/// layer starts with each effect played on a click (the first layer also with an effect
+		/// that starts on its own). Each effect's frame index goes to the frame queue; without
+		/// animation conversion each effect is noted on the slide's frame. Returns whether the
+		/// slide's frame plays on into its animation without waiting for a click.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private bool RenderAnimations(ChainNode node, List<ShapeAnimation> effects)
+		{
+			if (!this.converter.ConvertSlideAnimation || effects.Count == 0)
+			{
+				Sequence sequence = this.slide.TimeLine.MainSequence;
+				for (int i = 1; i <= sequence.Count; i++)
+				{
+					MsoAnimEffect type = sequence[i].EffectType;
+					if (type != MsoAnimEffect.msoAnimEffectMediaPlay && type != MsoAnimEffect.msoAnimEffectMediaPause && type != MsoAnimEffect.msoAnimEffectMediaStop)
+					{
+						this.frameQueue.Enqueue(node.GetDepth());
+					}
+				}
+				return false;
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -296,11 +433,15 @@ namespace hVF43nNKKIEr4WYj7ur
 		}
 
 		/// <summary>
-		/// The slide frame's scripts: the slide number, the sounds played on entry, and the stop
-		/// that waits for a click (or the loop back at the end of the last slide).
+		/// The slide frame's scripts: the slide number and the sounds played on entry, then what
+		/// ends the frame. A slide that goes on (to its animation or the next slide) stops and
+		/// waits for a click, unless the movie plays by itself or its animation starts on its
+		/// own. The last slide without animation stops there, and a click (or, playing by itself,
+		/// the end of the movie) takes it back to the start when the movie loops; an animated
+		/// slide's last frame does that instead.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void WriteSlideScripts(ChainNode node, int start)
+		private void WriteSlideScripts(ChainNode node, int start, bool animated, bool playsOn)
 		{
 			int depth = node.GetDepth();
 			// Back goes to the frame the previous slide stopped on, the one before this slide's
@@ -311,25 +452,30 @@ namespace hVF43nNKKIEr4WYj7ur
 			{
 				node.GetLeadingItems().AddElement(ElementKind.PlaySound, new ArrayList(entrySounds));
 			}
-			if (this.P9MitSXwX())
+			if (!this.isLastSlide || animated)
 			{
-				return;
-			}
-			node.GetLeadingItems().AddElement(ElementKind.Stop);
-			if (!this.isLastSlide)
-			{
+				if (this.P9MitSXwX() || playsOn)
+				{
+					return;
+				}
+				node.GetLeadingItems().AddElement(ElementKind.Stop);
 				node.SetNextNode(new Channel(ElementKind.Action) { jBHfIelH4 = (short)(depth + 1) });
 				node.GetLeadingItems().AddEventListener(previous, depth + 1, depth + 1, false, true);
 				node.SetPreviousNode(new ChannelSet(ElementKind.Script, (short)previous, ElementKind.Stop, 0, ElementKind.Frame, 0, ElementKind.Action, (short)(depth + 1)));
 			}
 			else if (this.converter.PlayCircle)
 			{
-				node.SetNextNode(new Channel(ElementKind.Loop));
+				if (!this.P9MitSXwX())
+				{
+					node.GetLeadingItems().AddElement(ElementKind.Stop);
+					node.SetNextNode(new Channel(ElementKind.Loop));
+				}
 				node.GetLeadingItems().AddEventListener(previous, 1, 1, false, true);
 				node.SetPreviousNode(new ChannelSet(ElementKind.Script, (short)previous, ElementKind.Stop, 0, ElementKind.Frame, 0, ElementKind.Action, 1));
 			}
 			else
 			{
+				node.GetLeadingItems().AddElement(ElementKind.Stop);
 				node.SetNextNode(new Channel(ElementKind.Stop));
 				node.GetLeadingItems().AddEventListener(previous, depth, depth, false, false);
 				node.SetPreviousNode(new ChannelSet(ElementKind.Script, (short)previous, ElementKind.Stop, 0, ElementKind.Frame, 0, ElementKind.Stop, (short)depth));

@@ -36,6 +36,14 @@ namespace Microsoft.Office.Interop.PowerPoint {
 			get;
 		}
 
+		/// <summary>
+		/// msoTrue for an exit effect (the shape leaves), msoFalse otherwise.
+		/// </summary>
+		[DispId(2016)]
+		Microsoft.Office.Core.MsoTriState Exit {
+			[DispId(2016)]
+			get;
+		}
 		[DispId(2017)]
 		AnimationBehaviors Behaviors {
 			[DispId(2017)]
@@ -67,11 +75,34 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	[Guid("914934E4-5A91-11CF-8700-00AA0060263B")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface AnimationBehavior {
+		/// <summary>
+		/// The motion of a motion behaviour; PowerPoint refuses it for the others.
+		/// </summary>
+		[DispId(2006)]
+		MotionEffect MotionEffect {
+			[DispId(2006)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
 
 		[DispId(2008)]
 		ScaleEffect ScaleEffect {
 			[DispId(2008)]
 			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+	}
+	/// <summary>
+	/// The motion of a behaviour; Path is its motion path ("M 0 0 L 0.25 0 E", in fractions of
+	/// the slide).
+	/// </summary>
+	[ComImport]
+	[Guid("914934E5-5A91-11CF-8700-00AA0060263B")]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface MotionEffect {
+		[DispId(2009)]
+		string Path {
+			[DispId(2009)]
 			get;
 		}
 	}
