@@ -5,7 +5,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Xml;
-using DgyTsZH4HJkut2ijRHV;
+using App.Geometry;
 using dIZXQ0WBfDsM4Vtj1UF;
 using fX0CKfjVMRgjBndboAB;
 using j6ijDNjxnyarhpxCYDG;
@@ -21,133 +21,6 @@ using Tree.Core;
 using ZDlyGFHDLIyIC3Mnub4;
 using Zix6hlXqDPEU6kUkrKU;
 
-namespace SlideExport
-{
-	internal class SlideXmlExporter
-	{
-		private List<Slide> slides;
-
-		private XmlWriter slidesWriter;
-
-		private FenviTecConverter converter;
-
-		private string outputDirectory;
-
-		private string presentationPath;
-
-		private readonly List<Queue<int>> framesNumbers;
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal SlideXmlExporter(List<Slide> slides, List<Queue<int>> framesNumbers, FenviTecConverter converter, string presentationPath)
-		{
-			this.slides = slides;
-			this.converter = converter;
-			outputDirectory = converter.OutputDirectory;
-			this.presentationPath = presentationPath;
-			this.framesNumbers = framesNumbers;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void CreateSlidesWriter()
-		{
-			XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
-			xmlWriterSettings.Encoding = Encoding.UTF8;
-			// The output file takes the presentation's base name with an .xml extension in the
-			// converter's output directory, and an existing file of that name is overwritten.
-			string text = outputDirectory + "\\" + Path.GetFileNameWithoutExtension(presentationPath) + ".xml";
-			slidesWriter = XmlWriter.Create(text, xmlWriterSettings);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void WriteSlides()
-		{
-			slidesWriter.WriteStartElement("Slides");
-			slidesWriter.WriteElementString("SlidesCount", slides.Count.ToString());
-			int num = 0;
-			foreach (Slide item in slides)
-			{
-				// Slide elements are numbered from 1 while Shape elements below are numbered from
-				// 0.
-				slidesWriter.WriteStartElement("Slide" + (num + 1));
-				slidesWriter.WriteStartElement("Transitions");
-				slidesWriter.WriteElementString("Transition", item.SlideShowTransition.EntryEffect.ToString());
-				slidesWriter.WriteEndElement();
-				slidesWriter.WriteStartElement("Animations");
-				foreach (Effect item2 in item.TimeLine.MainSequence)
-				{
-					slidesWriter.WriteStartElement("Effect");
-					if (item2.EffectType != Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectMediaPlay && item2.EffectType != Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectMediaStop && item2.EffectType != Microsoft.Office.Interop.PowerPoint.MsoAnimEffect.msoAnimEffectMediaPause)
-					{
-						// One queued frame number is consumed per non-media effect, so the queue
-						// for slide num must hold exactly as many entries as there are such
-						// effects, in sequence order. If there are fewer, Dequeue throws, and
-						// Export catches and prints the exception, leaving the XML incomplete.
-						slidesWriter.WriteAttributeString("frameNumber", framesNumbers[num].Dequeue().ToString());
-					}
-					slidesWriter.WriteValue(item2.EffectType.ToString());
-					slidesWriter.WriteEndElement();
-				}
-				slidesWriter.WriteEndElement();
-				slidesWriter.WriteStartElement("Shapes");
-				int num2 = 0;
-				foreach (Shape shape in item.Shapes)
-				{
-					slidesWriter.WriteStartElement("Shape" + num2);
-					slidesWriter.WriteElementString("Type", shape.Type.ToString());
-					if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
-					{
-						try
-						{
-							// Vertical tab is used as the in-paragraph line break in text ranges,
-							// so it is turned into a newline for the XML. If reading the text
-							// throws, the Content element is omitted.
-							string text = shape.TextFrame.TextRange.Text.Replace("\v", "\n");
-							slidesWriter.WriteElementString("Content", text);
-						}
-						catch
-						{
-						}
-					}
-					else
-					{
-						slidesWriter.WriteElementString("Content", shape.Name);
-					}
-					slidesWriter.WriteEndElement();
-					num2++;
-				}
-				slidesWriter.WriteEndElement();
-				slidesWriter.WriteEndElement();
-				num++;
-			}
-			slidesWriter.WriteEndElement();
-			// Closing happens only on the success path. If WriteSlides throws, the writer is left
-			// open.
-			CloseSlidesWriter();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void CloseSlidesWriter()
-		{
-			slidesWriter.Flush();
-			slidesWriter.Close();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void Export()
-		{
-			try
-			{
-				CreateSlidesWriter();
-				WriteSlides();
-			}
-			catch (Exception ex)
-			{
-				Console.WriteLine(ex);
-			}
-		}
-	}
-}
-
 namespace SlideTransitions
 {
 	internal sealed class ShapeCopyTransition : SlideTransitions2.TransitionBase
@@ -161,7 +34,7 @@ namespace SlideTransitions
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Animate(ChainNode element, int pass, ChainNode nextElement)
 		{
-			if (GetContext().GetSlideInfo().IsFirstSlide())
+			if (GetContext().GetConversion().IsFirstSlide())
 			{
 				// On the first slide, pass 0 reuses the pending shape from an earlier pass. Any
 				// later pass replaces it with a hidden clone of the current item.
@@ -174,7 +47,7 @@ namespace SlideTransitions
 					SetPendingShape(GetCurrentItem().Clone() as AnimationTarget);
 					if (GetPendingShape() != null)
 					{
-						GetPendingShape().SetVisible(false);
+						GetPendingShape().yY7K0fPVF(false);
 						element.GetChildren().k5yNtQa03(GetPendingShape());
 					}
 				}
@@ -182,7 +55,7 @@ namespace SlideTransitions
 			else
 			{
 				ConvertedElement backgroundCopy = null;
-				foreach (ConvertedElement item in nextElement.GetOwner().GetDictionary().GetCharacter(nextElement.GetOwner().GetBackgroundId())
+				foreach (ConvertedElement item in nextElement.GetOwner().pYXb10A1g().BP0vSFIlD(nextElement.GetOwner().akdXwOcOY())
 					.GetChildren())
 				{
 					// SlideObject children are skipped here and in the two loops below, so only
@@ -190,42 +63,42 @@ namespace SlideTransitions
 					if (!(item is SlideObject))
 					{
 						backgroundCopy = item.Clone();
-						backgroundCopy.SetIsClone(true);
+						backgroundCopy.iEiLhnjLl(true);
 						// Background and master copies are shown only on the first pass.
-						backgroundCopy.SetVisible(pass == 0);
+						backgroundCopy.yY7K0fPVF(pass == 0);
 						element.GetChildren().k5yNtQa03(backgroundCopy);
 					}
 				}
 				ConvertedElement masterCopy = null;
-				foreach (ConvertedElement item2 in nextElement.GetOwner().GetDictionary().GetCharacter(nextElement.GetOwner().GetMasterId())
+				foreach (ConvertedElement item2 in nextElement.GetOwner().pYXb10A1g().BP0vSFIlD(nextElement.GetOwner().EeDFCj61k())
 					.GetChildren())
 				{
 					if (!(item2 is SlideObject))
 					{
 						masterCopy = item2.Clone();
-						masterCopy.SetIsClone(true);
-						masterCopy.SetVisible(pass == 0);
+						masterCopy.iEiLhnjLl(true);
+						masterCopy.yY7K0fPVF(pass == 0);
 						element.GetChildren().k5yNtQa03(masterCopy);
 					}
 				}
 				ConvertedElement previousCopy = null;
 				foreach (SlideEntry item3 in GetContext().GetTimeline()
-					.GetEntries())
+					.oQjjLYZDj())
 				{
 					// Only the entry whose number is one less than the current slide supplies the
 					// outgoing content, and its copies start hidden.
-					if (item3.GetSlideNumber() != GetContext().GetSlideInfo().GetSlideNumber() - 1)
+					if (item3.yb() != GetContext().GetConversion().GetSlideNumber() - 1)
 					{
 						continue;
 					}
-					foreach (ConvertedElement item4 in GetContext().GetTimeline().GetDictionary().GetCharacter(item3.GetCharacterId())
+					foreach (ConvertedElement item4 in GetContext().GetTimeline().pYXb10A1g().BP0vSFIlD(item3.qbPrl7uof())
 						.GetChildren())
 					{
 						if (!(item4 is SlideObject))
 						{
 							previousCopy = item4.Clone();
-							previousCopy.SetIsClone(true);
-							previousCopy.SetVisible(false);
+							previousCopy.iEiLhnjLl(true);
+							previousCopy.yY7K0fPVF(false);
 							element.GetChildren().k5yNtQa03(previousCopy);
 						}
 					}
@@ -234,7 +107,7 @@ namespace SlideTransitions
 			// This is the width moved per pass, in twentieths of a pixel, with integer division
 			// done before scaling. A width of 720 and a step duration of 7 give 720/7 = 102, times
 			// 20 = 2040.
-			int num = GetContext().GetSlideInfo().GetBounds().Width / GetStepDuration() * 20;
+			int num = GetContext().GetConversion().GetStageBounds().Width / GetStepDuration() * 20;
 			float[,] array = new float[3, 3]
 			{
 				{ 1f, 0f, 0f },
@@ -243,7 +116,7 @@ namespace SlideTransitions
 			};
 			// The horizontal translation starts one step short of the full width and shrinks by
 			// num each pass. With width 720 and num 2040, pass 0 gives 14400 - 2040 = 12360.
-			array[0, 2] = GetContext().GetSlideInfo().GetBounds()
+			array[0, 2] = GetContext().GetConversion().GetStageBounds()
 				.Width * 20 - num * (pass + 1);
 			float[,] matrix = array;
 			ShapeFrame frame = GetFrontFrame().Clone() as ShapeFrame;
@@ -251,12 +124,12 @@ namespace SlideTransitions
 			// whatever visibility the clone carries.
 			if (pass == 0 && frame != null)
 			{
-				frame.SetVisible(true);
+				frame.yY7K0fPVF(true);
 			}
 			if (frame != null)
 			{
-				frame.SetIsClone(true);
-				frame.SetMatrix(new TransformMatrix(matrix));
+				frame.iEiLhnjLl(true);
+				frame.E5Kryth5gw(new TransformMatrix(matrix));
 				element.GetChildren().k5yNtQa03(frame);
 			}
 		}
@@ -303,7 +176,7 @@ namespace SectorTransitions
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void BuildPath(int numberOfFrame, float opacity, GeometryBuilder graphics)
+		protected override void RenderFrame(int numberOfFrame, float opacity, GeometryBuilder graphics)
 		{
 			int sectorCount = SectorCount;
 			double num = FullCircle / (double)sectorCount;
@@ -319,7 +192,7 @@ namespace SectorTransitions
 					double angleFrom = num2 / (double)GetStepDuration() * FullCircle / (double)sectorCount + num * (double)i;
 					double angleTo = (num2 + 1.0) / (double)GetStepDuration() * FullCircle / (double)sectorCount + num * (double)i;
 					LineSegment chord = GetChord(angleFrom, angleTo);
-					graphics.AddTriangle(GetSlideCenter(), chord.GetStart(), chord.GetEnd());
+					graphics.LWh9TpY5C(GetSlideCenter(), chord.StartPoint(), chord.EndPoint());
 				}
 			}
 		}
@@ -356,6 +229,18 @@ namespace TwoSectorTransitions2
 			: base(oppositeEffect, builder, passes, context, SectorMode.Mask)
 		{
 		}
+
+		/// <summary>
+		/// Split Horizontal Out: a band about the middle of the slide grows to the top and the
+		/// bottom edge.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
+		{
+			// Half the band's height; it reaches the centre's y (half the slide) at progress 1.
+			int halfHeight = Convert.ToInt32(GetSlideCenter().Y * progress);
+			geometry.TP2asknW9(new Rectangle(0, GetSlideCenter().Y - halfHeight, GetSlideSize().Width, halfHeight * 2));
+		}
 	}
 }
 
@@ -367,6 +252,19 @@ namespace StripTransitions
 		public StripTransition(SlideShowTransition oppositeEffect, TransitionBuilder builder, int passes, TransitionContext context)
 			: base(oppositeEffect, builder, passes, context, SectorMode.Mask)
 		{
+		}
+
+		/// <summary>
+		/// Split Horizontal In: two bands, from the top and the bottom edge, grow towards the
+		/// middle of the slide.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void RenderFrame(int frame, float progress, GeometryBuilder geometry)
+		{
+			// Each band reaches the centre's y (half the slide) at progress 1.
+			int height = Convert.ToInt32(GetSlideCenter().Y * progress);
+			geometry.TP2asknW9(new Rectangle(0, 0, GetSlideSize().Width, height));
+			geometry.TP2asknW9(new Rectangle(0, GetSlideSize().Height - height, GetSlideSize().Width, height));
 		}
 	}
 }
