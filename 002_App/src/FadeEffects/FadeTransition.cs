@@ -1,3 +1,7 @@
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using MtkQ65459tmeDsgyXGA;
+
 namespace FadeEffects
 {
     /// <summary>

@@ -40,8 +40,8 @@ namespace FadeTransitions
             base.ApplyTiming(node);
 
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
-            temp.SetDepth(GetSlideIndex());
-            temp.SetVisible(true);
+            temp.EpR9Am1Hy(GetSlideIndex());
+            temp.iEiLhnjLl(true);
 
             // Zero on the start frame. Negative if called before the start, which would push alpha
             // below zero.
@@ -49,10 +49,10 @@ namespace FadeTransitions
 
             if (GetTimingFrames() == GetStartFrameIndex())
             {
-                temp.SetIsNew(true);
+                temp.yY7K0fPVF(true);
             }
 
-            temp.SetDepth(GetSlideIndex());
+            temp.EpR9Am1Hy(GetSlideIndex());
 
             // Alpha grows in a straight line from 0 and is capped at 125. With Duration 10 it is
             // 15*i and hits the cap from i = 9. The last frame before the end resets it to 0.
@@ -66,14 +66,14 @@ namespace FadeTransitions
             // The colour channels go from 256 down to 131, so the shape darkens while its last
             // channel stays 255. Duration must not be zero, since that would throw in the integer
             // division above.
-            temp.SetColorTransform(new ArgbColor(256 - alpha, 256 - alpha, 256 - alpha, 255));
+            temp.eggrNKdSAx(new ArgbColor(256 - alpha, 256 - alpha, 256 - alpha, 255));
 
             node.GetChildren().k5yNtQa03(temp);
 
             // The end frame still shows its tint, then the frame is flagged for removal.
             if (GetTimingFrames() == EndFrameIndex)
             {
-                temp.SetIsRemoved(true);
+                temp.ZrggHF33y(true);
             }
         }
 

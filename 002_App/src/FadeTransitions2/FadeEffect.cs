@@ -1,3 +1,6 @@
+using JSgOr1t5ergTLo1b61R;
+using MtkQ65459tmeDsgyXGA;
+
 namespace FadeTransitions2
 {
 	using ShapeAnimation = Presentation.Animation.ShapeAnimation;
@@ -23,12 +26,12 @@ namespace FadeTransitions2
 			// Each call adds one cloned frame to the node, so one frame is produced per timeline
 			// tick between the start and end indices.
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.SetSlideIndex(GetSlideIndex());
-			frame.SetIsAnimationFrame(true);
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.iEiLhnjLl(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			if (GetTimingFrames() == GetStartFrameIndex())
 			{
-				frame.SetIsFirstFrame(true);
+				frame.yY7K0fPVF(true);
 			}
 			int alpha = 100;
 			// Every frame but the last is drawn at alpha 100; only the final tick, where elapsed
@@ -37,14 +40,14 @@ namespace FadeTransitions2
 			{
 				alpha = 255;
 			}
-			frame.SetSlideIndex(GetSlideIndex());
-			frame.SetColor(new ArgbColor(256, 256, 256, alpha));
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
 			node.GetChildren().k5yNtQa03(frame);
 			// The flag is set after AddFrame, so it only reaches the added frame if AddFrame keeps
 			// the same instance.
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧
 			{
-				frame.SetIsLastFrame(true);
+				frame.ZrggHF33y(true);
 			}
 		}
 	}

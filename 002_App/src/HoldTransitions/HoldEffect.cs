@@ -38,13 +38,13 @@ namespace HoldTransitions
         {
             base.ApplyTiming(node);
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
-            temp.SetDepth(GetSlideIndex());
-            temp.SetVisible(true);
+            temp.EpR9Am1Hy(GetSlideIndex());
+            temp.iEiLhnjLl(true);
 
             // Marked new one frame after the start; the first frame adds nothing to this node.
             if (GetStartFrameIndex() + 1 == GetTimingFrames())
             {
-                temp.SetIsNew(true);
+                temp.yY7K0fPVF(true);
             }
 
             if (GetIsEnabled())
@@ -54,7 +54,7 @@ namespace HoldTransitions
                 // one.
                 if (GetStartFrameIndex() == GetTimingFrames() && GetIsPreview())
                 {
-                    temp_switch.SetDepth(GetSlideIndex());
+                    temp_switch.EpR9Am1Hy(GetSlideIndex());
                     GetTiming().GetChildren().k5yNtQa03(temp_switch);
                 }
 

@@ -1,3 +1,5 @@
+using JSgOr1t5ergTLo1b61R;
+
 namespace HoldTransitions2
 {
 	using ShapeAnimation = Presentation.Animation.ShapeAnimation;
@@ -48,21 +50,21 @@ namespace HoldTransitions2
 		{
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.SetSlideIndex(GetSlideIndex());
-			frame.SetIsAnimationFrame(true);
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.iEiLhnjLl(true);
 			//自动动画，首帧如果时间为0秒的话，额外添加额一个静态的页面动画对象即可。
 			if (GetIsPreview() && GetStartFrameIndex() == GetTimingFrames())
 			{
 				ShapeFrame staticFrame = GetSlide().Clone() as ShapeFrame;
-				staticFrame.SetSlideIndex(GetSlideIndex());
+				staticFrame.EpR9Am1Hy(GetSlideIndex());
 				GetTiming().GetChildren().k5yNtQa03(staticFrame);
 			}
 			// Only the tick at the end of the hold is marked as both first and last, so it is
 			// treated as a single complete frame.
 			if (GetTimingFrames() == EndFrameIndex)
 			{
-				frame.SetIsLastFrame(true);
-				frame.SetIsFirstFrame(true);
+				frame.ZrggHF33y(true);
+				frame.yY7K0fPVF(true);
 			}
 			// Frames go to the active timing and not to the node passed in.
 			GetActiveTiming().GetChildren().k5yNtQa03(frame);

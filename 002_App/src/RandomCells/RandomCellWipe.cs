@@ -36,7 +36,7 @@ namespace RandomCells
 				ShapeFrame point = this.GetSlide().Clone() as ShapeFrame;
 				if (point != null)
 				{
-					point.SetDepth(this.GetSlideIndex());
+					point.EpR9Am1Hy(this.GetSlideIndex());
 				}
 				stream.GetPendingValues().Add((int)this.GetSlideIndex());
 				this.GetTiming().GetChildren().k5yNtQa03(point);
@@ -46,19 +46,19 @@ namespace RandomCells
 			ShapeFrame point2 = this.GetSlide().Clone() as ShapeFrame;
 			if (point2 != null)
 			{
-				point2.SetDepth(this.GetSlideIndex());
-				point2.SetIsPlaced(true);
+				point2.EpR9Am1Hy(this.GetSlideIndex());
+				point2.iEiLhnjLl(true);
 			}
 			// The clip layer sits one depth below the slide and clips up to the slide's depth.
 			ShapeFrame point3 = new ShapeFrame(this.GetEasing().GetTimeline(), true);
-			point3.SetDepth((ushort)(this.GetSlideIndex() - 1));
-			point3.SetClipDepth(this.GetSlideIndex());
+			point3.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 1));
+			point3.AcYYTuLfT(this.GetSlideIndex());
 			ShapeFrame layer = point3;
 			if ((num == 1 && this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview()) || (num == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
 			{
 				if (point2 != null)
 				{
-					point2.SetIsNew(true);
+					point2.yY7K0fPVF(true);
 				}
 			}
 			if (num == 0)
@@ -69,18 +69,18 @@ namespace RandomCells
 				if (this.GetDirectionKind() == AnimationDirectionKind.Horizontal)
 				{
 					// Loops up to and including stripCount, so bounds height 100 gives 102 strips.
-					this.stripCount = point2.GetGeometry().GetBounds().Height + 1;
+					this.stripCount = point2.pgCjlOVaU().MA5AoGJ5Q().Height + 1;
 					for (int i = 0; i <= this.stripCount; i++)
 					{
-						this.pendingStrips.Add(this.CreateStrip(point2.GetGeometry().GetBounds().Left, point2.GetGeometry().GetBounds().Top + i, point2.GetGeometry().GetBounds().Width + 1, 1, color++));
+						this.pendingStrips.Add(this.CreateStrip(point2.pgCjlOVaU().MA5AoGJ5Q().Left, point2.pgCjlOVaU().MA5AoGJ5Q().Top + i, point2.pgCjlOVaU().MA5AoGJ5Q().Width + 1, 1, color++));
 					}
 				}
 				else
 				{
-					this.stripCount = point2.GetGeometry().GetBounds().Width + 1;
+					this.stripCount = point2.pgCjlOVaU().MA5AoGJ5Q().Width + 1;
 					for (int j = 0; j <= this.stripCount; j++)
 					{
-						this.pendingStrips.Add(this.CreateStrip(point2.GetGeometry().GetBounds().Left + j, point2.GetGeometry().GetBounds().Top, 1, point2.GetGeometry().GetBounds().Height + 1, color++));
+						this.pendingStrips.Add(this.CreateStrip(point2.pgCjlOVaU().MA5AoGJ5Q().Left + j, point2.pgCjlOVaU().MA5AoGJ5Q().Top, 1, point2.pgCjlOVaU().MA5AoGJ5Q().Height + 1, color++));
 					}
 				}
 			}
@@ -124,13 +124,13 @@ namespace RandomCells
 			}
 			foreach (AnimationTarget atom in this.visibleStrips)
 			{
-				layer.GetClipChildren().k5yNtQa03(atom);
+				layer.adh().k5yNtQa03(atom);
 			}
 			// The slide clone is appended before the end frame, and at the end frame only when not
 			// enabled. At the end frame it is flagged as removed.
 			if (this.GetTimingFrames() == this.EndFrameIndex && point2 != null)
 			{
-				point2.SetIsRemoved(true);
+				point2.ZrggHF33y(true);
 			}
 			stream.GetChildren().k5yNtQa03(layer);
 			if (this.GetTimingFrames() < this.EndFrameIndex)
@@ -151,9 +151,9 @@ namespace RandomCells
 			// 7.
 			Rectangle rectangle = new Rectangle(x - 3, y, width + 2, height);
 			GeometryBuilder geometry = new GeometryBuilder(rectangle);
-			geometry.FillRectangle(rectangle);
-			AnimationTarget result = new AnimationTarget(this.GetTiming().GetOwner(), geometry.Build(), true);
-			result.SetDepth((ushort)(this.GetSlideIndex() - Z));
+			geometry.TP2asknW9(rectangle);
+			AnimationTarget result = new AnimationTarget(this.GetTiming().GetOwner(), geometry.IblHuUQNI(), true);
+			result.EpR9Am1Hy((ushort)(this.GetSlideIndex() - Z));
 			return result;
 		}
 

@@ -42,7 +42,7 @@ internal sealed class ShatterTransition : TimelineAnimation
         if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
         {
             previewFrame = GetSlide().Clone() as ShapeFrame;
-            previewFrame?.SetDepth(GetSlideIndex());
+            previewFrame?.EpR9Am1Hy(GetSlideIndex());
             node.GetPendingValues().Add((int)GetSlideIndex());
             GetTiming().GetChildren().k5yNtQa03(previewFrame);
         }
@@ -51,28 +51,28 @@ internal sealed class ShatterTransition : TimelineAnimation
         ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
         if (frame != null)
         {
-            frame.SetDepth(GetSlideIndex());
-            frame.SetIsCopy(true);
+            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.iEiLhnjLl(true);
         }
 
         // The group sits one depth below the slide copy and clips up to the slide's depth, so the
         // slide shows only through the pieces in it.
         ShapeFrame maskGroup = new ShapeFrame(GetEasing().GetTimeline(), true);
-        maskGroup.SetDepth((ushort)(GetSlideIndex() - 1));
-        maskGroup.SetClipDepth(GetSlideIndex());
+        maskGroup.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+        maskGroup.AcYYTuLfT(GetSlideIndex());
         if ((step == 1 && GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview()) || (step == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
-            frame?.SetIsPlaced(true);
+            frame?.yY7K0fPVF(true);
         }
 
         if (step == 0)
         {
             // The grid has 51 columns, and a width of width/50+1 makes them cover the whole width.
             // For 720 by 540, pieces are 15 square, rowCount is 36, and 37 rows are built.
-            int pieceWidth = frame.GetShape().GetBounds().Width / 50 + 1;
-            rowCount = frame.GetShape().GetBounds().Height / pieceWidth;
+            int pieceWidth = frame.pgCjlOVaU().MA5AoGJ5Q().Width / 50 + 1;
+            rowCount = frame.pgCjlOVaU().MA5AoGJ5Q().Height / pieceWidth;
 
-            int height = frame.GetShape().GetBounds().Height;
+            int height = frame.pgCjlOVaU().MA5AoGJ5Q().Height;
             int pieceHeight = height / rowCount;
             // The offset is subtracted, so pieces get depths of slide index plus 2800, 2801 and
             // onwards, each one distinct.
@@ -81,7 +81,7 @@ internal sealed class ShatterTransition : TimelineAnimation
             {
                 for (int j = 0; j <= 50; j++)
                 {
-                    remainingPieces.Add(CreatePiece(frame.GetShape().GetBounds().Left + j * pieceWidth, frame.GetShape().GetBounds().Top + i * pieceHeight, pieceWidth, pieceHeight, depthOffset++));
+                    remainingPieces.Add(CreatePiece(frame.pgCjlOVaU().MA5AoGJ5Q().Left + j * pieceWidth, frame.pgCjlOVaU().MA5AoGJ5Q().Top + i * pieceHeight, pieceWidth, pieceHeight, depthOffset++));
                 }
             }
         }
@@ -133,14 +133,14 @@ internal sealed class ShatterTransition : TimelineAnimation
 
         foreach (AnimationTarget item in visiblePieces)
         {
-            maskGroup.GetChildren().k5yNtQa03(item);
+            maskGroup.adh().k5yNtQa03(item);
         }
 
         // On the last frame the copy is marked removed. An enabled run then leaves it out, while a
         // disabled run still appends it.
         if (GetTimingFrames() == EndFrameIndex && frame != null)
         {
-            frame.SetIsRemoved(true);
+            frame.ZrggHF33y(true);
         }
 
         node.GetChildren().k5yNtQa03(maskGroup);
@@ -159,9 +159,9 @@ internal sealed class ShatterTransition : TimelineAnimation
     {
         Rectangle bounds = new Rectangle(x, y, width, height);
         GeometryBuilder builder = new GeometryBuilder(bounds);
-        builder.DrawRectangle(bounds);
-        AnimationTarget piece = new AnimationTarget(GetTiming().GetOwner(), builder.Build(), true);
-        piece.SetDepth((ushort)(GetSlideIndex() - depthOffset));
+        builder.TP2asknW9(bounds);
+        AnimationTarget piece = new AnimationTarget(GetTiming().GetOwner(), builder.IblHuUQNI(), true);
+        piece.EpR9Am1Hy((ushort)(GetSlideIndex() - depthOffset));
         return piece;
     }
 }

@@ -46,8 +46,8 @@ namespace SlideTransitions4
             // Each frame works on a clone, so the matrix and flags set here never touch the shared
             // slide frame that later frames clone again.
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
-            temp.SetDepth(GetSlideIndex());
-            temp.SetVisible(true);
+            temp.EpR9Am1Hy(GetSlideIndex());
+            temp.iEiLhnjLl(true);
 
             float[,] matrixArray;
 
@@ -56,7 +56,7 @@ namespace SlideTransitions4
             if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
             {
                 ShapeFrame temp_switch = GetSlide().Clone() as ShapeFrame;
-                temp_switch.SetDepth(GetSlideIndex());
+                temp_switch.EpR9Am1Hy(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
                 GetTiming().GetChildren().k5yNtQa03(temp_switch);
             }
@@ -65,12 +65,12 @@ namespace SlideTransitions4
             // depth.
             if (GetStartFrameIndex() == GetTimingFrames())
             {
-                temp.SetIsNew(true);
+                temp.yY7K0fPVF(true);
             }
 
             // Bounds are in stage pixels; each offset below multiplies by 20 because the matrix
             // translation is in twips (20 per pixel).
-            Rectangle bounds = temp.GetElement().GetBounds();
+            Rectangle bounds = temp.pgCjlOVaU().MA5AoGJ5Q();
             // Progress is frames elapsed plus one over Duration, so the first frame already moves
             // one step. With Duration 10: 0.1 on the first frame, 1.0 on the tenth. Duration of
             // zero gives infinity or NaN, not an exception, since the division is in float.
@@ -273,17 +273,17 @@ namespace SlideTransitions4
             }
 
             // Only the translation cells were set; scale stays 1, so the shape keeps its size.
-            temp.SetMatrix(new TransformMatrix(matrixArray));
+            temp.E5Kryth5gw(new TransformMatrix(matrixArray));
             // The depth is set again after the matrix so the frame added to the node keeps the
             // slide's depth.
-            temp.SetDepth(GetSlideIndex());
+            temp.EpR9Am1Hy(GetSlideIndex());
             node.GetChildren().k5yNtQa03(temp);
 
             // The last frame still shows the moved shape, then flags it for removal after this
             // frame.
             if (GetTimingFrames() == EndFrameIndex)
             {
-                temp.SetIsRemoved(true);
+                temp.ZrggHF33y(true);
             }
         }
     }

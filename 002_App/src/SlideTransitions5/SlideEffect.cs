@@ -1,3 +1,7 @@
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using MtkQ65459tmeDsgyXGA;
+
 namespace SlideTransitions5
 {
 	using System.Drawing;
@@ -22,8 +26,8 @@ namespace SlideTransitions5
 		{
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.SetSlideIndex(GetSlideIndex());
-			frame.SetIsAnimationFrame(true);
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.iEiLhnjLl(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			// Alpha rises linearly to 255 on the last tick. Example: Duration 10, elapsed 4 gives
 			// 127.
@@ -36,13 +40,13 @@ namespace SlideTransitions5
 				GetIsPreview())
 			{
 				staticFrame = GetSlide().Clone() as ShapeFrame;
-				staticFrame.SetSlideIndex(GetSlideIndex());
+				staticFrame.EpR9Am1Hy(GetSlideIndex());
 				node.GetPendingValues().Add((int)GetSlideIndex());
 				GetTiming().GetChildren().k5yNtQa03(staticFrame);
 			}
 			if (GetStartFrameIndex() == GetTimingFrames())
 			{
-				frame.SetIsFirstFrame(true);
+				frame.yY7K0fPVF(true);
 			}
 			float top;
 			if (GetIsEnabled())
@@ -50,22 +54,22 @@ namespace SlideTransitions5
 				// When enabled the shape fades out (256 - alpha) and moves upward. The first 10%
 				// of ticks lift it by up to 10% of the distance from the top of the shape to the
 				// slide bottom.
-				frame.SetColor(new ArgbColor(256, 256, 256, 256 - alpha));
+				frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - alpha));
 				// (int)(0.1f * Duration) is 0 when Duration is below 10. At elapsed 0 that makes
 				// the division below 0/0, which is NaN in float arithmetic, not an exception.
 				if (elapsed <= (int)(0.1f * Duration))
 				{
 					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
-					top = (slideSize.Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 * elapsed / (int)(0.1f * Duration);
+					top = (slideSize.Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.1f * 20 * elapsed / (int)(0.1f * Duration);
 					float[,] bst = { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } };
 					bst[1, 2] = -top;
-                    frame.SetTransform(new TransformMatrix(bst));
+                    frame.E5Kryth5gw(new TransformMatrix(bst));
 				}
 				else
 				{
 					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					var nHeight = slideSize.Height;
-					Rectangle rectangle = frame.GetShapeInfo().GetBounds();
+					Rectangle rectangle = frame.pgCjlOVaU().MA5AoGJ5Q();
 					// Division by (Duration - elapsed) makes the offset grow sharply as the last
 					// tick nears; elapsed never reaches Duration, so the divisor stays at least 1.
 					top = (nHeight - rectangle.Top) * 1.1f * 20 / (Duration - elapsed);
@@ -73,17 +77,17 @@ namespace SlideTransitions5
 					float[,] bst =
 					{
 					    {1, 0, 0},
-					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 +
+					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.1f * 20 +
 					            top)},
 					    {0, 0, 1}
 					};
 
-					frame.SetTransform(new TransformMatrix(bst));
+					frame.E5Kryth5gw(new TransformMatrix(bst));
                 }
 			}
 			else
 			{
-				frame.SetColor(new ArgbColor(256, 256, 256, alpha));
+				frame.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
 				// When disabled the shape fades in and rises from below the slide. For the first
 				// 90% of ticks the offset falls linearly from the full distance in twips. Example:
 				// distance 300 px, Duration 10, elapsed 4 gives 6000 - 300*1.1*20*4/9, about 3067.
@@ -91,39 +95,39 @@ namespace SlideTransitions5
 				{
 					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					var slideHeigth = slideSize.Height;
-					Rectangle rectangle = frame.GetShapeInfo().GetBounds();
+					Rectangle rectangle = frame.pgCjlOVaU().MA5AoGJ5Q();
 					top = ((slideHeigth - rectangle.Top) * 1.1f * 20 * elapsed / (int)(0.9f * Duration));
 				    float[,] bst =
 				    {
 				        {1, 0, 0},
-				        {0, 1, ((GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 20 - top)},
+				        {0, 1, ((GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 20 - top)},
 				        {0, 0, 1}
 				    };
-					frame.SetTransform(new TransformMatrix(bst));
+					frame.E5Kryth5gw(new TransformMatrix(bst));
                 }
 				else
 				{
 					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					var slideHeigth = slideSize.Height;
-					Rectangle rectangle = frame.GetShapeInfo().GetBounds();
+					Rectangle rectangle = frame.pgCjlOVaU().MA5AoGJ5Q();
 					// The final 10% of ticks settle the shape around its original position, using
 					// the same reciprocal step as the enabled branch.
 					top = (slideHeigth - rectangle.Top) * 0.1f * 20 / (Duration - elapsed);
                     float[,] bst =
 					{
 					    {1, 0, 0},
-					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.GetShapeInfo().GetBounds().Top) * 0.1f * 20 +
+					    {0, 1, (-(GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.1f * 20 +
 					            top)},
 					    {0, 0, 1}
 					};
-                    frame.SetTransform(new TransformMatrix(bst));
+                    frame.E5Kryth5gw(new TransformMatrix(bst));
                 }
 			}
-			frame.SetSlideIndex(GetSlideIndex());
+			frame.EpR9Am1Hy(GetSlideIndex());
 			node.GetChildren().k5yNtQa03(frame);
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧
 			{
-				frame.SetIsLastFrame(true);
+				frame.ZrggHF33y(true);
 			}
 		}
 	}

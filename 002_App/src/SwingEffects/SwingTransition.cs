@@ -23,8 +23,8 @@ internal sealed class SwingTransition : TimelineAnimation
     {
         base.ApplyTiming(node);
         ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-        frame.SetDepth(GetSlideIndex());
-        frame.SetIsCopy(true);
+        frame.EpR9Am1Hy(GetSlideIndex());
+        frame.iEiLhnjLl(true);
         float[,] matrixValues;
         // Counts frames since the animation started, so the first frame is step 0.
         int step = GetTimingFrames() - GetStartFrameIndex();
@@ -36,7 +36,7 @@ internal sealed class SwingTransition : TimelineAnimation
         if (step == 0 && GetIsEnabled() && GetIsPreview())
         {
             ShapeFrame previewFrame = GetSlide().Clone() as ShapeFrame;
-            previewFrame.SetDepth(GetSlideIndex());
+            previewFrame.EpR9Am1Hy(GetSlideIndex());
             GetTiming().GetChildren().k5yNtQa03(previewFrame);
         }
 
@@ -45,7 +45,7 @@ internal sealed class SwingTransition : TimelineAnimation
             // The copy is marked placed only on the second frame.
             if (step == 1)
             {
-                frame.SetIsPlaced(true);
+                frame.yY7K0fPVF(true);
             }
 
             float startAngle;
@@ -94,17 +94,17 @@ internal sealed class SwingTransition : TimelineAnimation
             array[1, 2] = offsetY;
             array[2, 2] = 1f;
             matrixValues = array;
-            frame.SetMatrix(new TransformMatrix(matrixValues));
-            frame.SetDepth(GetSlideIndex());
+            frame.E5Kryth5gw(new TransformMatrix(matrixValues));
+            frame.EpR9Am1Hy(GetSlideIndex());
             node.GetChildren().k5yNtQa03(frame);
         }
 
         // The slide copy is removed when the angle is negative or on the last disabled step.
         if ((step == Duration - 1 && !GetIsEnabled()) || angle < 0f)
         {
-            frame.SetDepth(GetSlideIndex());
+            frame.EpR9Am1Hy(GetSlideIndex());
             node.GetChildren().k5yNtQa03(frame);
-            frame.SetIsRemoved(true);
+            frame.ZrggHF33y(true);
         }
     }
 }

@@ -1,4 +1,8 @@
 using System.Drawing;
+using JSgOr1t5ergTLo1b61R;
+using NikwX8UyHcmooiNTV0I;
+using ZDlyGFHDLIyIC3Mnub4;
+using Zix6hlXqDPEU6kUkrKU;
 
 namespace Transitions2
 {

@@ -360,7 +360,7 @@ namespace Transitions3
                     );
 
                 GeometryBuilder squareBuilder = new GeometryBuilder(rectangle);
-                squareBuilder.Svlpjx3YM(rectangle);
+                squareBuilder.ukevGOM28(rectangle);
                 AnimationTarget ss = new AnimationTarget(GetTiming().GetOwner(),
                                                          squareBuilder.IblHuUQNI(), true);
                 ss.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));

@@ -82,6 +82,19 @@ namespace ZDlyGFHDLIyIC3Mnub4
 		}
 
 		/// <summary>
+		/// Fills a rectangle given in twips with the first fill style (to whole points).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void ukevGOM28(Rectangle rectangle)
+		{
+			this.TP2asknW9(Rectangle.FromLTRB(
+				NumericHelper.ScaleTwips(rectangle.Left),
+				NumericHelper.ScaleTwips(rectangle.Top),
+				NumericHelper.ScaleTwips(rectangle.Right),
+				NumericHelper.ScaleTwips(rectangle.Bottom)));
+		}
+
+		/// <summary>
 		/// Fills a rectangle with a colour of its own.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]

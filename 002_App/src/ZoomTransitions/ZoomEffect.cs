@@ -1,3 +1,6 @@
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+
 namespace ZoomTransitions
 {
 	using System.Drawing;
@@ -22,8 +25,8 @@ namespace ZoomTransitions
 		{
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.SetSlideIndex(GetSlideIndex());
-			frame.SetIsAnimationFrame(true);
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.iEiLhnjLl(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			ShapeFrame staticFrame;
 			//自动动画，首帧如果时间为0秒的话，额外添加额一个静态的页面动画对象即可。
@@ -31,13 +34,13 @@ namespace ZoomTransitions
 				GetIsPreview())
 			{
 				staticFrame = GetSlide().Clone() as ShapeFrame;
-				staticFrame.SetSlideIndex(GetSlideIndex());
+				staticFrame.EpR9Am1Hy(GetSlideIndex());
 				node.GetPendingValues().Add((int)GetSlideIndex());
                 GetTiming().GetChildren().k5yNtQa03(staticFrame);
 			}
 			if (elapsed == 0)
 			{
-				frame.SetIsFirstFrame(true);
+				frame.yY7K0fPVF(true);
 			}
 
 			float eInOut;
@@ -47,16 +50,16 @@ namespace ZoomTransitions
 			if (GetIsEnabled())
 			{
 			    float width1 = 1;
-			    Rectangle rectangle = frame.GetShapeInfo().GetBounds();
+			    Rectangle rectangle = frame.pgCjlOVaU().MA5AoGJ5Q();
 			    var revealedWidth = rectangle.Width / (float)Duration * (elapsed + 1);
-			    Rectangle rectangle1 = frame.GetShapeInfo().GetBounds();
+			    Rectangle rectangle1 = frame.pgCjlOVaU().MA5AoGJ5Q();
 			    eInOut = width1 - revealedWidth / rectangle1.Width;
 			}
 			else
 			{
-			    Rectangle rectangle = frame.GetShapeInfo().GetBounds();
+			    Rectangle rectangle = frame.pgCjlOVaU().MA5AoGJ5Q();
 			    var revealedWidth = rectangle.Width / (float)Duration * (elapsed + 1);
-			    Rectangle rectangle1 = frame.GetShapeInfo().GetBounds();
+			    Rectangle rectangle1 = frame.pgCjlOVaU().MA5AoGJ5Q();
 			    eInOut = revealedWidth / rectangle1.Width;
 			}
 
@@ -65,19 +68,19 @@ namespace ZoomTransitions
 		    // * 20 = 1000.
 		    float[,] bst =
 		    {
-		        {eInOut, 0, (frame.GetShapeInfo().GetBounds().Left * (1 - eInOut) + (
-		                                                           frame.GetShapeInfo().GetBounds().Width - frame.GetShapeInfo().GetBounds().Width * eInOut) /
+		        {eInOut, 0, (frame.pgCjlOVaU().MA5AoGJ5Q().Left * (1 - eInOut) + (
+		                                                           frame.pgCjlOVaU().MA5AoGJ5Q().Width - frame.pgCjlOVaU().MA5AoGJ5Q().Width * eInOut) /
 		                                                       2f) * 20},
 		        {0, 1, 0},
 		        {0, 0, 1}
 		    };
-		    frame.SetTransform(new TransformMatrix(bst));
+		    frame.E5Kryth5gw(new TransformMatrix(bst));
 
-		    frame.SetSlideIndex(GetSlideIndex());
+		    frame.EpR9Am1Hy(GetSlideIndex());
 			node.GetChildren().k5yNtQa03(frame);
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧
 			{
-				frame.SetIsLastFrame(true);
+				frame.ZrggHF33y(true);
 			}
 		}
 	}

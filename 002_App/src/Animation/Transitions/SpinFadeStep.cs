@@ -26,18 +26,18 @@ namespace Animation.Transitions {
 		public override void ApplyTiming(ChainNode node) {
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.SetFrameIndex(GetSlideIndex());
-			frame.SetIsMoved(true);
+			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.iEiLhnjLl(true);
 			int step = GetTimingFrames() - GetStartFrameIndex();
 			// Unlike the spin step, the unchanged preview copy is added only when enabled.
 			if (step == 0 && GetIsEnabled() && GetIsPreview()) {
 				ShapeFrame original = GetSlide().Clone() as ShapeFrame;
-				original.SetFrameIndex(GetSlideIndex());
+				original.EpR9Am1Hy(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
                 GetTiming().GetChildren().k5yNtQa03(original);
 			}
 			if (step == 0) {
-				frame.SetIsFirst(true);
+				frame.yY7K0fPVF(true);
 			}
 			float angle;
 			float scale;
@@ -62,19 +62,19 @@ namespace Animation.Transitions {
 			TransformMatrix matrix = new TransformMatrix();
 			matrix.Scale(scale, scale);
 			matrix.Rotate(angle);
-			int[] center = new int[]{(frame.GetShape().GetBounds().Left + frame.GetShape().GetBounds().Width / 2) * 20, (frame.GetShape().GetBounds().Top + frame.GetShape().GetBounds().Height / 2) * 20};
+			int[] center = new int[]{(frame.pgCjlOVaU().MA5AoGJ5Q().Left + frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2) * 20, (frame.pgCjlOVaU().MA5AoGJ5Q().Top + frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2) * 20};
         	int[] moved = matrix.TransformPoint(center[0], center[1]);
-			frame.SetMatrix(matrix);
-			frame.GetMatrix().Translate(center[0] - moved[0], center[1] - moved[1]);
+			frame.E5Kryth5gw(matrix);
+			frame.RRAznZ0eK().Translate(center[0] - moved[0], center[1] - moved[1]);
 			// When enabled, the frame for the final step is not added to the node, since its alpha
 			// is 0.
 			if (!GetIsEnabled() || step != Duration - 1) {
-				frame.SetFrameIndex(GetSlideIndex());
-				frame.SetColorTransform(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
+				frame.EpR9Am1Hy(GetSlideIndex());
+				frame.eggrNKdSAx(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
 				node.GetChildren().k5yNtQa03(frame);
 			}
 			if (GetTimingFrames() == EndFrameIndex) {
-				frame.SetIsLast(true);
+				frame.ZrggHF33y(true);
 			}
 		}
     }

@@ -1,5 +1,9 @@
 using System;
 using Microsoft.Office.Interop.PowerPoint;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
+using MtkQ65459tmeDsgyXGA;
+using xWWnIcXKqGM271hEwkL;
 
 namespace Transitions.SplitFade
 {
@@ -74,8 +78,8 @@ namespace Transitions.SplitFade
 
                 // The rotation starts at 300 and adds up to 2*scalingError (120) over the run. The
                 // divisor is Duration-1, so Duration 1 divides by zero.
-                sh.RRAznZ0eK().Y8iwBfRj1(300f + ((float)(scalingError*2*csFrames)/(Duration-1) ));
-                sh.RRAznZ0eK().vZ6xd2W2Q(factor, 1);
+                sh.RRAznZ0eK().Rotate(300f + ((float)(scalingError*2*csFrames)/(Duration-1) ));
+                sh.RRAznZ0eK().Scale(factor, 1);
                 sh.RRAznZ0eK().PDQr6mWuZ(NumericHelper.J5Nf4iR7q(-(sh.pgCjlOVaU().MA5AoGJ5Q().Left +sh.pgCjlOVaU().MA5AoGJ5Q().Width / 2)), NumericHelper.J5Nf4iR7q(-(sh.pgCjlOVaU().MA5AoGJ5Q().Top + sh.pgCjlOVaU().MA5AoGJ5Q().Height / 2)));
             }
             else

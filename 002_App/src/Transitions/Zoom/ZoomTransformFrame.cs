@@ -1,5 +1,7 @@
 using System.Drawing;
 using Microsoft.Office.Interop.PowerPoint;
+using JSgOr1t5ergTLo1b61R;
+using LqnXFR2oGF9O3AiCosh;
 
 namespace Transitions.Zoom
 {
