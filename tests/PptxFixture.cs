@@ -16,8 +16,11 @@ namespace NorvoLix.Tests
 
 		public const string TextBoxText = "First line\vsecond line\rSecond paragraph";
 
-		/// <summary>Writes the presentation to path and returns path.</summary>
-		public static string Write(string path)
+		/// <summary>Slide 2's transition unless a test gives another.</summary>
+		public const string Wipe = "<p:transition spd=\"med\"><p:wipe dir=\"r\"/></p:transition>";
+
+		/// <summary>Writes the presentation, with the given p:transition on slide 2, to path and returns path.</summary>
+		public static string Write(string path, string transition = Wipe)
 		{
 			using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
 			{
@@ -60,7 +63,7 @@ namespace NorvoLix.Tests
 					+ "</p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn><p:prevCondLst><p:cond evt=\"onPrev\" delay=\"0\"><p:tgtEl><p:sldTgt/></p:tgtEl></p:cond></p:prevCondLst>"
 					+ "<p:nextCondLst><p:cond evt=\"onNext\" delay=\"0\"><p:tgtEl><p:sldTgt/></p:tgtEl></p:cond></p:nextCondLst></p:seq></p:childTnLst></p:cTn></p:par></p:tnLst></p:timing></p:sld>");
 				Part(zip, "ppt/slides/_rels/slide1.xml.rels", Relations(Rel("rId1", "slideLayout", "../slideLayouts/slideLayout1.xml") + Rel("rId2", "notesSlide", "../notesSlides/notesSlide1.xml")));
-				Part(zip, "ppt/slides/slide2.xml", "<p:sld " + Ns + "><p:cSld><p:spTree>" + Group() + Title("Second") + "</p:spTree></p:cSld><p:transition spd=\"med\"><p:wipe dir=\"r\"/></p:transition></p:sld>");
+				Part(zip, "ppt/slides/slide2.xml", "<p:sld " + Ns + "><p:cSld><p:spTree>" + Group() + Title("Second") + "</p:spTree></p:cSld>" + transition + "</p:sld>");
 				Part(zip, "ppt/slides/_rels/slide2.xml.rels", Relations(Rel("rId1", "slideLayout", "../slideLayouts/slideLayout1.xml")));
 				Part(zip, "ppt/notesSlides/notesSlide1.xml", "<p:notes " + Ns + "><p:cSld><p:spTree>" + Group()
 					+ Shape(2, "Notes Placeholder 1", "<p:ph type=\"body\" idx=\"1\"/>", "<a:xfrm><a:off x=\"685800\" y=\"4343400\"/><a:ext cx=\"5486400\" cy=\"4114800\"/></a:xfrm>", "<a:bodyPr/><a:lstStyle/><a:p><a:r><a:rPr lang=\"en-US\"/><a:t>Speaker notes one</a:t></a:r></a:p>")

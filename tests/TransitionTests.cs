@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using NorvoLix.Converters;
+using Xunit;
+
+namespace NorvoLix.Tests
+{
+	/// <summary>Slide transitions converted into the movie: the frames between two slides and their masks.</summary>
+	public class TransitionTests
+	{
+		/// <summary>One SWF tag: its code and body.</summary>
+		class Tag
+		{
+			public int Code;
+			public byte[] Body;
+		}
+
+		/// <summary>Converts the two-slide presentation with the given transition on slide 2 and returns the movie's top-level tags.</summary>
+		static List<Tag> Convert(string transition)
+		{
+			// The fonts of the Windows stand-in.
+			Environment.SetEnvironmentVariable("windir", TestPaths.Windir);
+			string dir = Path.Combine(Path.GetTempPath(), "transition-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string swf = Path.Combine(dir, "out.swf");
+			FenviTecConverter converter = new FenviTecConverter(dir);
+			converter.PresentationPath = PptxFixture.Write(Path.Combine(dir, "in.pptx"), transition);
+			converter.ConvertSlideTransitions = true;
+			converter.Convert(swf);
+			byte[] data = File.ReadAllBytes(swf);
+			Directory.Delete(dir, true);
+			Assert.Equal("FWS", System.Text.Encoding.ASCII.GetString(data, 0, 3));
+			// The RECT of the stage: 5 bits of field size, four fields, padded to a byte.
+			int rectBits = 5 + 4 * (data[8] >> 3);
+			return Tags(data, 8 + (rectBits + 7) / 8 + 4, data.Length);
+		}
+
+		static List<Tag> Tags(byte[] data, int offset, int end)
+		{
+			List<Tag> tags = new List<Tag>();
+			while (offset + 2 <= end)
+			{
+				int header = BitConverter.ToUInt16(data, offset);
+				int length = header & 0x3F;
+				offset += 2;
+				if (length == 0x3F)
+				{
+					length = BitConverter.ToInt32(data, offset);
+					offset += 4;
+				}
+				tags.Add(new Tag { Code = header >> 6, Body = data.Skip(offset).Take(length).ToArray() });
+				offset += length;
+			}
+			return tags;
+		}
+
+		/// <summary>The frames of the movie, each the tags up to its ShowFrame.</summary>
+		static List<List<Tag>> Frames(List<Tag> tags)
+		{
+			List<List<Tag>> frames = new List<List<Tag>> { new List<Tag>() };
+			foreach (Tag tag in tags.Where(t => t.Code != 0))
+			{
+				frames[frames.Count - 1].Add(tag);
+				if (tag.Code == 1)
+					frames.Add(new List<Tag>());
+			}
+			frames.RemoveAt(frames.Count - 1);
+			return frames;
+		}
+
+		/// <summary>Polygons of a DefineShape3 with one solid fill and no line style: style-change records that move the pen.</summary>
+		static int Polygons(byte[] shape)
+		{
+			int rectBits = 5 + 4 * (shape[2] >> 3);
+			int offset = 2 + (rectBits + 7) / 8;
+			int fills = shape[offset];
+			offset += 1 + fills * 5 + 1;
+			int bit = offset * 8 + 8;
+			Func<int, int> read = n =>
+			{
+				int value = 0;
+				for (int i = 0; i < n; i++, bit++)
+					value = (value << 1) | ((shape[bit / 8] >> (7 - bit % 8)) & 1);
+				return value;
+			};
+			int fillBits = shape[offset] >> 4, lineBits = shape[offset] & 15, moves = 0;
+			while (true)
+			{
+				if (read(1) == 1)
+				{
+					int straight = read(1), bits = read(4) + 2;
+					if (straight == 1)
+						read(read(1) == 1 ? 2 * bits : 1 + bits);
+					else
+						read(4 * bits);
+					continue;
+				}
+				int flags = read(5);
+				if (flags == 0)
+					return moves;
+				if ((flags & 1) != 0)
+				{
+					moves++;
+					read(2 * read(5));
+				}
+				if ((flags & 2) != 0) read(fillBits);
+				if ((flags & 4) != 0) read(fillBits);
+				if ((flags & 8) != 0) read(lineBits);
+			}
+		}
+
+		[Theory]
+		[InlineData(PptxFixture.Wipe, 20, 1)]
+		[InlineData("<p:transition spd=\"slow\"><p:blinds dir=\"horz\"/></p:transition>", 25, 6)]
+		[InlineData("<p:transition spd=\"fast\"><p:blinds dir=\"horz\"/></p:transition>", 15, 6)]
+		public void TransitionFramesLieBetweenTheSlidesEachWithItsMask(string transition, int steps, int rectangles)
+		{
+			List<Tag> tags = Convert(transition);
+			List<List<Tag>> frames = Frames(tags);
+			// The master frame, slide 1, the transition's steps, slide 2.
+			Assert.Equal(3 + steps, frames.Count);
+			Dictionary<int, Tag> defined = tags.Where(t => t.Code == 32 || t.Code == 39).ToDictionary(t => (int)BitConverter.ToUInt16(t.Body, 0));
+			for (int step = 0; step < steps; step++)
+			{
+				// Each step places one clip (a sprite) that holds the two slides and the mask
+				// between them: a shape placed with a clip depth.
+				Tag place = frames[2 + step].Single(t => t.Code == 26 && (t.Body[0] & 2) != 0 && defined.ContainsKey(BitConverter.ToUInt16(t.Body, 3)) && defined[BitConverter.ToUInt16(t.Body, 3)].Code == 39);
+				Tag clip = defined[BitConverter.ToUInt16(place.Body, 3)];
+				List<Tag> inside = Tags(clip.Body, 4, clip.Body.Length);
+				Tag mask = inside.Single(t => t.Code == 26 && (t.Body[0] & 0x40) != 0);
+				Assert.Equal(3, inside.Count(t => t.Code == 26));
+				Assert.Equal(rectangles, Polygons(defined[BitConverter.ToUInt16(mask.Body, 3)].Body));
+			}
+		}
+
+		[Fact]
+		public void TransitionTheBuilderDoesNotMapGivesNoFrames()
+		{
+			List<List<Tag>> frames = Frames(Convert("<p:transition xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\"><p14:vortex dir=\"r\"/></p:transition>"));
+			Assert.Equal(3, frames.Count);
+		}
+	}
+}
