@@ -1,3 +1,4 @@
+using TransitionEffects;
 using Presentation.Animation;
 using JSgOr1t5ergTLo1b61R;
 using LqnXFR2oGF9O3AiCosh;
