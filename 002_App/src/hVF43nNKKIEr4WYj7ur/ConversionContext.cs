@@ -10,6 +10,7 @@ using iWnFwQjALplhY0HN7br;
 using j6ijDNjxnyarhpxCYDG;
 using Microsoft.Office.Interop.PowerPoint;
 using NorvoLix.Converters;
+using PowerPointAnimation;
 using PowerPointShapeIds;
 using Presentation.Animation;
 using SlideExport2;
@@ -268,7 +269,7 @@ namespace hVF43nNKKIEr4WYj7ur
 			// The next slide's transition starts from this frame, and copies what it shows.
 			this.context.SetPreviousIndex(node.GetDepth());
 			this.context.oQjjLYZDj().Add(new SlideEntry(this.slideNumber, node.GetDepth()));
-			bool playsOn = this.RenderAnimations(node, effects);
+			bool playsOn = this.RenderAnimations(node, effects, animated);
 			this.WriteSlideScripts(node, start, effects.Count > 0, playsOn);
 			nextFrameIndex = this.context.pYXb10A1g().Count;
 		}
@@ -300,7 +301,7 @@ namespace hVF43nNKKIEr4WYj7ur
 				animation.SetLabel(GetMotionPath(effect));
 				effects.Add(animation);
 			}
-			if (!this.converter.ConvertSlideAnimation || effects.Count >= 0)
+			if (!this.converter.ConvertSlideAnimation)
 			{
 				effects.Clear();
 				return effects;
@@ -323,7 +324,8 @@ namespace hVF43nNKKIEr4WYj7ur
 		}
 
 		/// <summary>
-		/// The motion path of the effect's first motion behaviour; null when it has none.
+		/// The motion path of the effect's first motion behaviour; empty when it has none (the
+		/// builder reads it as the path of Custom and Path effects).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string GetMotionPath(Effect effect)
@@ -338,7 +340,7 @@ namespace hVF43nNKKIEr4WYj7ur
 				{
 				}
 			}
-			return null;
+			return string.Empty;
 		}
 
 		/// <summary>
@@ -402,9 +404,9 @@ namespace hVF43nNKKIEr4WYj7ur
 		/// slide's frame plays on into its animation without waiting for a click.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool RenderAnimations(ChainNode node, List<ShapeAnimation> effects)
+		private bool RenderAnimations(ChainNode node, List<ShapeAnimation> effects, Dictionary<Shape, ShapeIdAssigner> animated)
 		{
-			if (!this.converter.ConvertSlideAnimation || effects.Count == 0)
+			if (!this.converter.ConvertSlideAnimation)
 			{
 				Sequence sequence = this.slide.TimeLine.MainSequence;
 				for (int i = 1; i <= sequence.Count; i++)
@@ -412,12 +414,50 @@ namespace hVF43nNKKIEr4WYj7ur
 					MsoAnimEffect type = sequence[i].EffectType;
 					if (type != MsoAnimEffect.msoAnimEffectMediaPlay && type != MsoAnimEffect.msoAnimEffectMediaPause && type != MsoAnimEffect.msoAnimEffectMediaStop)
 					{
-						this.frameQueue.Enqueue(node.GetDepth());
+						// Frame numbers count from 1, as the animation builder gives them.
+						this.frameQueue.Enqueue(node.GetDepth() + 1);
 					}
 				}
 				return false;
 			}
-			return false;
+			List<List<ShapeAnimation>> layers = new List<List<ShapeAnimation>>();
+			foreach (ShapeAnimation animation in effects)
+			{
+				ShapeIdAssigner ids;
+				if (animation.GetTargetShape() != null && animated.TryGetValue(animation.GetTargetShape(), out ids))
+				{
+					animation.SetTarget(ids);
+				}
+				if (layers.Count == 0 || animation.GetTriggerType() == MsoAnimTriggerType.msoAnimTriggerOnPageClick)
+				{
+					layers.Add(new List<ShapeAnimation>());
+				}
+				layers[layers.Count - 1].Add(animation);
+			}
+			bool playsOn = effects.Count > 0 && effects[0].GetTriggerType() != MsoAnimTriggerType.msoAnimTriggerOnPageClick;
+			int frames = 0;
+			foreach (List<ShapeAnimation> layer in layers)
+			{
+				// The builder leaves in the layer only the effects it plays.
+				AnimationTimelineBuilder builder = new AnimationTimelineBuilder(layer, this.context, node, this, frames, this.converter.AudioProperties);
+				foreach (ChainNode frame in builder.GetFrames())
+				{
+					this.context.pYXb10A1g().Append(frame);
+				}
+				frames += builder.GetFrames().Count;
+				foreach (int frame in builder.GetFrameQueue())
+				{
+					this.frameQueue.Enqueue(frame);
+				}
+				foreach (ShapeAnimation animation in layer)
+				{
+					if (this.ShapeEffectRendered != null)
+					{
+						this.ShapeEffectRendered(animation.GetEffect() + " " + animation.GetTargetShape().Name);
+					}
+				}
+			}
+			return playsOn && frames > 0;
 		}
 
 		/// <summary>
