@@ -239,8 +239,8 @@ namespace hVF43nNKKIEr4WYj7ur
 		}
 
 		/// <summary>
-		/// The frame index of each animation effect of the slide, in sequence order (empty when
-		/// the slide has no animation).
+		/// The frame number (from 1) of each animation effect of the slide, in sequence order
+		/// (empty when the slide has no animation).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Queue<int> GetFrameQueue()
@@ -269,16 +269,18 @@ namespace hVF43nNKKIEr4WYj7ur
 			// The next slide's transition starts from this frame, and copies what it shows.
 			this.context.SetPreviousIndex(node.GetDepth());
 			this.context.oQjjLYZDj().Add(new SlideEntry(this.slideNumber, node.GetDepth()));
-			bool playsOn = this.RenderAnimations(node, effects, animated);
-			this.WriteSlideScripts(node, start, effects.Count > 0, playsOn);
+			int frames = this.RenderAnimations(node, effects, animated);
+			// An animation whose first effect starts on its own plays on from the slide's frame.
+			bool playsOn = frames > 0 && effects[0].GetTriggerType() != MsoAnimTriggerType.msoAnimTriggerOnPageClick;
+			this.WriteSlideScripts(node, start, frames > 0, playsOn);
 			nextFrameIndex = this.context.pYXb10A1g().Count;
 		}
 
 		/// <summary>
 		/// The slide's animation effects in sequence order, media effects left out (they play the
 		/// media the shape converter places). When animations are converted, each shape an effect
-		/// can play on gets its ids for animation (in <paramref name="animated"/>) and is left to
-		/// the animation builder; otherwise each effect is noted as playing on the slide's frame.
+		/// can play on is noted in <paramref name="animated"/>: it takes its ids for animation and
+		/// is left to the animation builder.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private List<ShapeAnimation> ReadEffects(Dictionary<Shape, ShapeIdAssigner> animated)
@@ -303,7 +305,6 @@ namespace hVF43nNKKIEr4WYj7ur
 			}
 			if (!this.converter.ConvertSlideAnimation)
 			{
-				effects.Clear();
 				return effects;
 			}
 			// Shapes are given their ids in the slide's order, animated or not, so depths follow
@@ -398,27 +399,22 @@ namespace hVF43nNKKIEr4WYj7ur
 
 		/// <summary>
 		/// The frames of the slide's animations after the slide's frame, one layer per click: a
-		/// layer starts with each effect played on a click (the first layer also with an effect
-		/// that starts on its own). Each effect's frame index goes to the frame queue; without
-		/// animation conversion each effect is noted on the slide's frame. Returns whether the
-		/// slide's frame plays on into its animation without waiting for a click.
+		/// layer starts with each effect played on a click (the first layer also with effects
+		/// that start on their own). Each effect's frame number goes to the frame queue; without
+		/// animation conversion each effect is noted on the slide's frame. Returns the number of
+		/// frames made.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool RenderAnimations(ChainNode node, List<ShapeAnimation> effects, Dictionary<Shape, ShapeIdAssigner> animated)
+		private int RenderAnimations(ChainNode node, List<ShapeAnimation> effects, Dictionary<Shape, ShapeIdAssigner> animated)
 		{
 			if (!this.converter.ConvertSlideAnimation)
 			{
-				Sequence sequence = this.slide.TimeLine.MainSequence;
-				for (int i = 1; i <= sequence.Count; i++)
+				foreach (ShapeAnimation animation in effects)
 				{
-					MsoAnimEffect type = sequence[i].EffectType;
-					if (type != MsoAnimEffect.msoAnimEffectMediaPlay && type != MsoAnimEffect.msoAnimEffectMediaPause && type != MsoAnimEffect.msoAnimEffectMediaStop)
-					{
-						// Frame numbers count from 1, as the animation builder gives them.
-						this.frameQueue.Enqueue(node.GetDepth() + 1);
-					}
+					// Frame numbers count from 1, as the animation builder gives them.
+					this.frameQueue.Enqueue(node.GetDepth() + 1);
 				}
-				return false;
+				return 0;
 			}
 			List<List<ShapeAnimation>> layers = new List<List<ShapeAnimation>>();
 			foreach (ShapeAnimation animation in effects)
@@ -434,7 +430,6 @@ namespace hVF43nNKKIEr4WYj7ur
 				}
 				layers[layers.Count - 1].Add(animation);
 			}
-			bool playsOn = effects.Count > 0 && effects[0].GetTriggerType() != MsoAnimTriggerType.msoAnimTriggerOnPageClick;
 			int frames = 0;
 			foreach (List<ShapeAnimation> layer in layers)
 			{
@@ -457,7 +452,7 @@ namespace hVF43nNKKIEr4WYj7ur
 					}
 				}
 			}
-			return playsOn && frames > 0;
+			return frames;
 		}
 
 		/// <summary>
