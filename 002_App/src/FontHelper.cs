@@ -12,6 +12,8 @@ using Microsoft.Win32;
 using Tree.Entries;
 using Tree.Headers;
 using EndShapes;
+using rjJaJMAc3JMGa8Efmvi;
+using ZDlyGFHDLIyIC3Mnub4;
 #endregion
 
 
@@ -45,7 +47,7 @@ internal class FontHelper
     {
         try
         {
-            fallbackFont = TrueTypeFont.Load(Environment.GetEnvironmentVariable("windir") + @"\Fonts\ARIALUNI.TTF");
+            fallbackFont = TrueTypeFont.Load(Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", "ARIALUNI.TTF"));
             // Matches theme font placeholders such as "+mj-lt" and "+mn-ea". These are not real
             // family names.
             themeFontPattern = new Regex(@"\+(mj|mn)\-[a-z]{2}");
@@ -273,7 +275,7 @@ internal class FontHelper
             // exist as given is taken to be relative to the Windows Fonts folder.
             if (!File.Exists(fileName))
             {
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
             }
             else
             {
@@ -284,7 +286,7 @@ internal class FontHelper
             if (this.fontFilePath == "" || !File.Exists(this.fontFilePath))
             {
                 fileName = this.FindFontFileByPartialName(this.FontName);
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
             }
 
             try
@@ -297,7 +299,7 @@ internal class FontHelper
                     fileName = this.FindFontFile("Bitstream CyberCJK");
                     if (!File.Exists(fileName))
                     {
-                        this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                        this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
                     }
                 }
             }
@@ -310,14 +312,14 @@ internal class FontHelper
             {
                 Trace.WriteLine("font from path" + this.fontFilePath + " isn't found");
                 fileName = this.FindFontFile(this.DefaultFontName);
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
                 Trace.WriteLine("Using a default font" + this.fontFilePath + " ; " + styledName);
 
                 this.FontName = this.DefaultFontName;
             }
             if (this.fontFilePath == "" || !File.Exists(this.fontFilePath))
             {
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\Arial.ttf";
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", "Arial.ttf");
                 this.FontName = this.DefaultFontName;
             }
             // Only .ttf and .ttc files are accepted. Any other extension is replaced with
@@ -325,7 +327,7 @@ internal class FontHelper
             if (Path.GetExtension(this.fontFilePath).Remove(0, 1).ToLower() != "ttf"
                 && Path.GetExtension(this.fontFilePath).Remove(0, 1).ToLower() != "ttc")
             {
-                this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\Arial.ttf";
+                this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", "Arial.ttf");
                 this.FontName = this.DefaultFontName;
                 Trace.WriteLine("SET Default fontname : " + fileName);
 
@@ -345,7 +347,7 @@ internal class FontHelper
 
                     if (!File.Exists(fileName))
                     {
-                        this.fontFilePath = Environment.GetEnvironmentVariable("windir") + @"\Fonts\" + fileName;
+                        this.fontFilePath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "Fonts", fileName);
 
 
                     }
@@ -760,21 +762,21 @@ internal class FontHelper
                 // outlines and metrics stay in the same units.
                 int x = ox + (int)((double)header.Entries[j].Offset * 0.5);
                 int y = oy +(int)((double)header.Entries[j].Length * 0.5);
-                if (x < builder.GetShape().GetBounds().GetXMin())
+                if (x < builder.IblHuUQNI().GetBounds().GetLeft())
                 {
-                    builder.GetShape().GetBounds().SetXMin(x);
+                    builder.IblHuUQNI().GetBounds().SetXMin(x);
                 }
-                if (x > builder.GetShape().GetBounds().GetXMax())
+                if (x > builder.IblHuUQNI().GetBounds().GetRight())
                 {
-                    builder.GetShape().GetBounds().SetXMax(x); 
+                    builder.IblHuUQNI().GetBounds().SetXMax(x); 
                 }
-                if (y < builder.GetShape().GetBounds().GetYMin())
+                if (y < builder.IblHuUQNI().GetBounds().GetTop())
                 {
-                    builder.GetShape().GetBounds().SetYMin(y);
+                    builder.IblHuUQNI().GetBounds().SetYMin(y);
                 }
-                if (y > builder.GetShape().GetBounds().GetYMax())
+                if (y > builder.IblHuUQNI().GetBounds().GetBottom())
                 {
-                    builder.GetShape().GetBounds().SetYMax(y);
+                    builder.IblHuUQNI().GetBounds().SetYMax(y);
                 }
 
 
@@ -820,7 +822,7 @@ internal class FontHelper
                 j++;
             }
 
-            builder.GetShape().GetRecords().GetLast().Add(new ShapeEndRecord());//end figure
+            builder.IblHuUQNI().GetShapeData().QqbnsrHsi().AddRecord(new ShapeEndRecord());//end figure
         }
         catch (Exception ex)
         {
