@@ -2,7 +2,7 @@ namespace GlyphData
 {
 using System.Runtime.CompilerServices;
 
-using MNuHCcUlXkMWZNGoQKJ;
+using BitIO;
 using qhCZq8dRV7AYovMq0a;
 
 internal class RawGlyphData : DefineFontTag

@@ -5,7 +5,7 @@ namespace LinkNotifications
 	/// </summary>
 	internal interface ILinkSender
 	{
-		byAIE6gdJ8DHcCBYWub.JZhQl4g4PcKfloyTJ0l Link { get; set; }
+		Utilities2.StringPair Link { get; set; }
 
 		void Send(string name);
 

@@ -12,7 +12,7 @@ namespace NorvoLix.Converters.Records
         internal abstract int GetSize(); //get record size
         internal abstract void WriteData(BinaryWriter toWriter);   //将数据写入toWriter
 
-        internal abstract void ReadData(BgK5djXYPkBISXSToiS.DataReader toRead);
+        internal abstract void ReadData(BitIO.BinaryDataReader toRead);
 
         internal abstract void Serialize(System.Xml.XmlWriter xw);
     }
