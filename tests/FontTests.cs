@@ -1,10 +1,12 @@
+using System;
+using System.Drawing;
 using System.IO;
 using System.Text;
 using Xunit;
 
 namespace NorvoLix.Tests
 {
-	/// <summary>TrueType reading (cmap, glyf, hmtx, name) and right-to-left text, on Debian's Liberation Sans.</summary>
+	/// <summary>TrueType reading (cmap, glyf, hmtx, name) and right-to-left text, on Debian's Liberation Sans; the font lookup through the Windows stand-in.</summary>
 	public class FontTests
 	{
 		const string Liberation = "/usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf";
@@ -52,6 +54,18 @@ namespace NorvoLix.Tests
 		public void MissingFileGivesNoFont()
 		{
 			Assert.Null(TrueTypeFont.Load("/nonexistent/arial.ttf"));
+		}
+
+		[Fact]
+		public void FontThatIsNotInstalledFallsBackToArial()
+		{
+			// The fonts and the registry's font list of the Windows stand-in.
+			Environment.SetEnvironmentVariable("windir", TestPaths.Windir);
+			FontHelper helper = new FontHelper(new Font("Arial", 12), true, "No Such Font");
+			Assert.Equal("Arial", helper.FontName);
+			TrueTypeFont font = helper.LoadedFont;
+			Assert.True(font.IsValid());
+			Assert.NotNull(font.GetGlyph(font.GetGlyphIndex('A', false)));
 		}
 
 		[Fact]
