@@ -66,6 +66,8 @@ namespace NorvoLix.Tests
 			TrueTypeFont font = helper.LoadedFont;
 			Assert.True(font.IsValid());
 			Assert.NotNull(font.GetGlyph(font.GetGlyphIndex('A', false)));
+			// The regular face (arial.ttf), not another entry whose name contains "Arial".
+			Assert.Equal(1366, font.GetAdvanceWidth(font.GetGlyphIndex('A', false)));
 		}
 
 		[Fact]

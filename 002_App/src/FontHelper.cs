@@ -542,6 +542,9 @@ internal class FontHelper
                 throw new Exception("The registry key doesn't exist");
             }
             string[] valueNames = reg.GetValueNames();
+            // The first match wins, so the names are taken in name order as Windows lists them:
+            // "Arial (TrueType)" comes before "Arial Bold (TrueType)" whatever order the registry keeps.
+            Array.Sort(valueNames, StringComparer.Ordinal);
             foreach (string valueName in valueNames)
             {
                 // Spaces are removed from both sides, so "Arial Bold" matches a "ArialBold" key.
