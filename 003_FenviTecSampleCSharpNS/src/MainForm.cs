@@ -251,8 +251,8 @@ namespace FenviTecSampleCSharpNS
                 }
                 catch
                 {
-                    Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\Converted");
-                    this.ConvertToDirectoryTextBox.Text = Directory.GetCurrentDirectory() + "\\Converted";
+                    Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "Converted"));
+                    this.ConvertToDirectoryTextBox.Text = Path.Combine(Directory.GetCurrentDirectory(), "Converted");
                 }
 
                 // Set the FenviTec converter properties
@@ -365,13 +365,13 @@ namespace FenviTecSampleCSharpNS
                     this._folderToOpen = this.ConvertToDirectoryTextBox.Text;
 
                     this._converter = converter;
-                    // The thread starts before the controls are disabled and before the status
-                    // window exists. The status window receives both the converter and the thread.
+                    // The status window receives both the converter and the thread. The thread
+                    // starts once the window is set, so the worker's Close always finds it.
                     _convertionThread = new System.Threading.Thread(this.ConvertorEventHandler);
-                    _convertionThread.Start();
                     this.DisableControls();
 
                     this._statusWindow = new StatusWindow(converter, _convertionThread, this.CloseStatusWindowCloseCheckBox.Checked);
+                    _convertionThread.Start();
                     // Re-enabling and storing the output name, folder and SlideFrameIndexes happen
                     // only when the status window closes. _GenerateSlideBySlideHtml and
                     // WriteSlidesHtml depend on these values.
@@ -405,9 +405,9 @@ namespace FenviTecSampleCSharpNS
         {
             try
             {
-                // TimeOfDay prints as "hh:mm:ss.fffffff". After the colons are replaced, Remove(8)
-                // keeps "hh_mm_ss". For example, 14:05:09.1234567 gives "movie_14_05_09.swf".
-                this._converter.Convert(Path.Combine(this.ConvertToDirectoryTextBox.Text, this.SwfOutputFilenameTextBox.Text + "_" + (DateTime.Now.TimeOfDay.ToString()).Replace(":", "_").Remove(8) + ".swf"));
+                // TimeOfDay prints as "hh:mm:ss.fffffff" (or "hh:mm:ss" on a whole second). After
+                // the colons are replaced, Substring(0, 8) keeps "hh_mm_ss". For example, 14:05:09.1234567 gives "movie_14_05_09.swf".
+                this._converter.Convert(Path.Combine(this.ConvertToDirectoryTextBox.Text, this.SwfOutputFilenameTextBox.Text + "_" + (DateTime.Now.TimeOfDay.ToString()).Replace(":", "_").Substring(0, 8) + ".swf"));
                 // Process.Start on a folder path opens it in the shell.
                 System.Diagnostics.Process.Start(_folderToOpen);
             }
@@ -522,13 +522,13 @@ namespace FenviTecSampleCSharpNS
             }
             catch
             {
-                ConvertToDirectoryText = Directory.GetCurrentDirectory() + "\\Converted";
+                ConvertToDirectoryText = Path.Combine(Directory.GetCurrentDirectory(), "Converted");
                 Directory.CreateDirectory(ConvertToDirectoryText);
                 this.ConvertToDirectoryTextBox.Text = ConvertToDirectoryText;
             }
             // Each run writes to a new subfolder named by time of day to the second, e.g.
             // "thumbs_14_05_09". Runs within the same second share that folder.
-            string thumbsDirectory = "thumbs_" + (DateTime.Now.TimeOfDay.ToString()).Replace(":", "_").Remove(8);
+            string thumbsDirectory = "thumbs_" + (DateTime.Now.TimeOfDay.ToString()).Replace(":", "_").Substring(0, 8);
             thumbnailProducer.OutputDirectory = Path.Combine(this.ConvertToDirectoryTextBox.Text, thumbsDirectory);
             thumbnailProducer.IndexHTMLName = ThumbnailStartFileTextBox.Text;
             thumbnailProducer.ImageFormat = this.ImageFormatStatus();
@@ -584,7 +584,7 @@ namespace FenviTecSampleCSharpNS
 
                 thumbnailProducer.Produce();
                 Process.Start(ConvertToDirectoryTextBox.Text);
-                string slidesFile = thumbnailProducer.OutputDirectory + "\\" + thumbnailProducer.SlidesHTMLName;
+                string slidesFile = Path.Combine(thumbnailProducer.OutputDirectory, thumbnailProducer.SlidesHTMLName);
                 if (File.Exists(slidesFile))
                 {
                     // The slides page is opened explicitly in iexplore.exe, and only if Produce

@@ -108,8 +108,8 @@ namespace FenviTecSampleVB2005NS
                         }
                         catch (Exception)
                         {
-                            System.IO.Directory.CreateDirectory(System.IO.Directory.GetCurrentDirectory() + @"\Converted");
-                            swfSaveFilePathTextBox.Text = System.IO.Directory.GetCurrentDirectory() + @"\Converted";
+                            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "Converted"));
+                            swfSaveFilePathTextBox.Text = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "Converted");
                         }
 
                         PPtOpenSfw = new FenviTecConverter(string.Empty);// Init ppt to swf converter
@@ -186,12 +186,12 @@ namespace FenviTecSampleVB2005NS
                     PPtOpenSfw.PresentationPath = pptOpenFilePathTextBox.Text;
 
                     // If folder isn't exist then create other save at folder Converted
-                    if (!System.IO.Directory.Exists(System.IO.Path.Combine(swfSaveFilePathTextBox.Text, "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Remove(8))))
-                        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(swfSaveFilePathTextBox.Text, "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Remove(8)));
+                    if (!System.IO.Directory.Exists(System.IO.Path.Combine(swfSaveFilePathTextBox.Text, "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Substring(0, 8))))
+                        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(swfSaveFilePathTextBox.Text, "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Substring(0, 8)));
                     // The subfolder name is "thumbs_" plus the first eight characters of the time
                     // of day with colons swapped. For example, 14:05:09.1234567 gives
                     // "thumbs_14_05_09".
-                    PPtOpenSfw.OutputDirectory = System.IO.Path.Combine(swfSaveFilePathTextBox.Text, "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Remove(8));
+                    PPtOpenSfw.OutputDirectory = System.IO.Path.Combine(swfSaveFilePathTextBox.Text, "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Substring(0, 8));
 
                     PPtOpenSfw.IndexHTMLName = indexHtmlTextBox.Text;
 
@@ -256,7 +256,7 @@ namespace FenviTecSampleVB2005NS
         private void Button1_Click(object sender, EventArgs e)
         {
             // The name is joined to the same folder and .swf name the conversion wrote to.
-            string targetFilePath = swfSaveFilePathTextBox.Text + "\\" + swfFileNameTextBox.Text;
+            string targetFilePath = Path.Combine(swfSaveFilePathTextBox.Text, swfFileNameTextBox.Text);
             if (File.Exists(targetFilePath))
                 System.Diagnostics.Process.Start(targetFilePath);
             else
@@ -268,7 +268,7 @@ namespace FenviTecSampleVB2005NS
         // Open prview SWF with deafault browser
         private void Button3_Click(object sender, EventArgs e)
         {
-            string targetFilePath = swfSaveFilePathTextBox.Text + "\\" + swfFileNameTextBox.Text;
+            string targetFilePath = Path.Combine(swfSaveFilePathTextBox.Text, swfFileNameTextBox.Text);
             // GetDefaultBrowserFilename returns "iexplore.exe", so this starts the same program as
             // Button4.
             if (File.Exists(targetFilePath))
@@ -282,7 +282,7 @@ namespace FenviTecSampleVB2005NS
         // Open prview SWF with  IE browser
         private void Button4_Click(object sender, EventArgs e)
         {
-            string targetFilePath = swfSaveFilePathTextBox.Text + "\\" + swfFileNameTextBox.Text;
+            string targetFilePath = Path.Combine(swfSaveFilePathTextBox.Text, swfFileNameTextBox.Text);
             if (File.Exists(targetFilePath))
                 System.Diagnostics.Process.Start("iexplore.exe", targetFilePath);
             else
