@@ -99,10 +99,12 @@ namespace NorvoLix.Tests
 				Find<TextBox>(form, "tbKey").Text = Convert.ToBase64String(new byte[128]);
 
 				// The status window closes itself when the movie is done; the worker's message
-				// boxes are closed, and the status window too once the worker has ended.
+				// boxes are closed, and the status window too once the worker has ended (or after
+				// three minutes).
 				FieldInfo worker = typeof(Sample003Form).GetField("_convertionThread", BindingFlags.NonPublic | BindingFlags.Instance);
 				Func<bool> ended = () => worker.GetValue(form) is Thread t && !t.IsAlive;
-				Dismissing(form, f => !(f is FenviTecSampleCSharpNS.StatusWindow) || ended(), () =>
+				DateTime deadline = DateTime.Now.AddMinutes(3);
+				Dismissing(form, f => !(f is FenviTecSampleCSharpNS.StatusWindow) || ended() || DateTime.Now > deadline, () =>
 				{
 					Find<Button>(form, "ConvertFenviTecButton").PerformClick();
 					Assert.True(TestPaths.WaitFor(() => { Application.DoEvents(); return ended(); }, 180));
@@ -115,8 +117,7 @@ namespace NorvoLix.Tests
 				Assert.False((bool)typeof(Sample003Form).GetField("Full", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
 				Assert.True(Find<Button>(form, "ConvertFenviTecButton").Enabled);
 
-				ComboBox action = Find<ComboBox>(form, "SelectActionBox");
-				action.SelectedIndex = 2;
+				Find<ComboBox>(form, "SelectActionBox").SelectedIndex = 2;
 				Dismissing(form, f => true, () => Find<Button>(form, "ConvertThumbnailsButton").PerformClick());
 				AssertThumbnails(One(Directory.GetDirectories(converted, "thumbs_??_??_??")), "JPG", "Slides.html");
 			}
