@@ -1265,8 +1265,8 @@ namespace FenviTecSampleCSharpNS
                     // If the chosen folder cannot be created, output falls back to "Converted"
                     // under the current directory. The text box is updated too, because every
                     // later step reads the path from it.
-                    Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\Converted");
-                    outputDirectoryTextBox.Text = Directory.GetCurrentDirectory() + "\\Converted";
+                    Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "Converted"));
+                    outputDirectoryTextBox.Text = Path.Combine(Directory.GetCurrentDirectory(), "Converted");
                }  
 
 				NorvoLix.Converters.FenviTecConverter converter = new 
@@ -1384,7 +1384,8 @@ namespace FenviTecSampleCSharpNS
 				}
 
 				
-				// Order matters here. The worker thread is started first, controls are disabled,
+				// Order matters here. The status window is created before the worker thread starts,
+				// because the worker closes it when the conversion fails; controls are disabled,
 				// and then the status window blocks in ShowDialog until it is closed. The
 				// FormClosed handler is the only place the controls come back and the name, path
 				// and frame indexes used later by GenerateThumbnailsForSwf and GenerateHtml are
@@ -1395,11 +1396,11 @@ namespace FenviTecSampleCSharpNS
                     this._workDirStar = outputDirectoryTextBox.Text;
                     this._converter = converter;
 					_workConverterThread = new System.Threading.Thread(this.ThreadStartConvert);
+                    //open StatusWindow to show convertation
+					_statusForm = new StatusWindow(converter, _workConverterThread, this.closeStatusWindowCheckBox.Checked);
 					_workConverterThread.Start();
 
 					WorkingWithControls();
-                    //open StatusWindow to show convertation
-					_statusForm = new StatusWindow(converter, _workConverterThread, this.closeStatusWindowCheckBox.Checked);
 
                     // subscribe for Closed event to update UI after status window closed
                     _statusForm.FormClosed +=
@@ -1409,12 +1410,18 @@ namespace FenviTecSampleCSharpNS
 							this.EnableControls();
 
                             //we'll work only with main swf file, there is no needs to work with slides
-                            this._swfFilenName = this.swfFilenameTextBox.Text + ".swf";
+                            this._swfFilenName = Path.GetFileName(converter.FileToWriteTo);
                             this._workPathToSwf = this.outputDirectoryTextBox.Text;
 
                             // SlideFrameIndexes is read after the status window closes.
                             // GenerateHtml uses these indexes to build the slides page.
                             this._workSlideFrameIndexes = converter.SlideFrameIndexes;
+
+                            // A movie written in one piece gets its thumbnails and its slides page.
+                            if (File.Exists(converter.FileToWriteTo))
+                            {
+                                this.GenerateThumbnailsForSwf();
+                            }
 						});
 
                     _statusForm.ShowDialog();
@@ -1444,14 +1451,15 @@ namespace FenviTecSampleCSharpNS
             try
             {
                 // The worker writes to "<name>_hh_mm_ss.swf". TimeOfDay.ToString() always starts
-                // with "hh:mm:ss", so Remove(8) keeps exactly those eight characters once the
+                // with "hh:mm:ss", so Substring(0, 8) keeps exactly those eight characters once the
                 // colons are replaced. For example 14:05:09.1234567 becomes "14_05_09", which
                 // gives "file_14_05_09.swf". Each run therefore gets its own file, and
-                // FileToWriteTo set earlier names a different file.
-                this._converter.Convert(Path.Combine(this.outputDirectoryTextBox.Text, this.swfFilenameTextBox.Text
+                // FileToWriteTo is set to it so that the preview and the slides page find it.
+                this._converter.FileToWriteTo = Path.Combine(this.outputDirectoryTextBox.Text, this.swfFilenameTextBox.Text
                     + "_" +
-                    DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Remove(8)
-                    + ".swf"));
+                    DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Substring(0, 8)
+                    + ".swf");
+                this._converter.Convert(this._converter.FileToWriteTo);
                 // Opens the output folder in the shell once Convert returns without an exception.
                 System.Diagnostics.Process.Start(this._workDirStar);
             }
@@ -1599,7 +1607,7 @@ namespace FenviTecSampleCSharpNS
 
 			// Each thumbnail run writes into a new "thumbs_hh_mm_ss" subfolder. For example, a run
 			// at 09:30:15 writes to "thumbs_09_30_15" under the output folder.
-			string prefix = "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Remove(8);
+			string prefix = "thumbs_" + DateTime.Now.TimeOfDay.ToString().Replace(":", "_").Substring(0, 8);
 			producer.OutputDirectory = System.IO.Path.Combine(outputDirectoryTextBox.Text, prefix);
 			
 			producer.IndexHTMLName = indexHtmlTextBox.Text;
@@ -1728,12 +1736,12 @@ namespace FenviTecSampleCSharpNS
 			}
 			catch
 			{
-				dirPath = System.IO.Directory.GetCurrentDirectory() + "\\Converted" + prefix;
+				dirPath = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "Converted" + prefix);
 				System.IO.Directory.CreateDirectory(dirPath);
 				outputDirectoryTextBox.Text = dirPath;
 			}
 			
-			string swfName = this.swfFilenameTextBox.Text;
+			string swfName = System.IO.Path.GetFileNameWithoutExtension(this._swfFilenName);
 			// Thumbnail images go into "<swf name>.thumbs" beside the movie. For example "deck"
 			// gives "deck.thumbs".
 			if (!System.IO.Directory.Exists(System.IO.Path.Combine(dirPath, swfName + ".thumbs")))
@@ -1743,12 +1751,12 @@ namespace FenviTecSampleCSharpNS
            
 			producer.OutputDirectory = System.IO.Path.Combine(dirPath, swfName + ".thumbs");
 			
-			// The "..\\" prefix makes the producer place its HTML pages in the folder above
+			// The ".." prefix makes the producer place its HTML pages in the folder above
 			// ".thumbs". The pages are then deleted below and replaced by the one built in
 			// GenerateHtml.
-			producer.IndexHTMLName = "..\\" + this.indexHtmlTextBox.Text;
+			producer.IndexHTMLName = ".." + System.IO.Path.DirectorySeparatorChar + this.indexHtmlTextBox.Text;
 			producer.ImageFormat = GetImageFormat();
-			producer.SlidesHTMLName = "..\\" + this.slidesHtmlTextBox.Text;
+			producer.SlidesHTMLName = ".." + System.IO.Path.DirectorySeparatorChar + this.slidesHtmlTextBox.Text;
 
             try
             {
@@ -1760,7 +1768,7 @@ namespace FenviTecSampleCSharpNS
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
-			// These paths resolve to the output folder itself because of the "..\\" prefix above.
+			// These paths resolve to the output folder itself because of the ".." prefix above.
 			string indexPath = System.IO.Path.Combine(producer.OutputDirectory, producer.IndexHTMLName);
 			string slidesPath = System.IO.Path.Combine(producer.OutputDirectory, producer.SlidesHTMLName);
 
@@ -2133,9 +2141,14 @@ namespace FenviTecSampleCSharpNS
             // shown as the current licence.
             norvolix.Licensing.License.LicenseType result = registration.ActivationResult;
 
-            this.registrationStatusLabel.Text = "Your current license is '" + 
-                System.Enum.GetName(typeof(norvolix.Licensing.License.LicenseType),
-                    result) + "'";
+            // Only an activation changes the licence; a cancelled or refused update leaves
+            // Demo as the result and the licence shown as it was.
+            if (result != norvolix.Licensing.License.LicenseType.Demo)
+            {
+                this.registrationStatusLabel.Text = "Your current license is '" + 
+                    System.Enum.GetName(typeof(norvolix.Licensing.License.LicenseType),
+                        result) + "'";
+            }
 		}
 
 		private StatusWindow _statusForm;

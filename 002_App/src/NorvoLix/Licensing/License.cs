@@ -9,7 +9,7 @@ namespace norvolix.Licensing
 
 	public partial class License
 	{
-		private static string LicenseFolder = "\\RALVOTRA\\FENVITEC\\";
+		private static string LicenseFolder = "\\RALVOTRA\\FENVITEC\\".Replace('\\', Path.DirectorySeparatorChar);
 
 		private static string LicenseFileName = "FENVITEC_Converter.lic";
 
