@@ -16,12 +16,6 @@ using Sample003Form = sample003::FenviTecSampleCSharpNS.MainForm;
 
 namespace NorvoLix.Tests
 {
-	/// <summary>Runs alone: its timers close windows, and so do other classes' timers.</summary>
-	[CollectionDefinition("Windows", DisableParallelization = true)]
-	public class WindowsCollection
-	{
-	}
-
 	/// <summary>
 	/// Jobs 8 and 9: the sample windows (003's MainForm, 004's Form1) filled and clicked as a user
 	/// does, on the fixture deck; as Demo, with a wrong user and key typed into 003's licence fields.
