@@ -49,15 +49,6 @@ namespace JSgOr1t5ergTLo1b61R
 			return this.elements;
 		}
 
-		/// <summary>
-		/// The index of the animation frame this placement was made for.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal int GetFrameIndex()
-		{
-			return this.frameIndex;
-		}
-
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void uH48GVHXy(int value)
 		{

@@ -237,7 +237,7 @@ namespace j6ijDNjxnyarhpxCYDG
 
 		/// <summary>
 		/// The index of the frame that holds the slide background, which a transition copies
-		/// under the slides it moves (frame 0 until one is given).
+		/// under the slides it moves (frame 0, the master frame).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int akdXwOcOY()
@@ -245,26 +245,14 @@ namespace j6ijDNjxnyarhpxCYDG
 			return this.backgroundIndex;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void SetBackgroundIndex(int value)
-		{
-			this.backgroundIndex = value;
-		}
-
 		/// <summary>
 		/// The index of the frame that holds the master's elements, which a transition copies
-		/// over the background (frame 0 until one is given).
+		/// over the background (frame 0, the master frame).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int EeDFCj61k()
 		{
 			return this.masterIndex;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void SetMasterIndex(int value)
-		{
-			this.masterIndex = value;
 		}
 
 		/// <summary>

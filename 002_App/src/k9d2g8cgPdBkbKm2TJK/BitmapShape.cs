@@ -63,15 +63,6 @@ namespace k9d2g8cgPdBkbKm2TJK
 		}
 
 		/// <summary>
-		/// The bitmap character.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal DefineFontTag GetBitmapTag()
-		{
-			return this.bitmapTag;
-		}
-
-		/// <summary>
 		/// Makes the bitmap tag (its id taken first) and the bitmap-filled rectangle.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
