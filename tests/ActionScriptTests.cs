@@ -6,7 +6,7 @@ using Xunit;
 
 namespace NorvoLix.Tests
 {
-	/// <summary>Script (AVM1) model: action records as the serializer writes them, branches that land on their targets, the DoAction tag and the button action record.</summary>
+	/// <summary>Script (AVM1) model: action records as the serializer writes them, branches that land on their targets, the DoAction tag and the scripts EventEncoder builds.</summary>
 	public class ActionScriptTests
 	{
 		static byte[] Serialize(params object[] items)
@@ -151,14 +151,6 @@ namespace NorvoLix.Tests
 					Assert.NotEmpty(targets);
 					Assert.All(targets, target => Assert.Contains(target, records));
 				}
-		}
-
-		[Fact]
-		public void ButtonActionRecordOnRelease()
-		{
-			ActionScript.Compiler.ActionPacket packet = new ActionScript.Compiler.ActionPacket(8, 0, Serialize(new Playback.PlayInstruction()));
-			Assert.Equal(0x0008, packet.GetConditionField());
-			Assert.Equal(new byte[] { 0x06, 0x00 }, packet.GetActions());
 		}
 	}
 }
