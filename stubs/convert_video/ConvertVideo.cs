@@ -5,10 +5,7 @@
 // build: -sameq (gone) becomes -q:v 1, the best fixed quantizer; -ab N below 1000 was in kbit/s and
 // becomes -b:a Nk. -nostdin keeps ffmpeg from reading keys while it runs hidden. Its exit code is this
 // program's.
-using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Text;
 
 namespace ConvertVideoStandIn
 {
@@ -34,46 +31,7 @@ namespace ConvertVideoStandIn
 				else
 					ffmpeg.Add(args[i]);
 			}
-			return Run("ffmpeg", ffmpeg);
-		}
-
-		/// <summary>Runs program with args (each one a single argument) and returns its exit code.</summary>
-		static int Run(string program, IEnumerable<string> args)
-		{
-			StringBuilder line = new StringBuilder();
-			foreach (string a in args)
-				line.Append(line.Length > 0 ? " " : "").Append(Quote(a));
-			ProcessStartInfo info = new ProcessStartInfo(program, line.ToString());
-			info.UseShellExecute = false;
-			try
-			{
-				using (Process p = Process.Start(info))
-				{
-					p.WaitForExit();
-					return p.ExitCode;
-				}
-			}
-			catch (System.ComponentModel.Win32Exception e)
-			{
-				Console.Error.WriteLine(program + ": " + e.Message + " (install Debian's " + program + ")");
-				return 127;
-			}
-		}
-
-		/// <summary>
-		/// One argument in double quotes; Mono splits a command line as a POSIX shell does, where a
-		/// backslash inside double quotes escapes only ", \, $ and `.
-		/// </summary>
-		static string Quote(string a)
-		{
-			StringBuilder q = new StringBuilder("\"");
-			foreach (char c in a)
-			{
-				if (c == '"' || c == '\\' || c == '$' || c == '`')
-					q.Append('\\');
-				q.Append(c);
-			}
-			return q.Append('"').ToString();
+			return ConverterStandIns.HandOn.Run("ffmpeg", ffmpeg);
 		}
 	}
 }
