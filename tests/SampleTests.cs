@@ -124,8 +124,11 @@ namespace NorvoLix.Tests
 			using (Form1 form = new Form1())
 			{
 				form.Show();
-				Find<TextBox>(form, "pptOpenFilePathTextBox").Text = deck;
+				// The path typed a character at a time, from its root on.
+				foreach (char c in deck)
+					Find<TextBox>(form, "pptOpenFilePathTextBox").AppendText(c.ToString());
 				Assert.Equal("deck.swf", Find<TextBox>(form, "swfFileNameTextBox").Text);
+				Assert.Equal(converted, Find<TextBox>(form, "swfSaveFilePathTextBox").Text);
 				Dismissing(form, f => true, () => Find<Button>(form, "convertSwfButton").PerformClick());
 
 				// The movie went into the EXE (player, SWF, trailer); the XML lists both slides.

@@ -70,8 +70,8 @@ namespace NorvoLix.Tests
 			return frames;
 		}
 
-		/// <summary>Polygons of a DefineShape3 with one solid fill and no line style: style-change records that move the pen.</summary>
-		static int Polygons(byte[] shape)
+		/// <summary>Polygons of a DefineShape3 with one solid fill and no line style (style-change records that move the pen), and the area they enclose in square twips.</summary>
+		static int Polygons(byte[] shape, out long area)
 		{
 			int rectBits = 5 + 4 * (shape[2] >> 3);
 			int offset = 2 + (rectBits + 7) / 8;
@@ -85,25 +85,37 @@ namespace NorvoLix.Tests
 					value = (value << 1) | ((shape[bit / 8] >> (7 - bit % 8)) & 1);
 				return value;
 			};
+			Func<int, int> signed = n => { int value = read(n); return value >= 1 << (n - 1) ? value - (1 << n) : value; };
 			int fillBits = shape[offset] >> 4, lineBits = shape[offset] & 15, moves = 0;
+			long x = 0, y = 0, twiceArea = 0;
+			Action<int, int> line = (dx, dy) => { twiceArea += x * (y + dy) - (x + dx) * y; x += dx; y += dy; };
 			while (true)
 			{
 				if (read(1) == 1)
 				{
 					int straight = read(1), bits = read(4) + 2;
-					if (straight == 1)
-						read(read(1) == 1 ? 2 * bits : 1 + bits);
+					if (straight == 0)
+						line(signed(bits) + signed(bits), signed(bits) + signed(bits));
+					else if (read(1) == 1)
+						line(signed(bits), signed(bits));
+					else if (read(1) == 1)
+						line(0, signed(bits));
 					else
-						read(4 * bits);
+						line(signed(bits), 0);
 					continue;
 				}
 				int flags = read(5);
 				if (flags == 0)
+				{
+					area = Math.Abs(twiceArea) / 2;
 					return moves;
+				}
 				if ((flags & 1) != 0)
 				{
 					moves++;
-					read(2 * read(5));
+					int bits = read(5);
+					x = signed(bits);
+					y = signed(bits);
 				}
 				if ((flags & 2) != 0) read(fillBits);
 				if ((flags & 4) != 0) read(fillBits);
@@ -131,7 +143,9 @@ namespace NorvoLix.Tests
 				List<Tag> inside = Tags(clip.Body, 4, clip.Body.Length);
 				Tag mask = inside.Single(t => t.Code == 26 && (t.Body[0] & 0x40) != 0);
 				Assert.Equal(3, inside.Count(t => t.Code == 26));
-				Assert.Equal(rectangles, Polygons(defined[BitConverter.ToUInt16(mask.Body, 3)].Body));
+				Assert.Equal(rectangles, Polygons(defined[BitConverter.ToUInt16(mask.Body, 3)].Body, out long area));
+				// The mask keeps the outgoing slide; the last step, the state that stays, keeps none of it.
+				Assert.True(step < steps - 1 ? area > 0 : area == 0, "step " + step + " keeps " + area + " square twips of the outgoing slide");
 			}
 		}
 

@@ -160,8 +160,14 @@ namespace FenviTecSampleVB2005NS
             if (string.IsNullOrEmpty(pptOpenFilePathTextBox.Text))
                 return;
 
+            // A root such as "/" or "C:\" has no folder (null), a bare name an empty one: while
+            // a path is typed, the folder box keeps what it holds until a folder is there.
+            string folderName = System.IO.Path.GetDirectoryName(pptOpenFilePathTextBox.Text);
+            if (string.IsNullOrEmpty(folderName))
+                return;
+
             // Set selected swf folderName at textbox
-            swfSaveFilePathTextBox.Text = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(pptOpenFilePathTextBox.Text), "Converted");
+            swfSaveFilePathTextBox.Text = System.IO.Path.Combine(folderName, "Converted");
         }
 
         // pptOpenFilePathTextBox

@@ -55,7 +55,7 @@ namespace ar
 
 		/// <summary>
 		/// Draws the area of one step into the geometry, in points of the slide. Progress runs
-		/// from 0 at the first step towards 1.
+		/// from 1/N at the first of N steps to 1 at the last, the end state that stays.
 		/// </summary>
 		protected abstract void RenderFrame(int frame, float progress, GeometryBuilder geometry);
 
@@ -79,7 +79,7 @@ namespace ar
 		{
 			GeometryBuilder geometry = new GeometryBuilder(this.area);
 			AnimationTarget mask = new AnimationTarget(this.movie, geometry.IblHuUQNI(), true);
-			this.RenderFrame(step, step / (float)this.GetStepDuration(), geometry);
+			this.RenderFrame(step, (step + 1) / (float)this.GetStepDuration(), geometry);
 			mask.EpR9Am1Hy(MaskDepth);
 			mask.AcYYTuLfT(UpperDepth);
 			ConvertedElement outgoing = this.GetOutgoing(step);
