@@ -41,7 +41,7 @@ namespace NorvoLix.Tests
 			return node;
 		}
 
-		/// <summary>Tag code and, for PlaceObject2/RemoveObject2, the depth, read from the tag's bytes.</summary>
+		/// <summary>Tag code and, for PlaceObject2/RemoveObject2, the depth, read from the tag's bytes; for PlaceObject2 also its flags and character id.</summary>
 		static int[] CodeAndDepth(DefineFontTag tag)
 		{
 			tag.UpdateData(8);
@@ -49,11 +49,9 @@ namespace NorvoLix.Tests
 			TagWriter header = new TagWriter();
 			header.rM8Nd2UCf(reader);
 			int code = header.GetTagCode();
-			if (code == 26)
-			{
-				reader.ReadByte();
-			}
-			return new int[] { code, code == 26 || code == 28 ? reader.ReadUInt16() : 0 };
+			int flags = code == 26 ? reader.ReadByte() : 0;
+			int depth = code == 26 || code == 28 ? reader.ReadUInt16() : 0;
+			return new int[] { code, depth, flags, (flags & 2) != 0 ? reader.ReadUInt16() : 0 };
 		}
 
 		static string Xml(Action<XmlWriter> write)
@@ -210,11 +208,46 @@ namespace NorvoLix.Tests
 			Assert.Equal(new[] { "9", "36", "32", "26/6" }, first.GetRange(0, 4).ConvertAll(t => t.Split('@')[0]));
 			Assert.Equal(4, first.FindAll(t => t == "34").Count);
 			List<string> buttons = first.FindAll(t => t.StartsWith("26/6@")).GetRange(1, 4);
-			// Back and forward are rebuilt and replace the buttons at their depths; the click
-			// area is placed with its script.
-			Assert.Equal(new[] { "34", buttons[0].Replace("26/6", "26/7"), "34", buttons[3].Replace("26/6", "26/7"), "34", "32" }, second.GetRange(0, 6));
-			Assert.StartsWith("26/6@", second[6]);
-			Assert.Equal(new[] { "1", "0" }, second.GetRange(7, 2));
+			// Back and forward are rebuilt: each old button leaves its depth and the new one is
+			// placed there; the click area is placed with its script.
+			Assert.Equal(new[] { "34", buttons[0].Replace("26/6", "28"), buttons[0], "34", buttons[3].Replace("26/6", "28"), buttons[3], "34", "32" }, second.GetRange(0, 8));
+			Assert.StartsWith("26/6@", second[8]);
+			Assert.Equal(new[] { "1", "0" }, second.GetRange(9, 2));
+		}
+
+		[Fact]
+		public void ButtonGivenANewCharacterIsRemovedAndPlacedAfreshWhileAMovedShapeIsMoved()
+		{
+			TransitionContext movie = Movie(false);
+			ChainNode first = Step(movie, 0);
+			ChainNode second = Step(movie, 1);
+			// The click area goes on to frame 2 in the first step and to frame 3 in the second:
+			// a new button at the same depth.
+			SlideAnimation.SlideObject click = movie.tevO0Rl9s();
+			click.HandleEvent(new iWnFwQjALplhY0HN7br.Channel(tlrW5Q4c851LwqUm8D0.ElementKind.Action) { jBHfIelH4 = 2 }, first);
+			click.bbSr2ibjs(first);
+			ushort firstId = click.GetCharacter().CharacterId;
+			click.HandleEvent(new iWnFwQjALplhY0HN7br.Channel(tlrW5Q4c851LwqUm8D0.ElementKind.Action) { jBHfIelH4 = 3 }, second);
+			click.bbSr2ibjs(second);
+			// A shape shown again in the second step, moved: its clip at its depth.
+			JSgOr1t5ergTLo1b61R.ShapeFrame box = Box(movie, new Rectangle(10, 10, 40, 30));
+			box.bbSr2ibjs(first);
+			box.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(200, 0));
+			box.E8BvwHITUK(second);
+
+			List<int[]> tags = new List<int[]>();
+			foreach (DefineFontTag tag in second.GetWriter())
+			{
+				tags.Add(CodeAndDepth(tag));
+			}
+			List<int[]> changes = tags.FindAll(t => t[0] == 26 || t[0] == 28);
+			// The button: RemoveObject2, then a PlaceObject2 of the new button without the move
+			// flag. The shape: one PlaceObject2 that moves its clip, nothing removed.
+			Assert.Equal(new[] { 28, click.na(), 0, 0 }, changes[0]);
+			Assert.Equal(new[] { 26, click.na(), 6, click.GetCharacter().CharacterId }, changes[1]);
+			Assert.NotEqual(firstId, click.GetCharacter().CharacterId);
+			Assert.Equal(new[] { 26, box.na(), 7 }, new[] { changes[2][0], changes[2][1], changes[2][2] });
+			Assert.Equal(3, changes.Count);
 		}
 
 		static byte[] Save(TransitionContext movie)

@@ -34,6 +34,8 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 
 		private readonly List<DepthEntry> depthEntries;
 
+		private readonly Dictionary<ushort, ushort> placedIds;
+
 		private NodeComparer bounds;
 
 		private ushort depth;
@@ -94,6 +96,7 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 				NumericHelper.J5Nf4iR7q(bounds.GetBottom()));
 			this.tags = new EventfulList();
 			this.depthEntries = new List<DepthEntry>();
+			this.placedIds = new Dictionary<ushort, ushort>();
 			this.matrix = new TransformMatrix();
 			this.timeline = new ElementTimeline();
 		}
@@ -477,15 +480,24 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		/// <summary>
 		/// Turns the noted characters into PlaceObject2 tags with the element's matrix, colour
 		/// transform and clip depth, and forgets the notes. A depth the element has placed
-		/// before is replaced in place.
+		/// before is moved in place while it keeps its character; given another character, the
+		/// depth is removed (RemoveObject2) and placed afresh, since a player keeps the first
+		/// character of a moved button.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void Flush()
 		{
 			foreach (DepthEntry entry in this.depthEntries)
 			{
+				ushort placedId;
+				bool swapped = this.placedIds.TryGetValue(entry.GetDepth(), out placedId) && placedId != entry.GetCharacterId();
+				if (swapped)
+				{
+					this.tags.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(entry.GetDepth()));
+				}
+				this.placedIds[entry.GetDepth()] = entry.GetCharacterId();
 				BranchNode placement = new BranchNode(entry.GetCharacterId(), entry.GetDepth(), 0, 0);
-				placement.V9mYtcKVj(this.isPlaced);
+				placement.V9mYtcKVj(this.isPlaced && !swapped);
 				placement.lEIGpsDEc(this.matrix);
 				placement.ama(this.colorTransform);
 				placement.SetClipDepth(this.clipDepth);
