@@ -28,6 +28,7 @@ namespace PowerPointStandIn {
 			Name = "Slide" + id;
 			shapes = new PptShapes(this, context, context.SpTree);
 			DisplayMasterShapes = context.Root.Bool("showMasterSp") == false ? MsoTriState.msoFalse : MsoTriState.msoTrue;
+			Design = presentation.MasterOf(context.Master)?.Design;
 		}
 
 		internal PptPresentation Presentation { get; }
@@ -72,7 +73,8 @@ namespace PowerPointStandIn {
 		/// <summary>Writes the slide as a picture of ScaleWidth × ScaleHeight pixels (0: the slide size at 96 dpi).</summary>
 		public void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0) => Renderer.ExportSlide(this, FileName, FilterName, ScaleWidth, ScaleHeight);
 
-		public Design Design { get; set; } = new PptDesign();
+		/// <summary>The design of the slide's master, one for all its slides.</summary>
+		public Design Design { get; set; }
 
 		public TimeLine TimeLine => timeLine ?? (timeLine = new PptTimeLine(this));
 
@@ -108,6 +110,8 @@ namespace PowerPointStandIn {
 		}
 
 		internal PartContext Context { get; }
+
+		internal Design Design { get; } = new PptDesign();
 
 		public Shapes Shapes => shapes;
 
