@@ -137,6 +137,34 @@ namespace NorvoLix.Tests
 		}
 
 		[Fact]
+		public void FirstSlideShowsItsBackgroundBitmapUnderItsShapes()
+		{
+			FenviTecConverter converter = Converter();
+			converter.Convert(converter.FileToWriteTo);
+
+			byte[] swf = File.ReadAllBytes(converter.FileToWriteTo);
+			List<long> offsets = new List<long>();
+			List<int> tags = Read(swf, out NodeComparer size, out int rate, out int frames, offsets);
+			// The tags of slide 1's frames, and the depth of each placement among them.
+			int[] slides = converter.SlideFrameIndexes;
+			List<int> codes = new List<int>(), depths = new List<int>();
+			for (int i = 0, frame = 0; frame < slides[1]; frame += tags[i] == 1 ? 1 : 0, i++)
+			{
+				if (frame < slides[0])
+					continue;
+				codes.Add(tags[i]);
+				// PlaceObject2: after the tag header (2 bytes, 6 when long) come its flags, then the depth.
+				if (tags[i] == 26)
+					depths.Add(BitConverter.ToUInt16(swf, (int)offsets[i] + ((swf[offsets[i]] & 0x3F) == 0x3F ? 7 : 3)));
+			}
+			// Its first frame defines a bitmap (DefineBitsLossless2) and places it first, at a depth of
+			// the background range (501 up to the pictures' 1000), under all the slide's other placements.
+			Assert.True(codes.IndexOf(36) >= 0 && codes.IndexOf(36) < codes.IndexOf(26) && codes.IndexOf(26) < codes.IndexOf(1));
+			Assert.InRange(depths[0], 501, 999);
+			Assert.All(depths.GetRange(1, depths.Count - 1), depth => Assert.True(depth > depths[0]));
+		}
+
+		[Fact]
 		public void ExeIsThePlayerFollowedByTheSwfAndTheTrailer()
 		{
 			FenviTecConverter converter = Converter();

@@ -119,14 +119,14 @@ namespace NorvoLix.Tests
 		{
 			List<Tag> tags = Convert(transition);
 			List<List<Tag>> frames = Frames(tags);
-			// The master frame, slide 1, the transition's steps, slide 2.
-			Assert.Equal(3 + steps, frames.Count);
+			// The master frame, the background's frame, slide 1, the transition's steps, slide 2.
+			Assert.Equal(4 + steps, frames.Count);
 			Dictionary<int, Tag> defined = tags.Where(t => t.Code == 32 || t.Code == 39).ToDictionary(t => (int)BitConverter.ToUInt16(t.Body, 0));
 			for (int step = 0; step < steps; step++)
 			{
 				// Each step places one clip (a sprite) that holds the two slides and the mask
 				// between them: a shape placed with a clip depth.
-				Tag place = frames[2 + step].Single(t => t.Code == 26 && (t.Body[0] & 2) != 0 && defined.ContainsKey(BitConverter.ToUInt16(t.Body, 3)) && defined[BitConverter.ToUInt16(t.Body, 3)].Code == 39);
+				Tag place = frames[3 + step].Single(t => t.Code == 26 && (t.Body[0] & 2) != 0 && defined.ContainsKey(BitConverter.ToUInt16(t.Body, 3)) && defined[BitConverter.ToUInt16(t.Body, 3)].Code == 39);
 				Tag clip = defined[BitConverter.ToUInt16(place.Body, 3)];
 				List<Tag> inside = Tags(clip.Body, 4, clip.Body.Length);
 				Tag mask = inside.Single(t => t.Code == 26 && (t.Body[0] & 0x40) != 0);
@@ -139,7 +139,7 @@ namespace NorvoLix.Tests
 		public void TransitionTheBuilderDoesNotMapGivesNoFrames()
 		{
 			List<List<Tag>> frames = Frames(Convert("<p:transition xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\"><p14:vortex dir=\"r\"/></p:transition>"));
-			Assert.Equal(3, frames.Count);
+			Assert.Equal(4, frames.Count);
 		}
 	}
 }

@@ -6,8 +6,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using App.Effects.Channels;
 using fX0CKfjVMRgjBndboAB;
+using GCepuF1CVHTNGsGjMrE;
 using iWnFwQjALplhY0HN7br;
 using j6ijDNjxnyarhpxCYDG;
+using k9d2g8cgPdBkbKm2TJK;
+using kPu9ZXcXMJ1DbaV6HvX;
 using Microsoft.Office.Interop.PowerPoint;
 using NorvoLix.Converters;
 using PowerPointAnimation;
@@ -21,10 +24,11 @@ using Tree.Core;
 namespace hVF43nNKKIEr4WYj7ur
 {
 	/// <summary>
-	/// Renders one slide into the movie: the frames of its entry transition, the frame that
-	/// shows all its shapes, and the frames of its animations, each frame with the scripts that
-	/// stop, go on, loop and jump between slides. It reports every shape, text, transition and
-	/// effect it renders through its events.
+	/// Renders one slide into the movie: the frame of its background (when it differs from the
+	/// slide before's), the frames of its entry transition, the frame that shows all its shapes,
+	/// and the frames of its animations, each frame with the scripts that stop, go on, loop and
+	/// jump between slides. It reports every shape, text, transition and effect it renders
+	/// through its events.
 	/// </summary>
 	internal class ConversionContext
 	{
@@ -37,6 +41,13 @@ namespace hVF43nNKKIEr4WYj7ur
 		/// The frame index the next slide starts at.
 		/// </summary>
 		private static int nextFrameIndex;
+
+		/// <summary>
+		/// The design and master shapes setting the last background was drawn for.
+		/// </summary>
+		private static Design backgroundDesign;
+
+		private static Microsoft.Office.Core.MsoTriState backgroundMasterShapes;
 
 		private readonly FenviTecConverter converter;
 
@@ -107,13 +118,14 @@ namespace hVF43nNKKIEr4WYj7ur
 
 		/// <summary>
 		/// Starts a new movie: its first slide begins at the given frame index (after the
-		/// frames placed before any slide), and no entry sound is pending.
+		/// frames placed before any slide), no entry sound is pending and no background is drawn.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void Initialize(int firstFrameIndex)
 		{
 			nextFrameIndex = firstFrameIndex;
 			entrySounds = new List<string>();
+			backgroundDesign = null;
 		}
 
 		/// <summary>
@@ -257,6 +269,7 @@ namespace hVF43nNKKIEr4WYj7ur
 			entrySounds.Clear();
 			int start = nextFrameIndex;
 			this.context.GetSlideFrameIndexes().Add(start);
+			this.RenderBackground();
 			ChainNode node = new ChainNode(this.context, !this.isFirstSlide, start);
 			this.currentNode = node;
 			Dictionary<Shape, ShapeIdAssigner> animated = new Dictionary<Shape, ShapeIdAssigner>();
@@ -274,6 +287,42 @@ namespace hVF43nNKKIEr4WYj7ur
 			bool playsOn = frames > 0 && effects[0].GetTriggerType() != MsoAnimTriggerType.msoAnimTriggerOnPageClick;
 			this.WriteSlideScripts(node, start, frames > 0, playsOn);
 			nextFrameIndex = this.context.pYXb10A1g().Count;
+		}
+
+		/// <summary>
+		/// A frame with the slide's background, and the master's shapes when the slide shows them,
+		/// unless the slide before has the same design and setting: PowerPoint draws it on a blank
+		/// slide given them, at the movie's size. The picture stays under the slides' shapes until
+		/// the next background, and the transitions copy it from this frame.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void RenderBackground()
+		{
+			if (this.slide.Design == backgroundDesign && this.slide.DisplayMasterShapes == backgroundMasterShapes)
+			{
+				return;
+			}
+			backgroundDesign = this.slide.Design;
+			backgroundMasterShapes = this.slide.DisplayMasterShapes;
+			Slides slides = this.converter.GetPresentation().Slides;
+			Slide blank = slides.Add(slides.Count + 1, PpSlideLayout.ppLayoutBlank);
+			blank.Design = backgroundDesign;
+			blank.DisplayMasterShapes = backgroundMasterShapes;
+			string path = this.converter.GetTempFiles().GetNewName("png");
+			blank.Export(path, "PNG", this.bounds.Width, this.bounds.Height);
+			blank.Delete();
+			BitmapShape background = new BitmapShape(BitmapKind.Image, this.context, this.bounds, path, false);
+			background.EpR9Am1Hy(this.context.yk().NextIdFor(IdCategory.Background));
+			// Matched with no other step, the frame removes nothing the slide before shows; the
+			// slide's next frame does. Like a transition's first frame, it plays on when a jump
+			// lands on it.
+			ChainNode frame = new ChainNode(this.context, false, this.context.pYXb10A1g().Count);
+			frame.SetIsSiblingMatch(true);
+			frame.SetSiblingIndex(-1);
+			frame.GetLeadingItems().AddElement(ElementKind.Frame);
+			frame.GetChildren().k5yNtQa03(background);
+			this.context.SetBackgroundIndex(frame.GetDepth());
+			this.context.pYXb10A1g().Append(frame);
 		}
 
 		/// <summary>

@@ -237,12 +237,18 @@ namespace j6ijDNjxnyarhpxCYDG
 
 		/// <summary>
 		/// The index of the frame that holds the slide background, which a transition copies
-		/// under the slides it moves (frame 0, the master frame).
+		/// under the slides it moves (the frame the last background was drawn in).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int akdXwOcOY()
 		{
 			return this.backgroundIndex;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void SetBackgroundIndex(int value)
+		{
+			this.backgroundIndex = value;
 		}
 
 		/// <summary>
