@@ -11,32 +11,6 @@ internal class ButtonActionCondition
 	private ushort rightLevel;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal ButtonActionCondition()
-	{
-	}
-
-	/// <summary>Sets the position (Pos44).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void wNqARDjSk(uint value)
-	{
-		this.position = value;
-	}
-
-	/// <summary>Sets the left level.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void uk(ushort value)
-	{
-		this.leftLevel = value;
-	}
-
-	/// <summary>Sets the right level.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void uj(ushort value)
-	{
-		this.rightLevel = value;
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal void WriteData(BinaryDataWriter writer)
 	{
 		writer.Write(this.position);

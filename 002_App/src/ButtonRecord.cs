@@ -18,11 +18,6 @@ internal class ButtonRecord
 	private MtkQ65459tmeDsgyXGA.ArgbColor colorTransform = new MtkQ65459tmeDsgyXGA.ArgbColor();
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal ButtonRecord()
-	{
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal ButtonRecord(bool stateHitTest, bool stateDown, bool stateOver, bool stateUp, ushort characterId, int depth, TransformMatrix matrix, MtkQ65459tmeDsgyXGA.ArgbColor colorTransform)
 	{
 		this.stateHitTest = stateHitTest;
@@ -33,62 +28,6 @@ internal class ButtonRecord
 		this.depth = (ushort)depth;
 		this.matrix = matrix;
 		this.colorTransform = colorTransform;
-	}
-
-	/// <summary>Sets whether the character shows in the up state.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void agn(bool value)
-	{
-		this.stateUp = value;
-	}
-
-	/// <summary>Sets whether the character shows in the over state.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void ekMAto5Yo(bool value)
-	{
-		this.stateOver = value;
-	}
-
-	/// <summary>Sets whether the character shows in the down state.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void XhZqjRfVv(bool value)
-	{
-		this.stateDown = value;
-	}
-
-	/// <summary>Sets whether the character is the hit area.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void agm(bool value)
-	{
-		this.stateHitTest = value;
-	}
-
-	/// <summary>Sets the depth.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void qvcj9ud6V(ushort value)
-	{
-		this.depth = value;
-	}
-
-	/// <summary>Sets the character id.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void GOkeFaaWB(ushort value)
-	{
-		this.characterId = value;
-	}
-
-	/// <summary>Sets the matrix.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void C9i55O0rS(TransformMatrix value)
-	{
-		this.matrix = value;
-	}
-
-	/// <summary>Sets the colour transform.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void agq(MtkQ65459tmeDsgyXGA.ArgbColor value)
-	{
-		this.colorTransform = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

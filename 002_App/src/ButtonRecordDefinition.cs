@@ -20,48 +20,6 @@ internal class ButtonRecordDefinition
 	{
 	}
 
-	/// <summary>Sets the loop count (0: no loop field).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void vBdSBLhcq(ushort value)
-	{
-		this.loopCount = value;
-	}
-
-	/// <summary>Sets SyncNoMultiple (do not start the sound while it plays).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void aorDhXGry(bool value)
-	{
-		this.syncNoMultiple = value;
-	}
-
-	/// <summary>Sets SyncStop (stop the sound).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void yiORpatTM(bool value)
-	{
-		this.syncStop = value;
-	}
-
-	/// <summary>Sets the in point in samples (0: none).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void ui(uint value)
-	{
-		this.inPoint = value;
-	}
-
-	/// <summary>Sets the out point in samples (0: none).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void OH0l9cFY9(uint value)
-	{
-		this.outPoint = value;
-	}
-
-	/// <summary>Gets the envelope points.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal List<ButtonActionCondition> pcK4LedaC()
-	{
-		return this.envelope;
-	}
-
 	/// <summary>Size of the record in bytes.</summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal int GetSize()

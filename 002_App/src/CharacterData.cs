@@ -40,20 +40,6 @@ internal class CharacterData : DefineFontTag, ICharacterIdentity
 	/// <summary>Condition flags added to those of every action (0: none).</summary>
 	internal ushort Flags { get; set; }
 
-	/// <summary>Sets TrackAsMenu (the button reacts while the mouse is pressed elsewhere).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void Y8iwBfRj1(bool value)
-	{
-		this.trackAsMenu = value;
-	}
-
-	/// <summary>Gets the button records.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal ButtonRecordList ahSNscpdb()
-	{
-		return this.records;
-	}
-
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal void SetButtonRecords(ButtonRecordList value)
 	{

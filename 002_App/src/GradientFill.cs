@@ -20,39 +20,6 @@ internal class GradientFill : ShapeFillStyle
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal GradientFill(GradientKind kind) : base((byte)kind)
-	{
-	}
-
-	/// <summary>Gets the gradient records (null until set).</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal GradientStopCollection keuv4cFF6()
-	{
-		return this.gradient;
-	}
-
-	/// <summary>Sets the gradient records.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void aeb(GradientStopCollection value)
-	{
-		this.gradient = value;
-	}
-
-	/// <summary>Sets the gradient matrix.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal void eUyfPxISj(TransformMatrix value)
-	{
-		this.matrix = value;
-	}
-
-	/// <summary>Gets the gradient matrix.</summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal TransformMatrix aea()
-	{
-		return this.matrix;
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal override void ReadData(BinaryDataReader reader)
 	{
 		this.matrix = new TransformMatrix();

@@ -1,8 +1,7 @@
-using System;
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// Unit conversions for pictures and angles.
+/// Unit conversions for pictures.
 /// </summary>
 internal static class MathHelper
 {
@@ -14,14 +13,5 @@ internal static class MathHelper
 	internal static float PixelsToPoints(int pixels, float dpi)
 	{
 		return pixels * 72f / dpi;
-	}
-
-	/// <summary>
-	/// Angle in radians of an angle in degrees.
-	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static double DegreesToRadians(double degrees)
-	{
-		return degrees * Math.PI / 180.0;
 	}
 }

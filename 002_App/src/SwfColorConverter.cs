@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Xml;
@@ -25,15 +24,6 @@ internal class SwfColorConverter : XmlPersistence.IXmlPersistable
 		this.red = red;
 		this.green = green;
 		this.blue = blue;
-	}
-
-	/// <summary>
-	/// RGB record of a colour (its alpha is dropped).
-	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static SwfColorConverter agc(Color color)
-	{
-		return new SwfColorConverter(color.R, color.G, color.B);
 	}
 
 

@@ -30,17 +30,6 @@ namespace BinaryIO
 			this.version = version;
 		}
 
-		/// <summary>
-		/// SWF version the strings are encoded for (6 and up: UTF-8; below: ANSI).
-		/// </summary>
-		internal byte Version
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return this.version; }
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { this.version = value; }
-		}
-
 		#region Bit fields
 
 		/// <summary>

@@ -20,20 +20,6 @@ namespace GradientModel
 		{
 		}
 
-		/// <summary>Sets the ratio (0-255).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void c2ZUaaxVq(byte value)
-		{
-			this.ratio = value;
-		}
-
-		/// <summary>Sets the colour (RGB or RGBA record).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void cVFsgOwiF(SwfColorConverter value)
-		{
-			this.color = value;
-		}
-
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void Read(BinaryDataReader reader, SerializationContext context)
 		{

@@ -31,34 +31,6 @@ namespace Iyr8WhlmRTFxe4DsCpd
 			this.anchorY = anchorY;
 		}
 
-		/// <summary>Sets the control point delta X.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void hXUMFd5fq(int value)
-		{
-			this.controlX = value;
-		}
-
-		/// <summary>Sets the control point delta Y.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void XfoBOErX4(int value)
-		{
-			this.controlY = value;
-		}
-
-		/// <summary>Sets the anchor point delta X.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void hjmxLqnUM(int value)
-		{
-			this.anchorX = value;
-		}
-
-		/// <summary>Sets the anchor point delta Y.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void I0tcsWQIF(int value)
-		{
-			this.anchorY = value;
-		}
-
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetDeltaBitCount()
 		{

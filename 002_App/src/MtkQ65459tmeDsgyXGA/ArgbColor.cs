@@ -42,34 +42,6 @@ namespace MtkQ65459tmeDsgyXGA
 			this.alphaMultiplier = alphaMultiplier;
 		}
 
-		/// <summary>Sets the red multiplier (256 = 1.0).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void IDXWRUNBM(int value)
-		{
-			this.redMultiplier = value;
-		}
-
-		/// <summary>Sets the green multiplier (256 = 1.0).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void VINIF1q0c(int value)
-		{
-			this.greenMultiplier = value;
-		}
-
-		/// <summary>Sets the blue multiplier (256 = 1.0).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void auo(int value)
-		{
-			this.blueMultiplier = value;
-		}
-
-		/// <summary>Sets the alpha multiplier (256 = 1.0).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void b68uOe6uP(int value)
-		{
-			this.alphaMultiplier = value;
-		}
-
 		/// <summary>Sets the red addition.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void tVhGmrkWZ(int value)
@@ -89,13 +61,6 @@ namespace MtkQ65459tmeDsgyXGA
 		internal void Xt5LgjnoT(int value)
 		{
 			this.blueAddition = value;
-		}
-
-		/// <summary>Sets the alpha addition.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void FOwEAQQRA(int value)
-		{
-			this.alphaAddition = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -34,33 +34,6 @@ namespace Pw5ZPDL3SlLreq0evfZ
 			this.lf = 14;
 		}
 
-		/// <summary>
-		/// Sound with the given id whose data is the MP3 file: SeekSamples 0 and the file's
-		/// frames (an ID3v2 tag in front of them is left out). Format, rate, size, type and sample
-		/// count are for the caller to set.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static AudioStreamTag rx1f99WRt(ushort characterId, string mp3Path)
-		{
-			byte[] file = File.ReadAllBytes(mp3Path);
-			int start = 0;
-			if (file.Length >= 10 && file[0] == 'I' && file[1] == 'D' && file[2] == '3')
-			{
-				// The ID3v2 size is four 7-bit bytes and excludes the 10-byte header.
-				start = 10 + (file[6] << 21 | file[7] << 14 | file[8] << 7 | file[9]);
-				if (start > file.Length)
-				{
-					start = file.Length;
-				}
-			}
-			byte[] sound = new byte[2 + file.Length - start];
-			System.Array.Copy(file, start, sound, 2, file.Length - start);
-			AudioStreamTag tag = new AudioStreamTag();
-			tag.CharacterId = characterId;
-			tag.OdiHU63QK(sound);
-			return tag;
-		}
-
 		public ushort CharacterId
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]

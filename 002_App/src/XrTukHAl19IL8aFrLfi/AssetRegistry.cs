@@ -30,13 +30,6 @@ namespace XrTukHAl19IL8aFrLfi
 			this.soundId = value;
 		}
 
-		/// <summary>Sets how the sound is played.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void CLo1gNYKI(ButtonRecordDefinition value)
-		{
-			this.soundInfo = value;
-		}
-
 		/// <summary>
 		/// Reads the sound id; the sound info is skipped.
 		/// </summary>

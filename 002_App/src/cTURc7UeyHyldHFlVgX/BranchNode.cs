@@ -29,7 +29,7 @@ namespace cTURc7UeyHyldHFlVgX
 		private ushort clipDepth;
 
 		/// <summary>
-		/// Empty placement; set the depth and the changed fields.
+		/// Empty placement: the tag code only, for the constructor below and ReadData to fill in.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal BranchNode()
@@ -49,13 +49,6 @@ namespace cTURc7UeyHyldHFlVgX
 			this.matrix = new TransformMatrix(x, y);
 		}
 
-		/// <summary>Sets the depth.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void pRwaPT5CN(ushort value)
-		{
-			this.depth = value;
-		}
-
 		/// <summary>Sets the Move flag (change the character at the depth).</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void V9mYtcKVj(bool value)
@@ -70,33 +63,11 @@ namespace cTURc7UeyHyldHFlVgX
 			this.matrix = value;
 		}
 
-		/// <summary>Gets the matrix (null when none).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal TransformMatrix TxLbYcrqV()
-		{
-			return this.matrix;
-		}
-
 		/// <summary>Sets the colour transform (null: none).</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void ama(MtkQ65459tmeDsgyXGA.ArgbColor value)
 		{
 			this.colorTransform = value;
-		}
-
-		/// <summary>Gets the colour transform (null when none).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal MtkQ65459tmeDsgyXGA.ArgbColor DVMIVfYPF()
-		{
-			return this.colorTransform;
-		}
-
-		/// <summary>Sets the morph ratio, 0 to 1 (stored as 0 to 65535).</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void bRVSyvert(float value)
-		{
-			this.hasRatio = true;
-			this.ratio = (ushort)System.Math.Round(System.Math.Max(0f, System.Math.Min(1f, value)) * 65535f);
 		}
 
 		/// <summary>Sets the last depth the placed character masks (0: it masks nothing).</summary>

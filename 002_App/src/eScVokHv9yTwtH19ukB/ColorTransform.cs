@@ -49,13 +49,6 @@ namespace eScVokHv9yTwtH19ukB
 			return this.fillStyles;
 		}
 
-		/// <summary>Gets the line style array.</summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal LineStyleArray bRNxEvNbH()
-		{
-			return this.lineStyles;
-		}
-
 		/// <summary>Gets the shape records.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal PathGeometry QqbnsrHsi()

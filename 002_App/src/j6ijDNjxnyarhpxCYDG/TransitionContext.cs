@@ -105,15 +105,6 @@ namespace j6ijDNjxnyarhpxCYDG
 		}
 
 		/// <summary>
-		/// Whether the animations play on by themselves rather than on clicks.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal bool IsAnimationAutomated()
-		{
-			return this.animationAutomated;
-		}
-
-		/// <summary>
 		/// The SWF header fields: stage size in twips, frame rate, signature.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]

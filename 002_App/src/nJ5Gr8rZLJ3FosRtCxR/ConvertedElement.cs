@@ -118,12 +118,6 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		/// </summary>
 		internal abstract ConvertedElement Clone();
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal CharacterKind GetKind()
-		{
-			return this.kind;
-		}
-
 		/// <summary>
 		/// The movie the element belongs to.
 		/// </summary>
@@ -463,15 +457,6 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		internal void SetBitmapId(ushort value)
 		{
 			this.bitmapId = value;
-		}
-
-		/// <summary>
-		/// The frame the element was last attached to.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ChainNode GetFrame()
-		{
-			return this.frame;
 		}
 
 		/// <summary>

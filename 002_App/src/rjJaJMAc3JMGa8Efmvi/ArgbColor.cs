@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Xml;
@@ -22,15 +21,6 @@ namespace rjJaJMAc3JMGa8Efmvi
 		internal ArgbColor(byte red, byte green, byte blue, byte alpha) : base(red, green, blue)
 		{
 			this.alpha = alpha;
-		}
-
-		/// <summary>
-		/// RGBA record of a colour.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static ArgbColor eUyfPxISj(Color color)
-		{
-			return new ArgbColor(color.R, color.G, color.B, color.A);
 		}
 
 

@@ -88,18 +88,6 @@ namespace vcuaMGUgnJaZHa49hVZ
 		}
 
 		/// <summary>
-		/// Takes the edges of a System.Drawing rectangle as they are (no unit change).
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void SetRectangle(Rectangle rectangle)
-		{
-			this.xMin = rectangle.Left;
-			this.yMin = rectangle.Top;
-			this.xMax = rectangle.Right;
-			this.yMax = rectangle.Bottom;
-		}
-
-		/// <summary>
 		/// The rectangle in points of a rectangle kept in twips (edges divided by 20).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
