@@ -17,8 +17,8 @@ namespace NorvoLix.Tests
 			public byte[] Body;
 		}
 
-		/// <summary>Converts the two-slide presentation with the given transition on slide 2 and returns the movie's top-level tags.</summary>
-		static List<Tag> Convert(string transition)
+		/// <summary>Converts the two-slide presentation with the given transition on slide 2, from the given slide on, and returns the movie's top-level tags.</summary>
+		static List<Tag> Convert(string transition, int firstSlide = 1)
 		{
 			// The fonts of the Windows stand-in.
 			Environment.SetEnvironmentVariable("windir", TestPaths.Windir);
@@ -28,6 +28,9 @@ namespace NorvoLix.Tests
 			FenviTecConverter converter = new FenviTecConverter(dir);
 			converter.PresentationPath = PptxFixture.Write(Path.Combine(dir, "in.pptx"), transition);
 			converter.ConvertSlideTransitions = true;
+			converter.OnlyForNextSlides = true;
+			converter.StartSlideIndex = firstSlide;
+			converter.EndSlideIndex = 2;
 			converter.Convert(swf);
 			byte[] data = File.ReadAllBytes(swf);
 			Directory.Delete(dir, true);
@@ -127,6 +130,7 @@ namespace NorvoLix.Tests
 		[InlineData(PptxFixture.Wipe, 20, 1)]
 		[InlineData("<p:transition spd=\"slow\"><p:blinds dir=\"horz\"/></p:transition>", 25, 6)]
 		[InlineData("<p:transition spd=\"fast\"><p:blinds dir=\"horz\"/></p:transition>", 15, 6)]
+		[InlineData("<p:transition spd=\"fast\"><p:dissolve/></p:transition>", 15, 0)]
 		public void TransitionFramesLieBetweenTheSlidesEachWithItsMask(string transition, int steps, int rectangles)
 		{
 			List<Tag> tags = Convert(transition);
@@ -143,10 +147,25 @@ namespace NorvoLix.Tests
 				List<Tag> inside = Tags(clip.Body, 4, clip.Body.Length);
 				Tag mask = inside.Single(t => t.Code == 26 && (t.Body[0] & 0x40) != 0);
 				Assert.Equal(3, inside.Count(t => t.Code == 26));
-				Assert.Equal(rectangles, Polygons(defined[BitConverter.ToUInt16(mask.Body, 3)].Body, out long area));
+				// Dissolve's count of cells falls with each step.
+				int polygons = Polygons(defined[BitConverter.ToUInt16(mask.Body, 3)].Body, out long area);
+				Assert.True(rectangles == 0 || polygons == rectangles, polygons + " polygons");
 				// The mask keeps the outgoing slide; the last step, the state that stays, keeps none of it.
 				Assert.True(step < steps - 1 ? area > 0 : area == 0, "step " + step + " keeps " + area + " square twips of the outgoing slide");
 			}
+		}
+
+		[Fact]
+		public void FirstSlidesMaskTransitionLeavesNoClipOverTheSlide()
+		{
+			// Slide 2 is the movie's first slide: the master frame, the background's frame, the
+			// circle's steps from the full-slide shape, the slide.
+			List<Tag> tags = Convert("<p:transition><p:circle/></p:transition>", 2);
+			List<List<Tag>> frames = Frames(tags);
+			HashSet<int> clips = new HashSet<int>(tags.Where(t => t.Code == 39).Select(t => (int)BitConverter.ToUInt16(t.Body, 0)));
+			Tag place = frames[frames.Count - 2].Single(t => t.Code == 26 && (t.Body[0] & 2) != 0 && clips.Contains(BitConverter.ToUInt16(t.Body, 3)));
+			ushort depth = BitConverter.ToUInt16(place.Body, 1);
+			Assert.Contains(frames[frames.Count - 1], t => t.Code == 28 && BitConverter.ToUInt16(t.Body, 0) == depth);
 		}
 
 		[Fact]

@@ -57,10 +57,10 @@ namespace MosaicTransitions
 
 		protected override void RenderFrame(int animationStep, float maxStepNumberPercent, ZDlyGFHDLIyIC3Mnub4.GeometryBuilder graphics)
 		{
-			// The drawn count falls linearly from all cells at step 0 to none at the last step;
-			// for example 1000 cells, step 25 of 100 gives floor(1000 * 75 / 100) = 750. Only a
-			// prefix of the shuffled list is drawn, so a cell that drops out does not come back.
-			int rectsForOperation = (int)Math.Floor(cells.Count * ((float)(GetStepDuration() - animationStep) / GetStepDuration()));
+			// The drawn count falls linearly with the progress, to none at the last step; for
+			// example 1000 cells, progress 0.25 gives floor(1000 * 0.75) = 750. Only a prefix of
+			// the shuffled list is drawn, so a cell that drops out does not come back.
+			int rectsForOperation = (int)Math.Floor(cells.Count * (1f - maxStepNumberPercent));
 
 			for (int i = 0; i < rectsForOperation; i++)
 			{

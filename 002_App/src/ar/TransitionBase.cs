@@ -18,7 +18,7 @@ namespace ar
 	/// and the other slide clipped to that area. With SectorMode.Mask the area shows the
 	/// incoming slide over the outgoing one; otherwise the area keeps the outgoing slide over
 	/// the incoming one. On the first slide the outgoing slide is the builder's full-slide
-	/// shape.
+	/// shape, and no step's clip stays over the slide's own frame.
 	/// </summary>
 	internal abstract class TransitionBase : SlideTransitions2.TransitionBase
 	{
@@ -96,6 +96,12 @@ namespace ar
 			clip.adh().k5yNtQa03(upper);
 			clip.EpR9Am1Hy(this.GetZOrder());
 			this.ApplyEdgeFlags(clip, step, this.GetStepDuration());
+			// On the first slide the lower slide may be the full-slide shape, so the last step is
+			// not kept: the slide's own frame removes it, as a later slide's frame does.
+			if (this.GetContext().GetConversion().IsFirstSlide())
+			{
+				clip.ZrggHF33y(false);
+			}
 			output.GetChildren().k5yNtQa03(clip);
 		}
 
