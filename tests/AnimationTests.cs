@@ -22,19 +22,18 @@ namespace NorvoLix.Tests
 	/// <summary>Shape animations: the frames the timeline builder makes from a slide's click groups of effects.</summary>
 	public class AnimationTests
 	{
-		/// <summary>Slide 1 of the fixture: a fade entrance on the rectangle, then on the next click an Ease In (fly-in) on the text box.</summary>
-		static Slide OpenSlide()
+		/// <summary>Slide 1 of the fixture: a fade (or the given) entrance on the rectangle, then on the next click an Ease In (fly-in) on the text box.</summary>
+		static Slide OpenSlide(string effect = PptxFixture.Fade)
 		{
 			Environment.SetEnvironmentVariable("windir", TestPaths.Windir);
-			string file = PptxFixture.Write(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pptx"));
+			string file = PptxFixture.Write(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pptx"), PptxFixture.Wipe, effect);
 			var app = (Application)Microsoft.VisualBasic.Interaction.CreateObject("PowerPoint.Application");
 			return app.Presentations.Open(file, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoFalse).Slides[1];
 		}
 
 		/// <summary>
-		/// Builds the slide's animation as the slide renderer does: one ShapeAnimation per effect (repeat count, duration as
-		/// speed, trigger delay as amount), a layer from each click, one builder per layer after the slide's frame (frame 1),
-		/// each starting where the one before ended. <paramref name="type"/> may replace an effect's type, and the slide
+		/// Builds the slide's animation as the slide renderer does: its effects as the renderer reads them, a layer from each
+		/// click, one builder per layer after the slide's frame (frame 1), each starting where the one before ended. <paramref name="type"/> may replace an effect's type, and the slide
 		/// renderer may be given another slide (<paramref name="rendered"/>) to read.
 		/// </summary>
 		static List<AnimationTimelineBuilder> Build(Slide slide, bool automated, Func<MsoAnimEffect, MsoAnimEffect> type = null, Slide rendered = null)
@@ -46,13 +45,13 @@ namespace NorvoLix.Tests
 			ConversionContext conversion = new ConversionContext(converter, movie, rendered ?? slide, stage, true, false, 1, 25);
 			ChainNode slideFrame = new ChainNode(movie, false, 1);
 			List<List<ShapeAnimation>> layers = new List<List<ShapeAnimation>>();
-			foreach (Effect effect in slide.TimeLine.MainSequence)
+			object effects = typeof(ConversionContext).GetMethod("ReadEffects", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(new ConversionContext(converter, movie, slide, stage, true, false, 1, 25), new object[] { new Dictionary<Shape, PowerPointShapeIds.ShapeIdAssigner>() });
+			foreach (ShapeAnimation animation in (List<ShapeAnimation>)effects)
 			{
-				Timing timing = effect.Timing;
-				ShapeAnimation animation = new ShapeAnimation(timing.TriggerType, timing.RepeatCount, timing.Duration, timing.TriggerDelayTime,
-					effect.Shape, type == null ? effect.EffectType : type(effect.EffectType), layers.Count, effect.Exit == MsoTriState.msoTrue);
-				animation.SetTarget(new PowerPointShapeIds.ShapeIdAssigner(movie.yk(), effect.Shape, true));
-				if (layers.Count == 0 || timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnPageClick)
+				animation.SetEffect(type == null ? animation.GetEffect() : type(animation.GetEffect()));
+				animation.SetTarget(new PowerPointShapeIds.ShapeIdAssigner(movie.yk(), animation.GetTargetShape(), true));
+				if (layers.Count == 0 || animation.GetTriggerType() == MsoAnimTriggerType.msoAnimTriggerOnPageClick)
 					layers.Add(new List<ShapeAnimation>());
 				layers[layers.Count - 1].Add(animation);
 			}
@@ -117,6 +116,17 @@ namespace NorvoLix.Tests
 			Assert.True(xs.First() < 0);
 			Assert.InRange(xs.Last(), -20, 0);
 			Assert.All(fly, f => Assert.Single(Placed(f), p => p.jcOSNvp1e() != 0));
+		}
+
+		[Fact]
+		public void FlyInFromTheLeftMovesTheShapeRightOntoItsPlace()
+		{
+			List<ChainNode> fly = Build(OpenSlide("presetID=\"2\" presetClass=\"entr\" presetSubtype=\"8\""), false)[0].GetFrames().Skip(6).ToList();
+			List<int[]> offsets = fly.Select(f => Placed(f).Single().RRAznZ0eK().TransformPoint(0, 0)).ToList();
+			Assert.All(offsets, o => Assert.Equal(0, o[1]));
+			Assert.True(offsets.Zip(offsets.Skip(1), (a, b) => a[0] < b[0]).All(moving => moving));
+			Assert.True(offsets.First()[0] < 0);
+			Assert.Equal(0, offsets.Last()[0]);
 		}
 
 		[Fact]

@@ -20,8 +20,11 @@ namespace NorvoLix.Tests
 		/// <summary>Slide 2's transition unless a test gives another.</summary>
 		public const string Wipe = "<p:transition spd=\"med\"><p:wipe dir=\"r\"/></p:transition>";
 
-		/// <summary>Writes the presentation, with the given p:transition on slide 2, to path and returns path.</summary>
-		public static string Write(string path, string transition = Wipe)
+		/// <summary>The rectangle's entrance unless a test gives another.</summary>
+		public const string Fade = "presetID=\"10\" presetClass=\"entr\" presetSubtype=\"0\"";
+
+		/// <summary>Writes the presentation, with the given p:transition on slide 2 and preset of the rectangle's effect, to path and returns path.</summary>
+		public static string Write(string path, string transition = Wipe, string effect = Fade)
 		{
 			using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
 			{
@@ -58,7 +61,7 @@ namespace NorvoLix.Tests
 						+ "<a:p><a:r><a:rPr lang=\"en-US\" sz=\"2000\" i=\"1\"><a:solidFill><a:srgbClr val=\"0000FF\"/></a:solidFill></a:rPr><a:t>Second paragraph</a:t></a:r></a:p>", "<p:cNvSpPr txBox=\"1\"/>")
 					+ "</p:spTree></p:cSld><p:timing><p:tnLst><p:par><p:cTn id=\"1\" dur=\"indefinite\" restart=\"never\" nodeType=\"tmRoot\"><p:childTnLst><p:seq concurrent=\"1\" nextAc=\"seek\"><p:cTn id=\"2\" dur=\"indefinite\" nodeType=\"mainSeq\"><p:childTnLst>"
 					+ "<p:par><p:cTn id=\"3\" fill=\"hold\"><p:stCondLst><p:cond delay=\"indefinite\"/></p:stCondLst><p:childTnLst><p:par><p:cTn id=\"4\" fill=\"hold\"><p:stCondLst><p:cond delay=\"0\"/></p:stCondLst><p:childTnLst>"
-					+ "<p:par><p:cTn id=\"5\" presetID=\"10\" presetClass=\"entr\" presetSubtype=\"0\" fill=\"hold\" nodeType=\"clickEffect\"><p:stCondLst><p:cond delay=\"250\"/></p:stCondLst><p:childTnLst>"
+					+ "<p:par><p:cTn id=\"5\" " + effect + " fill=\"hold\" nodeType=\"clickEffect\"><p:stCondLst><p:cond delay=\"250\"/></p:stCondLst><p:childTnLst>"
 					+ "<p:set><p:cBhvr><p:cTn id=\"6\" dur=\"1\" fill=\"hold\"/><p:tgtEl><p:spTgt spid=\"3\"/></p:tgtEl><p:attrNameLst><p:attrName>style.visibility</p:attrName></p:attrNameLst></p:cBhvr><p:to><p:strVal val=\"visible\"/></p:to></p:set>"
 					+ "<p:animEffect transition=\"in\" filter=\"fade\"><p:cBhvr><p:cTn id=\"7\" dur=\"500\"/><p:tgtEl><p:spTgt spid=\"3\"/></p:tgtEl></p:cBhvr></p:animEffect>"
 					+ "</p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par>"

@@ -1,7 +1,8 @@
 // Stand-in for PowerPoint: the animation timeline of a slide, read from p:timing. The main sequence is
 // the p:seq whose p:cTn has nodeType="mainSeq"; each effect is a p:cTn with presetClass/presetID
-// (→ MsoAnimEffect), nodeType (→ trigger), its start delay, its behaviours' duration, and the shape its
-// behaviours target (p:spTgt spid); presetClass="exit" marks an exit effect, and a p:animMotion its motion path.
+// (→ MsoAnimEffect) and presetSubtype (→ direction), nodeType (→ trigger), its start delay, its behaviours'
+// duration, and the shape its behaviours target (p:spTgt spid); presetClass="exit" marks an exit effect, a
+// p:animMotion its motion path, and a p:animEffect its filter ("wheel(4)": four spokes).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,7 +57,22 @@ namespace PowerPointStandIn {
 			0, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 0, 0, 0, 64, 65, 66, 0, 67, 68, 69, 70, 71, 72, 73, 74, 75, 76, 77, 0, 78, 79, 80, 81, 82, 0, 52
 		};
 
+		// presetSubtype of an entrance or exit → the direction PowerPoint reports: the bits are 1 top, 2 right,
+		// 4 bottom, 8 left (a corner is the sum of its sides), 5 vertical, 10 horizontal, 16 in, 32 out, and a
+		// split in or out vertically or horizontally. A wheel's subtype is its number of spokes.
+		private static readonly Dictionary<int, MsoAnimDirection> directions = new Dictionary<int, MsoAnimDirection> {
+			{ 1, MsoAnimDirection.msoAnimDirectionTop }, { 2, MsoAnimDirection.msoAnimDirectionRight },
+			{ 4, MsoAnimDirection.msoAnimDirectionBottom }, { 8, MsoAnimDirection.msoAnimDirectionLeft },
+			{ 3, MsoAnimDirection.msoAnimDirectionUpRight }, { 6, MsoAnimDirection.msoAnimDirectionDownRight },
+			{ 9, MsoAnimDirection.msoAnimDirectionUpLeft }, { 12, MsoAnimDirection.msoAnimDirectionDownLeft },
+			{ 5, MsoAnimDirection.msoAnimDirectionVertical }, { 10, MsoAnimDirection.msoAnimDirectionHorizontal },
+			{ 16, MsoAnimDirection.msoAnimDirectionIn }, { 32, MsoAnimDirection.msoAnimDirectionOut },
+			{ 21, MsoAnimDirection.msoAnimDirectionVerticalIn }, { 26, MsoAnimDirection.msoAnimDirectionHorizontalIn },
+			{ 37, MsoAnimDirection.msoAnimDirectionVerticalOut }, { 42, MsoAnimDirection.msoAnimDirectionHorizontalOut }
+		};
+
 		private readonly PptBehaviors behaviors = new PptBehaviors();
+		private readonly MsoAnimDirection direction;
 
 		internal PptEffect(PptSlide slide, XElement cTn) {
 			int id = cTn.Int("presetID") ?? 0;
@@ -65,6 +81,8 @@ namespace PowerPointStandIn {
 				case "entr":
 				case "exit":
 					EffectType = Enum.IsDefined(typeof(MsoAnimEffect), id) && id <= 53 ? (MsoAnimEffect)id : MsoAnimEffect.msoAnimEffectCustom;
+					if (EffectType != MsoAnimEffect.msoAnimEffectWheel)
+						directions.TryGetValue(cTn.Int("presetSubtype") ?? 0, out direction);
 					break;
 				case "emph":
 					EffectType = id > 0 && id < emphasis.Length ? (MsoAnimEffect)emphasis[id] : MsoAnimEffect.msoAnimEffectCustom;
@@ -108,9 +126,16 @@ namespace PowerPointStandIn {
 
 		public MsoAnimEffect EffectType { get; }
 
+		public EffectParameters EffectParameters => new PptEffectParameters { Direction = direction };
+
 		public Microsoft.Office.Core.MsoTriState Exit { get; }
 
 		public AnimationBehaviors Behaviors => behaviors;
+	}
+
+	/// <summary>The options of an effect: its direction.</summary>
+	internal sealed class PptEffectParameters : EffectParameters {
+		public MsoAnimDirection Direction { get; set; }
 	}
 
 	/// <summary>Trigger, delay and duration in seconds, repeat count.</summary>
@@ -139,7 +164,7 @@ namespace PowerPointStandIn {
 
 	/// <summary>
 	/// One behaviour of an effect (p:set, p:anim, p:animEffect, p:animScale...). Only a p:animScale has a
-	/// ScaleEffect; PowerPoint refuses it for the others.
+	/// ScaleEffect and only a p:animEffect a FilterEffect; PowerPoint refuses them for the others.
 	/// </summary>
 	internal sealed class PptBehavior : AnimationBehavior {
 		private readonly XElement element;
@@ -164,11 +189,34 @@ namespace PowerPointStandIn {
 				return new PptScaleEffect { ByX = (by.Int("x") ?? 100000) / 1000f };
 			}
 		}
+
+		public FilterEffect FilterEffect {
+			get {
+				if (element.Name != Ns.P + "animEffect")
+					throw new COMException("AnimationBehavior.FilterEffect : This behavior is not a filter behavior.", unchecked((int)0x80048240));
+				return new PptFilterEffect(element.Str("filter"));
+			}
+		}
 	}
 
 	/// <summary>Motion path of a p:animMotion, as the file gives it.</summary>
 	internal sealed class PptMotionEffect : MotionEffect {
 		public string Path { get; set; }
+	}
+
+	/// <summary>
+	/// The filter of a p:animEffect, its option in brackets as the subtype: "wipe(down)" is Down,
+	/// "barn(inVertical)" InVertical, "wheel(4)" Spokes4; a filter without one ("fade") has None.
+	/// </summary>
+	internal sealed class PptFilterEffect : FilterEffect {
+		internal PptFilterEffect(string filter) {
+			int open = filter?.IndexOf('(') ?? -1;
+			string option = open < 0 ? string.Empty : filter.Substring(open + 1).TrimEnd(')');
+			if (option.Length > 0 && Enum.TryParse("msoAnimFilterEffectSubtype" + (char.IsDigit(option[0]) ? "Spokes" + option : char.ToUpperInvariant(option[0]) + option.Substring(1)), out MsoAnimFilterEffectSubtype subtype))
+				Subtype = subtype;
+		}
+
+		public MsoAnimFilterEffectSubtype Subtype { get; }
 	}
 
 	/// <summary>Scale of a p:animScale in percent (p:by x, 1/1000 percent in the file).</summary>

@@ -346,9 +346,12 @@ namespace hVF43nNKKIEr4WYj7ur
 				}
 				Timing timing = effect.Timing;
 				// The repeat count goes where the builder reads its runs, the duration is the
-				// speed and the trigger delay the amount, both in seconds.
+				// speed and the trigger delay the amount, both in seconds. A wheel reads its
+				// spokes as the entry effect.
 				ShapeAnimation animation = new ShapeAnimation(timing.TriggerType, timing.RepeatCount, timing.Duration, timing.TriggerDelayTime,
-					effect.Shape, type, i, effect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue);
+					type, GetWheelSpokes(effect), i, effect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue);
+				animation.SetTargetShape(effect.Shape);
+				animation.SetDirection(effect.EffectParameters.Direction);
 				animation.SetLabel(GetMotionPath(effect));
 				effects.Add(animation);
 			}
@@ -391,6 +394,30 @@ namespace hVF43nNKKIEr4WYj7ur
 				}
 			}
 			return string.Empty;
+		}
+
+		/// <summary>
+		/// A wheel's spokes as the entry effect of that many spokes, from the subtype of its
+		/// filter behaviour (Spokes1 to Spokes8, in the order of the entry effects); no entry
+		/// effect for other effects.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static PpEntryEffect GetWheelSpokes(Effect effect)
+		{
+			if (effect.EffectType == MsoAnimEffect.msoAnimEffectWheel)
+			{
+				foreach (AnimationBehavior behavior in effect.Behaviors)
+				{
+					try
+					{
+						return PpEntryEffect.ppEffectWheel1Spoke + (behavior.FilterEffect.Subtype - MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes1);
+					}
+					catch (COMException)
+					{
+					}
+				}
+			}
+			return PpEntryEffect.ppEffectNone;
 		}
 
 		/// <summary>

@@ -209,8 +209,8 @@ namespace Presentation.Animation
         }
 
         /// <summary>
-        /// Reads the enum's default value until SetDirection is called, because no constructor sets
-        /// it.
+        /// No constructor sets it: the slide renderer gives it the direction PowerPoint reports for
+        /// the effect.
         /// </summary>
         internal MsoAnimDirection GetDirection()
         {

@@ -37,6 +37,16 @@ namespace Microsoft.Office.Interop.PowerPoint {
 		}
 
 		/// <summary>
+		/// The effect's options, such as the direction it comes from or sweeps in.
+		/// </summary>
+		[DispId(2011)]
+		EffectParameters EffectParameters {
+			[DispId(2011)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
 		/// msoTrue for an exit effect (the shape leaves), msoFalse otherwise.
 		/// </summary>
 		[DispId(2016)]
@@ -48,6 +58,25 @@ namespace Microsoft.Office.Interop.PowerPoint {
 		AnimationBehaviors Behaviors {
 			[DispId(2017)]
 			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+	}
+
+	/// <summary>
+	/// Options of an effect.
+	/// </summary>
+	[ComImport]
+	[Guid("914934E1-5A91-11CF-8700-00AA0060263B")]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface EffectParameters {
+
+		/// <summary>
+		/// The direction the effect comes from, leaves by or sweeps in; msoAnimDirectionNone
+		/// for an effect without one.
+		/// </summary>
+		[DispId(2003)]
+		MsoAnimDirection Direction {
+			[DispId(2003)]
 			get;
 		}
 	}
@@ -89,6 +118,31 @@ namespace Microsoft.Office.Interop.PowerPoint {
 		ScaleEffect ScaleEffect {
 			[DispId(2008)]
 			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// The filter of a filter behaviour (a wipe, a wheel...); PowerPoint refuses it for the
+		/// others.
+		/// </summary>
+		[DispId(2014)]
+		FilterEffect FilterEffect {
+			[DispId(2014)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+	}
+
+	/// <summary>
+	/// The filter of a behaviour; Subtype is its option, for a wheel the number of spokes.
+	/// </summary>
+	[ComImport]
+	[Guid("914934F0-5A91-11CF-8700-00AA0060263B")]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface FilterEffect {
+		[DispId(2004)]
+		MsoAnimFilterEffectSubtype Subtype {
+			[DispId(2004)]
 			get;
 		}
 	}
