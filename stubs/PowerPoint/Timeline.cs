@@ -59,7 +59,8 @@ namespace PowerPointStandIn {
 
 		// presetSubtype of an entrance or exit → the direction PowerPoint reports: the bits are 1 top, 2 right,
 		// 4 bottom, 8 left (a corner is the sum of its sides), 5 vertical, 10 horizontal, 16 in, 32 out, and a
-		// split in or out vertically or horizontally. A wheel's subtype is its number of spokes.
+		// split in or out vertically or horizontally. Strips report the way they run, to the corner across from
+		// theirs. A wheel's subtype is its number of spokes.
 		private static readonly Dictionary<int, MsoAnimDirection> directions = new Dictionary<int, MsoAnimDirection> {
 			{ 1, MsoAnimDirection.msoAnimDirectionTop }, { 2, MsoAnimDirection.msoAnimDirectionRight },
 			{ 4, MsoAnimDirection.msoAnimDirectionBottom }, { 8, MsoAnimDirection.msoAnimDirectionLeft },
@@ -81,8 +82,9 @@ namespace PowerPointStandIn {
 				case "entr":
 				case "exit":
 					EffectType = Enum.IsDefined(typeof(MsoAnimEffect), id) && id <= 53 ? (MsoAnimEffect)id : MsoAnimEffect.msoAnimEffectCustom;
+					int subtype = cTn.Int("presetSubtype") ?? 0;
 					if (EffectType != MsoAnimEffect.msoAnimEffectWheel)
-						directions.TryGetValue(cTn.Int("presetSubtype") ?? 0, out direction);
+						directions.TryGetValue(EffectType == MsoAnimEffect.msoAnimEffectStrips ? subtype ^ 15 : subtype, out direction);
 					break;
 				case "emph":
 					EffectType = id > 0 && id < emphasis.Length ? (MsoAnimEffect)emphasis[id] : MsoAnimEffect.msoAnimEffectCustom;

@@ -70,13 +70,13 @@ namespace NikwX8UyHcmooiNTV0I
 		left = Left,
 		right = Right,
 
-		// Fly.
+		// Fly. Its top corners' cases each come from the other top corner than their names say.
 		moveFromTop = Top,
 		moveFromBottom = Bottom,
 		moveFromLeft = Left,
 		moveFromRight = Right,
-		moveFromTopLeft = UpLeft,
-		moveFromTopRight = UpRight,
+		moveFromTopLeft = UpRight,
+		moveFromTopRight = UpLeft,
 		moveFromBottomLeft = DownLeft,
 		moveFromBottomRight = DownRight
 	}
