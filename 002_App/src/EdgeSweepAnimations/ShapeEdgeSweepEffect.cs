@@ -101,9 +101,11 @@ namespace EdgeSweepAnimations
                 if (width <= 1) width = 1;
                 if (height <= 1) height = 1;
             }
+            // Column anchored at the left edge, starting one unit left of it, so its last
+            // one-unit column leaves nothing of the shape.
             if (!GetIsEnabled() && GetDirectionKind() == AnimationDirectionKind.FromLeft || GetIsEnabled() && GetDirectionKind() == AnimationDirectionKind.FromRight)
             {
-                leftOffset = (int)Animation.GetTargetShape().Left;
+                leftOffset = (int)Animation.GetTargetShape().Left - 1;
                 // Top comes from the slide clone's bounds, not the target shape.
                 topOffset = slide.pgCjlOVaU().MA5AoGJ5Q().Top;
                 width = xWidth;

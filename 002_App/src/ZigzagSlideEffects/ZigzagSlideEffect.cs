@@ -118,8 +118,10 @@ namespace ZigzagSlideEffects
                 }
                 else
                 {
+                    // The last phase runs to the end, so the shape ends at its full size even
+                    // when Duration is no multiple of 5 (with 12, this phase has 3 frames).
                     num -= this.Duration * 4 / 5;
-                    num2 = (float)num3 / (float)this.Duration * 5f * (float)(num + 1) / (float)num3;
+                    num2 = (float)(num + 1) / (float)(this.Duration - this.Duration * 4 / 5);
                 }
                 frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
