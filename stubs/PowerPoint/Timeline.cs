@@ -207,14 +207,12 @@ namespace PowerPointStandIn {
 	}
 
 	/// <summary>
-	/// The filter of a p:animEffect, its option in brackets as the subtype: "wipe(down)" is Down,
-	/// "barn(inVertical)" InVertical, "wheel(4)" Spokes4; a filter without one ("fade") has None.
+	/// The filter of a p:animEffect: a wheel's spokes in brackets as the subtype ("wheel(4)" is Spokes4); any
+	/// other filter has 0, a value of none of the subtypes read.
 	/// </summary>
 	internal sealed class PptFilterEffect : FilterEffect {
 		internal PptFilterEffect(string filter) {
-			int open = filter?.IndexOf('(') ?? -1;
-			string option = open < 0 ? string.Empty : filter.Substring(open + 1).TrimEnd(')');
-			if (option.Length > 0 && Enum.TryParse("msoAnimFilterEffectSubtype" + (char.IsDigit(option[0]) ? "Spokes" + option : char.ToUpperInvariant(option[0]) + option.Substring(1)), out MsoAnimFilterEffectSubtype subtype))
+			if (filter != null && filter.StartsWith("wheel(") && Enum.TryParse("msoAnimFilterEffectSubtypeSpokes" + filter.Substring(6).TrimEnd(')'), out MsoAnimFilterEffectSubtype subtype))
 				Subtype = subtype;
 		}
 

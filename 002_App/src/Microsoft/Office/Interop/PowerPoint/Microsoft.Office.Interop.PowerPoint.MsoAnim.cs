@@ -224,36 +224,14 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	}
 
 	/// <summary>
-	/// Option of a filter behaviour (AnimationBehavior.FilterEffect.Subtype): the way a wipe,
-	/// strips, box... filter runs, and a wheel's number of spokes.
+	/// Option of a filter behaviour (AnimationBehavior.FilterEffect.Subtype): the values of a
+	/// wheel's number of spokes, the one option the converter reads.
 	/// </summary>
 	public enum MsoAnimFilterEffectSubtype {
-		msoAnimFilterEffectSubtypeNone = 0,
-		msoAnimFilterEffectSubtypeInVertical = 1,
-		msoAnimFilterEffectSubtypeOutVertical = 2,
-		msoAnimFilterEffectSubtypeInHorizontal = 3,
-		msoAnimFilterEffectSubtypeOutHorizontal = 4,
-		msoAnimFilterEffectSubtypeHorizontal = 5,
-		msoAnimFilterEffectSubtypeVertical = 6,
-		msoAnimFilterEffectSubtypeIn = 7,
-		msoAnimFilterEffectSubtypeOut = 8,
-		msoAnimFilterEffectSubtypeAcross = 9,
-		msoAnimFilterEffectSubtypeFromLeft = 10,
-		msoAnimFilterEffectSubtypeFromRight = 11,
-		msoAnimFilterEffectSubtypeFromTop = 12,
-		msoAnimFilterEffectSubtypeFromBottom = 13,
-		msoAnimFilterEffectSubtypeDownLeft = 14,
-		msoAnimFilterEffectSubtypeUpLeft = 15,
-		msoAnimFilterEffectSubtypeDownRight = 16,
-		msoAnimFilterEffectSubtypeUpRight = 17,
 		msoAnimFilterEffectSubtypeSpokes1 = 18,
 		msoAnimFilterEffectSubtypeSpokes2 = 19,
 		msoAnimFilterEffectSubtypeSpokes3 = 20,
 		msoAnimFilterEffectSubtypeSpokes4 = 21,
-		msoAnimFilterEffectSubtypeSpokes8 = 22,
-		msoAnimFilterEffectSubtypeLeft = 23,
-		msoAnimFilterEffectSubtypeRight = 24,
-		msoAnimFilterEffectSubtypeDown = 25,
-		msoAnimFilterEffectSubtypeUp = 26
+		msoAnimFilterEffectSubtypeSpokes8 = 22
 	}
 }
