@@ -34,9 +34,9 @@ namespace Animation.Offsets {
 			// division happens before the multiplication, so the per-frame amount is truncated.
 			// With stage 400, shape height 50 and Duration 10, each frame moves 1000.
 			int offset = (stageHeight + bounds.Height * 2) * 20 / Duration * (GetTimingFrames() + 1 - GetStartFrameIndex());
-			// The preview copy is added on every call while enabled, not only on the first frame.
+			// The preview copy is added only on the first frame while enabled.
 			if (GetIsEnabled()) {
-				if (GetIsPreview()) {
+				if (GetIsPreview() && GetTimingFrames() == GetStartFrameIndex()) {
 					ShapeFrame original = (GetSlide().Clone() as ShapeFrame);
 					original.EpR9Am1Hy(GetSlideIndex());
 					GetTiming().GetChildren().k5yNtQa03(original);
