@@ -184,7 +184,7 @@ namespace App.Clipboard
                 // Only formats above 14 have their name looked up. The rest keep the name "0".
                 if (format > 14u)
                 {
-                    nameBuilder = new StringBuilder();
+                    nameBuilder = new StringBuilder(100);
                     // Looks up at most 100 characters of the name. If the lookup returns 0, the
                     // name stays "0".
                     if (Ops.GetClipboardFormatName(format, nameBuilder, 100) > 0)
@@ -240,10 +240,16 @@ namespace App.Clipboard
             lock (snapshots)
             {
                 snapshots.Push(ReadClipboardItems());
-                action();
-                // Puts back the exact snapshot pushed above, replacing whatever the action left on
-                // the clipboard.
-                CopyToClipboard(snapshots.Pop());
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    // Puts back the exact snapshot pushed above, replacing whatever the action left on
+                    // the clipboard.
+                    CopyToClipboard(snapshots.Pop());
+                }
             }
         }
         #endregion
