@@ -87,7 +87,7 @@ using Microsoft.Office.Interop.PowerPoint;
              int count,
              [System.Runtime.InteropServices.Out()] ushort[] indices,
              uint flags);
-        [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "GetGlyphOutline")]
+        [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "GetGlyphOutline", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         private static extern uint GetGlyphOutline(
              IntPtr hdc,
              uint character,
@@ -96,6 +96,8 @@ using Microsoft.Office.Interop.PowerPoint;
              uint bufferSize,
              IntPtr buffer,
              ref GlyphPathBuilder.Matrix2 matrix);
+        [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
         [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "GetOutlineTextMetrics")]
         private static extern uint GetOutlineTextMetrics(
              IntPtr hdc,
@@ -152,12 +154,13 @@ using Microsoft.Office.Interop.PowerPoint;
             GlyphPathBuilder.GlyphMetrics metrics = default(GlyphPathBuilder.GlyphMetrics);
             // An identity transform leaves the outline unscaled and unrotated.
             GlyphPathBuilder.Matrix2 matrix = this.CreateIdentityMatrix();
+            IntPtr hFont = font.ToHfont();
             using (Bitmap bitmap = new Bitmap(1, 1))
             {
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
                     IntPtr hdc = graphics.GetHdc();
-                    GlyphPathBuilder.iixrSPmA4(hdc, font.ToHfont());
+                    GlyphPathBuilder.iixrSPmA4(hdc, hFont);
                     // Format 2 requests the native quadratic outline that the polygon parsing
                     // below expects.
                     uint format = 2u;
@@ -167,7 +170,7 @@ using Microsoft.Office.Interop.PowerPoint;
                     try
                     {
                         uint result;
-                        if ((result = GlyphPathBuilder.GetGlyphOutline(hdc, (uint)character, format, out metrics, bufferSize, buffer, ref matrix)) > 0u)
+                        if (bufferSize == 0u || (result = GlyphPathBuilder.GetGlyphOutline(hdc, (uint)character, format, out metrics, bufferSize, buffer, ref matrix)) > 0u)
                         {
                             int headerSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(GlyphPathBuilder.PolygonHeader));
                             int curveSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(GlyphPathBuilder.Point16));
@@ -244,14 +247,14 @@ using Microsoft.Office.Interop.PowerPoint;
                                             short x2 = (short)(1024 * this.FixedToInt(next.X) / (long)emSquare);
                                             short y2 = (short)(1024 * this.FixedToInt(next.Y) / (long)emSquare);
                                             short controlX = x1;
-                                            short controlY = y1;
+                                            short controlY = (short)(-y1);
                                             short anchorX;
                                             short anchorY;
                                             if (i < (int)curve.Y - 2)
                                             {
                                                 anchorX = (short)((x1 + x2) / 2);
-                                                // Y values are negated only on the anchor; the
-                                                // control Y keeps its unflipped sign.
+                                                // Y values are negated on the anchor as well as
+                                                // on the control point.
                                                 anchorY = (short)(-((y1 + y2) / 2));
                                             }
                                             else
@@ -278,6 +281,7 @@ using Microsoft.Office.Interop.PowerPoint;
                     }
                 }
             }
+            GlyphPathBuilder.DeleteObject(hFont);
             // The end record closes the shape and is added even when the glyph has no polygons.
             Xow187lTYPVbeNqSSko.ShapeEndRecord end = new Xow187lTYPVbeNqSSko.ShapeEndRecord();
             path.xqBUHDWYn(end);
