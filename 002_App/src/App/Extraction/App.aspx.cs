@@ -395,6 +395,23 @@ namespace App.Extraction
 		}
 
 		/// <summary>
+		/// Same simple binary check, applied to the first bytes of a buffer.
+		/// </summary>
+		private static bool IsBinaryData(byte[] buffer, int count)
+		{
+			int length = Math.Min(4096, count);
+			for (int idx = 0; idx < length; idx++) 
+			{
+				byte atom = buffer[idx];
+				if (atom < 8 || (atom > 13 && atom < 32) || atom == 255) 
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
 		/// Check that the given path resolves to the directory itself or a location below it.
 		/// </summary>
 		/// <param name="basedir"></param>
@@ -489,17 +506,10 @@ namespace App.Extraction
 				if (writeFile) 
 				{
 					bool writeDOS = false;
+					bool firstBlock = true;
 					Stream str = File.Create(fullpath);
-					if (convertLineEndings) 
-					{
-						writeDOS = ! IsBinary(fullpath);
-					}
 
 					StreamWriter writer = null;
-					if (writeDOS) 
-					{
-						writer = new StreamWriter(str);
-					}
 
 					byte[] buffer = new byte[32768];
 					while (true) 
@@ -510,6 +520,19 @@ namespace App.Extraction
 							break;
 						}
 					
+						if (firstBlock) 
+						{
+							firstBlock = false;
+							if (convertLineEndings) 
+							{
+								writeDOS = ! IsBinaryData(buffer, byteCount);
+							}
+							if (writeDOS) 
+							{
+								writer = new StreamWriter(str);
+							}
+						}
+
 						if (writeDOS) 
 						{
 							int blockStart = 0;
@@ -520,11 +543,15 @@ namespace App.Extraction
 							{
 								if (buffer[idx] == 10) 
 								{
-									string buff2 = System.Text.Encoding.ASCII.GetString(buffer, blockStart, idx - blockStart);
+									string buff2 = System.Text.Encoding.UTF8.GetString(buffer, blockStart, idx - blockStart);
 									writer.WriteLine(buff2);
 
 									blockStart=idx+1;
 								}
+							}
+							if (blockStart < byteCount) 
+							{
+								writer.Write(System.Text.Encoding.UTF8.GetString(buffer, blockStart, byteCount - blockStart));
 							}
 						} 
 						else 
@@ -598,7 +625,7 @@ namespace App.Extraction
 							break;
 						}
 
-						byte[] buffer = System.Text.Encoding.ASCII.GetBytes(lineToWrite);
+						byte[] buffer = System.Text.Encoding.UTF8.GetBytes(lineToWrite);
 						str.Write(buffer,0,buffer.Length);
 						str.WriteByte((byte)'\n');
 					}
@@ -617,7 +644,8 @@ namespace App.Extraction
 			String newFilename = null;
 			if (pathPrefix != null) 
 			{
-				if (entry.s5VKlHG57().StartsWith(pathPrefix)) 
+				if (entry.s5VKlHG57().StartsWith(pathPrefix) && entry.s5VKlHG57().Length > pathPrefix.Length
+					&& (entry.s5VKlHG57()[pathPrefix.Length] == '/' || entry.s5VKlHG57()[pathPrefix.Length] == '\\')) 
 				{
 					// One extra character after the prefix is skipped, expecting a separator
 					// there. For example, prefix "src" and name "src/a.txt" give "a.txt".
