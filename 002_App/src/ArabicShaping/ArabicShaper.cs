@@ -87,6 +87,8 @@ namespace ArabicShaping
 			if (ch == 0x07FA) return JoiningTypes.JoiningType.JoinCausing;
 			// Zero width joiner is join-causing so that text can force a joined form next to it.
 			if (ch == 0x200D) return JoiningTypes.JoiningType.JoinCausing;
+			// Zero width non-joiner does not join, so it breaks joining between its neighbours.
+			if (ch == 0x200C) return JoiningTypes.JoiningType.none;
 			// Anything not listed above is classified by its general category: marks and format
 			// characters are transparent and are skipped when deciding how neighbours join; all
 			// else does not join.
