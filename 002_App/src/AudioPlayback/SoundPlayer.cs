@@ -198,11 +198,11 @@ namespace AudioPlayback
         private void PlayFile(string aFilename)
         {
             currentFileName = baseDirectory + aFilename;
-            // Playback starts on a new thread and again on the calling thread, so the same file is
-            // rendered twice.
+            // Playback starts on a new thread and the caller waits until the file is rendered and
+            // running.
             playbackThread = new Thread(PlayCurrentFile);
             playbackThread.Start();
-            PlayCurrentFile();
+            playbackThread.Join();
         }
 
         private void StopPlayback()
@@ -219,16 +219,15 @@ namespace AudioPlayback
         // function calling mciSendString with value between 0 and 255
         private void SetVolume(int volLeft, int volRight)
         {
-            // Packs left into the high byte and right into the low byte of a 16-bit value; 255 and
-            // 128 give 0xFF80.
-            int vol = (volLeft << 8) + volRight;
+            // Scales each channel to a 16-bit word, left in the low word and right in the high word.
+            uint vol = ((uint)(volRight * 257) << 16) | (uint)(volLeft * 257);
             string messageAlias = "open type waveaudio alias changevol";
             mciSendString(messageAlias, CommandBuffer, 1024, 0);
             volume = Convert.ToUInt32(vol);
             // The device ID is looked up by alias, so it is only valid between the open and close
             // commands around it.
             uint deviceAlias = mciGetDeviceID("changevol");
-            waveOutSetVolume(deviceAlias, volume);
+            waveOutSetVolume(0, volume);
             mciSendString("close changevol", ReturnBuffer, 128, 0);
         }
 
@@ -386,10 +385,8 @@ namespace AudioPlayback
             uint deviceAlias = mciGetDeviceID("myvoice");
 
             // set recording properties
-            object format_Object = format_tag;
-            // The struct is passed boxed as an object reference rather than as a native structure
-            // pointer.
-            mciReturnCode = mciSendCommand(deviceAlias, MCI_SET, (uint)(MCI_WAVE_SET_FORMATTAG | MCI_WAVE_SET_CHANNELS | MCI_WAVE_SET_SAMPLESPERSEC | MCI_WAVE_SET_AVGBYTESPERSEC | MCI_WAVE_SET_BLOCKALIGN | MCI_WAVE_SET_BITSPERSAMPLE | MCI_WAIT), ref format_Object);
+            // The format values are passed as a command string.
+            mciReturnCode = mciSendString("set myvoice format tag pcm channels " + format_tag.Channels + " samplespersec " + format_tag.SamplesPerSecond + " bytespersec " + format_tag.AverageBytesPerSecond + " alignment " + format_tag.BlockAlign + " bitspersample " + format_tag.BitsPerSample + " wait", ReturnBuffer, 128, 0);
             if (mciReturnCode != 0)
             {
                 mciGetErrorString(mciReturnCode, ReturnBuffer, 128);
