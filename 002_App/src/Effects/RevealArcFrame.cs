@@ -56,7 +56,7 @@ namespace Effects
             // The flag is set on the second frame of an enabled preview, and on the first frame in
             // every other case. This is because the preview start already queued its own copy one
             // frame earlier.
-            if ((frameOffset == 1 && this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview()) || (frameOffset == 0 && ((this.GetStartFrameIndex() != this.GetTimingFrames()) || !this.GetIsEnabled() || !this.GetIsPreview())))
+            if ((frameOffset == 1 && this.GetIsEnabled() && this.GetIsPreview()) || (frameOffset == 0 && ((this.GetStartFrameIndex() != this.GetTimingFrames()) || !this.GetIsEnabled() || !this.GetIsPreview())))
             {
                 if (frame != null)
                 {
