@@ -50,7 +50,7 @@ namespace Effects.Shapes2
 			maskFrame.AcYYTuLfT(this.GetSlideIndex());
 			// This marks the first frame the masked copy appears. That is offset 1 when the
 			// preview copy took offset 0, and offset 0 otherwise.
-			if ((frameOffset == 1 && this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview()) || (frameOffset == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
+			if ((frameOffset == 1 && this.GetIsEnabled() && this.GetIsPreview()) || (frameOffset == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
 			{
 				if (currentFrame != null)
 				{
