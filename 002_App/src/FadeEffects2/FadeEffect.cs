@@ -28,9 +28,9 @@ namespace FadeEffects2
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // With Duration 5, frame 0 gives 255*1/5 = 51 and the last frame gives 255.
             int color = (int)((float)(255 * (num + 1)) / (float)this.Duration);
-            // Unlike the other effects, this check does not test for the first frame, so an
-            // enabled preview adds a start copy on every tick.
-            if (this.GetIsEnabled() && this.GetIsPreview())
+            // As in the other effects, this check tests for the first frame, so an
+            // enabled preview adds a start copy only once.
+            if (num == 0 && this.GetIsEnabled() && this.GetIsPreview())
             {
                 ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
                 startFrame.EpR9Am1Hy(this.GetSlideIndex());
