@@ -156,12 +156,14 @@ namespace FenviTecSampleCSharpNS {
         }
 
         /// <summary>
-        /// Unlike the other handlers, this one calls Invoke without checking IsHandleCreated first.
+        /// Like the other handlers, this one calls Invoke only after checking IsHandleCreated.
         /// </summary>
         private void OnSlidesPreparationDone()
         {
-            this.Invoke(new FenviTecConverter.SlidesPreparationDoneHandler(this.OnSlidesPreparationDone2)
-                );
+            if (this.IsHandleCreated) {
+                this.Invoke(new FenviTecConverter.SlidesPreparationDoneHandler(this.OnSlidesPreparationDone2)
+                    );
+            }
         }
          
          
