@@ -28,7 +28,7 @@ namespace FloatMotionEffects
             }
             float num = endScaleX - startScaleX;
             float num2 = endScaleY - startScaleY;
-            this.elapsed -= this.GetAdjustment().GetFrameStep();
+            this.elapsed += this.GetAdjustment().GetFrameStep();
             // With a change of 1.0, elapsed 15 and duration 60, this adds 0.25 to the start scale.
             float scaleX = num * (float)this.elapsed / (float)this.GetAdjustment().GetDuration();
             float scaleY = num2 * (float)this.elapsed / (float)this.GetAdjustment().GetDuration();
