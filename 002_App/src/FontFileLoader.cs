@@ -26,6 +26,7 @@ internal class FontFileLoader
         }
         catch
         {
+            throw;
         }
     }
 
