@@ -50,7 +50,7 @@ namespace FrameTweens
 			maskFrame.AcYYTuLfT(GetSlideIndex());
 			// Picks the first step that actually shows a mask: offset 1 when a preview copy was
 			// queued, otherwise offset 0.
-			if ((offset == 1 && GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview()) || (offset == 0 && !(GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())))
+			if ((offset == 1 && GetIsEnabled() && GetIsPreview()) || (offset == 0 && !(GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())))
 			{
 				shapeFrame.yY7K0fPVF(true);
 			}
