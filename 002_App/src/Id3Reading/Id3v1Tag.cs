@@ -53,9 +53,9 @@ namespace Id3Reading
             this.string_artist = str_tag.Substring(33, 30);
             this.string_album = str_tag.Substring(63, 30);
             string string_year = str_tag.Substring(93, 4);
-            // The year must be four digits; a blank or non-numeric year throws from
-            // Convert.ToInt32.
-            this.int_year = System.Convert.ToInt32(string_year);
+            // The year is read as four digits; a blank or non-numeric year is stored as zero.
+            int int_parsedYear;
+            this.int_year = int.TryParse(string_year.Trim('\0', ' '), out int_parsedYear) ? int_parsedYear : 0;
 
             // A zero at 125 with a non-zero byte at 126 marks a track number, which shortens the
             // comment to 28 characters.
