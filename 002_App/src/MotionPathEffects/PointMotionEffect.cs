@@ -28,9 +28,9 @@ namespace MotionPathEffects
             }
             int num5 = num2 - num;
             int num6 = num4 - num3;
-            // The elapsed count is stepped down before use, so the offset is taken for the stepped
+            // The elapsed count is stepped up before use, so the offset is taken for the stepped
             // value.
-            this.elapsed -= this.adjustment.GetFrameStep();
+            this.elapsed += this.adjustment.GetFrameStep();
             // 64-bit math avoids overflow in delta*elapsed; with delta 200, elapsed 30 and
             // duration 60 the offset is 100.
             int offsetX = (int)((long)num5 * (long)((ulong)this.elapsed) / (long)((ulong)this.GetAdjustment().GetDuration()));
