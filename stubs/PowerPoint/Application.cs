@@ -30,6 +30,10 @@ namespace PowerPointStandIn {
 
 		public string Version => "14.0";
 
+		/// <summary>There is no PowerPoint process here to end.</summary>
+		public void Quit() {
+		}
+
 		/// <summary>Shape copied by Shape.Copy, pasted by Shapes.Paste (PowerPoint's clipboard).</summary>
 		internal PptShape Clipboard;
 	}

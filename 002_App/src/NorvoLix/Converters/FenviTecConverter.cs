@@ -28,6 +28,7 @@ namespace NorvoLix.Converters
 	using CSOP = NorvoLix.Converters.FenviTecConverter.ConvertionOption;
 	using CSE = NorvoLix.Converters.FenviTecConverter;
 	using System.Drawing;
+	using System.Globalization;
 	using System.Runtime.InteropServices;
 
 	#region IFenviTecConverter Members
@@ -325,6 +326,8 @@ namespace NorvoLix.Converters
 
 		private DateTime? conversionStartTime;
 
+		private bool conversionFailed;
+
 		private Microsoft.Office.Interop.PowerPoint.Shape masterTitleShape;
 
 		private string masterTitleText;
@@ -541,6 +544,7 @@ namespace NorvoLix.Converters
 
 			tempFiles = new TemporaryFiles();
 			conversionStartTime = DateTime.Now;
+			conversionFailed = false;
 
 			try
 			{
@@ -575,7 +579,8 @@ namespace NorvoLix.Converters
 
 						ResetSlideSize();
 
-						if ((application.Version == "12.0" && IsZipPackage(tmpPath)) || application.Version == "14.0")
+						if ((application.Version == "12.0" && IsZipPackage(tmpPath)) || application.Version == "14.0"
+						    || (double.Parse(application.Version, CultureInfo.InvariantCulture) > 14 && IsZipPackage(tmpPath)))
 						{
 							exportVersion = ExportFormatVersion.Office2007;
 							UnpackPresentationXml();
@@ -677,6 +682,7 @@ namespace NorvoLix.Converters
 				}
 				catch (System.Exception ex)
 				{
+					conversionFailed = true;
 					Console.WriteLine(ex);
 				}
 			}
@@ -685,8 +691,14 @@ namespace NorvoLix.Converters
 				if (GetPresentation() != null)
 				{
 					GetPresentation().Close();
-					tempFiles.CleanUp();
 				}
+
+				if (application != null && application.Presentations.Count == 0)
+				{
+					application.Quit();
+				}
+
+				tempFiles.CleanUp();
 			}
 
 			conversionStartTime = null;
@@ -1258,7 +1270,7 @@ namespace NorvoLix.Converters
 				{
 					converter.AudioProperties.ConvertAudio = true;
 
-					if (!parameters.optConvertAudio)
+					if (!parameters.optInputQuality)
 					{
 						converter.AudioProperties.InputQuality = parameters.optInputQuality;
 						converter.AudioProperties.Frequency = (uint)parameters.optFrequency;
@@ -1291,7 +1303,10 @@ namespace NorvoLix.Converters
 		private static void RunPendingConversion()
 		{
 			pendingConverter.Convert(Path.Combine(pendingConverter.OutputDirectory, pendingConverter.FileToWriteTo));
-			Process.Start(pendingOutputFolder);
+			if (!pendingConverter.conversionFailed)
+			{
+				Process.Start(pendingOutputFolder);
+			}
 		}
 
 		private static FenviTecConverter pendingConverter;

@@ -690,5 +690,11 @@ namespace Microsoft.Office.Interop.PowerPoint {
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
             get;
         }
+        
+        /// <summary>
+        /// Ends PowerPoint.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(2021)]
+        void Quit();
     }
 }
