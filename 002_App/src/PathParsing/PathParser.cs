@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace PathParsing
 {
@@ -26,15 +27,15 @@ namespace PathParsing
                 {
                     if (token == "M")
                     {
-                        list.Add(double.Parse(array[i + 1]));
-                        list.Add(double.Parse(array[i + 2]));
+                        list.Add(double.Parse(array[i + 1], CultureInfo.InvariantCulture));
+                        list.Add(double.Parse(array[i + 2], CultureInfo.InvariantCulture));
                         i += 3;
                         continue;
                     }
                     if (token == "L")
                     {
                         // Starts from the two tokens before "L", so "L" must follow coordinates.
-                        App.Math.LineSampler lineSampler = new App.Math.LineSampler(double.Parse(array[i - 2]), double.Parse(array[i - 1]), double.Parse(array[i + 1]), double.Parse(array[i + 2]));
+                        App.Math.LineSampler lineSampler = new App.Math.LineSampler(double.Parse(array[i - 2], CultureInfo.InvariantCulture), double.Parse(array[i - 1], CultureInfo.InvariantCulture), double.Parse(array[i + 1], CultureInfo.InvariantCulture), double.Parse(array[i + 2], CultureInfo.InvariantCulture));
                         list.AddRange(lineSampler.SampleLine());
                         i += 3;
                         continue;
@@ -43,12 +44,12 @@ namespace PathParsing
                     {
                         double[] cubicBezier = new double[]
 						{
-							double.Parse(array[i + 1]),
-							double.Parse(array[i + 2]),
-							double.Parse(array[i + 3]),
-							double.Parse(array[i + 4]),
-							double.Parse(array[i + 5]),
-							double.Parse(array[i + 6])
+							double.Parse(array[i + 1], CultureInfo.InvariantCulture),
+							double.Parse(array[i + 2], CultureInfo.InvariantCulture),
+							double.Parse(array[i + 3], CultureInfo.InvariantCulture),
+							double.Parse(array[i + 4], CultureInfo.InvariantCulture),
+							double.Parse(array[i + 5], CultureInfo.InvariantCulture),
+							double.Parse(array[i + 6], CultureInfo.InvariantCulture)
 						};
                         // Twenty values hold ten x,y pairs.
                         double[] array2 = new double[20];
