@@ -170,7 +170,6 @@ namespace PptShapes
 			copy.iEiLhnjLl(this.nd());
 			copy.EpR9Am1Hy(this.na());
 			copy.RarlOIk7g(this.pgCjlOVaU());
-			copy.SetChildren(this.GetChildren());
 			copy.ybuV72wh2(this.vHaMSQLKu());
 			copy.uZJrXEwbhf(this.EsFrtCjfyE());
 			return copy;
