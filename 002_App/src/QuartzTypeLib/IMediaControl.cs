@@ -13,8 +13,10 @@ namespace QuartzTypeLib
     {
         [DispId(0x60020000)]
         void Run();
+        void _VtblGap1_1();
         [DispId(0x60020002)]
         void Stop();
+        void _VtblGap2_1();
         /// <summary>
         /// The file name is marshalled as a BSTR, as the automation interface expects.
         /// </summary>
