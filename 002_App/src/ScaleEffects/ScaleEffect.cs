@@ -49,9 +49,8 @@ namespace ScaleEffects
 				e.GetPendingValues().Add(base.GetSlideIndex());
 			}
 
-			// Unlike the sibling effects, this flag is set on the second frame (k == 1), not the
-			// first.
-			if (playCounts == 1)
+			// As in the sibling effects, this flag is set on the first frame (k == 0).
+			if (playCounts == 0)
 			{
 				shp.yY7K0fPVF(true);
 			}
