@@ -59,7 +59,7 @@ namespace SceneGraph
                 foreach (Element char_curent in char_frame)
                     AddClonedElement(char_curent, uint_frame);
                 
-                CellBucket action_frame = source.GetCell(uint_source_frame);
+                CellBucket action_frame = source.GetSpansStartingAt(uint_source_frame);
                 if (action_frame != null)
                     foreach (ActionBlock action_curent in action_frame)
                         AddSpan(action_curent);
@@ -188,9 +188,9 @@ namespace SceneGraph
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal Protocol.Frames.FrameCollection GetContinuingElements(uint uint_frame)
         {
-            // Frames 0 and 1 return null, not an empty collection, so callers must check for null;
-            // from frame 2 on, the previous frame's slot is scanned.
-            if (uint_frame <= 1)
+            // Frame 0 returns null, not an empty collection, so callers must check for null;
+            // from frame 1 on, the previous frame's slot is scanned.
+            if (uint_frame == 0)
                 return null;
 
             Protocol.Frames.FrameCollection char_continuing = new Protocol.Frames.FrameCollection();
@@ -278,7 +278,7 @@ namespace SceneGraph
                 return action_ret;
             foreach (ActionBlock action_curent in action_copie)
             {
-                if (action_curent.GetStartFrame() == uint_frame + 1)
+                if (action_curent.GetStartFrame() == uint_frame)
                     action_ret.AddBlock(action_curent);
             }
             return action_ret;
@@ -396,9 +396,9 @@ namespace SceneGraph
                     // removed old action list entry
                     cells.GetCell(uint_ig).RemoveBlock(action_block);
 
-            // Unlike AddSpan, the new range is written from uint_start for uint_count frames, with
-            // no offset of one.
-            for (uint uint_frame = uint_start; uint_frame < uint_start + uint_count; uint_frame++)
+            // As in AddSpan, the new range is written from the frame after uint_start up to
+            // uint_start + uint_count.
+            for (uint uint_frame = uint_start + 1; uint_frame < uint_start + uint_count; uint_frame++)
             {
                 if (!cells.HasCell(uint_frame))
                     cells.SetCell(uint_frame, new CellBucket());
