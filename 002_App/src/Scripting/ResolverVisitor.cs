@@ -92,13 +92,13 @@ namespace Scripting
 
 				TaggedValue argCount = this.stack.Pop() as TaggedValue;
 
-				for (int i = 0; i < argCount.GetInt(); i++)
+				for (int i = 0; argCount != null && i < argCount.GetInt(); i++)
 				{
 					this.stack.Pop();
 				}
 
 				// A negative count pops nothing and leaves the instruction's count unchanged.
-				if (argCount.GetInt() > -1)
+				if (argCount != null && argCount.GetInt() > -1)
 				{
 					invoke.SetArgumentCount(argCount.GetInt());
 				}
