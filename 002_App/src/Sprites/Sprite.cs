@@ -149,17 +149,16 @@ namespace Sprites
                 int first = 256;
                 int second = 256;
                 int third = 256;
-                // Without an existing line change, the three other channels stay at 256 so only
-                // alpha is set. Otherwise the current line channels are carried over.
-                if (HasLine())
+                // Without an existing fill change, the three other channels stay at 256 so only
+                // alpha is set. Otherwise the current fill channels are carried over.
+                if (HasFill())
                 {
-                    first = lineValue.ua;
-                    second = lineValue.wafNu9obv;
-                    third = lineValue.d7JkcuhYZ;
+                    first = fillValue.ua;
+                    second = fillValue.wafNu9obv;
+                    third = fillValue.d7JkcuhYZ;
                 }
-                // The result is written to lineValue, not fillValue, so the FillOpacity getter,
-                // which reads fillValue, does not see it.
-                lineValue = new ColorFormatter.ColorValue(first, second, third, alpha);
+                // The result is written to fillValue, which the FillOpacity getter reads.
+                fillValue = new ColorFormatter.ColorValue(first, second, third, alpha);
             }
         }
 
