@@ -25,6 +25,7 @@ namespace Swf.Graphics
 	/// <summary>
 	/// Summary description for Movie.
 	/// </summary>
+	[Serializable]
 	class FlashMovieClip : ISizable, IAnimationTimeline
 	{
 		/// <summary>Standard MIME type for SWF files</summary>
