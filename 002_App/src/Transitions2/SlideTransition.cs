@@ -45,8 +45,8 @@ namespace Transitions2
 
             // When the static copy was added above, masking begins one frame later (hookIndex 1);
             // otherwise it begins on hookIndex 0. The two conditions are exact complements of the
-            // static-copy test.
-            if ((hookIndex == 1 && (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())) ||
+            // enabled and preview parts of the static-copy test.
+            if ((hookIndex == 1 && (GetIsEnabled() && GetIsPreview())) ||
                 (hookIndex == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
             {
                 animatedFrame.yY7K0fPVF(true);
