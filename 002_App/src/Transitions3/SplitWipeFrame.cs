@@ -87,7 +87,7 @@ namespace Transitions3
 
             // 第一个动画 或 最后一个动画，不隐藏上一个帧标签（Frame）
             if ((tempCount == 1
-                 && GetStartFrameIndex() == GetTimingFrames()
+                 && GetStartFrameIndex() != GetTimingFrames()
                  && GetIsEnabled()
                  && GetIsPreview())
                 || (tempCount == 0
