@@ -54,7 +54,7 @@ namespace RandomCells
 			point3.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 1));
 			point3.AcYYTuLfT(this.GetSlideIndex());
 			ShapeFrame layer = point3;
-			if ((num == 1 && this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview()) || (num == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
+			if ((num == 1 && this.GetIsEnabled() && this.GetIsPreview()) || (num == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
 			{
 				if (point2 != null)
 				{

@@ -60,7 +60,7 @@ internal sealed class ShatterTransition : TimelineAnimation
         ShapeFrame maskGroup = new ShapeFrame(GetEasing().GetTimeline(), true);
         maskGroup.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
         maskGroup.AcYYTuLfT(GetSlideIndex());
-        if ((step == 1 && GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview()) || (step == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
+        if ((step == 1 && GetIsEnabled() && GetIsPreview()) || (step == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
             frame?.yY7K0fPVF(true);
         }

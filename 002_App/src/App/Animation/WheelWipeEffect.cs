@@ -57,7 +57,7 @@ namespace App.Animation
             animeshape_clip.AcYYTuLfT(GetSlideIndex());
 
             //注：判断条件有点冗余
-            if ((displayFrameIndex == 1 && GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview()) || (displayFrameIndex == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
+            if ((displayFrameIndex == 1 && GetIsEnabled() && GetIsPreview()) || (displayFrameIndex == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
             {
                 animeshape?.yY7K0fPVF(true);
             }

@@ -50,7 +50,7 @@ namespace Transitions.Wipe
             maskFrame.AcYYTuLfT(GetSlideIndex());
             // Marks the effect's first visible frame. When the preview start copy was emitted,
             // that frame comes one step later, so elapsed is 1 rather than 0.
-            if((elapsed==1&&GetStartFrameIndex()==GetTimingFrames()&&GetIsEnabled()&&GetIsPreview())
+            if((elapsed==1&&GetIsEnabled()&&GetIsPreview())
                 ||(elapsed==0&&(GetStartFrameIndex()!=GetTimingFrames()||!GetIsEnabled()||!GetIsPreview())))
             {
                 if(frame!=null)

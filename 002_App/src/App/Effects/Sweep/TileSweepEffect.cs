@@ -56,7 +56,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
         var tiles = container;
         // Selects the first frame of the run. That is elapsed 1 for an enabled preview and elapsed
         // 0 otherwise.
-        if ((elapsed == 1 && GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview()) ||
+        if ((elapsed == 1 && GetIsEnabled() && GetIsPreview()) ||
             (elapsed == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
             frame?.yY7K0fPVF(true);

@@ -52,7 +52,7 @@ internal sealed class TileGridEffect : TimelineAnimation
         var tiles = container;
         // Selects the first frame of the run. That is elapsed 1 for an enabled preview, whose own
         // first frame is taken by the preview copy, and elapsed 0 otherwise.
-        if ((elapsed == 1 && GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview()) ||
+        if ((elapsed == 1 && GetIsEnabled() && GetIsPreview()) ||
             (elapsed == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
             frame?.yY7K0fPVF(true);
