@@ -130,6 +130,22 @@ namespace NorvoLix.Tests
 		}
 
 		[Fact]
+		public void MotionPathNumbersReadAlikeWhereTheDecimalMarkIsAComma()
+		{
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				List<double> points = PathParsing.PathParser.ParsePath("M 0 0 L 0.5 0.25 E");
+				Assert.InRange(points.Max(), 0.4, 0.5);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
 		public void EffectTheBuilderDoesNotSupportHoldsForTwoFrames()
 		{
 			List<AnimationTimelineBuilder> builders = Build(OpenSlide(), false, type => type == MsoAnimEffect.msoAnimEffectFade ? MsoAnimEffect.msoAnimEffectChangeFillColor : type);

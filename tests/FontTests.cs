@@ -93,6 +93,8 @@ namespace NorvoLix.Tests
 			// an escaped entity stays whole, and a mark stays after its letter.
 			Assert.Equal("abc 12 &amp; (\uFEE1\uFEFC\uFEB3) \uFE90\uFE91\u064E",
 				ComplexScriptHelper.ConvertRightToLeft("\u0628\u064E\u0628 (\u0633\u0644\u0627\u0645) &amp; abc 12"));
+			// A zero width non-joiner keeps the letters on either side of it apart.
+			Assert.Equal("\uFE8F\u200C\uFE8F", ComplexScriptHelper.ConvertRightToLeft("\u0628\u200C\u0628"));
 		}
 
 		static object[] Point(Glyph glyph, int index)
