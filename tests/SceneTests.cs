@@ -158,7 +158,7 @@ namespace NorvoLix.Tests
 			Step(movie, 0).GetChildren().k5yNtQa03(box);
 			// The next step shows a copy of it, which defines nothing again.
 			JSgOr1t5ergTLo1b61R.ShapeFrame copy = (JSgOr1t5ergTLo1b61R.ShapeFrame)box.Clone();
-			copy.iEiLhnjLl(true);
+			copy.SetIsCopy(true);
 			Step(movie, 1).GetChildren().k5yNtQa03(copy);
 			byte[] file = Save(movie);
 			Assert.Equal(zipped ? "CWS" : "FWS", Encoding.ASCII.GetString(file, 0, 3));

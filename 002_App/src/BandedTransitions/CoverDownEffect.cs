@@ -40,7 +40,7 @@ namespace BandedTransitions
                     // The clone is cast with "as", so a null result adds nothing for this frame.
                     if (GetPendingShape() != null)
                     {
-                        GetPendingShape().yY7K0fPVF(false);
+                        GetPendingShape().SetIsFirst(false);
                         currentTag.GetChildren().k5yNtQa03(GetPendingShape());
                     }
                 }
@@ -55,10 +55,10 @@ namespace BandedTransitions
                     if (!(aSlide is SlideObject))
                     {
                         slide1 = aSlide.Clone();
-                        slide1.iEiLhnjLl(true);
+                        slide1.SetIsCopy(true);
                         // Only frame 0 places these clones as new; later frames move the ones
                         // already placed.
-                        slide1.yY7K0fPVF(frameIndex == 0);
+                        slide1.SetIsFirst(frameIndex == 0);
                         currentTag.GetChildren().k5yNtQa03(slide1);
                     }
                 }
@@ -68,8 +68,8 @@ namespace BandedTransitions
                     if (!(aSlide is SlideObject))
                     {
                         slide2 = aSlide.Clone();
-                        slide2.iEiLhnjLl(true);
-                        slide2.yY7K0fPVF(frameIndex == 0);
+                        slide2.SetIsCopy(true);
+                        slide2.SetIsFirst(frameIndex == 0);
                         currentTag.GetChildren().k5yNtQa03(slide2);
                     }
                 }
@@ -84,8 +84,8 @@ namespace BandedTransitions
                             if (!(aSlide is SlideObject))
                             {
                                 lastNextSlide = aSlide.Clone();
-                                lastNextSlide.iEiLhnjLl(true);
-                                lastNextSlide.yY7K0fPVF(false);
+                                lastNextSlide.SetIsCopy(true);
+                                lastNextSlide.SetIsFirst(false);
                                 currentTag.GetChildren().k5yNtQa03(lastNextSlide);
                             }
                         }
@@ -107,9 +107,9 @@ namespace BandedTransitions
                 ShapeFrame disLastNextSlide = GetFrontFrame().Clone() as ShapeFrame;
                 // Returning here leaves the content already added to currentTag in place.
                 if (disLastNextSlide == null) return;
-                if (frameIndex == 0) disLastNextSlide.yY7K0fPVF(true);
+                if (frameIndex == 0) disLastNextSlide.SetIsFirst(true);
 
-                disLastNextSlide.iEiLhnjLl(true);
+                disLastNextSlide.SetIsCopy(true);
 
                 disLastNextSlide.E5Kryth5gw(new TransformMatrix(dc));
                 currentTag.GetChildren().k5yNtQa03(disLastNextSlide);

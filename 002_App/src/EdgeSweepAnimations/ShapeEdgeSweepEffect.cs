@@ -29,7 +29,7 @@ namespace EdgeSweepAnimations
 
                     ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
                     slide.EpR9Am1Hy(GetSlideIndex());
-                    slide.iEiLhnjLl(true);
+                    slide.SetIsCopy(true);
 
                     ShapeFrame firstframeslide;
                     // On the first timing frame of an enabled preview, an unmasked copy goes to
@@ -49,7 +49,7 @@ namespace EdgeSweepAnimations
                     maskFrame.AcYYTuLfT(GetSlideIndex());
                     if (GetStartFrameIndex() == GetTimingFrames())
                     {
-                        slide.yY7K0fPVF(true);
+                        slide.SetIsFirst(true);
                     }
 
                     //判断编辑区域大小

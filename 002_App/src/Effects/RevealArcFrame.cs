@@ -48,7 +48,7 @@ namespace Effects
             if (frame != null)
             {
                 frame.EpR9Am1Hy(this.GetSlideIndex());
-                frame.iEiLhnjLl(true);
+                frame.SetIsCopy(true);
             }
             ShapeFrame mask = new ShapeFrame(this.GetEasing().GetTimeline(), true);
             mask.EpR9Am1Hy((ushort) (this.GetSlideIndex() - 1));
@@ -60,7 +60,7 @@ namespace Effects
             {
                 if (frame != null)
                 {
-                    frame.yY7K0fPVF(true);
+                    frame.SetIsFirst(true);
                 }
             }
             // Enabled effects run the step backwards from Duration-1, and the others run it

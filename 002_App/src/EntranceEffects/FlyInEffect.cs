@@ -31,7 +31,7 @@ namespace EntranceEffects
             base.ApplyTiming(node);
 			ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(this.GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			if (this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview())
 			{
 				ShapeFrame placeholder = this.GetSlide().Clone() as ShapeFrame;
@@ -45,7 +45,7 @@ namespace EntranceEffects
 			int revealWidth = 1;
 			if (this.GetStartFrameIndex() == this.GetTimingFrames())
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			Rectangle rectangle = frame.pgCjlOVaU().MA5AoGJ5Q();
 			// Shift in twips (pixels times 20) covering 30% of the right edge, scaled by progress.

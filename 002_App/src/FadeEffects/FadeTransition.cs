@@ -20,7 +20,7 @@ namespace FadeEffects
             base.ApplyTiming(renderData);
             var fadeFrame = (GetSlide().Clone() as ShapeFrame);
             fadeFrame.EpR9Am1Hy(GetSlideIndex()); //给每个对象分配深度
-            fadeFrame.iEiLhnjLl(true);
+            fadeFrame.SetIsCopy(true);
 
             ShapeFrame staticFrame=null;
             if (GetTimingFrames() == GetStartFrameIndex() && GetIsEnabled() && GetIsPreview())
@@ -40,7 +40,7 @@ namespace FadeEffects
 
             if (GetTimingFrames() == GetStartFrameIndex())
             {
-                fadeFrame.yY7K0fPVF(true);
+                fadeFrame.SetIsFirst(true);
             }
 
             float scale;

@@ -24,7 +24,7 @@ namespace FadeEffects2
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
             frame.EpR9Am1Hy(this.GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // With Duration 5, frame 0 gives 255*1/5 = 51 and the last frame gives 255.
             int color = (int)((float)(255 * (num + 1)) / (float)this.Duration);
@@ -39,7 +39,7 @@ namespace FadeEffects2
             }
             if (num == 0)
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {

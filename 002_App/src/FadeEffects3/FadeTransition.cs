@@ -27,13 +27,13 @@ namespace FadeEffects3
                 if (item != null)
                 {
                     item.eggrNKdSAx(new ArgbColor(256, 256, 256, backAlpha));
-                    item.iEiLhnjLl(true);
+                    item.SetIsCopy(true);
                     // Subtracting in uint keeps the result one below the front frame's z-order. A
                     // z-order of 0 wraps around to 65535 when cast to ushort.
                     item.EpR9Am1Hy((ushort)((uint)this.GetZOrder() - 1U));
                     if (step == 0)
                     {
-                        item.yY7K0fPVF(true);
+                        item.SetIsFirst(true);
                     }
                     if (step == GetStepDuration() - 1)
                     {
@@ -49,11 +49,11 @@ namespace FadeEffects3
             if (item != null)
             {
                 item.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
-                item.iEiLhnjLl(true);
+                item.SetIsCopy(true);
                 item.EpR9Am1Hy(GetZOrder());
                 if (step == 0)
                 {
-                    item.yY7K0fPVF(true);
+                    item.SetIsFirst(true);
                 }
                 if (step == GetStepDuration() - 1)
                 {

@@ -25,7 +25,7 @@ namespace FadeRotateEffects
 			base.ApplyTiming(e);
 			var shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
 			shape.EpR9Am1Hy(base.GetSlideIndex());
-			shape.iEiLhnjLl(true);
+			shape.SetIsCopy(true);
 			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
 			if (playCounts == 0 && base.GetIsPreview() && base.GetIsEnabled())
 			{
@@ -37,7 +37,7 @@ namespace FadeRotateEffects
 
 			if (playCounts == 0)
 			{
-				shape.yY7K0fPVF(true);
+				shape.SetIsFirst(true);
 			}
 
 			// The alpha for frame k is 255*(k+1)/Duration. When enabled, it is subtracted from

@@ -41,7 +41,7 @@ namespace FadeTransitions
 
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
             temp.EpR9Am1Hy(GetSlideIndex());
-            temp.iEiLhnjLl(true);
+            temp.SetIsCopy(true);
 
             // Zero on the start frame. Negative if called before the start, which would push alpha
             // below zero.
@@ -49,7 +49,7 @@ namespace FadeTransitions
 
             if (GetTimingFrames() == GetStartFrameIndex())
             {
-                temp.yY7K0fPVF(true);
+                temp.SetIsFirst(true);
             }
 
             temp.EpR9Am1Hy(GetSlideIndex());

@@ -27,11 +27,11 @@ namespace FadeTransitions2
 			// tick between the start and end indices.
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			if (GetTimingFrames() == GetStartFrameIndex())
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			int alpha = 100;
 			// Every frame but the last is drawn at alpha 100; only the final tick, where elapsed

@@ -18,7 +18,7 @@ namespace FadeTransitions3
                 {
 
                     if (frameIndex == 0) {
-                        GetPendingShape().yY7K0fPVF(true);
+                        GetPendingShape().SetIsFirst(true);
                     }
                     if (frameIndex == GetStepDuration() - 1)
                     {

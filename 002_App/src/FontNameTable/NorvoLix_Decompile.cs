@@ -47,7 +47,7 @@ namespace SlideTransitions
 					SetPendingShape(GetCurrentItem().Clone() as AnimationTarget);
 					if (GetPendingShape() != null)
 					{
-						GetPendingShape().yY7K0fPVF(false);
+						GetPendingShape().SetIsFirst(false);
 						element.GetChildren().k5yNtQa03(GetPendingShape());
 					}
 				}
@@ -63,9 +63,9 @@ namespace SlideTransitions
 					if (!(item is SlideObject))
 					{
 						backgroundCopy = item.Clone();
-						backgroundCopy.iEiLhnjLl(true);
+						backgroundCopy.SetIsCopy(true);
 						// Background and master copies are shown only on the first pass.
-						backgroundCopy.yY7K0fPVF(pass == 0);
+						backgroundCopy.SetIsFirst(pass == 0);
 						element.GetChildren().k5yNtQa03(backgroundCopy);
 					}
 				}
@@ -76,8 +76,8 @@ namespace SlideTransitions
 					if (!(item2 is SlideObject))
 					{
 						masterCopy = item2.Clone();
-						masterCopy.iEiLhnjLl(true);
-						masterCopy.yY7K0fPVF(pass == 0);
+						masterCopy.SetIsCopy(true);
+						masterCopy.SetIsFirst(pass == 0);
 						element.GetChildren().k5yNtQa03(masterCopy);
 					}
 				}
@@ -97,8 +97,8 @@ namespace SlideTransitions
 						if (!(item4 is SlideObject))
 						{
 							previousCopy = item4.Clone();
-							previousCopy.iEiLhnjLl(true);
-							previousCopy.yY7K0fPVF(false);
+							previousCopy.SetIsCopy(true);
+							previousCopy.SetIsFirst(false);
 							element.GetChildren().k5yNtQa03(previousCopy);
 						}
 					}
@@ -124,11 +124,11 @@ namespace SlideTransitions
 			// whatever visibility the clone carries.
 			if (pass == 0 && frame != null)
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			if (frame != null)
 			{
-				frame.iEiLhnjLl(true);
+				frame.SetIsCopy(true);
 				frame.E5Kryth5gw(new TransformMatrix(matrix));
 				element.GetChildren().k5yNtQa03(frame);
 			}

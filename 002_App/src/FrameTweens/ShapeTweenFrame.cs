@@ -41,7 +41,7 @@ namespace FrameTweens
 			int offset = GetTimingFrames() - GetStartFrameIndex();
 			ShapeFrame shapeFrame = GetSlide().Clone() as ShapeFrame;
 			shapeFrame.EpR9Am1Hy(GetSlideIndex());
-			shapeFrame.iEiLhnjLl(true);
+			shapeFrame.SetIsCopy(true);
 			ShapeFrame maskFrame = new ShapeFrame(GetEasing().GetTimeline(), true);
 			// The mask takes the depth just below the slide, and its pieces take depths further
 			// below (minus 2 to minus 5), so the slide index must be at least 5 for the ushort
@@ -52,7 +52,7 @@ namespace FrameTweens
 			// queued, otherwise offset 0.
 			if ((offset == 1 && GetIsEnabled() && GetIsPreview()) || (offset == 0 && !(GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())))
 			{
-				shapeFrame.yY7K0fPVF(true);
+				shapeFrame.SetIsFirst(true);
 			}
 			System.Drawing.Rectangle bounds;
 			// Corner mode. The condition is enabled Bottom_Top or disabled Top_Bottom. The &&

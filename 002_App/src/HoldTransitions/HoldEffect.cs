@@ -39,12 +39,12 @@ namespace HoldTransitions
             base.ApplyTiming(node);
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
             temp.EpR9Am1Hy(GetSlideIndex());
-            temp.iEiLhnjLl(true);
+            temp.SetIsCopy(true);
 
             // Marked new one frame after the start; the first frame adds nothing to this node.
             if (GetStartFrameIndex() + 1 == GetTimingFrames())
             {
-                temp.yY7K0fPVF(true);
+                temp.SetIsFirst(true);
             }
 
             if (GetIsEnabled())

@@ -51,7 +51,7 @@ namespace HoldTransitions2
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			//自动动画，首帧如果时间为0秒的话，额外添加额一个静态的页面动画对象即可。
 			if (GetIsPreview() && GetStartFrameIndex() == GetTimingFrames())
 			{
@@ -64,7 +64,7 @@ namespace HoldTransitions2
 			if (GetTimingFrames() == EndFrameIndex)
 			{
 				frame.ZrggHF33y(true);
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			// Frames go to the active timing and not to the node passed in.
 			GetActiveTiming().GetChildren().k5yNtQa03(frame);

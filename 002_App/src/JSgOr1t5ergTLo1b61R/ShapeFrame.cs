@@ -65,7 +65,7 @@ namespace JSgOr1t5ergTLo1b61R
 			if (!this.NO3xDyheI())
 			{
 				this.content.Build(this);
-				if (this.IsFirst() || !this.nd())
+				if (this.IsFirst() || !this.IsCopy())
 				{
 					this.W4jnc9Ulc().AddRange(this.content.GetDefinitions());
 					this.W4jnc9Ulc().AddItem(this.content.GetSprite());

@@ -53,7 +53,7 @@ namespace MaskEffects
 			if (frame != null)
 			{
 				frame.EpR9Am1Hy(this.GetSlideIndex());
-				frame.iEiLhnjLl(true);
+				frame.SetIsCopy(true);
 			}
 			// Container one depth below the frame holds the masks used for clipping.
 			ShapeFrame container = new ShapeFrame(this.GetEasing().GetTimeline(), true);
@@ -76,11 +76,11 @@ namespace MaskEffects
 				{
 					if (frame != null)
 					{
-						frame.yY7K0fPVF(true);
+						frame.SetIsFirst(true);
 					}
 					if (target != null)
 					{
-						target.yY7K0fPVF(true);
+						target.SetIsFirst(true);
 					}
 				}
 				// When enabled the flag is also set one frame earlier than the start frame.
@@ -88,11 +88,11 @@ namespace MaskEffects
 				{
 					if (frame != null)
 					{
-						frame.yY7K0fPVF(true);
+						frame.SetIsFirst(true);
 					}
 					if (target != null)
 					{
-						target.yY7K0fPVF(true);
+						target.SetIsFirst(true);
 					}
 				}
 				// Fraction of full size. When enabled it shrinks from 1 toward 0; otherwise it

@@ -28,7 +28,7 @@ namespace OrbitEffects
 			if (shape != null)
 			{
 				shape.EpR9Am1Hy(base.GetSlideIndex());
-				shape.iEiLhnjLl(true);
+				shape.SetIsCopy(true);
 			}
 
 			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
@@ -45,7 +45,7 @@ namespace OrbitEffects
 
 			if (playCounts == 0 && shape != null)
 			{
-				shape.yY7K0fPVF(true);
+				shape.SetIsFirst(true);
 			}
 
 			// No transform is applied on the final frame (k = Duration-1), so the shape is drawn

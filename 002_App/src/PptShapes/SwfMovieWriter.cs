@@ -156,18 +156,18 @@ namespace PptShapes
 				GroupElement effectCopy = (object)effect.Clone() as GroupElement;
 				if (effectCopy != null)
 				{
-					effectCopy.iEiLhnjLl(true);
+					effectCopy.SetIsCopy(true);
 					copy.GetEffects().Add(effectCopy);
 				}
 			}
 			foreach (ConvertedElement child in this.GetChildren())
 			{
 				ConvertedElement childCopy = child.Clone();
-				childCopy.iEiLhnjLl(true);
+				childCopy.SetIsCopy(true);
 				copy.GetChildren().k5yNtQa03(childCopy);
 			}
 			copy.CRupW68hj(this.GyoG03Lu1());
-			copy.iEiLhnjLl(this.nd());
+			copy.SetIsCopy(this.IsCopy());
 			copy.EpR9Am1Hy(this.na());
 			copy.RarlOIk7g(this.pgCjlOVaU());
 			copy.ybuV72wh2(this.vHaMSQLKu());

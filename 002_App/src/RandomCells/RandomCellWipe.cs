@@ -47,7 +47,7 @@ namespace RandomCells
 			if (point2 != null)
 			{
 				point2.EpR9Am1Hy(this.GetSlideIndex());
-				point2.iEiLhnjLl(true);
+				point2.SetIsCopy(true);
 			}
 			// The clip layer sits one depth below the slide and clips up to the slide's depth.
 			ShapeFrame point3 = new ShapeFrame(this.GetEasing().GetTimeline(), true);
@@ -58,7 +58,7 @@ namespace RandomCells
 			{
 				if (point2 != null)
 				{
-					point2.yY7K0fPVF(true);
+					point2.SetIsFirst(true);
 				}
 			}
 			if (num == 0)

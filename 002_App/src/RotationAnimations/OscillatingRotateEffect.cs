@@ -28,7 +28,7 @@ namespace RotationAnimations
 
                     ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
                     slide.EpR9Am1Hy(GetSlideIndex());
-                    slide.iEiLhnjLl(true);
+                    slide.SetIsCopy(true);
 
                     int currFrame = GetTimingFrames() - GetStartFrameIndex();
                     if (currFrame == 0 && GetIsPreview())
@@ -41,7 +41,7 @@ namespace RotationAnimations
                     // The slide is placed as new on the second frame, not the first.
                     if (currFrame == 1)
                     {
-                        slide.yY7K0fPVF(true);
+                        slide.SetIsFirst(true);
                     }
 
                     // The last frame gets no rotation, so the clone keeps its own matrix.

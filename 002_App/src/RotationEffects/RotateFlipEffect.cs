@@ -27,7 +27,7 @@ namespace RotationEffects
 			base.ApplyTiming(e);
 			var shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
 			shape.EpR9Am1Hy(base.GetSlideIndex());
-			shape.iEiLhnjLl(true);
+			shape.SetIsCopy(true);
 			float[,] value;
 			int currentPlayTime = base.GetTimingFrames() - base.GetStartFrameIndex();
 			int alpha = (System.Convert.ToInt32((float)(255 * (currentPlayTime + 1)) / (float)Duration));
@@ -43,7 +43,7 @@ namespace RotationEffects
 
 			if (GetStartFrameIndex() == GetTimingFrames())
 			{
-				shape.yY7K0fPVF(true);
+				shape.SetIsFirst(true);
 			}
 
 			// When enabled, alpha fades down and the frame counter runs backwards, so the same

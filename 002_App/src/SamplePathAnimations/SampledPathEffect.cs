@@ -41,7 +41,7 @@ namespace SamplePathAnimations
 
                 ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
                 slide.EpR9Am1Hy(GetSlideIndex());
-                slide.iEiLhnjLl(true);
+                slide.SetIsCopy(true);
 
                 Single m_x = 0;
                 Single m_y = 0;
@@ -57,7 +57,7 @@ namespace SamplePathAnimations
                     // Once every pair is used, later frames add no slide.
                     if (pointsIndex < _pathPoints.Length)
                     {
-                        if (endFrame == 1) slide.yY7K0fPVF(true);
+                        if (endFrame == 1) slide.SetIsFirst(true);
 
                         // Coordinates are rounded to 3 decimals, then x is scaled by 20 * 700 and
                         // y by 20 * 550. Example: 0.1234 gives x 1722 and y 1353. Each frame sets

@@ -39,7 +39,7 @@ namespace ScaleEffects
 
 			var shp = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
 			shp.EpR9Am1Hy(base.GetSlideIndex());
-			shp.iEiLhnjLl(true);
+			shp.SetIsCopy(true);
 			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
 			if (playCounts == 0 && base.GetIsPreview())
 			{
@@ -52,7 +52,7 @@ namespace ScaleEffects
 			// As in the sibling effects, this flag is set on the first frame (k == 0).
 			if (playCounts == 0)
 			{
-				shp.yY7K0fPVF(true);
+				shp.SetIsFirst(true);
 			}
 
 			float zoomVal;

@@ -22,7 +22,7 @@ namespace ScaleFadeEffects
 
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
 
             if (GetTimingFrames() == GetStartFrameIndex() && GetIsEnabled() && GetIsPreview())
             {
@@ -37,7 +37,7 @@ namespace ScaleFadeEffects
 
             if (GetTimingFrames() == GetStartFrameIndex())
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
 
             float scale;

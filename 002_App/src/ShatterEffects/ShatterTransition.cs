@@ -52,7 +52,7 @@ internal sealed class ShatterTransition : TimelineAnimation
         if (frame != null)
         {
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
         }
 
         // The group sits one depth below the slide copy and clips up to the slide's depth, so the
@@ -62,7 +62,7 @@ internal sealed class ShatterTransition : TimelineAnimation
         maskGroup.AcYYTuLfT(GetSlideIndex());
         if ((step == 1 && GetIsEnabled() && GetIsPreview()) || (step == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
-            frame?.yY7K0fPVF(true);
+            frame?.SetIsFirst(true);
         }
 
         if (step == 0)

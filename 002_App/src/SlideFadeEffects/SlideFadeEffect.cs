@@ -26,7 +26,7 @@ namespace SlideFadeEffects
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
             frame.EpR9Am1Hy(this.GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
             ShapeFrame startFrame;
             // Only on the first frame of an enabled preview is an unchanged start copy queued
             // ahead of the animated frames.
@@ -44,7 +44,7 @@ namespace SlideFadeEffects
             int color = (int)((float)(255 * (num + 1)) / (float)this.Duration);
             if (this.GetTimingFrames() == this.GetStartFrameIndex())
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
             float num2;
             if (this.GetIsEnabled())

@@ -31,14 +31,14 @@ namespace SlideTransitions2
 
         
         /// <summary>
-        /// Marks the first step with yY7K0fPVF and the last with ZrggHF33y. With count 1, both
+        /// Marks the first step with SetIsFirst and the last with ZrggHF33y. With count 1, both
         /// flags are set on the same frame.
         /// </summary>
         protected void ApplyEdgeFlags(JSgOr1t5ergTLo1b61R.ShapeFrame frame, Int32 step, Int32 count)
         {
             if (step == 0)
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
             if (step == count - 1)
             {
@@ -87,7 +87,7 @@ namespace SlideTransitions2
                 SetPendingShape(GetCurrentItem().Clone() as Zix6hlXqDPEU6kUkrKU.AnimationTarget);
                 if (GetPendingShape() != null)
                 {
-                    GetPendingShape().yY7K0fPVF(false);
+                    GetPendingShape().SetIsFirst(false);
                     output.GetChildren().k5yNtQa03(GetPendingShape());
                     return;
                 }
@@ -102,10 +102,10 @@ namespace SlideTransitions2
                     if (!(element is SlideAnimation.SlideObject))
                     {
                         nJ5Gr8rZLJ3FosRtCxR.ConvertedElement copy = element.Clone();
-                        copy.iEiLhnjLl(true);
-                        // Only the step 0 copies get the yY7K0fPVF flag; later steps append the
+                        copy.SetIsCopy(true);
+                        // Only the step 0 copies get the SetIsFirst flag; later steps append the
                         // same elements without it.
-                        copy.yY7K0fPVF(step == 0);
+                        copy.SetIsFirst(step == 0);
                         output.GetChildren().k5yNtQa03(copy);
                     }
                 }
@@ -114,8 +114,8 @@ namespace SlideTransitions2
                     if (!(element is SlideAnimation.SlideObject))
                     {
                         nJ5Gr8rZLJ3FosRtCxR.ConvertedElement copy = element.Clone();
-                        copy.iEiLhnjLl(true);
-                        copy.yY7K0fPVF(step == 0);
+                        copy.SetIsCopy(true);
+                        copy.SetIsFirst(step == 0);
                         output.GetChildren().k5yNtQa03(copy);
                     }
                 }
@@ -130,8 +130,8 @@ namespace SlideTransitions2
                             if (!(element is SlideAnimation.SlideObject))
                             {
                                 nJ5Gr8rZLJ3FosRtCxR.ConvertedElement copy = element.Clone();
-                                copy.iEiLhnjLl(true);
-                                copy.yY7K0fPVF(false);
+                                copy.SetIsCopy(true);
+                                copy.SetIsFirst(false);
                                 output.GetChildren().k5yNtQa03(copy);
                             }
                         }

@@ -210,8 +210,8 @@ namespace SlideTransitions3
             // A single rectangle covering the conversion bounds, filled and clipped, serves as the
             // surface the effect animates.
             Zix6hlXqDPEU6kUkrKU.AnimationTarget target = new Zix6hlXqDPEU6kUkrKU.AnimationTarget(timeline, geometry.IblHuUQNI(), true);
-            target.yY7K0fPVF(true);
-            target.iEiLhnjLl(true);
+            target.SetIsFirst(true);
+            target.SetIsCopy(true);
             // Each build takes a fresh shape id and, just below, a fresh depth from the owner's
             // allocator, so two transitions never share a character id or depth from the same
             // allocator.

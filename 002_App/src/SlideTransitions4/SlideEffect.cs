@@ -47,7 +47,7 @@ namespace SlideTransitions4
             // slide frame that later frames clone again.
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
             temp.EpR9Am1Hy(GetSlideIndex());
-            temp.iEiLhnjLl(true);
+            temp.SetIsCopy(true);
 
             float[,] matrixArray;
 
@@ -65,7 +65,7 @@ namespace SlideTransitions4
             // depth.
             if (GetStartFrameIndex() == GetTimingFrames())
             {
-                temp.yY7K0fPVF(true);
+                temp.SetIsFirst(true);
             }
 
             // Bounds are in stage pixels; each offset below multiplies by 20 because the matrix

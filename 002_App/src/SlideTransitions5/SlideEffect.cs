@@ -27,7 +27,7 @@ namespace SlideTransitions5
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			// Alpha rises linearly to 255 on the last tick. Example: Duration 10, elapsed 4 gives
 			// 127.
@@ -46,7 +46,7 @@ namespace SlideTransitions5
 			}
 			if (GetStartFrameIndex() == GetTimingFrames())
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			float top;
 			if (GetIsEnabled())

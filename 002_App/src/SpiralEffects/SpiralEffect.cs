@@ -22,7 +22,7 @@ namespace SpiralEffects
 
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
 
             // Zero-based step within this animation.
             int step = GetTimingFrames() - GetStartFrameIndex();
@@ -39,7 +39,7 @@ namespace SpiralEffects
 
             if (step == 0)
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
 
             float angle;

@@ -150,7 +150,7 @@ namespace SwfDisplay
 			// An empty rectangle and a zero colour are passed here. Bounds, colour, sprite, shape
 			// and the rest are copied from this element below.
 			GroupElement copy = new GroupElement((mrbMVvrVahCfkbob2Cu.CharacterKind)(1), this.nb(), default(Rectangle), new App.Versioning.ColorTransform(0, 0, 0, 0), this.T9YwrA5Kp(), true);
-			copy.iEiLhnjLl(this.nd());
+			copy.SetIsCopy(this.IsCopy());
 			copy.RarlOIk7g(this.pgCjlOVaU());
 			copy.bounds = Bounds();
 			copy.ne(this.E2diGEW88());

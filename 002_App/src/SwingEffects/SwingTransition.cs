@@ -24,7 +24,7 @@ internal sealed class SwingTransition : TimelineAnimation
         base.ApplyTiming(node);
         ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
         frame.EpR9Am1Hy(GetSlideIndex());
-        frame.iEiLhnjLl(true);
+        frame.SetIsCopy(true);
         float[,] matrixValues;
         // Counts frames since the animation started, so the first frame is step 0.
         int step = GetTimingFrames() - GetStartFrameIndex();
@@ -45,7 +45,7 @@ internal sealed class SwingTransition : TimelineAnimation
             // The copy is marked placed only on the second frame.
             if (step == 1)
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
 
             float startAngle;

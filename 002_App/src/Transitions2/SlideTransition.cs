@@ -36,7 +36,7 @@ namespace Transitions2
 
             var animatedFrame = (GetSlide().Clone() as ShapeFrame);
             animatedFrame.EpR9Am1Hy(GetSlideIndex()); //给每个对象分配深度
-            animatedFrame.iEiLhnjLl(true);
+            animatedFrame.SetIsCopy(true);
             var endImgSprite = new ShapeFrame(GetEasing().GetTimeline(), true);
             // The mask container sits one depth below the slide, and its masks sit two and three
             // below, so each depth stays distinct from the slide's own depth.
@@ -49,7 +49,7 @@ namespace Transitions2
             if ((hookIndex == 1 && (GetIsEnabled() && GetIsPreview())) ||
                 (hookIndex == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
             {
-                animatedFrame.yY7K0fPVF(true);
+                animatedFrame.SetIsFirst(true);
             }
 
             int offsetX, offsetY;

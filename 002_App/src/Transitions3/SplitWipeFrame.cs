@@ -74,7 +74,7 @@ namespace Transitions3
                     stopTag.EpR9Am1Hy(this.GetSlideIndex());
                 }
                 stopTag.EpR9Am1Hy(this.GetSlideIndex());
-                stopTag.iEiLhnjLl(true);
+                stopTag.SetIsCopy(true);
             }
 
             // setBackgroundColor 不管怎么设置背景颜色，先把背景颜色设置为白色
@@ -97,7 +97,7 @@ namespace Transitions3
             {
                 if (stopTag != null)
                 {
-                    stopTag.yY7K0fPVF(true);
+                    stopTag.SetIsFirst(true);
                 }
             }
 

@@ -139,7 +139,7 @@ namespace Trees
 					_IDisposable.Dispose();
 				}
 			}
-			nevTbl.iEiLhnjLl(nd());
+			nevTbl.SetIsCopy(IsCopy());
 			nevTbl.ne(E2diGEW88());
 			nevTbl.EpR9Am1Hy(na());
 			nevTbl.eggrNKdSAx(Crqrf4gD5R());

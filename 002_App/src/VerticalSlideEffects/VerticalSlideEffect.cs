@@ -26,7 +26,7 @@ namespace VerticalSlideEffects
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
             frame.EpR9Am1Hy(this.GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
             ShapeFrame startFrame;
             if (this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview())
             {
@@ -41,7 +41,7 @@ namespace VerticalSlideEffects
             int color = Convert.ToInt32((float)(255 * (num + 1)) / (float)this.Duration);
             if (this.GetStartFrameIndex() == this.GetTimingFrames())
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
             float[,] array;
             if (this.GetIsEnabled())

@@ -24,10 +24,10 @@ namespace WhiteFade
 			// start frame and removed on the end frame.
 			ShapeFrame point = this.GetSlide().Clone() as ShapeFrame;
 			point.EpR9Am1Hy(this.GetSlideIndex());
-			point.iEiLhnjLl(true);
+			point.SetIsCopy(true);
 			if (this.GetTimingFrames() == this.GetStartFrameIndex())
 			{
-				point.yY7K0fPVF(true);
+				point.SetIsFirst(true);
 			}
 			point.EpR9Am1Hy(this.GetSlideIndex());
 			point.eggrNKdSAx(new ArgbColor(256, 256, 256, 255));

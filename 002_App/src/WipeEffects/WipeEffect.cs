@@ -25,7 +25,7 @@ namespace WipeEffects
 			base.ApplyTiming(e);
 			var shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
 			shape.EpR9Am1Hy(base.GetSlideIndex());
-			shape.iEiLhnjLl(true);
+			shape.SetIsCopy(true);
 			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
 			int alpha = (int)((float)(255 * (playCounts + 1)) / (float)Duration);
 			if (base.GetStartFrameIndex() == base.GetTimingFrames() && base.GetIsEnabled() && base.GetIsPreview())
@@ -61,7 +61,7 @@ namespace WipeEffects
 			shape.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(value));
 			if (playCounts == 0)
 			{
-				shape.yY7K0fPVF(true);
+				shape.SetIsFirst(true);
 			}
 			if (base.GetTimingFrames() == base.EndFrameIndex)
 			{

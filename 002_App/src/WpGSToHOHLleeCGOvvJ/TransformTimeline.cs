@@ -12,7 +12,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 			// this copy rather than the object GetSlide() returns.
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
 			frame.EpR9Am1Hy (GetSlideIndex ());
-			frame.iEiLhnjLl (true);
+			frame.SetIsCopy (true);
 			// On the run's first frame, for an enabled preview only, an extra unshifted copy of
 			// the slide is added before the shifted frame. Its slide index is recorded in the
 			// node's pending values.
@@ -24,7 +24,7 @@ namespace WpGSToHOHLleeCGOvvJ {
 			}
 			// The first-frame flag is set whether or not the animation is enabled or in preview.
 			if (GetStartFrameIndex () == GetTimingFrames ()) {
-				frame.yY7K0fPVF (true);
+				frame.SetIsFirst (true);
 			}
 			float[,] matrix;
 			float offset;

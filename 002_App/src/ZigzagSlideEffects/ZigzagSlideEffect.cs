@@ -28,7 +28,7 @@ namespace ZigzagSlideEffects
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
             frame.EpR9Am1Hy(this.GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
             float[,] array;
             // Only on the first frame of an enabled preview is an unchanged copy of the slide
             // queued, so the shape shows before the effect runs.
@@ -45,7 +45,7 @@ namespace ZigzagSlideEffects
             int color = (int)((float)(255 * (num + 1)) / (float)this.Duration);
             if (num == 0)
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
             float num2 = 0f;
             int num3;

@@ -45,7 +45,7 @@ namespace Zix6hlXqDPEU6kUkrKU
 		{
 			if (!this.NO3xDyheI())
 			{
-				if (this.IsFirst() || !this.nd())
+				if (this.IsFirst() || !this.IsCopy())
 				{
 					this.W4jnc9Ulc().AddItem(this.shape);
 				}

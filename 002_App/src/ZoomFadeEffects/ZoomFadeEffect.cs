@@ -20,7 +20,7 @@ namespace ZoomFadeEffects
 
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
 
             float[,] matrix;
             int step = GetTimingFrames() - GetStartFrameIndex();
@@ -37,7 +37,7 @@ namespace ZoomFadeEffects
             }
             if (GetStartFrameIndex() == GetTimingFrames())
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
             // Entering fades out and plays the steps backwards, so the same path runs in reverse.
             if (GetIsEnabled())

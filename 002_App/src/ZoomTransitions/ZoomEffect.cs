@@ -26,7 +26,7 @@ namespace ZoomTransitions
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			ShapeFrame staticFrame;
 			//自动动画，首帧如果时间为0秒的话，额外添加额一个静态的页面动画对象即可。
@@ -40,7 +40,7 @@ namespace ZoomTransitions
 			}
 			if (elapsed == 0)
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 
 			float eInOut;

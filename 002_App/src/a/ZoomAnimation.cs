@@ -27,7 +27,7 @@ namespace a
             // The clone is what gets transformed, so the source shape's placement stays the
             // reference for every frame.
             end_shape.EpR9Am1Hy(this.GetSlideIndex());
-            end_shape.iEiLhnjLl(true);
+            end_shape.SetIsCopy(true);
 
             // 向主时间轴添加背景图
             JSgOr1t5ergTLo1b61R.ShapeFrame fb_shape = null;
@@ -45,7 +45,7 @@ namespace a
             // sequence.
             if (this.GetTimingFrames() == this.GetStartFrameIndex())
             {
-                end_shape.yY7K0fPVF(true);
+                end_shape.SetIsFirst(true);
             }
 
             // Identity defaults; a direction kind not handled below leaves the shape

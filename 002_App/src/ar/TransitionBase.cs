@@ -84,8 +84,8 @@ namespace ar
 			mask.AcYYTuLfT(UpperDepth);
 			ConvertedElement outgoing = this.GetOutgoing(step);
 			ConvertedElement incoming = this.GetFrontFrame().Clone();
-			incoming.iEiLhnjLl(true);
-			incoming.yY7K0fPVF(step == 0);
+			incoming.SetIsCopy(true);
+			incoming.SetIsFirst(step == 0);
 			ConvertedElement lower = this.masksIncoming ? outgoing : incoming;
 			ConvertedElement upper = this.masksIncoming ? incoming : outgoing;
 			lower.EpR9Am1Hy(LowerDepth);
@@ -118,13 +118,13 @@ namespace ar
 				if (step > 0)
 				{
 					this.SetPendingShape((AnimationTarget)this.GetCurrentItem().Clone());
-					this.GetPendingShape().yY7K0fPVF(false);
+					this.GetPendingShape().SetIsFirst(false);
 				}
 				return this.GetPendingShape();
 			}
 			ConvertedElement previous = this.GetBackFrame().Clone();
-			previous.iEiLhnjLl(true);
-			previous.yY7K0fPVF(step == 0);
+			previous.SetIsCopy(true);
+			previous.SetIsFirst(step == 0);
 			return previous;
 		}
 	}

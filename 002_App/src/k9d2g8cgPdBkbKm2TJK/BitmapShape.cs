@@ -109,7 +109,7 @@ namespace k9d2g8cgPdBkbKm2TJK
 		{
 			if (!this.NO3xDyheI())
 			{
-				if (this.IsFirst() || !this.nd())
+				if (this.IsFirst() || !this.IsCopy())
 				{
 					this.W4jnc9Ulc().AddItem(this.bitmapTag);
 					this.W4jnc9Ulc().AddItem(this.GetShapeTag());

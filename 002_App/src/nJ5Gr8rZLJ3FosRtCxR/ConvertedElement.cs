@@ -180,7 +180,7 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		/// Marks the element as the first step of an effect.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void yY7K0fPVF(bool value)
+		internal void SetIsFirst(bool value)
 		{
 			this.isFirst = value;
 		}
@@ -190,13 +190,13 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		/// characters again unless it is the first step.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal bool nd()
+		internal bool IsCopy()
 		{
 			return this.isCopy;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void iEiLhnjLl(bool value)
+		internal void SetIsCopy(bool value)
 		{
 			this.isCopy = value;
 		}

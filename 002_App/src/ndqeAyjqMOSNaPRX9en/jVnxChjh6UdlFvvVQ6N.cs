@@ -49,7 +49,7 @@ namespace ndqeAyjqMOSNaPRX9en
 			base.ApplyTiming(node);
 			ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(this.GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int step = this.GetTimingFrames() - this.GetStartFrameIndex();
 			// On the first frame of an exit shown with a new timeline, the shape as it stood
 			// before stays in place underneath.
@@ -62,7 +62,7 @@ namespace ndqeAyjqMOSNaPRX9en
 			}
 			if (step == 0)
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			float progress = (float)(step + 1) / (float)this.Duration;
 			if (progress > 1f)

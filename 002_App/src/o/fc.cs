@@ -44,7 +44,7 @@ namespace o
 			base.ApplyTiming(node);
 			ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(this.GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int step = this.GetTimingFrames() - this.GetStartFrameIndex();
 			// On the first frame of an exit shown with a new timeline, the shape as it stood
 			// before stays in place underneath.
@@ -57,7 +57,7 @@ namespace o
 			}
 			if (step == 0)
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			// How far the exit has gone: the exit runs forward, the entrance backwards and ends
 			// on the whole shape.

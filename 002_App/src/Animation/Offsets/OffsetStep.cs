@@ -26,7 +26,7 @@ namespace Animation.Offsets {
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			Rectangle stage = GetEasing().GetPlaybackOptions().GetStageBounds();
 			int stageHeight = stage.Height;
 			Rectangle bounds = frame.pgCjlOVaU().MA5AoGJ5Q();
@@ -44,7 +44,7 @@ namespace Animation.Offsets {
                 }
 			}
 			if (GetTimingFrames() == GetStartFrameIndex()) {
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			float[,] values = new float[,]{{1f, 0f, 0f}, {0f, 1f, 0f}, {0f, 0f, 1f}};
 			// Only element [1,2] departs from identity. It starts from the distance between the

@@ -27,7 +27,7 @@ namespace Animation.Spin {
 
             ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int step = GetTimingFrames() - GetStartFrameIndex();
 			// In preview, the first step also adds an unrotated copy to the timing and records the
 			// slide index as pending.
@@ -38,7 +38,7 @@ namespace Animation.Spin {
                 node.GetPendingValues().Add((int)GetSlideIndex());
             }
 			if (step == 0) {
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			// The angle grows linearly and ends at 360. With Duration 8, step 0 gives 45 degrees
 			// and step 7 gives 360.

@@ -27,7 +27,7 @@ namespace Animation.Transitions {
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
 			frame.EpR9Am1Hy(GetSlideIndex());
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int step = GetTimingFrames() - GetStartFrameIndex();
 			// Unlike the spin step, the unchanged preview copy is added only when enabled.
 			if (step == 0 && GetIsEnabled() && GetIsPreview()) {
@@ -37,7 +37,7 @@ namespace Animation.Transitions {
                 GetTiming().GetChildren().k5yNtQa03(original);
 			}
 			if (step == 0) {
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			float angle;
 			float scale;

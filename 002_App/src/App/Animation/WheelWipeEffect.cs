@@ -48,7 +48,7 @@ namespace App.Animation
             int displayFrameIndex = GetTimingFrames() - GetStartFrameIndex();
             ShapeFrame animeshape = GetSlide().Clone() as ShapeFrame;
             animeshape?.EpR9Am1Hy(GetSlideIndex());
-            animeshape?.iEiLhnjLl(true);
+            animeshape?.SetIsCopy(true);
 
             // This is the container that groups all the spoke masks for this frame. It sits one
             // depth step below the slide index.
@@ -59,7 +59,7 @@ namespace App.Animation
             //注：判断条件有点冗余
             if ((displayFrameIndex == 1 && GetIsEnabled() && GetIsPreview()) || (displayFrameIndex == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
             {
-                animeshape?.yY7K0fPVF(true);
+                animeshape?.SetIsFirst(true);
             }
 
             // Each offset below is displayFrameIndex minus a fixed fraction of Duration - 1, using

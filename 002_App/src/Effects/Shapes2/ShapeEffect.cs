@@ -41,7 +41,7 @@ namespace Effects.Shapes2
 			if (currentFrame != null)
 			{
 				currentFrame.EpR9Am1Hy((ushort)this.GetSlideIndex());
-				currentFrame.iEiLhnjLl(true);
+				currentFrame.SetIsCopy(true);
 			}
 			// The mask sits one depth below the slide copy and clips up to the slide's depth. Its
 			// bars and box sit further below it.
@@ -54,7 +54,7 @@ namespace Effects.Shapes2
 			{
 				if (currentFrame != null)
 				{
-					currentFrame.yY7K0fPVF(true);
+					currentFrame.SetIsFirst(true);
 				}
 			}
 			int barHeight;

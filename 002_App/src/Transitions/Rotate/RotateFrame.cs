@@ -18,7 +18,7 @@ namespace Transitions.Rotate
             base.ApplyTiming(node);
             ShapeFrame sh = GetSlide().Clone() as ShapeFrame;
             sh.EpR9Am1Hy(GetSlideIndex());
-            sh.iEiLhnjLl(true);
+            sh.SetIsCopy(true);
             int csFrames = GetTimingFrames() - GetStartFrameIndex();
             if (csFrames == 0 && GetIsEnabled() && GetIsPreview())
             {
@@ -33,7 +33,7 @@ namespace Transitions.Rotate
             if (csFrames < Duration - 1)//этот анимационный эффект растянутого объекта сложнее выполнять через растяжение, просто будем его смещать
             {
                 if (csFrames == 1)
-                    sh.yY7K0fPVF(true);
+                    sh.SetIsFirst(true);
 
                 float angle;
                 if (GetIsEnabled())

@@ -27,7 +27,7 @@ namespace Transitions.Slide
             base.ApplyTiming(node);
             JSgOr1t5ergTLo1b61R.ShapeFrame frame=GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
             JSgOr1t5ergTLo1b61R.ShapeFrame maskFrame=new JSgOr1t5ergTLo1b61R.ShapeFrame(GetEasing().GetTimeline(),true);
             maskFrame.EpR9Am1Hy((ushort)(GetSlideIndex()-1));
             maskFrame.AcYYTuLfT(GetSlideIndex());
@@ -55,7 +55,7 @@ namespace Transitions.Slide
             maskFrame.adh().k5yNtQa03(clipTarget);
             // Only the first frame is flagged as the effect's starting frame.
             if(GetStartFrameIndex()==GetTimingFrames())
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             matrix=new float[,]{{1,0,0},{0,1,0},{0,0,1}};
             // Enabled moves the shape out from its resting place; disabled moves it in from one
             // full size away. Both reach full travel on the last frame.

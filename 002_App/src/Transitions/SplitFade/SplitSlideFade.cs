@@ -21,7 +21,7 @@ namespace Transitions.SplitFade
 
             ShapeFrame sh = GetSlide().Clone() as ShapeFrame;
             sh.EpR9Am1Hy(GetSlideIndex());
-            sh.iEiLhnjLl(true);
+            sh.SetIsCopy(true);
             int csFrames = GetTimingFrames() - GetStartFrameIndex();
 
             // Opacity ramps from 255/Duration to 255. Enabled reverses the ramp and mirrors
@@ -38,7 +38,7 @@ namespace Transitions.SplitFade
             }
 
             if (GetStartFrameIndex() == GetTimingFrames())
-                    sh.yY7K0fPVF(true);
+                    sh.SetIsFirst(true);
 
 
             if (GetIsEnabled())

@@ -41,7 +41,7 @@ namespace Transitions.Wipe
             if(frame!=null)
             {
                 frame.EpR9Am1Hy(GetSlideIndex());
-                frame.iEiLhnjLl(true);
+                frame.SetIsCopy(true);
             }
             // The mask sits one depth below the shape frame and is bound to the shape's depth, so
             // the motion targets added to it clip that shape.
@@ -54,7 +54,7 @@ namespace Transitions.Wipe
                 ||(elapsed==0&&(GetStartFrameIndex()!=GetTimingFrames()||!GetIsEnabled()||!GetIsPreview())))
             {
                 if(frame!=null)
-                    frame.yY7K0fPVF(true);
+                    frame.SetIsFirst(true);
             }
             // The three steps stagger the edges. With Duration 9, the sides start two frames after
             // the top and the bottom starts six frames after it, and each later edge grows from

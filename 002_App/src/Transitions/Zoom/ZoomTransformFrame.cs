@@ -18,7 +18,7 @@ namespace Transitions.Zoom
             base.ApplyTiming(node);
             ShapeFrame sh = GetSlide().Clone() as ShapeFrame;
             sh.EpR9Am1Hy(GetSlideIndex());
-            sh.iEiLhnjLl(true);
+            sh.SetIsCopy(true);
             // csFrames is the zero-based frame offset within this effect.
             int csFrames = GetTimingFrames() - GetStartFrameIndex();
            
@@ -33,7 +33,7 @@ namespace Transitions.Zoom
                 GetTiming().GetChildren().k5yNtQa03(crop);
             }
             if (csFrames == 0)
-                sh.yY7K0fPVF(true);
+                sh.SetIsFirst(true);
 
             float factor;
             int yOffset;

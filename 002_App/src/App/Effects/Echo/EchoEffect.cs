@@ -23,7 +23,7 @@ namespace App.Effects.Echo
 			if(frame != null)
 			{
 				frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
-				frame.iEiLhnjLl(true);
+				frame.SetIsCopy(true);
 				if(GetIsEnabled())
 				{
 					if(GetIsPreview())
@@ -46,7 +46,7 @@ namespace App.Effects.Echo
 				else if(GetTimingFrames()==EndFrameIndex)
 				{
 					frame.ZrggHF33y(true);
-					frame.yY7K0fPVF(true);
+					frame.SetIsFirst(true);
 					GetActiveTiming().GetChildren().k5yNtQa03(frame);
 				}
 			}

@@ -28,7 +28,7 @@ namespace App.Effects.Fade
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = GetSlide().Clone()
                as JSgOr1t5ergTLo1b61R.ShapeFrame;
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
             float[,] matrix;
             // On the first timing frame of an enabled preview, a copy of the slide is added to the
             // timeline before the animated frame.
@@ -48,7 +48,7 @@ namespace App.Effects.Fade
             /*  第一帧时显示polygon图形 on*/
             if (GetStartFrameIndex() == GetTimingFrames())
             {
-                frame.yY7K0fPVF(true);
+                frame.SetIsFirst(true);
             }
             /*计算偏移值*/
             float offset;

@@ -42,7 +42,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
         if (frame != null)
         {
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
         }
         // Rows are a tenth of the height, but twelve bands are drawn, so the bands extend past the
         // bottom edge.
@@ -59,7 +59,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
         if ((elapsed == 1 && GetIsEnabled() && GetIsPreview()) ||
             (elapsed == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
-            frame?.yY7K0fPVF(true);
+            frame?.SetIsFirst(true);
         }
         int step;
         // step counts up when not enabled and down when enabled, which reverses the sweep.

@@ -20,7 +20,7 @@ namespace App.Effects.Sweep2
 			base.ApplyTiming(node);
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = (GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame);
 			frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 
 			float[,] matrix;
 			int step = GetTimingFrames() - GetStartFrameIndex();
@@ -49,7 +49,7 @@ namespace App.Effects.Sweep2
 			maskFrame.AcYYTuLfT((ushort)GetSlideIndex());
 			if(GetStartFrameIndex()==GetTimingFrames())
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			shift = 0f;
 			scaleY = 1f;

@@ -43,7 +43,7 @@ internal sealed class TileGridEffect : TimelineAnimation
         if (frame != null)
         {
             frame.EpR9Am1Hy(GetSlideIndex());
-            frame.iEiLhnjLl(true);
+            frame.SetIsCopy(true);
         }
         // The tile container sits one depth below the slide.
         ShapeFrame container = new(GetEasing().GetTimeline(), true);
@@ -55,7 +55,7 @@ internal sealed class TileGridEffect : TimelineAnimation
         if ((elapsed == 1 && GetIsEnabled() && GetIsPreview()) ||
             (elapsed == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
-            frame?.yY7K0fPVF(true);
+            frame?.SetIsFirst(true);
         }
         int step;
         // step counts up when not enabled and down from Duration - 1 when enabled, so the same

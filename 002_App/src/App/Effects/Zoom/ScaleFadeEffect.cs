@@ -20,11 +20,11 @@ namespace App.Effects.Zoom
 			base.ApplyTiming(node);
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = (GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame);
 			frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
-			frame.iEiLhnjLl(true);
+			frame.SetIsCopy(true);
 			int elapsed = (GetTimingFrames() - GetStartFrameIndex());
 			if(GetTimingFrames() ==GetStartFrameIndex())
 			{
-				frame.yY7K0fPVF(true);
+				frame.SetIsFirst(true);
 			}
 			int alpha;
 			float[,] matrix;

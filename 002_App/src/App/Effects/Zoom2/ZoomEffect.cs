@@ -32,7 +32,7 @@ internal sealed class ZoomEffect : TimelineAnimation
         base.ApplyTiming(node);
         ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
         frame.EpR9Am1Hy(GetSlideIndex());
-        frame.iEiLhnjLl(true);
+        frame.SetIsCopy(true);
         var elapsed = GetTimingFrames() - GetStartFrameIndex();
         // Alpha for the non-enabled case rises with elapsed. With Duration 20 and elapsed 0 it is
         // 255/20 = 12.75, which rounds to 13.
@@ -48,7 +48,7 @@ internal sealed class ZoomEffect : TimelineAnimation
         }
         if (GetTimingFrames() == GetStartFrameIndex())
         {
-            frame.yY7K0fPVF(true);
+            frame.SetIsFirst(true);
         }
         var scaleX = 1.5f;
         var scaleY = 4f;

@@ -26,7 +26,7 @@ namespace App.Slides.Animations
             base.ApplyTiming(node);
             ShapeFrame clone = this.GetSlide().Clone() as ShapeFrame;
             clone.EpR9Am1Hy(this.GetSlideIndex());
-            clone.iEiLhnjLl(true);
+            clone.SetIsCopy(true);
             // Frames elapsed since this animation's start frame.
             int offset = this.GetTimingFrames() - this.GetStartFrameIndex();
             // In preview, the first frame also adds an unscaled copy and records the slide index
@@ -43,7 +43,7 @@ namespace App.Slides.Animations
                 // Only the frame at offset 1 sets this flag.
                 if (offset == 1)
                 {
-                    clone.yY7K0fPVF(true);
+                    clone.SetIsFirst(true);
                 }
                 // This uses offset+1. With duration 10, offset 0 gives 1.1 and offset 5 gives 1.6.
                 float growScale = 1f + ((0.5f * (offset + 1)) / ((float) (this.Duration / 2)));

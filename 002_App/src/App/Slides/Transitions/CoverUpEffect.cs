@@ -40,7 +40,7 @@ namespace App.Slides.Transitions
                     this.SetPendingShape(this.GetCurrentItem().Clone() as AnimationTarget);
                     if (this.GetPendingShape() != null)
                     {
-                        this.GetPendingShape().yY7K0fPVF(false);
+                        this.GetPendingShape().SetIsFirst(false);
                         frame.GetChildren().k5yNtQa03(this.GetPendingShape());
                     }
                 }
@@ -54,9 +54,9 @@ namespace App.Slides.Transitions
                     if (!(element is SlideObject))
                     {
                         ConvertedElement elementCopy = element.Clone();
-                        elementCopy.iEiLhnjLl(true);
+                        elementCopy.SetIsCopy(true);
                         // Only the copies made on step 0 get this flag set.
-                        elementCopy.yY7K0fPVF(step == 0);
+                        elementCopy.SetIsFirst(step == 0);
                         frame.GetChildren().k5yNtQa03(elementCopy);
                     }
                 }
@@ -65,8 +65,8 @@ namespace App.Slides.Transitions
                     if (!(part is SlideObject))
                     {
                         ConvertedElement partCopy = part.Clone();
-                        partCopy.iEiLhnjLl(true);
-                        partCopy.yY7K0fPVF(step == 0);
+                        partCopy.SetIsCopy(true);
+                        partCopy.SetIsFirst(step == 0);
                         frame.GetChildren().k5yNtQa03(partCopy);
                     }
                 }
@@ -81,8 +81,8 @@ namespace App.Slides.Transitions
                             if (!(entryElement is SlideObject))
                             {
                                 ConvertedElement entryCopy = entryElement.Clone();
-                                entryCopy.iEiLhnjLl(true);
-                                entryCopy.yY7K0fPVF(false);
+                                entryCopy.SetIsCopy(true);
+                                entryCopy.SetIsFirst(false);
                                 frame.GetChildren().k5yNtQa03(entryCopy);
                             }
                         }
@@ -106,11 +106,11 @@ namespace App.Slides.Transitions
             // Only on step 0 does the front frame get this flag.
             if ((step == 0) && (clone != null))
             {
-                clone.yY7K0fPVF(true);
+                clone.SetIsFirst(true);
             }
             if (clone != null)
             {
-                clone.iEiLhnjLl(true);
+                clone.SetIsCopy(true);
                 clone.E5Kryth5gw(new TransformMatrix(matrix));
                 frame.GetChildren().k5yNtQa03(clone);
             }
