@@ -105,8 +105,8 @@ internal sealed class TileGridEffect : TimelineAnimation
                         continue;
                     }
                 }
-                // The second clause is true for every cell, so after the midpoint all tiles are
-                // drawn.
+                // After the midpoint the same cells of one colour are drawn, their tiles growing on
+                // over their neighbours.
                 if (((row % 2 != 0 && column % 2 != 0) || ((row % 2 == 0 && column % 2 == 0) || (row % 2 != 0 && column % 2 != 0))) && elapsed > (Duration - 1) / 2)
                 {
                     tiles.adh().k5yNtQa03(CreateTile(frame.pgCjlOVaU().MA5AoGJ5Q().Left + column * cellSize.X, frame.pgCjlOVaU().MA5AoGJ5Q().Top + row * cellSize.Y, tileWidth, tileHeight, depth++));
