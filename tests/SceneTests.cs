@@ -74,11 +74,11 @@ namespace NorvoLix.Tests
 			// from the shape range, as a transition's surface; the two ranges do not meet.
 			ShapeIdAllocation.IdPool pool = new ShapeIdAllocation.IdPool();
 			JSgOr1t5ergTLo1b61R.ShapeFrame converted = Box(movie, new Rectangle(0, 0, 10, 10));
-			converted.EpR9Am1Hy(pool.NextId());
-			first.GetChildren().k5yNtQa03(converted);
+			converted.SetDepth(pool.NextId());
+			first.GetChildren().Add(converted);
 			JSgOr1t5ergTLo1b61R.ShapeFrame surface = Box(movie, new Rectangle(20, 20, 30, 10));
-			surface.EpR9Am1Hy(pool.NextIdFor(GCepuF1CVHTNGsGjMrE.IdCategory.Shape));
-			first.GetChildren().k5yNtQa03(surface);
+			surface.SetDepth(pool.NextIdFor(GCepuF1CVHTNGsGjMrE.IdCategory.Shape));
+			first.GetChildren().Add(surface);
 
 			first.Render();
 			List<int[]> tags = new List<int[]>();
@@ -90,8 +90,8 @@ namespace NorvoLix.Tests
 			Assert.Equal(new[] { 32, 39, 26, 32, 39, 26, 1 }, tags.ConvertAll(t => t[0]));
 			int firstDepth = tags[2][1];
 			int secondDepth = tags[5][1];
-			Assert.Equal(converted.na(), firstDepth);
-			Assert.Equal(surface.na(), secondDepth);
+			Assert.Equal(converted.GetDepth(), firstDepth);
+			Assert.Equal(surface.GetDepth(), secondDepth);
 			Assert.NotEqual(firstDepth, secondDepth);
 
 			second.Render();
@@ -154,12 +154,12 @@ namespace NorvoLix.Tests
 		{
 			TransitionContext movie = Movie(zipped);
 			JSgOr1t5ergTLo1b61R.ShapeFrame box = Box(movie, new Rectangle(10, 10, 40, 30));
-			box.EpR9Am1Hy(movie.yk().NextId());
-			Step(movie, 0).GetChildren().k5yNtQa03(box);
+			box.SetDepth(movie.yk().NextId());
+			Step(movie, 0).GetChildren().Add(box);
 			// The next step shows a copy of it, which defines nothing again.
 			JSgOr1t5ergTLo1b61R.ShapeFrame copy = (JSgOr1t5ergTLo1b61R.ShapeFrame)box.Clone();
 			copy.SetIsCopy(true);
-			Step(movie, 1).GetChildren().k5yNtQa03(copy);
+			Step(movie, 1).GetChildren().Add(copy);
 			byte[] file = Save(movie);
 			Assert.Equal(zipped ? "CWS" : "FWS", Encoding.ASCII.GetString(file, 0, 3));
 			byte[] body = new byte[file.Length - 8];
@@ -183,7 +183,7 @@ namespace NorvoLix.Tests
 			Assert.Equal(2, reader.ReadUInt16());
 			// Background, the shape and its clip, placement, frame; removal, placement again (the
 			// copy, at the same depth), frame; End.
-			string depth = "@" + box.na();
+			string depth = "@" + box.GetDepth();
 			Assert.Equal(new[] { "9", "32", "39", "26/6" + depth, "1", "28" + depth, "26/6" + depth, "1", "0" }, Tags(reader));
 		}
 
@@ -243,10 +243,10 @@ namespace NorvoLix.Tests
 			List<int[]> changes = tags.FindAll(t => t[0] == 26 || t[0] == 28);
 			// The button: RemoveObject2, then a PlaceObject2 of the new button without the move
 			// flag. The shape: one PlaceObject2 that moves its clip, nothing removed.
-			Assert.Equal(new[] { 28, click.na(), 0, 0 }, changes[0]);
-			Assert.Equal(new[] { 26, click.na(), 6, click.GetCharacter().CharacterId }, changes[1]);
+			Assert.Equal(new[] { 28, click.GetDepth(), 0, 0 }, changes[0]);
+			Assert.Equal(new[] { 26, click.GetDepth(), 6, click.GetCharacter().CharacterId }, changes[1]);
 			Assert.NotEqual(firstId, click.GetCharacter().CharacterId);
-			Assert.Equal(new[] { 26, box.na(), 7 }, new[] { changes[2][0], changes[2][1], changes[2][2] });
+			Assert.Equal(new[] { 26, box.GetDepth(), 7 }, new[] { changes[2][0], changes[2][1], changes[2][2] });
 			Assert.Equal(3, changes.Count);
 		}
 

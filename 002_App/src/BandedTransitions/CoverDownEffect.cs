@@ -32,7 +32,7 @@ namespace BandedTransitions
                 {
                     // Frame 0 adds the pending shape as it is. Later frames replace it with a
                     // fresh clone of the current item, flagged as not newly placed.
-                    currentTag.GetChildren().k5yNtQa03(GetPendingShape());
+                    currentTag.GetChildren().Add(GetPendingShape());
                 }
                 else
                 {
@@ -41,7 +41,7 @@ namespace BandedTransitions
                     if (GetPendingShape() != null)
                     {
                         GetPendingShape().SetIsFirst(false);
-                        currentTag.GetChildren().k5yNtQa03(GetPendingShape());
+                        currentTag.GetChildren().Add(GetPendingShape());
                     }
                 }
             }
@@ -59,7 +59,7 @@ namespace BandedTransitions
                         // Only frame 0 places these clones as new; later frames move the ones
                         // already placed.
                         slide1.SetIsFirst(frameIndex == 0);
-                        currentTag.GetChildren().k5yNtQa03(slide1);
+                        currentTag.GetChildren().Add(slide1);
                     }
                 }
                 ConvertedElement slide2;
@@ -70,7 +70,7 @@ namespace BandedTransitions
                         slide2 = aSlide.Clone();
                         slide2.SetIsCopy(true);
                         slide2.SetIsFirst(frameIndex == 0);
-                        currentTag.GetChildren().k5yNtQa03(slide2);
+                        currentTag.GetChildren().Add(slide2);
                     }
                 }
 
@@ -86,7 +86,7 @@ namespace BandedTransitions
                                 lastNextSlide = aSlide.Clone();
                                 lastNextSlide.SetIsCopy(true);
                                 lastNextSlide.SetIsFirst(false);
-                                currentTag.GetChildren().k5yNtQa03(lastNextSlide);
+                                currentTag.GetChildren().Add(lastNextSlide);
                             }
                         }
                     }
@@ -112,7 +112,7 @@ namespace BandedTransitions
                 disLastNextSlide.SetIsCopy(true);
 
                 disLastNextSlide.E5Kryth5gw(new TransformMatrix(dc));
-                currentTag.GetChildren().k5yNtQa03(disLastNextSlide);
+                currentTag.GetChildren().Add(disLastNextSlide);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace EdgeSweepAnimations
                     base.ApplyTiming(currentTag);
 
                     ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
-                    slide.EpR9Am1Hy(GetSlideIndex());
+                    slide.SetDepth(GetSlideIndex());
                     slide.SetIsCopy(true);
 
                     ShapeFrame firstframeslide;
@@ -37,15 +37,15 @@ namespace EdgeSweepAnimations
                     if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
                     {
                         firstframeslide = GetSlide().Clone() as ShapeFrame;
-                        firstframeslide.EpR9Am1Hy(GetSlideIndex());
+                        firstframeslide.SetDepth(GetSlideIndex());
                         currentTag.GetPendingValues().Add((int)GetSlideIndex());
-                        GetTiming().GetChildren().k5yNtQa03(firstframeslide);
+                        GetTiming().GetChildren().Add(firstframeslide);
                     }
 
                     // The mask sits one depth below the slide and clips up to it, and its
                     // rectangle sits two below. A slide index under 2 wraps when cast to ushort.
                     ShapeFrame maskFrame = new ShapeFrame(GetEasing().GetTimeline(), true);
-                    maskFrame.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+                    maskFrame.SetDepth((ushort)(GetSlideIndex() - 1));
                     maskFrame.AcYYTuLfT(GetSlideIndex());
                     if (GetStartFrameIndex() == GetTimingFrames())
                     {
@@ -134,12 +134,12 @@ namespace EdgeSweepAnimations
             rectangle.TP2asknW9(rect);
 
             AnimationTarget rectSlide = new AnimationTarget(GetTiming().GetOwner(), rectangle.IblHuUQNI(), true);
-                    rectSlide.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
-                    maskFrame.adh().k5yNtQa03(rectSlide);
+                    rectSlide.SetDepth((ushort)(GetSlideIndex() - 2));
+                    maskFrame.adh().Add(rectSlide);
 
                     // The slide is added before its mask.
-                    currentTag.GetChildren().k5yNtQa03(slide);
-                    currentTag.GetChildren().k5yNtQa03(maskFrame);
+                    currentTag.GetChildren().Add(slide);
+                    currentTag.GetChildren().Add(maskFrame);
 
                     //如果到了最后一帧的处理，强行设置值
                     if (GetTimingFrames() == EndFrameIndex){

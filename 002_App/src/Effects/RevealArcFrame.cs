@@ -37,21 +37,21 @@ namespace Effects
                 ShapeFrame source = this.GetSlide().Clone() as ShapeFrame;
                 if (source != null)
                 {
-                    source.EpR9Am1Hy(this.GetSlideIndex());
+                    source.SetDepth(this.GetSlideIndex());
                 }
                 e.GetPendingValues().Add(this.GetSlideIndex());
-                this.GetTiming().GetChildren().k5yNtQa03(source);
+                this.GetTiming().GetChildren().Add(source);
             }
             // Counts frames from the start: 0 on the first frame, 1 on the next.
             int frameOffset = this.GetTimingFrames() - this.GetStartFrameIndex();
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
             if (frame != null)
             {
-                frame.EpR9Am1Hy(this.GetSlideIndex());
+                frame.SetDepth(this.GetSlideIndex());
                 frame.SetIsCopy(true);
             }
             ShapeFrame mask = new ShapeFrame(this.GetEasing().GetTimeline(), true);
-            mask.EpR9Am1Hy((ushort) (this.GetSlideIndex() - 1));
+            mask.SetDepth((ushort) (this.GetSlideIndex() - 1));
             mask.AcYYTuLfT(this.GetSlideIndex());
             // The flag is set on the second frame of an enabled preview, and on the first frame in
             // every other case. This is because the preview start already queued its own copy one
@@ -100,13 +100,13 @@ namespace Effects
                 AnimationTarget target1 = new AnimationTarget(this.GetTiming().GetOwner(), path1.IblHuUQNI(), true);
                 // The panels take the four depth values just below the mask's own value, one per
                 // panel.
-                target1.EpR9Am1Hy((ushort) (this.GetSlideIndex() - 2));
+                target1.SetDepth((ushort) (this.GetSlideIndex() - 2));
                 AnimationTarget target2 = new AnimationTarget(this.GetTiming().GetOwner(), path2.IblHuUQNI(), true);
-                target2.EpR9Am1Hy((ushort) (this.GetSlideIndex() - 3));
+                target2.SetDepth((ushort) (this.GetSlideIndex() - 3));
                 AnimationTarget target3 = new AnimationTarget(this.GetTiming().GetOwner(), path3.IblHuUQNI(), true);
-                target3.EpR9Am1Hy((ushort) (this.GetSlideIndex() - 4));
+                target3.SetDepth((ushort) (this.GetSlideIndex() - 4));
                 AnimationTarget target4 = new AnimationTarget(this.GetTiming().GetOwner(), path4.IblHuUQNI(), true);
-                target4.EpR9Am1Hy((ushort) (this.GetSlideIndex() - 5));
+                target4.SetDepth((ushort) (this.GetSlideIndex() - 5));
                 TransformMatrix transform1 = new TransformMatrix(1, 1);
                 transform1.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(point1.X), NumericHelper.J5Nf4iR7q(point1.Y));
                 // The angle is atan((Height/2)/(Width/2)), the slope of the shape's diagonal. The
@@ -131,10 +131,10 @@ namespace Effects
                 transform4.Rotate(360.0 - transform4.mjd0efsND(Math.Atan(((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Height / 2)) / ((double) (frame.pgCjlOVaU().MA5AoGJ5Q().Width / 2)))));
                 transform4.PDQr6mWuZ(NumericHelper.J5Nf4iR7q(-point4.X), NumericHelper.J5Nf4iR7q(-point4.Y));
                 target4.E5Kryth5gw(transform4);
-                mask.adh().k5yNtQa03(target1);
-                mask.adh().k5yNtQa03(target2);
-                mask.adh().k5yNtQa03(target3);
-                mask.adh().k5yNtQa03(target4);
+                mask.adh().Add(target1);
+                mask.adh().Add(target2);
+                mask.adh().Add(target3);
+                mask.adh().Add(target4);
             }
             else
             {
@@ -164,8 +164,8 @@ namespace Effects
                 GeometryBuilder shape = new GeometryBuilder(area);
                 shape.HfpTHFiaT(pointArray);
                 AnimationTarget target = new AnimationTarget(this.GetTiming().GetOwner(), shape.IblHuUQNI(), true);
-                target.EpR9Am1Hy((ushort) (this.GetSlideIndex() - 2));
-                mask.adh().k5yNtQa03(target);
+                target.SetDepth((ushort) (this.GetSlideIndex() - 2));
+                mask.adh().Add(target);
             }
             // The flag is set only on the end frame, and only when a frame copy exists.
             if ((this.GetTimingFrames() == this.EndFrameIndex) && (frame != null))
@@ -173,16 +173,16 @@ namespace Effects
                 frame.ZrggHF33y(true);
             }
             // The mask is added before the frame copy.
-            e.GetChildren().k5yNtQa03(mask);
+            e.GetChildren().Add(mask);
             // Before the end frame the copy is always added. On the end frame it is added only
             // when not enabled, so an enabled effect leaves no copy of its own on that frame.
             if (this.GetTimingFrames() < this.EndFrameIndex)
             {
-                e.GetChildren().k5yNtQa03(frame);
+                e.GetChildren().Add(frame);
             }
             else if ((this.GetTimingFrames() == this.EndFrameIndex) && !this.GetIsEnabled())
             {
-                e.GetChildren().k5yNtQa03(frame);
+                e.GetChildren().Add(frame);
             }
         }
     }

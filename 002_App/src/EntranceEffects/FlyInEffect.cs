@@ -30,14 +30,14 @@ namespace EntranceEffects
         {
             base.ApplyTiming(node);
 			ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(this.GetSlideIndex());
+			frame.SetDepth(this.GetSlideIndex());
 			frame.SetIsCopy(true);
 			if (this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview())
 			{
 				ShapeFrame placeholder = this.GetSlide().Clone() as ShapeFrame;
-				placeholder.EpR9Am1Hy(this.GetSlideIndex());
+				placeholder.SetDepth(this.GetSlideIndex());
 				node.GetPendingValues().Add((int)this.GetSlideIndex());
-				this.GetTiming().GetChildren().k5yNtQa03(placeholder);
+				this.GetTiming().GetChildren().Add(placeholder);
 			}
 			// Frames already elapsed since the start keyframe; zero on the first frame.
 			int step = this.GetTimingFrames() - this.GetStartFrameIndex();
@@ -82,7 +82,7 @@ namespace EntranceEffects
 			else
 			{
 				ShapeFrame container = new ShapeFrame(this.GetEasing().GetTimeline(), true);
-				container.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 1));
+				container.SetDepth((ushort)(this.GetSlideIndex() - 1));
 				container.AcYYTuLfT(this.GetSlideIndex());
 				float[,] array2 = new float[,]
 				{
@@ -131,17 +131,17 @@ namespace EntranceEffects
 				geometryBuilder.TP2asknW9(maskBounds);
 				AnimationTarget maskTarget = new AnimationTarget(this.GetTiming().GetOwner(), geometryBuilder.IblHuUQNI(), true);
 				// The mask sits two depths below the frame and one below its container.
-				maskTarget.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 2));
-				container.adh().k5yNtQa03(maskTarget);
-				node.GetChildren().k5yNtQa03(container);
+				maskTarget.SetDepth((ushort)(this.GetSlideIndex() - 2));
+				container.adh().Add(maskTarget);
+				node.GetChildren().Add(container);
 				if (this.GetTimingFrames() == this.EndFrameIndex)
 				{
 					container.ZrggHF33y(true);
 				}
 			}
 			frame.E5Kryth5gw(new TransformMatrix(matrix));
-			frame.EpR9Am1Hy(this.GetSlideIndex());
-			node.GetChildren().k5yNtQa03(frame);
+			frame.SetDepth(this.GetSlideIndex());
+			node.GetChildren().Add(frame);
 			// The last timing frame marks the frame as ending the effect.
 			if (this.GetTimingFrames() == this.EndFrameIndex)
 			{

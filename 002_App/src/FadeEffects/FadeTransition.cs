@@ -19,15 +19,15 @@ namespace FadeEffects
         {
             base.ApplyTiming(renderData);
             var fadeFrame = (GetSlide().Clone() as ShapeFrame);
-            fadeFrame.EpR9Am1Hy(GetSlideIndex()); //给每个对象分配深度
+            fadeFrame.SetDepth(GetSlideIndex()); //给每个对象分配深度
             fadeFrame.SetIsCopy(true);
 
             ShapeFrame staticFrame=null;
             if (GetTimingFrames() == GetStartFrameIndex() && GetIsEnabled() && GetIsPreview())
             {
                 staticFrame = (GetSlide().Clone() as ShapeFrame);
-                staticFrame.EpR9Am1Hy(GetSlideIndex()); //给每个对象分配深度
-                GetTiming().GetChildren().k5yNtQa03(staticFrame);
+                staticFrame.SetDepth(GetSlideIndex()); //给每个对象分配深度
+                GetTiming().GetChildren().Add(staticFrame);
                 renderData.GetPendingValues().Add((int)GetSlideIndex());
             }
 
@@ -68,7 +68,7 @@ namespace FadeEffects
 
 
             fadeFrame.E5Kryth5gw(new TransformMatrix(matrixDataValue));
-            fadeFrame.EpR9Am1Hy(GetSlideIndex());
+            fadeFrame.SetDepth(GetSlideIndex());
 
             // Enabled fades out as 256-alpha while disabled fades in with alpha itself, so the
             // opacity tracks the direction of the scale.
@@ -81,7 +81,7 @@ namespace FadeEffects
                 fadeFrame.eggrNKdSAx(new ArgbColor(256, 256, 256, (alpha)));
             }
 
-            renderData.GetChildren().k5yNtQa03(fadeFrame);
+            renderData.GetChildren().Add(fadeFrame);
             if (GetTimingFrames() == EndFrameIndex)
             {
                 fadeFrame.ZrggHF33y(true);

@@ -23,7 +23,7 @@ namespace FadeEffects2
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.SetDepth(this.GetSlideIndex());
             frame.SetIsCopy(true);
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // With Duration 5, frame 0 gives 255*1/5 = 51 and the last frame gives 255.
@@ -33,8 +33,8 @@ namespace FadeEffects2
             if (num == 0 && this.GetIsEnabled() && this.GetIsPreview())
             {
                 ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
-                startFrame.EpR9Am1Hy(this.GetSlideIndex());
-                this.GetTiming().GetChildren().k5yNtQa03(startFrame);
+                startFrame.SetDepth(this.GetSlideIndex());
+                this.GetTiming().GetChildren().Add(startFrame);
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
             }
             if (num == 0)
@@ -45,7 +45,7 @@ namespace FadeEffects2
             {
                 frame.ZrggHF33y(true);
             }
-            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.SetDepth(this.GetSlideIndex());
             if (this.GetIsEnabled())
             {
                 frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - color));
@@ -54,7 +54,7 @@ namespace FadeEffects2
             {
                 frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
         }
     }
 }

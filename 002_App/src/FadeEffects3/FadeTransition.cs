@@ -30,7 +30,7 @@ namespace FadeEffects3
                     item.SetIsCopy(true);
                     // Subtracting in uint keeps the result one below the front frame's z-order. A
                     // z-order of 0 wraps around to 65535 when cast to ushort.
-                    item.EpR9Am1Hy((ushort)((uint)this.GetZOrder() - 1U));
+                    item.SetDepth((ushort)((uint)this.GetZOrder() - 1U));
                     if (step == 0)
                     {
                         item.SetIsFirst(true);
@@ -39,7 +39,7 @@ namespace FadeEffects3
                     {
                         item.ZrggHF33y(true);
                     }
-                    output.GetChildren().k5yNtQa03(item);
+                    output.GetChildren().Add(item);
                 }
             }
             // Uses step + 1, so the last step, stepDuration - 1, reaches a full 255. With a
@@ -50,7 +50,7 @@ namespace FadeEffects3
             {
                 item.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
                 item.SetIsCopy(true);
-                item.EpR9Am1Hy(GetZOrder());
+                item.SetDepth(GetZOrder());
                 if (step == 0)
                 {
                     item.SetIsFirst(true);
@@ -59,7 +59,7 @@ namespace FadeEffects3
                 {
                     item.ZrggHF33y(true);
                 }
-                output.GetChildren().k5yNtQa03(item);
+                output.GetChildren().Add(item);
             }
         }
     }

@@ -24,14 +24,14 @@ namespace FadeRotateEffects
 		{
 			base.ApplyTiming(e);
 			var shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-			shape.EpR9Am1Hy(base.GetSlideIndex());
+			shape.SetDepth(base.GetSlideIndex());
 			shape.SetIsCopy(true);
 			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
 			if (playCounts == 0 && base.GetIsPreview() && base.GetIsEnabled())
 			{
 				var newShape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-				newShape.EpR9Am1Hy(base.GetSlideIndex());
-				base.GetTiming().GetChildren().k5yNtQa03(newShape);
+				newShape.SetDepth(base.GetSlideIndex());
+				base.GetTiming().GetChildren().Add(newShape);
 				e.GetPendingValues().Add(base.GetSlideIndex());
 			}
 
@@ -77,8 +77,8 @@ namespace FadeRotateEffects
 			int[] afpt = rm.TransformPoint(origPt[0], origPt[1]);
 			shape.E5Kryth5gw(rm);
 			shape.RRAznZ0eK().Translate(origPt[0] - afpt[0], origPt[1] - afpt[1]);
-			shape.EpR9Am1Hy(base.GetSlideIndex());
-			e.GetChildren().k5yNtQa03(shape);
+			shape.SetDepth(base.GetSlideIndex());
+			e.GetChildren().Add(shape);
 			if (base.GetTimingFrames() == base.EndFrameIndex)
 			{
 				shape.ZrggHF33y(true);

@@ -40,7 +40,7 @@ namespace FadeTransitions
             base.ApplyTiming(node);
 
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
-            temp.EpR9Am1Hy(GetSlideIndex());
+            temp.SetDepth(GetSlideIndex());
             temp.SetIsCopy(true);
 
             // Zero on the start frame. Negative if called before the start, which would push alpha
@@ -52,7 +52,7 @@ namespace FadeTransitions
                 temp.SetIsFirst(true);
             }
 
-            temp.EpR9Am1Hy(GetSlideIndex());
+            temp.SetDepth(GetSlideIndex());
 
             // Alpha grows in a straight line from 0 and is capped at 125. With Duration 10 it is
             // 15*i and hits the cap from i = 9. The last frame before the end resets it to 0.
@@ -68,7 +68,7 @@ namespace FadeTransitions
             // division above.
             temp.eggrNKdSAx(new ArgbColor(256 - alpha, 256 - alpha, 256 - alpha, 255));
 
-            node.GetChildren().k5yNtQa03(temp);
+            node.GetChildren().Add(temp);
 
             // The end frame still shows its tint, then the frame is flagged for removal.
             if (GetTimingFrames() == EndFrameIndex)

@@ -26,7 +26,7 @@ namespace FadeTransitions2
 			// Each call adds one cloned frame to the node, so one frame is produced per timeline
 			// tick between the start and end indices.
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.SetIsCopy(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			if (GetTimingFrames() == GetStartFrameIndex())
@@ -40,9 +40,9 @@ namespace FadeTransitions2
 			{
 				alpha = 255;
 			}
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
-			node.GetChildren().k5yNtQa03(frame);
+			node.GetChildren().Add(frame);
 			// The flag is set after AddFrame, so it only reaches the added frame if AddFrame keeps
 			// the same instance.
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧

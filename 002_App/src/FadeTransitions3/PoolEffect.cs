@@ -24,7 +24,7 @@ namespace FadeTransitions3
                     {
                         GetPendingShape().ZrggHF33y(true);
                     }
-                    currentTag.GetChildren().k5yNtQa03(GetPendingShape());
+                    currentTag.GetChildren().Add(GetPendingShape());
 
                 }
         }

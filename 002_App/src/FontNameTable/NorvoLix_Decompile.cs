@@ -40,7 +40,7 @@ namespace SlideTransitions
 				// later pass replaces it with a hidden clone of the current item.
 				if (pass == 0)
 				{
-					element.GetChildren().k5yNtQa03(GetPendingShape());
+					element.GetChildren().Add(GetPendingShape());
 				}
 				else
 				{
@@ -48,7 +48,7 @@ namespace SlideTransitions
 					if (GetPendingShape() != null)
 					{
 						GetPendingShape().SetIsFirst(false);
-						element.GetChildren().k5yNtQa03(GetPendingShape());
+						element.GetChildren().Add(GetPendingShape());
 					}
 				}
 			}
@@ -66,7 +66,7 @@ namespace SlideTransitions
 						backgroundCopy.SetIsCopy(true);
 						// Background and master copies are shown only on the first pass.
 						backgroundCopy.SetIsFirst(pass == 0);
-						element.GetChildren().k5yNtQa03(backgroundCopy);
+						element.GetChildren().Add(backgroundCopy);
 					}
 				}
 				ConvertedElement masterCopy = null;
@@ -78,7 +78,7 @@ namespace SlideTransitions
 						masterCopy = item2.Clone();
 						masterCopy.SetIsCopy(true);
 						masterCopy.SetIsFirst(pass == 0);
-						element.GetChildren().k5yNtQa03(masterCopy);
+						element.GetChildren().Add(masterCopy);
 					}
 				}
 				ConvertedElement previousCopy = null;
@@ -99,7 +99,7 @@ namespace SlideTransitions
 							previousCopy = item4.Clone();
 							previousCopy.SetIsCopy(true);
 							previousCopy.SetIsFirst(false);
-							element.GetChildren().k5yNtQa03(previousCopy);
+							element.GetChildren().Add(previousCopy);
 						}
 					}
 				}
@@ -130,7 +130,7 @@ namespace SlideTransitions
 			{
 				frame.SetIsCopy(true);
 				frame.E5Kryth5gw(new TransformMatrix(matrix));
-				element.GetChildren().k5yNtQa03(frame);
+				element.GetChildren().Add(frame);
 			}
 		}
 	}

@@ -32,21 +32,21 @@ namespace FrameTweens
 			if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
 			{
 				ShapeFrame startFrame = GetSlide().Clone() as ShapeFrame;
-				startFrame.EpR9Am1Hy(GetSlideIndex());
+				startFrame.SetDepth(GetSlideIndex());
 				node.GetPendingValues().Add(GetSlideIndex());
-				GetTiming().GetChildren().k5yNtQa03(startFrame);
+				GetTiming().GetChildren().Add(startFrame);
 			}
 			// Zero on the first step of the animation. The size formulas below divide by Duration
 			// - 1, so Duration must be at least 2.
 			int offset = GetTimingFrames() - GetStartFrameIndex();
 			ShapeFrame shapeFrame = GetSlide().Clone() as ShapeFrame;
-			shapeFrame.EpR9Am1Hy(GetSlideIndex());
+			shapeFrame.SetDepth(GetSlideIndex());
 			shapeFrame.SetIsCopy(true);
 			ShapeFrame maskFrame = new ShapeFrame(GetEasing().GetTimeline(), true);
 			// The mask takes the depth just below the slide, and its pieces take depths further
 			// below (minus 2 to minus 5), so the slide index must be at least 5 for the ushort
 			// casts not to wrap.
-			maskFrame.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+			maskFrame.SetDepth((ushort)(GetSlideIndex() - 1));
 			maskFrame.AcYYTuLfT(GetSlideIndex());
 			// Picks the first step that actually shows a mask: offset 1 when a preview copy was
 			// queued, otherwise offset 0.
@@ -108,7 +108,7 @@ namespace FrameTweens
 					ZDlyGFHDLIyIC3Mnub4.GeometryBuilder topLeftGeometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(topLeftRect);
 					topLeftGeometry.TP2asknW9(topLeftRect);
 					AnimationTarget topLeftTarget = new AnimationTarget(GetTiming().GetOwner(), topLeftGeometry.IblHuUQNI(), true);
-					topLeftTarget.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
+					topLeftTarget.SetDepth((ushort)(GetSlideIndex() - 2));
 					bounds = shapeFrame.pgCjlOVaU().MA5AoGJ5Q();
 					// The right corners are anchored to the right edge by subtracting the
 					// unclamped cornerWidth. When the width clamps to 1, the rectangle may start
@@ -130,7 +130,7 @@ namespace FrameTweens
 					ZDlyGFHDLIyIC3Mnub4.GeometryBuilder topRightGeometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(topRightRect);
 					topRightGeometry.TP2asknW9(topRightRect);
 					AnimationTarget topRightTarget = new AnimationTarget(GetTiming().GetOwner(), topRightGeometry.IblHuUQNI(), true);
-					topRightTarget.EpR9Am1Hy((ushort)(GetSlideIndex() - 3));
+					topRightTarget.SetDepth((ushort)(GetSlideIndex() - 3));
 					bounds = shapeFrame.pgCjlOVaU().MA5AoGJ5Q();
 					int bottomLeftX = bounds.Left;
 					bounds = shapeFrame.pgCjlOVaU().MA5AoGJ5Q();
@@ -151,7 +151,7 @@ namespace FrameTweens
 					ZDlyGFHDLIyIC3Mnub4.GeometryBuilder bottomLeftGeometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(bottomLeftRect);
 					bottomLeftGeometry.TP2asknW9(bottomLeftRect);
 					AnimationTarget bottomLeftTarget = new AnimationTarget(GetTiming().GetOwner(), bottomLeftGeometry.IblHuUQNI(), true);
-					bottomLeftTarget.EpR9Am1Hy((ushort)(GetSlideIndex() - 4));
+					bottomLeftTarget.SetDepth((ushort)(GetSlideIndex() - 4));
 					bounds = shapeFrame.pgCjlOVaU().MA5AoGJ5Q();
 					int bottomRightLeft = bounds.Left;
 					bounds = shapeFrame.pgCjlOVaU().MA5AoGJ5Q();
@@ -174,11 +174,11 @@ namespace FrameTweens
 					ZDlyGFHDLIyIC3Mnub4.GeometryBuilder bottomRightGeometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(bottomRightRect);
 					bottomRightGeometry.TP2asknW9(bottomRightRect);
 					AnimationTarget bottomRightTarget = new AnimationTarget(GetTiming().GetOwner(), bottomRightGeometry.IblHuUQNI(), true);
-					bottomRightTarget.EpR9Am1Hy((ushort)(GetSlideIndex() - 5));
-					maskFrame.adh().k5yNtQa03(topLeftTarget);
-					maskFrame.adh().k5yNtQa03(topRightTarget);
-					maskFrame.adh().k5yNtQa03(bottomLeftTarget);
-					maskFrame.adh().k5yNtQa03(bottomRightTarget);
+					bottomRightTarget.SetDepth((ushort)(GetSlideIndex() - 5));
+					maskFrame.adh().Add(topLeftTarget);
+					maskFrame.adh().Add(topRightTarget);
+					maskFrame.adh().Add(bottomLeftTarget);
+					maskFrame.adh().Add(bottomRightTarget);
 				}
 			}
 			else
@@ -231,8 +231,8 @@ namespace FrameTweens
 				ZDlyGFHDLIyIC3Mnub4.GeometryBuilder verticalGeometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(verticalRect);
 				verticalGeometry.TP2asknW9(verticalRect);
 				AnimationTarget verticalTarget = new AnimationTarget(GetTiming().GetOwner(), verticalGeometry.IblHuUQNI(), true);
-				verticalTarget.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
-				maskFrame.adh().k5yNtQa03(verticalTarget);
+				verticalTarget.SetDepth((ushort)(GetSlideIndex() - 2));
+				maskFrame.adh().Add(verticalTarget);
 				bounds = shapeFrame.pgCjlOVaU().MA5AoGJ5Q();
 				int horizontalX = bounds.Left;
 				bounds = shapeFrame.pgCjlOVaU().MA5AoGJ5Q();
@@ -253,8 +253,8 @@ namespace FrameTweens
 				ZDlyGFHDLIyIC3Mnub4.GeometryBuilder horizontalGeometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(horizontalRect);
 				horizontalGeometry.TP2asknW9(horizontalRect);
 				AnimationTarget horizontalTarget = new AnimationTarget(GetTiming().GetOwner(), horizontalGeometry.IblHuUQNI(), true);
-				horizontalTarget.EpR9Am1Hy((ushort)(GetSlideIndex() - 3));
-				maskFrame.adh().k5yNtQa03(horizontalTarget);
+				horizontalTarget.SetDepth((ushort)(GetSlideIndex() - 3));
+				maskFrame.adh().Add(horizontalTarget);
 			}
 			// Both frames on the final timing frame are flagged through ZrggHF33y.
 			if (GetTimingFrames() == EndFrameIndex)
@@ -262,16 +262,16 @@ namespace FrameTweens
 				shapeFrame.ZrggHF33y(true);
 				maskFrame.ZrggHF33y(true);
 			}
-			node.GetChildren().k5yNtQa03(maskFrame);
+			node.GetChildren().Add(maskFrame);
 			// The mask is always added before the shape copy. The copy is dropped on the end frame
 			// unless the animation is disabled.
 			if (GetTimingFrames() < EndFrameIndex)
 			{
-				node.GetChildren().k5yNtQa03(shapeFrame);
+				node.GetChildren().Add(shapeFrame);
 			}
 			else if (GetTimingFrames() == EndFrameIndex && !GetIsEnabled())
 			{
-				node.GetChildren().k5yNtQa03(shapeFrame);
+				node.GetChildren().Add(shapeFrame);
 			}
 		}
 	}

@@ -38,7 +38,7 @@ namespace HoldTransitions
         {
             base.ApplyTiming(node);
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
-            temp.EpR9Am1Hy(GetSlideIndex());
+            temp.SetDepth(GetSlideIndex());
             temp.SetIsCopy(true);
 
             // Marked new one frame after the start; the first frame adds nothing to this node.
@@ -54,8 +54,8 @@ namespace HoldTransitions
                 // one.
                 if (GetStartFrameIndex() == GetTimingFrames() && GetIsPreview())
                 {
-                    temp_switch.EpR9Am1Hy(GetSlideIndex());
-                    GetTiming().GetChildren().k5yNtQa03(temp_switch);
+                    temp_switch.SetDepth(GetSlideIndex());
+                    GetTiming().GetChildren().Add(temp_switch);
                 }
 
                 // For the first third of Duration after the start, only the depth is queued as
@@ -70,12 +70,12 @@ namespace HoldTransitions
                 // EndFrameIndex.
                 if (GetTimingFrames() > GetStartFrameIndex() + Duration / 3 && GetTimingFrames() < EndFrameIndex)
                 {
-                    node.GetChildren().k5yNtQa03(temp);
+                    node.GetChildren().Add(temp);
                 }
             }
             else if (GetTimingFrames() > GetStartFrameIndex() && GetTimingFrames() < EndFrameIndex)
             {
-                node.GetChildren().k5yNtQa03(temp);
+                node.GetChildren().Add(temp);
             }
         }
     }

@@ -50,14 +50,14 @@ namespace HoldTransitions2
 		{
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.SetIsCopy(true);
 			//自动动画，首帧如果时间为0秒的话，额外添加额一个静态的页面动画对象即可。
 			if (GetIsPreview() && GetStartFrameIndex() == GetTimingFrames())
 			{
 				ShapeFrame staticFrame = GetSlide().Clone() as ShapeFrame;
-				staticFrame.EpR9Am1Hy(GetSlideIndex());
-				GetTiming().GetChildren().k5yNtQa03(staticFrame);
+				staticFrame.SetDepth(GetSlideIndex());
+				GetTiming().GetChildren().Add(staticFrame);
 			}
 			// Only the tick at the end of the hold is marked as both first and last, so it is
 			// treated as a single complete frame.
@@ -67,7 +67,7 @@ namespace HoldTransitions2
 				frame.SetIsFirst(true);
 			}
 			// Frames go to the active timing and not to the node passed in.
-			GetActiveTiming().GetChildren().k5yNtQa03(frame);
+			GetActiveTiming().GetChildren().Add(frame);
 		}
 	}
 }

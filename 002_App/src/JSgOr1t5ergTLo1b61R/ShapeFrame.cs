@@ -84,11 +84,11 @@ namespace JSgOr1t5ergTLo1b61R
 			if (!this.mz())
 			{
 				this.content.Build(this);
-				if (this.na() == 0)
+				if (this.GetDepth() == 0)
 				{
-					this.EpR9Am1Hy(this.nb().yk().NextIdFor(IdCategory.Shape));
+					this.SetDepth(this.nb().yk().NextIdFor(IdCategory.Shape));
 				}
-				this.GetDepthEntries().Add(new DepthEntry(this.na(), this.content.GetSprite().CharacterId));
+				this.GetDepthEntries().Add(new DepthEntry(this.GetDepth(), this.content.GetSprite().CharacterId));
 				this.HtKA9gWBw(true);
 			}
 		}

@@ -52,22 +52,22 @@ namespace MaskEffects
 			ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
 			if (frame != null)
 			{
-				frame.EpR9Am1Hy(this.GetSlideIndex());
+				frame.SetDepth(this.GetSlideIndex());
 				frame.SetIsCopy(true);
 			}
 			// Container one depth below the frame holds the masks used for clipping.
 			ShapeFrame container = new ShapeFrame(this.GetEasing().GetTimeline(), true);
-			container.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 1));
+			container.SetDepth((ushort)(this.GetSlideIndex() - 1));
 			container.AcYYTuLfT(this.GetSlideIndex());
 			if (this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview())
 			{
 				ShapeFrame placeholder = this.GetSlide().Clone() as ShapeFrame;
 				if (placeholder != null)
 				{
-					placeholder.EpR9Am1Hy(this.GetSlideIndex());
+					placeholder.SetDepth(this.GetSlideIndex());
 				}
 				node.GetPendingValues().Add((int)this.GetSlideIndex());
-				this.GetTiming().GetChildren().k5yNtQa03(placeholder);
+				this.GetTiming().GetChildren().Add(placeholder);
 			}
 			foreach (AnimationTarget mask in this.masks)
 			{
@@ -188,7 +188,7 @@ namespace MaskEffects
 					break;
 				}
 				target.E5Kryth5gw(new TransformMatrix(matrix));
-				container.adh().k5yNtQa03(target);
+				container.adh().Add(target);
 				// Inside the loop, so the end flag is set again for each mask; the result is the
 				// same.
 				if (this.GetTimingFrames() == this.EndFrameIndex)
@@ -200,10 +200,10 @@ namespace MaskEffects
 					container.ZrggHF33y(true);
 				}
 			}
-			node.GetChildren().k5yNtQa03(container);
+			node.GetChildren().Add(container);
 			// The frame is added after the container, even when the clone failed and frame is
 			// null.
-			node.GetChildren().k5yNtQa03(frame);
+			node.GetChildren().Add(frame);
 		}
 
 		/// <summary>
@@ -238,10 +238,10 @@ namespace MaskEffects
 				GeometryBuilder geometryBuilder = new GeometryBuilder(rectangle);
 				geometryBuilder.TP2asknW9(rectangle);
 				AnimationTarget mask = new AnimationTarget(context, geometryBuilder.IblHuUQNI(), true);
-				mask.EpR9Am1Hy(context.yk().NextIdFor(IdCategory.Mask));
+				mask.SetDepth(context.yk().NextIdFor(IdCategory.Mask));
 				// Overrides the id set just above. Strips get depths baseDepth-2 through
 				// baseDepth-7.
-				mask.EpR9Am1Hy((ushort)((int)baseDepth - index - 1));
+				mask.SetDepth((ushort)((int)baseDepth - index - 1));
 				result.Add(mask);
 			}
 			return result;

@@ -27,7 +27,7 @@ namespace OrbitEffects
 			var shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
 			if (shape != null)
 			{
-				shape.EpR9Am1Hy(base.GetSlideIndex());
+				shape.SetDepth(base.GetSlideIndex());
 				shape.SetIsCopy(true);
 			}
 
@@ -37,10 +37,10 @@ namespace OrbitEffects
 				var newShape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
 				if (newShape != null)
 				{
-					newShape.EpR9Am1Hy(base.GetSlideIndex());
+					newShape.SetDepth(base.GetSlideIndex());
 				}
 				e.GetPendingValues().Add(base.GetSlideIndex());
-				base.GetTiming().GetChildren().k5yNtQa03(newShape);
+				base.GetTiming().GetChildren().Add(newShape);
 			}
 
 			if (playCounts == 0 && shape != null)
@@ -99,16 +99,16 @@ namespace OrbitEffects
 			{
 				if (shape != null)
 				{
-					shape.EpR9Am1Hy(base.GetSlideIndex());
-					e.GetChildren().k5yNtQa03(shape);
+					shape.SetDepth(base.GetSlideIndex());
+					e.GetChildren().Add(shape);
 				}
 			}
 			else if (playCounts != Duration - 1)
 			{
 				if (shape != null)
 				{
-					shape.EpR9Am1Hy(base.GetSlideIndex());
-					e.GetChildren().k5yNtQa03(shape);
+					shape.SetDepth(base.GetSlideIndex());
+					e.GetChildren().Add(shape);
 				}
 			}
 

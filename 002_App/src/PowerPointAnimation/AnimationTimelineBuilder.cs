@@ -513,8 +513,8 @@ namespace PowerPointAnimation
                                 if (!subEff.GetIsHidden() && isTakeAnim != false)
                                 {
                                     ShapeFrame startProperty = t.nh();
-                                    startProperty.EpR9Am1Hy(subEff.GetTarget().GetFirstId());
-                                    effectThis.GetChildren().k5yNtQa03(startProperty);
+                                    startProperty.SetDepth(subEff.GetTarget().GetFirstId());
+                                    effectThis.GetChildren().Add(startProperty);
                                 }
                                 else
                                 {
@@ -581,8 +581,8 @@ namespace PowerPointAnimation
                                         if (!fn)
                                         {
                                             ShapeFrame w = instanceList[l].nh();
-                                            w.EpR9Am1Hy(subEff.GetTarget().TakeId());
-                                            effectThis.GetChildren().k5yNtQa03(w);
+                                            w.SetDepth(subEff.GetTarget().TakeId());
+                                            effectThis.GetChildren().Add(w);
                                             instanceList.Remove(instanceList[l]);
                                         }
                                     }
@@ -607,7 +607,7 @@ namespace PowerPointAnimation
                                 shapeFrame = maskElement.nh();
                                 if (convertedElement != null)
                                 {
-                                    shapeFrame.adh().k5yNtQa03(convertedElement);
+                                    shapeFrame.adh().Add(convertedElement);
                                 }
                             }
                             else

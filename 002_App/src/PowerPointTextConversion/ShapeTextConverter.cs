@@ -310,7 +310,7 @@ namespace PowerPointTextConversion
                             bulletShape.E5Kryth5gw(new TransformMatrix());
 
                             bulletShape.RRAznZ0eK().Scale(pictureScale, pictureScale);
-                            this.movieWriter.GetChildren().k5yNtQa03(bulletShape);
+                            this.movieWriter.GetChildren().Add(bulletShape);
 
                             // The counter rises only when a picture was extracted, so each
                             // extraction gets its own index.
@@ -623,7 +623,7 @@ namespace PowerPointTextConversion
             // list.
             if (isBullet)
             {
-                this.movieWriter.GetChildren().k5yNtQa03(element);
+                this.movieWriter.GetChildren().Add(element);
             }
             else
             {

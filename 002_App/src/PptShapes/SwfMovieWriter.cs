@@ -164,11 +164,11 @@ namespace PptShapes
 			{
 				ConvertedElement childCopy = child.Clone();
 				childCopy.SetIsCopy(true);
-				copy.GetChildren().k5yNtQa03(childCopy);
+				copy.GetChildren().Add(childCopy);
 			}
 			copy.CRupW68hj(this.GyoG03Lu1());
 			copy.SetIsCopy(this.IsCopy());
-			copy.EpR9Am1Hy(this.na());
+			copy.SetDepth(this.GetDepth());
 			copy.RarlOIk7g(this.pgCjlOVaU());
 			copy.ybuV72wh2(this.vHaMSQLKu());
 			copy.uZJrXEwbhf(this.EsFrtCjfyE());
@@ -207,7 +207,7 @@ namespace PptShapes
 					{
 						if (child.T9YwrA5Kp() == i)
 						{
-							part.children.k5yNtQa03(child);
+							part.children.Add(child);
 							// Frames of all children on the same level add up on the part's
 							// timeline, so 10 and 5 frames add 15.
 							if (child.EtAqpRbBW().GetFrameCount() > 0)

@@ -36,22 +36,22 @@ namespace RandomCells
 				ShapeFrame point = this.GetSlide().Clone() as ShapeFrame;
 				if (point != null)
 				{
-					point.EpR9Am1Hy(this.GetSlideIndex());
+					point.SetDepth(this.GetSlideIndex());
 				}
 				stream.GetPendingValues().Add((int)this.GetSlideIndex());
-				this.GetTiming().GetChildren().k5yNtQa03(point);
+				this.GetTiming().GetChildren().Add(point);
 			}
 			// Counts frames since the start. It is 0 on the first frame, which builds the strips.
 			int num = this.GetTimingFrames() - this.GetStartFrameIndex();
 			ShapeFrame point2 = this.GetSlide().Clone() as ShapeFrame;
 			if (point2 != null)
 			{
-				point2.EpR9Am1Hy(this.GetSlideIndex());
+				point2.SetDepth(this.GetSlideIndex());
 				point2.SetIsCopy(true);
 			}
 			// The clip layer sits one depth below the slide and clips up to the slide's depth.
 			ShapeFrame point3 = new ShapeFrame(this.GetEasing().GetTimeline(), true);
-			point3.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 1));
+			point3.SetDepth((ushort)(this.GetSlideIndex() - 1));
 			point3.AcYYTuLfT(this.GetSlideIndex());
 			ShapeFrame layer = point3;
 			if ((num == 1 && this.GetIsEnabled() && this.GetIsPreview()) || (num == 0 && (this.GetStartFrameIndex() != this.GetTimingFrames() || !this.GetIsEnabled() || !this.GetIsPreview())))
@@ -124,7 +124,7 @@ namespace RandomCells
 			}
 			foreach (AnimationTarget atom in this.visibleStrips)
 			{
-				layer.adh().k5yNtQa03(atom);
+				layer.adh().Add(atom);
 			}
 			// The slide clone is appended before the end frame, and at the end frame only when not
 			// enabled. At the end frame it is flagged as removed.
@@ -132,15 +132,15 @@ namespace RandomCells
 			{
 				point2.ZrggHF33y(true);
 			}
-			stream.GetChildren().k5yNtQa03(layer);
+			stream.GetChildren().Add(layer);
 			if (this.GetTimingFrames() < this.EndFrameIndex)
 			{
-				stream.GetChildren().k5yNtQa03(point2);
+				stream.GetChildren().Add(point2);
 				return;
 			}
 			if (this.GetTimingFrames() == this.EndFrameIndex && !this.GetIsEnabled())
 			{
-				stream.GetChildren().k5yNtQa03(point2);
+				stream.GetChildren().Add(point2);
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace RandomCells
 			GeometryBuilder geometry = new GeometryBuilder(rectangle);
 			geometry.TP2asknW9(rectangle);
 			AnimationTarget result = new AnimationTarget(this.GetTiming().GetOwner(), geometry.IblHuUQNI(), true);
-			result.EpR9Am1Hy((ushort)(this.GetSlideIndex() - Z));
+			result.SetDepth((ushort)(this.GetSlideIndex() - Z));
 			return result;
 		}
 

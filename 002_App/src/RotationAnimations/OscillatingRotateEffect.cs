@@ -27,15 +27,15 @@ namespace RotationAnimations
                     base.ApplyTiming(currentTag);
 
                     ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
-                    slide.EpR9Am1Hy(GetSlideIndex());
+                    slide.SetDepth(GetSlideIndex());
                     slide.SetIsCopy(true);
 
                     int currFrame = GetTimingFrames() - GetStartFrameIndex();
                     if (currFrame == 0 && GetIsPreview())
                     {
                         ShapeFrame firstFrmSlide = GetSlide().Clone() as ShapeFrame;
-                        firstFrmSlide.EpR9Am1Hy(GetSlideIndex());
-                        GetTiming().GetChildren().k5yNtQa03(firstFrmSlide);
+                        firstFrmSlide.SetDepth(GetSlideIndex());
+                        GetTiming().GetChildren().Add(firstFrmSlide);
                         currentTag.GetPendingValues().Add((int)GetSlideIndex());
                     }
                     // The slide is placed as new on the second frame, not the first.
@@ -83,8 +83,8 @@ namespace RotationAnimations
                         slide.RRAznZ0eK().Translate(center[0] - rotated[0], center[1] - rotated[1]);
                     }
 
-                    slide.EpR9Am1Hy(GetSlideIndex());
-                    currentTag.GetChildren().k5yNtQa03(slide);
+                    slide.SetDepth(GetSlideIndex());
+                    currentTag.GetChildren().Add(slide);
 
                     if (GetTimingFrames() == EndFrameIndex)
                     {

@@ -26,7 +26,7 @@ namespace RotationEffects
 		{
 			base.ApplyTiming(e);
 			var shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-			shape.EpR9Am1Hy(base.GetSlideIndex());
+			shape.SetDepth(base.GetSlideIndex());
 			shape.SetIsCopy(true);
 			float[,] value;
 			int currentPlayTime = base.GetTimingFrames() - base.GetStartFrameIndex();
@@ -36,9 +36,9 @@ namespace RotationEffects
 			if (base.GetStartFrameIndex() == base.GetTimingFrames() && base.GetIsEnabled() && base.GetIsPreview())
 			{
 				var shapeNext = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-				shapeNext.EpR9Am1Hy(base.GetSlideIndex());
+				shapeNext.SetDepth(base.GetSlideIndex());
 				e.GetPendingValues().Add(base.GetSlideIndex());
-				base.GetTiming().GetChildren().k5yNtQa03(shapeNext);
+				base.GetTiming().GetChildren().Add(shapeNext);
 			}
 
 			if (GetStartFrameIndex() == GetTimingFrames())
@@ -112,9 +112,9 @@ namespace RotationEffects
 			// This undoes the earlier move to the shape's centre, so the rotation pivots about the
 			// centre.
 			shape.RRAznZ0eK().PDQr6mWuZ(xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q(-(shape.pgCjlOVaU().MA5AoGJ5Q().Left + shape.pgCjlOVaU().MA5AoGJ5Q().Width / 2)), xWWnIcXKqGM271hEwkL.NumericHelper.J5Nf4iR7q(-(shape.pgCjlOVaU().MA5AoGJ5Q().Top + shape.pgCjlOVaU().MA5AoGJ5Q().Height / 2)));
-			shape.EpR9Am1Hy(base.GetSlideIndex());
+			shape.SetDepth(base.GetSlideIndex());
 			shape.eggrNKdSAx(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
-			e.GetChildren().k5yNtQa03(shape);
+			e.GetChildren().Add(shape);
 			// The last frame is flagged so the sequence can end on it.
 			if (base.GetTimingFrames() == base.EndFrameIndex)
 			{

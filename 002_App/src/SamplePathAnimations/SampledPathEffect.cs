@@ -40,7 +40,7 @@ namespace SamplePathAnimations
                 base.ApplyTiming(currentTag);                                                                  //必须调用基类的方法
 
                 ShapeFrame slide = GetSlide().Clone() as ShapeFrame;
-                slide.EpR9Am1Hy(GetSlideIndex());
+                slide.SetDepth(GetSlideIndex());
                 slide.SetIsCopy(true);
 
                 Single m_x = 0;
@@ -50,8 +50,8 @@ namespace SamplePathAnimations
                 if (endFrame == 0 && GetIsPreview())
                 {
                     ShapeFrame firstFrmSlide = GetSlide().Clone() as ShapeFrame;
-                    firstFrmSlide.EpR9Am1Hy(GetSlideIndex());
-                    GetTiming().GetChildren().k5yNtQa03(firstFrmSlide);
+                    firstFrmSlide.SetDepth(GetSlideIndex());
+                    GetTiming().GetChildren().Add(firstFrmSlide);
                 }
 
                     // Once every pair is used, later frames add no slide.
@@ -81,9 +81,9 @@ namespace SamplePathAnimations
                         frame[1, 2] = m_y;
                         Single[,] test = frame;
                         slide.E5Kryth5gw(new TransformMatrix(test));
-                        slide.EpR9Am1Hy(GetSlideIndex());
+                        slide.SetDepth(GetSlideIndex());
 
-                        currentTag.GetChildren().k5yNtQa03(slide);
+                        currentTag.GetChildren().Add(slide);
 
                     }
 

@@ -38,14 +38,14 @@ namespace ScaleEffects
 			}
 
 			var shp = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-			shp.EpR9Am1Hy(base.GetSlideIndex());
+			shp.SetDepth(base.GetSlideIndex());
 			shp.SetIsCopy(true);
 			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
 			if (playCounts == 0 && base.GetIsPreview())
 			{
 				var newShape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-				newShape.EpR9Am1Hy(base.GetSlideIndex());
-				base.GetTiming().GetChildren().k5yNtQa03(newShape);
+				newShape.SetDepth(base.GetSlideIndex());
+				base.GetTiming().GetChildren().Add(newShape);
 				e.GetPendingValues().Add(base.GetSlideIndex());
 			}
 
@@ -79,8 +79,8 @@ namespace ScaleEffects
 			value[1, 2] = offsetY;
 			value[2, 2] = 1;
 			shp.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(value));
-			shp.EpR9Am1Hy(base.GetSlideIndex());
-			e.GetChildren().k5yNtQa03(shp);
+			shp.SetDepth(base.GetSlideIndex());
+			e.GetChildren().Add(shp);
 			if (base.GetTimingFrames() == base.EndFrameIndex)
 			{
 				shp.ZrggHF33y(true);

@@ -21,14 +21,14 @@ namespace ScaleFadeEffects
             base.ApplyTiming(node);
 
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
 
             if (GetTimingFrames() == GetStartFrameIndex() && GetIsEnabled() && GetIsPreview())
             {
                 JSgOr1t5ergTLo1b61R.ShapeFrame initial = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
-                initial.EpR9Am1Hy(GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(initial);
+                initial.SetDepth(GetSlideIndex());
+                GetTiming().GetChildren().Add(initial);
                 node.GetPendingValues().Add((int)GetSlideIndex());
             }
 
@@ -62,7 +62,7 @@ namespace ScaleFadeEffects
 							};
 
             frame.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             if (GetIsEnabled())
             {
                 // 256 - alpha rather than 255, so the entering fade never reaches 0.
@@ -72,7 +72,7 @@ namespace ScaleFadeEffects
             {
                 frame.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
             }
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
 			
             if (GetTimingFrames() == EndFrameIndex)
             {

@@ -42,23 +42,23 @@ internal sealed class ShatterTransition : TimelineAnimation
         if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
         {
             previewFrame = GetSlide().Clone() as ShapeFrame;
-            previewFrame?.EpR9Am1Hy(GetSlideIndex());
+            previewFrame?.SetDepth(GetSlideIndex());
             node.GetPendingValues().Add((int)GetSlideIndex());
-            GetTiming().GetChildren().k5yNtQa03(previewFrame);
+            GetTiming().GetChildren().Add(previewFrame);
         }
 
         int step = GetTimingFrames() - GetStartFrameIndex();
         ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
         if (frame != null)
         {
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
         }
 
         // The group sits one depth below the slide copy and clips up to the slide's depth, so the
         // slide shows only through the pieces in it.
         ShapeFrame maskGroup = new ShapeFrame(GetEasing().GetTimeline(), true);
-        maskGroup.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+        maskGroup.SetDepth((ushort)(GetSlideIndex() - 1));
         maskGroup.AcYYTuLfT(GetSlideIndex());
         if ((step == 1 && GetIsEnabled() && GetIsPreview()) || (step == 0 && (GetStartFrameIndex() != GetTimingFrames() || !GetIsEnabled() || !GetIsPreview())))
         {
@@ -133,7 +133,7 @@ internal sealed class ShatterTransition : TimelineAnimation
 
         foreach (AnimationTarget item in visiblePieces)
         {
-            maskGroup.adh().k5yNtQa03(item);
+            maskGroup.adh().Add(item);
         }
 
         // On the last frame the copy is marked removed. An enabled run then leaves it out, while a
@@ -143,14 +143,14 @@ internal sealed class ShatterTransition : TimelineAnimation
             frame.ZrggHF33y(true);
         }
 
-        node.GetChildren().k5yNtQa03(maskGroup);
+        node.GetChildren().Add(maskGroup);
         if (GetTimingFrames() < EndFrameIndex)
         {
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
         }
         else if (GetTimingFrames() == EndFrameIndex && !GetIsEnabled())
         {
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
         }
     }
 
@@ -161,7 +161,7 @@ internal sealed class ShatterTransition : TimelineAnimation
         GeometryBuilder builder = new GeometryBuilder(bounds);
         builder.TP2asknW9(bounds);
         AnimationTarget piece = new AnimationTarget(GetTiming().GetOwner(), builder.IblHuUQNI(), true);
-        piece.EpR9Am1Hy((ushort)(GetSlideIndex() - depthOffset));
+        piece.SetDepth((ushort)(GetSlideIndex() - depthOffset));
         return piece;
     }
 }

@@ -252,7 +252,7 @@ namespace SlideAnimation
                         // A hotspot shows its normal image in all four states, so it never changes
                         // look when hovered or clicked.
                         list.Add(new ButtonRecord(true, true, true, true,
-                            normalShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
+                            normalShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                 }
                 else
@@ -262,28 +262,28 @@ namespace SlideAnimation
                         // Flags false, false, false, true: the normal image appears only in the up
                         // state.
                         list.Add(new ButtonRecord
-                            (false, false, false, true, normalShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
+                            (false, false, false, true, normalShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                     if (enableShape != null)
                     {
                         // Flags false, false, true, false: this image appears only in the over
                         // state.
                         list.Add(new ButtonRecord
-                            (false, false, true, false, enableShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
+                            (false, false, true, false, enableShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                     if (downShape != null)
                     {
                         // Flags true, true, false, false: this image appears in the hit and down
                         // states, so it also sets the clickable area.
                         list.Add(new ButtonRecord(true, true, false,
-                            false, downShape.GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
+                            false, downShape.GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
                     }
                 }
             }
             else
             {
                 list.Add(new ButtonRecord
-                    (true, true, true, true, GetShapeTag().CharacterId, na(), new TransformMatrix(matrix), new ArgbColor()));
+                    (true, true, true, true, GetShapeTag().CharacterId, GetDepth(), new TransformMatrix(matrix), new ArgbColor()));
             }
             this.GetCharacter().SetButtonRecords(list);
             this.GetCharacter().Events = new EventList();
@@ -339,23 +339,23 @@ namespace SlideAnimation
         {
             // Depth 0 means not yet assigned; once set, later calls keep the same depth, so
             // rebuilt characters replace the element at one depth.
-            if (na() == 0)
+            if (GetDepth() == 0)
             {
                 if (objectKind == ObjectKind.Hotspot)
                 {
-                    EpR9Am1Hy(nb().yk().NextIdFor(IdCategory.Hotspot));
+                    SetDepth(nb().yk().NextIdFor(IdCategory.Hotspot));
                 }
                 else if (objectKind == ObjectKind.Button)
                 {
-                    EpR9Am1Hy(nb().yk().NextIdFor(IdCategory.Button));
+                    SetDepth(nb().yk().NextIdFor(IdCategory.Button));
                 }
                 else
                 {
-                    EpR9Am1Hy(nb().yk().NextIdFor(IdCategory.Picture));
+                    SetDepth(nb().yk().NextIdFor(IdCategory.Picture));
                 }
             }
             this.GetDepthEntries().Add(new DepthEntry
-                (na(), GetCharacter().CharacterId));
+                (GetDepth(), GetCharacter().CharacterId));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -426,7 +426,7 @@ namespace SlideAnimation
                             }
                         }
                     }
-                    maker.GetChildren().k5yNtQa03(this);
+                    maker.GetChildren().Add(this);
                 }
                 else
                 {
@@ -438,7 +438,7 @@ namespace SlideAnimation
                     {
                         AddShortEvent(item.qbPrl7uof, item.jBHfIelH4);
                     }
-                    maker.GetChildren().k5yNtQa03(this);
+                    maker.GetChildren().Add(this);
                 }
             }
             else
@@ -463,7 +463,7 @@ namespace SlideAnimation
                         {
                             AddShortEvent(item.qbPrl7uof, item.jBHfIelH4);
                         }
-                        maker.GetChildren().k5yNtQa03(this);
+                        maker.GetChildren().Add(this);
                     }
                     else
                     {
@@ -485,7 +485,7 @@ namespace SlideAnimation
                     {
                         AddShortEvent(item.qbPrl7uof, item.jBHfIelH4);
                     }
-                    maker.GetChildren().k5yNtQa03(this);
+                    maker.GetChildren().Add(this);
                 }
             }
         }

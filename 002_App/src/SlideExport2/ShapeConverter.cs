@@ -170,15 +170,15 @@ namespace SlideExport2
                             if (lTextElement != null)
                             {
                                 lTextElement.Shape().SetAutoSize(true);
-                                mobjObjectsProcessor.GetChildren().k5yNtQa03(mobjFENVITECConvertedElement);
+                                mobjObjectsProcessor.GetChildren().Add(mobjFENVITECConvertedElement);
 
                                 return;
                             }
                             else
-                                mobjObjectsProcessor.GetChildren().k5yNtQa03(CreateResult());
+                                mobjObjectsProcessor.GetChildren().Add(CreateResult());
                         }
                         else
-                            mobjObjectsProcessor.GetChildren().k5yNtQa03(CreateResult());
+                            mobjObjectsProcessor.GetChildren().Add(CreateResult());
                     }
         }
 
@@ -390,7 +390,7 @@ namespace SlideExport2
 
                     lobjPPT2FlashShape.AddStringEvent(tlrW5Q4c851LwqUm8D0.ElementKind.Video, pFileName);
 
-                    mobjObjectsProcessor.GetChildren().k5yNtQa03(lobjPPT2FlashShape);
+                    mobjObjectsProcessor.GetChildren().Add(lobjPPT2FlashShape);
                 }
             }
             catch (Exception)
@@ -555,7 +555,7 @@ namespace SlideExport2
 
                         lobjPPT2FlashShape.AddStringEvent(tlrW5Q4c851LwqUm8D0.ElementKind.Sound, forNewObject);
                         
-                        mobjObjectsProcessor.GetChildren().k5yNtQa03(lobjPPT2FlashShape);
+                        mobjObjectsProcessor.GetChildren().Add(lobjPPT2FlashShape);
                     }
 
                 }
@@ -585,7 +585,7 @@ namespace SlideExport2
         internal nJ5Gr8rZLJ3FosRtCxR.ConvertedElement CreateResult()
         {
             JSgOr1t5ergTLo1b61R.ShapeFrame dynamicManager = this.mobjFENVITECConvertedElement.nh();
-            dynamicManager.EpR9Am1Hy(mobjShapeIdAssigner.TakeId());
+            dynamicManager.SetDepth(mobjShapeIdAssigner.TakeId());
             return dynamicManager;
         }
 
@@ -853,7 +853,7 @@ namespace SlideExport2
                 // the whole result.
                 if (mblnIsShapeInTextRange)
                 {
-                    mobjFENVITECShapeContainerFactory.Children().k5yNtQa03(bitmapShape);
+                    mobjFENVITECShapeContainerFactory.Children().Add(bitmapShape);
                 }
                 else
                 {
@@ -1047,7 +1047,7 @@ namespace SlideExport2
 
                 if (mblnIsShapeInTextRange)
                 {
-                    mobjFENVITECShapeContainerFactory.Children().k5yNtQa03(ldfSprite);
+                    mobjFENVITECShapeContainerFactory.Children().Add(ldfSprite);
                 }
                 else
                 {

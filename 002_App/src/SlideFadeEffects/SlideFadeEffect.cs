@@ -25,7 +25,7 @@ namespace SlideFadeEffects
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.SetDepth(this.GetSlideIndex());
             frame.SetIsCopy(true);
             ShapeFrame startFrame;
             // Only on the first frame of an enabled preview is an unchanged start copy queued
@@ -35,8 +35,8 @@ namespace SlideFadeEffects
                 if (this.GetIsEnabled() && this.GetIsPreview())
                 {
                     startFrame = (this.GetSlide().Clone() as ShapeFrame);
-                    startFrame.EpR9Am1Hy(this.GetSlideIndex());
-                    this.GetTiming().GetChildren().k5yNtQa03(startFrame);
+                    startFrame.SetDepth(this.GetSlideIndex());
+                    this.GetTiming().GetChildren().Add(startFrame);
                     node.GetPendingValues().Add((int)this.GetSlideIndex());
                 }
             }
@@ -74,8 +74,8 @@ namespace SlideFadeEffects
                 frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
             frame.E5Kryth5gw(new TransformMatrix(array));
-            frame.EpR9Am1Hy(this.GetSlideIndex());
-            node.GetChildren().k5yNtQa03(frame);
+            frame.SetDepth(this.GetSlideIndex());
+            node.GetChildren().Add(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
                 frame.ZrggHF33y(true);

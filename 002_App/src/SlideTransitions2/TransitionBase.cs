@@ -54,7 +54,7 @@ namespace SlideTransitions2
         {
             foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in source.GetChildren())
             {
-                target.adh().k5yNtQa03(element);
+                target.adh().Add(element);
             }
         }
         
@@ -62,7 +62,7 @@ namespace SlideTransitions2
         {
             foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in source.adh())
             {
-                target.adh().k5yNtQa03(element);
+                target.adh().Add(element);
             }
         }
 
@@ -79,7 +79,7 @@ namespace SlideTransitions2
                 // replaces it with a fresh clone of the current item.
                 if (step == 0)
                 {
-                    output.GetChildren().k5yNtQa03(GetPendingShape());
+                    output.GetChildren().Add(GetPendingShape());
                     return;
                 }
                 // The "as" cast yields null if the clone is not an AnimationTarget. In that case
@@ -88,7 +88,7 @@ namespace SlideTransitions2
                 if (GetPendingShape() != null)
                 {
                     GetPendingShape().SetIsFirst(false);
-                    output.GetChildren().k5yNtQa03(GetPendingShape());
+                    output.GetChildren().Add(GetPendingShape());
                     return;
                 }
                 return;
@@ -106,7 +106,7 @@ namespace SlideTransitions2
                         // Only the step 0 copies get the SetIsFirst flag; later steps append the
                         // same elements without it.
                         copy.SetIsFirst(step == 0);
-                        output.GetChildren().k5yNtQa03(copy);
+                        output.GetChildren().Add(copy);
                     }
                 }
                 foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in source.GetOwner().pYXb10A1g().BP0vSFIlD(source.GetOwner().EeDFCj61k()).GetChildren())
@@ -116,7 +116,7 @@ namespace SlideTransitions2
                         nJ5Gr8rZLJ3FosRtCxR.ConvertedElement copy = element.Clone();
                         copy.SetIsCopy(true);
                         copy.SetIsFirst(step == 0);
-                        output.GetChildren().k5yNtQa03(copy);
+                        output.GetChildren().Add(copy);
                     }
                 }
                 foreach (fX0CKfjVMRgjBndboAB.SlideEntry entry in GetContext().GetTimeline().oQjjLYZDj())
@@ -132,7 +132,7 @@ namespace SlideTransitions2
                                 nJ5Gr8rZLJ3FosRtCxR.ConvertedElement copy = element.Clone();
                                 copy.SetIsCopy(true);
                                 copy.SetIsFirst(false);
-                                output.GetChildren().k5yNtQa03(copy);
+                                output.GetChildren().Add(copy);
                             }
                         }
                     }

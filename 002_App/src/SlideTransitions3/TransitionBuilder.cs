@@ -234,7 +234,7 @@ namespace SlideTransitions3
             // elements are blended in as the front frame.
             foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement element in currentNode.GetChildren())
             {
-                if (!(element is SlideAnimation.SlideObject)) { frontFrame.adh().k5yNtQa03(element); }
+                if (!(element is SlideAnimation.SlideObject)) { frontFrame.adh().Add(element); }
             }
             // Starts as an empty frame on the timeline. On the first slide there is no previous
             // slide, so the back frame stays empty.
@@ -247,7 +247,7 @@ namespace SlideTransitions3
                 backFrame = new JSgOr1t5ergTLo1b61R.ShapeFrame(currentNode.GetOwner(), true);
                 foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement previousElement in currentNode.GetOwner().pYXb10A1g().BP0vSFIlD(currentNode.GetOwner().GetPreviousIndex()).GetChildren())
                 {
-                    if (!(previousElement is SlideAnimation.SlideObject)) { backFrame.adh().k5yNtQa03(previousElement); }
+                    if (!(previousElement is SlideAnimation.SlideObject)) { backFrame.adh().Add(previousElement); }
                 }
             }
             effect.SetFrontFrame(frontFrame);

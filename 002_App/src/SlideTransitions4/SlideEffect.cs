@@ -46,7 +46,7 @@ namespace SlideTransitions4
             // Each frame works on a clone, so the matrix and flags set here never touch the shared
             // slide frame that later frames clone again.
             ShapeFrame temp = GetSlide().Clone() as ShapeFrame;
-            temp.EpR9Am1Hy(GetSlideIndex());
+            temp.SetDepth(GetSlideIndex());
             temp.SetIsCopy(true);
 
             float[,] matrixArray;
@@ -56,9 +56,9 @@ namespace SlideTransitions4
             if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
             {
                 ShapeFrame temp_switch = GetSlide().Clone() as ShapeFrame;
-                temp_switch.EpR9Am1Hy(GetSlideIndex());
+                temp_switch.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(temp_switch);
+                GetTiming().GetChildren().Add(temp_switch);
             }
 
             // Only the first frame marks its clone as new; every later frame reuses the same
@@ -276,8 +276,8 @@ namespace SlideTransitions4
             temp.E5Kryth5gw(new TransformMatrix(matrixArray));
             // The depth is set again after the matrix so the frame added to the node keeps the
             // slide's depth.
-            temp.EpR9Am1Hy(GetSlideIndex());
-            node.GetChildren().k5yNtQa03(temp);
+            temp.SetDepth(GetSlideIndex());
+            node.GetChildren().Add(temp);
 
             // The last frame still shows the moved shape, then flags it for removal after this
             // frame.

@@ -26,7 +26,7 @@ namespace SlideTransitions5
 		{
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.SetIsCopy(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			// Alpha rises linearly to 255 on the last tick. Example: Duration 10, elapsed 4 gives
@@ -40,9 +40,9 @@ namespace SlideTransitions5
 				GetIsPreview())
 			{
 				staticFrame = GetSlide().Clone() as ShapeFrame;
-				staticFrame.EpR9Am1Hy(GetSlideIndex());
+				staticFrame.SetDepth(GetSlideIndex());
 				node.GetPendingValues().Add((int)GetSlideIndex());
-				GetTiming().GetChildren().k5yNtQa03(staticFrame);
+				GetTiming().GetChildren().Add(staticFrame);
 			}
 			if (GetStartFrameIndex() == GetTimingFrames())
 			{
@@ -123,8 +123,8 @@ namespace SlideTransitions5
                     frame.E5Kryth5gw(new TransformMatrix(bst));
                 }
 			}
-			frame.EpR9Am1Hy(GetSlideIndex());
-			node.GetChildren().k5yNtQa03(frame);
+			frame.SetDepth(GetSlideIndex());
+			node.GetChildren().Add(frame);
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧
 			{
 				frame.ZrggHF33y(true);

@@ -21,7 +21,7 @@ namespace SpiralEffects
             base.ApplyTiming(node);
 
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
 
             // Zero-based step within this animation.
@@ -32,9 +32,9 @@ namespace SpiralEffects
             if (step == 0 && GetIsEnabled() && GetIsPreview())
             {
                 JSgOr1t5ergTLo1b61R.ShapeFrame initial = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
-                initial.EpR9Am1Hy(GetSlideIndex());
+                initial.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(initial);
+                GetTiming().GetChildren().Add(initial);
             }
 
             if (step == 0)
@@ -72,8 +72,8 @@ namespace SpiralEffects
             // When entering, the final step adds no frame.
             if (!(GetIsEnabled() && step == Duration - 1))
             {
-                frame.EpR9Am1Hy(GetSlideIndex());
-                node.GetChildren().k5yNtQa03(frame);
+                frame.SetDepth(GetSlideIndex());
+                node.GetChildren().Add(frame);
             }
 
             if (GetTimingFrames() == EndFrameIndex)

@@ -31,7 +31,7 @@ namespace StripeClipTransitions
             GeometryBuilder geometry = new GeometryBuilder(this.slideBounds);
 
             AnimationTarget ret = new AnimationTarget(context, geometry.IblHuUQNI(), true);
-            ret.EpR9Am1Hy(1);
+            ret.SetDepth(1);
             ret.AcYYTuLfT(9998);
 
             // Stripes are 54 wide and repeat every 108. Starting the shifted mask at 54 makes it
@@ -90,19 +90,19 @@ namespace StripeClipTransitions
                 secondFrontMatrix.PDQr6mWuZ(0, -NumericHelper.J5Nf4iR7q(this.GetSlideSize().Height) - offsetY);
 
                 // Add them to their timeline.
-                firstStack.adh().k5yNtQa03(this.CreateStripeMask(firstFront.nb(), false));
-                secondStack.adh().k5yNtQa03(this.CreateStripeMask(secondFront.nb(), true));
+                firstStack.adh().Add(this.CreateStripeMask(firstFront.nb(), false));
+                secondStack.adh().Add(this.CreateStripeMask(secondFront.nb(), true));
 
-                firstStack.adh().k5yNtQa03(firstBack);
-                firstStack.adh().k5yNtQa03(firstFront);
+                firstStack.adh().Add(firstBack);
+                firstStack.adh().Add(firstFront);
 
-                secondStack.adh().k5yNtQa03(secondBack);
-                secondStack.adh().k5yNtQa03(secondFront);
+                secondStack.adh().Add(secondBack);
+                secondStack.adh().Add(secondFront);
             }
 
             // Add that to the top level.
-            root.adh().k5yNtQa03(firstStack);
-            root.adh().k5yNtQa03(secondStack);
+            root.adh().Add(firstStack);
+            root.adh().Add(secondStack);
 
             // Add the whole thing as a last effect.
             this.GetPendingFrames().Add(root);

@@ -35,7 +35,7 @@ internal class CombHorizontalEffect : TransformTransitionBase
     {
         GeometryBuilder builder = new GeometryBuilder(slideBounds);
         AnimationTarget mask = new AnimationTarget(context, builder.IblHuUQNI(), true);
-        mask.EpR9Am1Hy(1);
+        mask.SetDepth(1);
         // In the Flash depth model this mask clips the layers from depth 2 up to 9998, which
         // covers the slide copies appended after it.
         mask.AcYYTuLfT(9998);
@@ -96,16 +96,16 @@ internal class CombHorizontalEffect : TransformTransitionBase
             toRightwardMatrix.Translate(-NumericHelper.J5Nf4iR7q(GetSlideSize().Width) - offset, 0);
             // Each mask is appended before its slide copies so that it sits below them and clips
             // them.
-            leftwardGroup.adh().k5yNtQa03(CreateStripeMask(toLeftward.nb(), false));
-            rightwardGroup.adh().k5yNtQa03(CreateStripeMask(toRightward.nb(), true));
-            leftwardGroup.adh().k5yNtQa03(fromLeftward);
-            leftwardGroup.adh().k5yNtQa03(toLeftward);
-            rightwardGroup.adh().k5yNtQa03(fromRightward);
-            rightwardGroup.adh().k5yNtQa03(toRightward);
+            leftwardGroup.adh().Add(CreateStripeMask(toLeftward.nb(), false));
+            rightwardGroup.adh().Add(CreateStripeMask(toRightward.nb(), true));
+            leftwardGroup.adh().Add(fromLeftward);
+            leftwardGroup.adh().Add(toLeftward);
+            rightwardGroup.adh().Add(fromRightward);
+            rightwardGroup.adh().Add(toRightward);
         }
 
-        root.adh().k5yNtQa03(leftwardGroup);
-        root.adh().k5yNtQa03(rightwardGroup);
+        root.adh().Add(leftwardGroup);
+        root.adh().Add(rightwardGroup);
         GetPendingFrames().Add(root);
     }
 }

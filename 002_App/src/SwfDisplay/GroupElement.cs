@@ -117,16 +117,16 @@ namespace SwfDisplay
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Initialize()
 		{
-			// While na() is still 0, a value is taken from category 7 for a selected group,
+			// While GetDepth() is still 0, a value is taken from category 7 for a selected group,
 			// otherwise from category 2.
-			if (this.na() == 0)
+			if (this.GetDepth() == 0)
 			{
-				this.EpR9Am1Hy(this.isSelected ? this.nb().yk().NextIdFor((GCepuF1CVHTNGsGjMrE.IdCategory)(7)) : this.nb().yk().NextIdFor((GCepuF1CVHTNGsGjMrE.IdCategory)(2)));
+				this.SetDepth(this.isSelected ? this.nb().yk().NextIdFor((GCepuF1CVHTNGsGjMrE.IdCategory)(7)) : this.nb().yk().NextIdFor((GCepuF1CVHTNGsGjMrE.IdCategory)(2)));
 			}
 			// The display entry pairs that value with the shape's character id, not the sprite's.
 			this.GetDepthEntries().Add(
 			    new ci7qmHrxhQSsL0ETC3B.DepthEntry(
-			        this.na(),
+			        this.GetDepth(),
 			        this.shape.CharacterId));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -155,7 +155,7 @@ namespace SwfDisplay
 			copy.bounds = Bounds();
 			copy.ne(this.E2diGEW88());
 			copy.eggrNKdSAx(this.Crqrf4gD5R());
-			copy.EpR9Am1Hy(this.na());
+			copy.SetDepth(this.GetDepth());
 			copy.SetSprite(this.Sprite());
 			copy.ybuV72wh2(this.vHaMSQLKu());
 			copy.uZJrXEwbhf(this.EsFrtCjfyE());

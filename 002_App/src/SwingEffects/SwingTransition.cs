@@ -23,7 +23,7 @@ internal sealed class SwingTransition : TimelineAnimation
     {
         base.ApplyTiming(node);
         ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-        frame.EpR9Am1Hy(GetSlideIndex());
+        frame.SetDepth(GetSlideIndex());
         frame.SetIsCopy(true);
         float[,] matrixValues;
         // Counts frames since the animation started, so the first frame is step 0.
@@ -36,8 +36,8 @@ internal sealed class SwingTransition : TimelineAnimation
         if (step == 0 && GetIsEnabled() && GetIsPreview())
         {
             ShapeFrame previewFrame = GetSlide().Clone() as ShapeFrame;
-            previewFrame.EpR9Am1Hy(GetSlideIndex());
-            GetTiming().GetChildren().k5yNtQa03(previewFrame);
+            previewFrame.SetDepth(GetSlideIndex());
+            GetTiming().GetChildren().Add(previewFrame);
         }
 
         if (step < Duration - 1)
@@ -95,15 +95,15 @@ internal sealed class SwingTransition : TimelineAnimation
             array[2, 2] = 1f;
             matrixValues = array;
             frame.E5Kryth5gw(new TransformMatrix(matrixValues));
-            frame.EpR9Am1Hy(GetSlideIndex());
-            node.GetChildren().k5yNtQa03(frame);
+            frame.SetDepth(GetSlideIndex());
+            node.GetChildren().Add(frame);
         }
 
         // The slide copy is removed when the angle is negative or on the last disabled step.
         if ((step == Duration - 1 && !GetIsEnabled()) || angle < 0f)
         {
-            frame.EpR9Am1Hy(GetSlideIndex());
-            node.GetChildren().k5yNtQa03(frame);
+            frame.SetDepth(GetSlideIndex());
+            node.GetChildren().Add(frame);
             frame.ZrggHF33y(true);
         }
     }

@@ -59,26 +59,26 @@ namespace TransitionEffects
                 {
                     if (showFirst)
                     {
-                        output.GetChildren().k5yNtQa03(frontCopy);
+                        output.GetChildren().Add(frontCopy);
                     }
                     if (showSecond)
                     {
-                        output.GetChildren().k5yNtQa03(backCopy);
+                        output.GetChildren().Add(backCopy);
                     }
                 }
                 else
                 {
                     if (showFirst)
                     {
-                        output.GetChildren().k5yNtQa03(backCopy);
+                        output.GetChildren().Add(backCopy);
                     }
                     if (showSecond)
                     {
-                        output.GetChildren().k5yNtQa03(frontCopy);
+                        output.GetChildren().Add(frontCopy);
                     }
                 }
                 List<JSgOr1t5ergTLo1b61R.ShapeFrame> pending = GetPendingFrames();
-                Action<JSgOr1t5ergTLo1b61R.ShapeFrame> action = (JSgOr1t5ergTLo1b61R.ShapeFrame frame) => output.GetChildren().k5yNtQa03(frame);
+                Action<JSgOr1t5ergTLo1b61R.ShapeFrame> action = (JSgOr1t5ergTLo1b61R.ShapeFrame frame) => output.GetChildren().Add(frame);
                 // Frames queued by subclasses are appended after both clones and the list is
                 // cleared at the end of every call, so queued frames last for one step only.
                 pending.ForEach(action);
@@ -92,10 +92,10 @@ namespace TransitionEffects
                     geometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(bounds);
                     Zix6hlXqDPEU6kUkrKU.AnimationTarget overlayShape = new Zix6hlXqDPEU6kUkrKU.AnimationTarget(source.GetOwner(), geometry.IblHuUQNI(), true);
                     // Z-order 9999 sits above TopmostZOrder, which is 9998.
-                    overlayShape.EpR9Am1Hy((ushort)(9999));
+                    overlayShape.SetDepth((ushort)(9999));
                     overlay = overlayShape;
                     geometry.r3A4JPY5p(bounds, new rjJaJMAc3JMGa8Efmvi.ArgbColor((byte)0, (byte)0, (byte)0, alpha));
-                    output.GetChildren().k5yNtQa03(overlay.nh());
+                    output.GetChildren().Add(overlay.nh());
                 }
             }
             // The clear also runs when a clone fails its cast, so queued frames never carry over

@@ -27,20 +27,20 @@ namespace Transitions2
             if (GetTimingFrames() == GetStartFrameIndex() && GetIsEnabled() && GetIsPreview())
             {
                 var staticFrame = (GetSlide().Clone() as ShapeFrame);
-                staticFrame.EpR9Am1Hy(GetSlideIndex()); //给每个对象分配深度
+                staticFrame.SetDepth(GetSlideIndex()); //给每个对象分配深度
                 renderData.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(staticFrame);
+                GetTiming().GetChildren().Add(staticFrame);
             }
             //当前执行到的帧索引 减去 当前实例动画开始时间
             int hookIndex = GetTimingFrames() - GetStartFrameIndex();
 
             var animatedFrame = (GetSlide().Clone() as ShapeFrame);
-            animatedFrame.EpR9Am1Hy(GetSlideIndex()); //给每个对象分配深度
+            animatedFrame.SetDepth(GetSlideIndex()); //给每个对象分配深度
             animatedFrame.SetIsCopy(true);
             var endImgSprite = new ShapeFrame(GetEasing().GetTimeline(), true);
             // The mask container sits one depth below the slide, and its masks sit two and three
             // below, so each depth stays distinct from the slide's own depth.
-            endImgSprite.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+            endImgSprite.SetDepth((ushort)(GetSlideIndex() - 1));
             endImgSprite.AcYYTuLfT(GetSlideIndex());
 
             // When the static copy was added above, masking begins one frame later (hookIndex 1);
@@ -130,9 +130,9 @@ namespace Transitions2
                 maskGeometry1.TP2asknW9(r5);
                 AnimationTarget indBarMaskSprite = new AnimationTarget(
                     GetTiming().GetOwner(), maskGeometry1.IblHuUQNI(), true);
-                indBarMaskSprite.EpR9Am1Hy((ushort) (GetSlideIndex() - 2));
+                indBarMaskSprite.SetDepth((ushort) (GetSlideIndex() - 2));
 
-                endImgSprite.adh().k5yNtQa03(indBarMaskSprite);
+                endImgSprite.adh().Add(indBarMaskSprite);
             }
             else
             {
@@ -169,7 +169,7 @@ namespace Transitions2
                     maskGeometry2.TP2asknW9(r6);
                     AnimationTarget indBarMaskSprite1 = new AnimationTarget(
                         GetTiming().GetOwner(), maskGeometry2.IblHuUQNI(), true);
-                    indBarMaskSprite1.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
+                    indBarMaskSprite1.SetDepth((ushort)(GetSlideIndex() - 2));
 
                     maskLeftX2 = animatedFrame.pgCjlOVaU().MA5AoGJ5Q().Left;
                     maskLeftY2 = animatedFrame.pgCjlOVaU().MA5AoGJ5Q().Top + animatedFrame.pgCjlOVaU().MA5AoGJ5Q().Height - offsetY;
@@ -191,9 +191,9 @@ namespace Transitions2
                         GetTiming().GetOwner(), maskGeometry3.IblHuUQNI(), true);
                     // The second band takes a depth one lower than the first so the two masks
                     // never share a depth inside the container.
-                    indBarMaskSprite2.EpR9Am1Hy((ushort)(GetSlideIndex() - 3));
-                    endImgSprite.adh().k5yNtQa03(indBarMaskSprite1);
-                    endImgSprite.adh().k5yNtQa03(indBarMaskSprite2);
+                    indBarMaskSprite2.SetDepth((ushort)(GetSlideIndex() - 3));
+                    endImgSprite.adh().Add(indBarMaskSprite1);
+                    endImgSprite.adh().Add(indBarMaskSprite2);
                 }
 
                 if ((GetDirectionKind() == AnimationDirectionKind.VerticalIn && GetIsEnabled() == false) ||
@@ -219,7 +219,7 @@ namespace Transitions2
                     maskGeometry4.TP2asknW9(r8);
                     AnimationTarget indBarMaskSprite3 = new AnimationTarget(
                         GetTiming().GetOwner(), maskGeometry4.IblHuUQNI(), true);
-                    indBarMaskSprite3.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
+                    indBarMaskSprite3.SetDepth((ushort)(GetSlideIndex() - 2));
 
                     maskLeftX2 = animatedFrame.pgCjlOVaU().MA5AoGJ5Q().Left + animatedFrame.pgCjlOVaU().MA5AoGJ5Q().Width - offsetX;
                     maskLeftY2 = animatedFrame.pgCjlOVaU().MA5AoGJ5Q().Top;
@@ -238,9 +238,9 @@ namespace Transitions2
                     maskGeometry5.TP2asknW9(r9);
                     AnimationTarget indBarMaskSprite4 = new AnimationTarget(
                         GetTiming().GetOwner(), maskGeometry5.IblHuUQNI(), true);
-                    indBarMaskSprite4.EpR9Am1Hy((ushort)(GetSlideIndex() - 3));
-                    endImgSprite.adh().k5yNtQa03(indBarMaskSprite3);
-                    endImgSprite.adh().k5yNtQa03(indBarMaskSprite4);
+                    indBarMaskSprite4.SetDepth((ushort)(GetSlideIndex() - 3));
+                    endImgSprite.adh().Add(indBarMaskSprite3);
+                    endImgSprite.adh().Add(indBarMaskSprite4);
                 }
             }
 
@@ -251,16 +251,16 @@ namespace Transitions2
                 animatedFrame.ZrggHF33y(true);
                 endImgSprite.ZrggHF33y(true);
             }
-            renderData.GetChildren().k5yNtQa03(endImgSprite);
+            renderData.GetChildren().Add(endImgSprite);
 
             // Before the end frame the animated copy is always added. On the end frame it is added
             // only when disabled, so an enabled transition leaves only the container there.
             if (GetTimingFrames() < EndFrameIndex)
             {
-                renderData.GetChildren().k5yNtQa03(animatedFrame);
+                renderData.GetChildren().Add(animatedFrame);
             }else if (GetTimingFrames()==EndFrameIndex && !GetIsEnabled())
             {
-                renderData.GetChildren().k5yNtQa03(animatedFrame);
+                renderData.GetChildren().Add(animatedFrame);
             }
         }
     }

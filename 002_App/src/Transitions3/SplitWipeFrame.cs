@@ -54,10 +54,10 @@ namespace Transitions3
                 firstFrame = GetSlide().Clone() as ShapeFrame;
                 if (firstFrame != null)
                 {
-                    firstFrame.EpR9Am1Hy(GetSlideIndex());
+                    firstFrame.SetDepth(GetSlideIndex());
                 }
                 e.GetPendingValues().Add(GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(firstFrame);
+                GetTiming().GetChildren().Add(firstFrame);
             }
 
             // This is the number of timeline frames already played since the effect began, and it
@@ -71,9 +71,9 @@ namespace Transitions3
                 if (!this.GetIsEnabled()
                     && GetDirectionKind() == AnimationDirectionKind.PlayBack)
                 {
-                    stopTag.EpR9Am1Hy(this.GetSlideIndex());
+                    stopTag.SetDepth(this.GetSlideIndex());
                 }
-                stopTag.EpR9Am1Hy(this.GetSlideIndex());
+                stopTag.SetDepth(this.GetSlideIndex());
                 stopTag.SetIsCopy(true);
             }
 
@@ -82,7 +82,7 @@ namespace Transitions3
             // t2 holds every mask piece for this frame. Its index is one below the slide, so the
             // pieces are placed under the copied slide.
             t2 = new ShapeFrame(GetEasing().GetTimeline(), true);
-            t2.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+            t2.SetDepth((ushort)(GetSlideIndex() - 1));
             t2.AcYYTuLfT(GetSlideIndex());
 
             // 第一个动画 或 最后一个动画，不隐藏上一个帧标签（Frame）
@@ -203,11 +203,11 @@ namespace Transitions3
                                                              fillBuilder.IblHuUQNI(), false);
                     // Each piece gets its own index below the slide, from -1 to -5. These indices
                     // must stay distinct, or pieces would replace each other in the same slot.
-                    dd.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+                    dd.SetDepth((ushort)(GetSlideIndex() - 1));
                     AnimationTarget fill11 = dd;
 
                     // 添加一个完整的区域
-                    t2.adh().k5yNtQa03(fill11);
+                    t2.adh().Add(fill11);
 
                     // This is the top strip, from the slide's top edge down by top.
                     Rectangle sss = new Rectangle(x, y, width, height);
@@ -215,7 +215,7 @@ namespace Transitions3
                     backBuilder.TP2asknW9(sss);
                     AnimationTarget o = new AnimationTarget(GetTiming().GetOwner(),
                                                             backBuilder.IblHuUQNI(), true);
-                    o.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
+                    o.SetDepth((ushort)(GetSlideIndex() - 2));
                     AnimationTarget back11 = o;
 
                     int x1 = stopTag.pgCjlOVaU().MA5AoGJ5Q().Left;
@@ -240,7 +240,7 @@ namespace Transitions3
                     builder1.TP2asknW9(rectangle1);
                     AnimationTarget o1 = new AnimationTarget(GetTiming().GetOwner(),
                                                              builder1.IblHuUQNI(), true);
-                    o1.EpR9Am1Hy((ushort)(GetSlideIndex() - 3));
+                    o1.SetDepth((ushort)(GetSlideIndex() - 3));
                     AnimationTarget back2 = o1;
 
                     // This is the left strip, covering the full height and left units wide.
@@ -263,7 +263,7 @@ namespace Transitions3
                     builder2.TP2asknW9(rectangle2);
                     AnimationTarget o2 = new AnimationTarget(GetTiming().GetOwner(),
                                                              builder2.IblHuUQNI(), true);
-                    o2.EpR9Am1Hy((ushort)(GetSlideIndex() - 4));
+                    o2.SetDepth((ushort)(GetSlideIndex() - 4));
                     AnimationTarget back = o2;
 
                     // This is the right strip, ending at the slide's right edge.
@@ -286,14 +286,14 @@ namespace Transitions3
                     builder3.TP2asknW9(rectangle3);
                     AnimationTarget o3 = new AnimationTarget(GetTiming().GetOwner(),
                                                              builder3.IblHuUQNI(), true);
-                    o3.EpR9Am1Hy((ushort)(GetSlideIndex() - 5));
+                    o3.SetDepth((ushort)(GetSlideIndex() - 5));
                     AnimationTarget back3 = o3;
 
                     // 添加小方块将来动画显示的范围
-                    t2.adh().k5yNtQa03(back11);
-                    t2.adh().k5yNtQa03(back2);
-                    t2.adh().k5yNtQa03(back);
-                    t2.adh().k5yNtQa03(back3);
+                    t2.adh().Add(back11);
+                    t2.adh().Add(back2);
+                    t2.adh().Add(back);
+                    t2.adh().Add(back3);
                 }
             } else
             {
@@ -363,11 +363,11 @@ namespace Transitions3
                 squareBuilder.ukevGOM28(rectangle);
                 AnimationTarget ss = new AnimationTarget(GetTiming().GetOwner(),
                                                          squareBuilder.IblHuUQNI(), true);
-                ss.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+                ss.SetDepth((ushort)(GetSlideIndex() - 1));
                 AnimationTarget ab = ss;
                 // 放在t2中，解决方块不显示问题
 
-                t2.adh().k5yNtQa03(ab);
+                t2.adh().Add(ab);
             }
 
             // Only on the effect's last frame is the copied slide marked with this final flag.
@@ -378,18 +378,18 @@ namespace Transitions3
             }
 
             // t2 goes in before stopTag, so the slide copy is added after its masks.
-            e.GetChildren().k5yNtQa03(t2);
+            e.GetChildren().Add(t2);
 
             // Before the last frame the slide copy is always added. On the last frame it is added
             // only when the effect is not enabled, so an enabled effect ends without it.
             if (GetTimingFrames() < this.EndFrameIndex)
             {
-                e.GetChildren().k5yNtQa03(stopTag);
+                e.GetChildren().Add(stopTag);
             }
                 // 最后一帧
             else if (GetTimingFrames() == this.EndFrameIndex && this.GetIsEnabled() == false)
             {
-                e.GetChildren().k5yNtQa03(stopTag);
+                e.GetChildren().Add(stopTag);
             }
         }
     }

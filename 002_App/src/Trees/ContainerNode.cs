@@ -127,7 +127,7 @@ namespace Trees
 					// not cloned.
 					if (!(nevLine is SlideObject))
 					{
-						nevTbl.children.k5yNtQa03(nevLine);
+						nevTbl.children.Add(nevLine);
 					}
 				}
 			}
@@ -141,7 +141,7 @@ namespace Trees
 			}
 			nevTbl.SetIsCopy(IsCopy());
 			nevTbl.ne(E2diGEW88());
-			nevTbl.EpR9Am1Hy(na());
+			nevTbl.SetDepth(GetDepth());
 			nevTbl.eggrNKdSAx(Crqrf4gD5R());
 			nevTbl.RarlOIk7g(pgCjlOVaU());
 			nevTbl.AcYYTuLfT(jcOSNvp1e());

@@ -25,15 +25,15 @@ namespace VerticalSlideEffects
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.SetDepth(this.GetSlideIndex());
             frame.SetIsCopy(true);
             ShapeFrame startFrame;
             if (this.GetStartFrameIndex() == this.GetTimingFrames() && this.GetIsEnabled() && this.GetIsPreview())
             {
                 startFrame = (this.GetSlide().Clone() as ShapeFrame);
-                startFrame.EpR9Am1Hy(this.GetSlideIndex());
+                startFrame.SetDepth(this.GetSlideIndex());
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
-                this.GetTiming().GetChildren().k5yNtQa03(startFrame);
+                this.GetTiming().GetChildren().Add(startFrame);
             }
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // Convert.ToInt32 rounds, while the other effects truncate, so alpha can differ by
@@ -99,7 +99,7 @@ namespace VerticalSlideEffects
                 array[1, 2] = (float)(this.GetEasing().GetPlaybackOptions().GetStageBounds().Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.2f * 20f - num3;
             }
             frame.E5Kryth5gw(new TransformMatrix(array));
-            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.SetDepth(this.GetSlideIndex());
             if (this.GetIsEnabled())
             {
                 frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - color));
@@ -108,7 +108,7 @@ namespace VerticalSlideEffects
             {
                 frame.eggrNKdSAx(new ArgbColor(256, 256, 256, color));
             }
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
                 frame.ZrggHF33y(true);

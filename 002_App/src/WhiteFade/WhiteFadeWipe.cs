@@ -23,20 +23,20 @@ namespace WhiteFade
 			// Clones the slide every frame at the slide's depth. It is flagged new only on the
 			// start frame and removed on the end frame.
 			ShapeFrame point = this.GetSlide().Clone() as ShapeFrame;
-			point.EpR9Am1Hy(this.GetSlideIndex());
+			point.SetDepth(this.GetSlideIndex());
 			point.SetIsCopy(true);
 			if (this.GetTimingFrames() == this.GetStartFrameIndex())
 			{
 				point.SetIsFirst(true);
 			}
-			point.EpR9Am1Hy(this.GetSlideIndex());
+			point.SetDepth(this.GetSlideIndex());
 			point.eggrNKdSAx(new ArgbColor(256, 256, 256, 255));
 			// Adds 150 to red, green and blue in the color transform, which lightens the clone
 			// toward white.
 			point.Crqrf4gD5R().tVhGmrkWZ(150);
 			point.Crqrf4gD5R().CdApI8ZD2(150);
 			point.Crqrf4gD5R().Xt5LgjnoT(150);
-			stream.GetChildren().k5yNtQa03(point);
+			stream.GetChildren().Add(point);
 			if (this.GetTimingFrames() == this.EndFrameIndex)
 			{
 				point.ZrggHF33y(true);

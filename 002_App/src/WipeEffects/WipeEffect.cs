@@ -24,15 +24,15 @@ namespace WipeEffects
 		{
 			base.ApplyTiming(e);
 			var shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-			shape.EpR9Am1Hy(base.GetSlideIndex());
+			shape.SetDepth(base.GetSlideIndex());
 			shape.SetIsCopy(true);
 			int playCounts = base.GetTimingFrames() - base.GetStartFrameIndex();
 			int alpha = (int)((float)(255 * (playCounts + 1)) / (float)Duration);
 			if (base.GetStartFrameIndex() == base.GetTimingFrames() && base.GetIsEnabled() && base.GetIsPreview())
 			{
 				var newShape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-				newShape.EpR9Am1Hy(base.GetSlideIndex());
-				base.GetTiming().GetChildren().k5yNtQa03(newShape);
+				newShape.SetDepth(base.GetSlideIndex());
+				base.GetTiming().GetChildren().Add(newShape);
 				e.GetPendingValues().Add(base.GetSlideIndex());
 			}
 
@@ -67,7 +67,7 @@ namespace WipeEffects
 			{
 				shape.ZrggHF33y(true);
 			}
-			shape.EpR9Am1Hy(base.GetSlideIndex());
+			shape.SetDepth(base.GetSlideIndex());
 			if (base.GetIsEnabled())
 			{
 				// When enabled, the shape fades out as it shrinks; otherwise it fades in as it
@@ -79,7 +79,7 @@ namespace WipeEffects
 				shape.eggrNKdSAx(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
 			}
 
-			e.GetChildren().k5yNtQa03(shape);
+			e.GetChildren().Add(shape);
 		}
 	}
 

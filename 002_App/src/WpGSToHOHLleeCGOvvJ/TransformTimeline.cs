@@ -11,16 +11,16 @@ namespace WpGSToHOHLleeCGOvvJ {
 			// The method works on a clone, so the transform and flags set below are applied to
 			// this copy rather than the object GetSlide() returns.
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-			frame.EpR9Am1Hy (GetSlideIndex ());
+			frame.SetDepth (GetSlideIndex ());
 			frame.SetIsCopy (true);
 			// On the run's first frame, for an enabled preview only, an extra unshifted copy of
 			// the slide is added before the shifted frame. Its slide index is recorded in the
 			// node's pending values.
 			if (GetStartFrameIndex () == GetTimingFrames () && GetIsEnabled () && GetIsPreview ()) {
 				JSgOr1t5ergTLo1b61R.ShapeFrame firstFrame = GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-				firstFrame.EpR9Am1Hy (GetSlideIndex ());
+				firstFrame.SetDepth (GetSlideIndex ());
 				node.GetPendingValues ().Add ((int)GetSlideIndex ());
-				GetTiming ().GetChildren ().k5yNtQa03 (firstFrame);
+				GetTiming ().GetChildren ().Add (firstFrame);
 			}
 			// The first-frame flag is set whether or not the animation is enabled or in preview.
 			if (GetStartFrameIndex () == GetTimingFrames ()) {
@@ -178,8 +178,8 @@ namespace WpGSToHOHLleeCGOvvJ {
 			}
 			frame.E5Kryth5gw (new LqnXFR2oGF9O3AiCosh.TransformMatrix (matrix));
 			// The slide index is set again just before the frame is added to the node's children.
-			frame.EpR9Am1Hy (GetSlideIndex ());
-			node.GetChildren ().k5yNtQa03 (frame);
+			frame.SetDepth (GetSlideIndex ());
+			node.GetChildren ().Add (frame);
 			// The last-frame flag is set only when the current timing frame equals EndFrameIndex.
 			if (GetTimingFrames () == EndFrameIndex) {
 				frame.ZrggHF33y (true);

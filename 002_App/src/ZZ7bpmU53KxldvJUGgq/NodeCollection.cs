@@ -19,7 +19,7 @@ namespace ZZ7bpmU53KxldvJUGgq
 		/// Adds an element at the end.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ConvertedElement k5yNtQa03(ConvertedElement element)
+		internal ConvertedElement Add(ConvertedElement element)
 		{
 			this.List.Add(element);
 			return element;

@@ -27,7 +27,7 @@ namespace ZigzagSlideEffects
         {
             base.ApplyTiming(node);
             ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-            frame.EpR9Am1Hy(this.GetSlideIndex());
+            frame.SetDepth(this.GetSlideIndex());
             frame.SetIsCopy(true);
             float[,] array;
             // Only on the first frame of an enabled preview is an unchanged copy of the slide
@@ -35,9 +35,9 @@ namespace ZigzagSlideEffects
             if (this.GetTimingFrames() == this.GetStartFrameIndex() && this.GetIsEnabled() && this.GetIsPreview())
             {
                 ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
-                startFrame.EpR9Am1Hy(this.GetSlideIndex());
+                startFrame.SetDepth(this.GetSlideIndex());
                 node.GetPendingValues().Add((int)this.GetSlideIndex());
-                this.GetTiming().GetChildren().k5yNtQa03(startFrame);
+                this.GetTiming().GetChildren().Add(startFrame);
             }
             int num = this.GetTimingFrames() - this.GetStartFrameIndex();
             // Alpha rises linearly with the frame count; with Duration 10, frame 4 gives 255*5/10
@@ -147,8 +147,8 @@ namespace ZigzagSlideEffects
                 array[2, 2] = 1f;
             }
             frame.E5Kryth5gw(new TransformMatrix(array));
-            frame.EpR9Am1Hy(this.GetSlideIndex());
-            node.GetChildren().k5yNtQa03(frame);
+            frame.SetDepth(this.GetSlideIndex());
+            node.GetChildren().Add(frame);
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {
                 frame.ZrggHF33y(true);

@@ -62,11 +62,11 @@ namespace Zix6hlXqDPEU6kUkrKU
 		{
 			if (!this.mz())
 			{
-				if (this.na() == 0)
+				if (this.GetDepth() == 0)
 				{
-					this.EpR9Am1Hy(this.nb().yk().NextIdFor(IdCategory.Mask));
+					this.SetDepth(this.nb().yk().NextIdFor(IdCategory.Mask));
 				}
-				this.GetDepthEntries().Add(new DepthEntry(this.na(), this.shape.CharacterId));
+				this.GetDepthEntries().Add(new DepthEntry(this.GetDepth(), this.shape.CharacterId));
 				this.HtKA9gWBw(true);
 			}
 		}

@@ -19,7 +19,7 @@ namespace ZoomFadeEffects
             base.ApplyTiming(node);
 
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
 
             float[,] matrix;
@@ -31,9 +31,9 @@ namespace ZoomFadeEffects
             if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
             {
                 JSgOr1t5ergTLo1b61R.ShapeFrame initial = (JSgOr1t5ergTLo1b61R.ShapeFrame)GetSlide().Clone();
-                initial.EpR9Am1Hy(GetSlideIndex());
+                initial.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(initial);
+                GetTiming().GetChildren().Add(initial);
             }
             if (GetStartFrameIndex() == GetTimingFrames())
             {
@@ -90,10 +90,10 @@ namespace ZoomFadeEffects
                 frame.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
             }
 
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             // Only the alpha channel changes between frames.
             frame.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
 
             if (GetTimingFrames() == EndFrameIndex)
             {

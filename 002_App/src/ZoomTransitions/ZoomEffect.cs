@@ -25,7 +25,7 @@ namespace ZoomTransitions
 		{
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.SetIsCopy(true);
 			int elapsed = GetTimingFrames() - GetStartFrameIndex();
 			ShapeFrame staticFrame;
@@ -34,9 +34,9 @@ namespace ZoomTransitions
 				GetIsPreview())
 			{
 				staticFrame = GetSlide().Clone() as ShapeFrame;
-				staticFrame.EpR9Am1Hy(GetSlideIndex());
+				staticFrame.SetDepth(GetSlideIndex());
 				node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(staticFrame);
+                GetTiming().GetChildren().Add(staticFrame);
 			}
 			if (elapsed == 0)
 			{
@@ -76,8 +76,8 @@ namespace ZoomTransitions
 		    };
 		    frame.E5Kryth5gw(new TransformMatrix(bst));
 
-		    frame.EpR9Am1Hy(GetSlideIndex());
-			node.GetChildren().k5yNtQa03(frame);
+		    frame.SetDepth(GetSlideIndex());
+			node.GetChildren().Add(frame);
 			if (GetTimingFrames() == EndFrameIndex)   //如果是末帧
 			{
 				frame.ZrggHF33y(true);

@@ -26,7 +26,7 @@ namespace a
             var end_shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
             // The clone is what gets transformed, so the source shape's placement stays the
             // reference for every frame.
-            end_shape.EpR9Am1Hy(this.GetSlideIndex());
+            end_shape.SetDepth(this.GetSlideIndex());
             end_shape.SetIsCopy(true);
 
             // 向主时间轴添加背景图
@@ -36,8 +36,8 @@ namespace a
             if (this.GetTimingFrames() == this.GetStartFrameIndex() && this.GetIsEnabled() && this.GetIsPreview())
             {
                 fb_shape = this.GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-                fb_shape.EpR9Am1Hy(this.GetSlideIndex());
-                this.GetTiming().GetChildren().k5yNtQa03(fb_shape);
+                fb_shape.SetDepth(this.GetSlideIndex());
+                this.GetTiming().GetChildren().Add(fb_shape);
                 swfWriter.GetPendingValues().Add((int)this.GetSlideIndex());
             }
 
@@ -300,7 +300,7 @@ namespace a
             // have no effect once it is set.
             end_shape.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
             // Depth is set again after the matrix, keeping the shape at the slide's layer.
-            end_shape.EpR9Am1Hy(this.GetSlideIndex());
+            end_shape.SetDepth(this.GetSlideIndex());
 
             // On the last frame of an enabled ZoomIn, ZoomInSlightly, ZoomOutSlightly or
             // ZoomInToScreenBottom, the shape is not emitted. Every other frame and kind adds it.
@@ -310,7 +310,7 @@ namespace a
                 || this.GetDirectionKind() == NikwX8UyHcmooiNTV0I.AnimationDirectionKind.ZoomOutSlightly
                 || this.GetDirectionKind() == NikwX8UyHcmooiNTV0I.AnimationDirectionKind.ZoomInToScreenBottom)))
             {
-                swfWriter.GetChildren().k5yNtQa03(end_shape);
+                swfWriter.GetChildren().Add(end_shape);
             }
 
             // The last-frame flag is set after the frame has already been added.

@@ -80,7 +80,7 @@ namespace ar
 			GeometryBuilder geometry = new GeometryBuilder(this.area);
 			AnimationTarget mask = new AnimationTarget(this.movie, geometry.IblHuUQNI(), true);
 			this.RenderFrame(step, (step + 1) / (float)this.GetStepDuration(), geometry);
-			mask.EpR9Am1Hy(MaskDepth);
+			mask.SetDepth(MaskDepth);
 			mask.AcYYTuLfT(UpperDepth);
 			ConvertedElement outgoing = this.GetOutgoing(step);
 			ConvertedElement incoming = this.GetFrontFrame().Clone();
@@ -88,13 +88,13 @@ namespace ar
 			incoming.SetIsFirst(step == 0);
 			ConvertedElement lower = this.masksIncoming ? outgoing : incoming;
 			ConvertedElement upper = this.masksIncoming ? incoming : outgoing;
-			lower.EpR9Am1Hy(LowerDepth);
-			upper.EpR9Am1Hy(UpperDepth);
+			lower.SetDepth(LowerDepth);
+			upper.SetDepth(UpperDepth);
 			ShapeFrame clip = new ShapeFrame(this.movie, true);
-			clip.adh().k5yNtQa03(lower);
-			clip.adh().k5yNtQa03(mask);
-			clip.adh().k5yNtQa03(upper);
-			clip.EpR9Am1Hy(this.GetZOrder());
+			clip.adh().Add(lower);
+			clip.adh().Add(mask);
+			clip.adh().Add(upper);
+			clip.SetDepth(this.GetZOrder());
 			this.ApplyEdgeFlags(clip, step, this.GetStepDuration());
 			// On the first slide the lower slide may be the full-slide shape, so the last step is
 			// not kept: the slide's own frame removes it, as a later slide's frame does.
@@ -102,7 +102,7 @@ namespace ar
 			{
 				clip.ZrggHF33y(false);
 			}
-			output.GetChildren().k5yNtQa03(clip);
+			output.GetChildren().Add(clip);
 		}
 
 		/// <summary>

@@ -312,7 +312,7 @@ namespace hVF43nNKKIEr4WYj7ur
 			blank.Export(path, "PNG", this.bounds.Width, this.bounds.Height);
 			blank.Delete();
 			BitmapShape background = new BitmapShape(BitmapKind.Image, this.context, this.bounds, path, false);
-			background.EpR9Am1Hy(this.context.yk().NextIdFor(IdCategory.Background));
+			background.SetDepth(this.context.yk().NextIdFor(IdCategory.Background));
 			// Matched with no other step, the frame removes nothing the slide before shows; the
 			// slide's next frame does. Like a transition's first frame, it plays on when a jump
 			// lands on it.
@@ -320,7 +320,7 @@ namespace hVF43nNKKIEr4WYj7ur
 			frame.SetIsSiblingMatch(true);
 			frame.SetSiblingIndex(-1);
 			frame.GetLeadingItems().AddElement(ElementKind.Frame);
-			frame.GetChildren().k5yNtQa03(background);
+			frame.GetChildren().Add(background);
 			this.context.SetBackgroundIndex(frame.GetDepth());
 			this.context.pYXb10A1g().Append(frame);
 		}

@@ -54,8 +54,8 @@ namespace jU2HqdjEWJUxpdGUsQC
 				// The builder's own fill is opaque black.
 				geometry.TP2asknW9(bounds);
 				AnimationTarget black = new AnimationTarget(source.GetOwner(), geometry.IblHuUQNI(), true);
-				black.EpR9Am1Hy(BlackDepth);
-				output.GetChildren().k5yNtQa03(black);
+				black.SetDepth(BlackDepth);
+				output.GetChildren().Add(black);
 			}
 		}
 

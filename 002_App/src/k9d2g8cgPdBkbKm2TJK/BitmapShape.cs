@@ -127,11 +127,11 @@ namespace k9d2g8cgPdBkbKm2TJK
 		{
 			if (!this.mz())
 			{
-				if (this.na() == 0)
+				if (this.GetDepth() == 0)
 				{
-					this.EpR9Am1Hy(this.nb().yk().NextIdFor(IdCategory.Image));
+					this.SetDepth(this.nb().yk().NextIdFor(IdCategory.Image));
 				}
-				this.GetDepthEntries().Add(new DepthEntry(this.na(), this.GetShapeTag().CharacterId));
+				this.GetDepthEntries().Add(new DepthEntry(this.GetDepth(), this.GetShapeTag().CharacterId));
 				this.HtKA9gWBw(true);
 			}
 		}

@@ -205,13 +205,13 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		/// The depth the element is placed at; 0 until one is given or taken from the movie.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ushort na()
+		internal ushort GetDepth()
 		{
 			return this.depth;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void EpR9Am1Hy(ushort value)
+		internal void SetDepth(ushort value)
 		{
 			this.depth = value;
 		}
@@ -540,7 +540,7 @@ namespace nJ5Gr8rZLJ3FosRtCxR
 		internal ShapeFrame nh()
 		{
 			ShapeFrame placement = new ShapeFrame(this.context, true);
-			placement.adh().k5yNtQa03(this);
+			placement.adh().Add(this);
 			placement.RarlOIk7g(this.bounds);
 			placement.rTITuFTud(this.level);
 			return placement;

@@ -48,7 +48,7 @@ namespace ndqeAyjqMOSNaPRX9en
 		{
 			base.ApplyTiming(node);
 			ShapeFrame frame = this.GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(this.GetSlideIndex());
+			frame.SetDepth(this.GetSlideIndex());
 			frame.SetIsCopy(true);
 			int step = this.GetTimingFrames() - this.GetStartFrameIndex();
 			// On the first frame of an exit shown with a new timeline, the shape as it stood
@@ -56,8 +56,8 @@ namespace ndqeAyjqMOSNaPRX9en
 			if (step == 0 && this.GetIsEnabled() && this.GetIsPreview())
 			{
 				ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
-				startFrame.EpR9Am1Hy(this.GetSlideIndex());
-				this.GetTiming().GetChildren().k5yNtQa03(startFrame);
+				startFrame.SetDepth(this.GetSlideIndex());
+				this.GetTiming().GetChildren().Add(startFrame);
 				node.GetPendingValues().Add((int)this.GetSlideIndex());
 			}
 			if (step == 0)
@@ -108,7 +108,7 @@ namespace ndqeAyjqMOSNaPRX9en
 			matrix.PDQr6mWuZ(-centerX, -centerY);
 			frame.E5Kryth5gw(matrix);
 			frame.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
-			node.GetChildren().k5yNtQa03(frame);
+			node.GetChildren().Add(frame);
 			if (this.GetTimingFrames() == this.EndFrameIndex)
 			{
 				frame.ZrggHF33y(true);

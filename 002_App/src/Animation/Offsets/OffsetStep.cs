@@ -25,7 +25,7 @@ namespace Animation.Offsets {
 		public override void ApplyTiming(ChainNode node) {
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.SetIsCopy(true);
 			Rectangle stage = GetEasing().GetPlaybackOptions().GetStageBounds();
 			int stageHeight = stage.Height;
@@ -38,8 +38,8 @@ namespace Animation.Offsets {
 			if (GetIsEnabled()) {
 				if (GetIsPreview() && GetTimingFrames() == GetStartFrameIndex()) {
 					ShapeFrame original = (GetSlide().Clone() as ShapeFrame);
-					original.EpR9Am1Hy(GetSlideIndex());
-					GetTiming().GetChildren().k5yNtQa03(original);
+					original.SetDepth(GetSlideIndex());
+					GetTiming().GetChildren().Add(original);
                     node.GetPendingValues().Add((int)GetSlideIndex());
                 }
 			}
@@ -56,8 +56,8 @@ namespace Animation.Offsets {
 				frame.ZrggHF33y(true);
 			}
 			frame.E5Kryth5gw(new TransformMatrix(translation));
-			frame.EpR9Am1Hy(GetSlideIndex());
-			node.GetChildren().k5yNtQa03(frame);
+			frame.SetDepth(GetSlideIndex());
+			node.GetChildren().Add(frame);
 		}
     }
 }

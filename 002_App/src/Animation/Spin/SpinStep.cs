@@ -26,15 +26,15 @@ namespace Animation.Spin {
             base.ApplyTiming(node);
 
             ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.SetIsCopy(true);
 			int step = GetTimingFrames() - GetStartFrameIndex();
 			// In preview, the first step also adds an unrotated copy to the timing and records the
 			// slide index as pending.
 			if (step == 0 && GetIsPreview()) {
 				ShapeFrame original = GetSlide().Clone() as ShapeFrame;
-				original.EpR9Am1Hy(GetSlideIndex());
-				GetTiming().GetChildren().k5yNtQa03(original);
+				original.SetDepth(GetSlideIndex());
+				GetTiming().GetChildren().Add(original);
                 node.GetPendingValues().Add((int)GetSlideIndex());
             }
 			if (step == 0) {
@@ -51,8 +51,8 @@ namespace Animation.Spin {
         	int[] moved = matrix.TransformPoint(center[0], center[1]);
 			frame.E5Kryth5gw(matrix);
 			frame.RRAznZ0eK().Translate(center[0] - moved[0], center[1] - moved[1]);
-			frame.EpR9Am1Hy(GetSlideIndex());
-			node.GetChildren().k5yNtQa03(frame);
+			frame.SetDepth(GetSlideIndex());
+			node.GetChildren().Add(frame);
 			if (GetTimingFrames() == EndFrameIndex) {
 				frame.ZrggHF33y(true);
 			}

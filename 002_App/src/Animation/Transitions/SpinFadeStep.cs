@@ -26,15 +26,15 @@ namespace Animation.Transitions {
 		public override void ApplyTiming(ChainNode node) {
 			base.ApplyTiming(node);
 			ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-			frame.EpR9Am1Hy(GetSlideIndex());
+			frame.SetDepth(GetSlideIndex());
 			frame.SetIsCopy(true);
 			int step = GetTimingFrames() - GetStartFrameIndex();
 			// Unlike the spin step, the unchanged preview copy is added only when enabled.
 			if (step == 0 && GetIsEnabled() && GetIsPreview()) {
 				ShapeFrame original = GetSlide().Clone() as ShapeFrame;
-				original.EpR9Am1Hy(GetSlideIndex());
+				original.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(original);
+                GetTiming().GetChildren().Add(original);
 			}
 			if (step == 0) {
 				frame.SetIsFirst(true);
@@ -69,9 +69,9 @@ namespace Animation.Transitions {
 			// When enabled, the frame for the final step is not added to the node, since its alpha
 			// is 0.
 			if (!GetIsEnabled() || step != Duration - 1) {
-				frame.EpR9Am1Hy(GetSlideIndex());
+				frame.SetDepth(GetSlideIndex());
 				frame.eggrNKdSAx(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
-				node.GetChildren().k5yNtQa03(frame);
+				node.GetChildren().Add(frame);
 			}
 			if (GetTimingFrames() == EndFrameIndex) {
 				frame.ZrggHF33y(true);

@@ -36,10 +36,10 @@ namespace App.Animation
                 // The placeholder is a separate clone from animeshape below, so changing one does
                 // not affect the other.
                 ShapeFrame toPlaceHolder = GetSlide().Clone() as ShapeFrame;
-                toPlaceHolder?.EpR9Am1Hy(GetSlideIndex());
+                toPlaceHolder?.SetDepth(GetSlideIndex());
                 container.GetPendingValues().Add(GetSlideIndex());
 
-                GetTiming().GetChildren().k5yNtQa03(toPlaceHolder);
+                GetTiming().GetChildren().Add(toPlaceHolder);
             }
 
             // This is the number of frames elapsed since this effect started; 0 is its first
@@ -47,13 +47,13 @@ namespace App.Animation
             // frame Duration - 1 is the fully swept state.
             int displayFrameIndex = GetTimingFrames() - GetStartFrameIndex();
             ShapeFrame animeshape = GetSlide().Clone() as ShapeFrame;
-            animeshape?.EpR9Am1Hy(GetSlideIndex());
+            animeshape?.SetDepth(GetSlideIndex());
             animeshape?.SetIsCopy(true);
 
             // This is the container that groups all the spoke masks for this frame. It sits one
             // depth step below the slide index.
             ShapeFrame animeshape_clip = new ShapeFrame(GetEasing().GetTimeline(), true);
-            animeshape_clip.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+            animeshape_clip.SetDepth((ushort)(GetSlideIndex() - 1));
             animeshape_clip.AcYYTuLfT(GetSlideIndex());
 
             //注：判断条件有点冗余
@@ -104,35 +104,35 @@ namespace App.Animation
                 // is 110 past Left at frame 20, not 100, so integer truncation can never leave an
                 // uncovered strip.
                 Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + displayFrameIndex * adjust * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
 
                 topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 + adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
 
                 topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
 
                 topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 + adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
 
                 topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                 toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width - adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
 
                 topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                 toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 - adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
 
                 topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height - adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
 
                 topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 - adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
             }
             else if (Animation.GetEntryEffect() == PpEntryEffect.ppEffectWheel4Spokes)
             {
@@ -147,14 +147,14 @@ namespace App.Animation
                 {
                     Point buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + halfangle * adjust * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
 
                 // This wedge starts at the middle of the top edge and is drawn on every frame from
                 // frame 0.
                 Point buttomleftpoint2 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 Point toprightpoint2 = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 + adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
 
                 if (displayFrameIndex > (Duration - 1) / 2)
                 {
@@ -162,12 +162,12 @@ namespace App.Animation
                     // the right border.
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 Point buttomleftpoint3 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                 Point toprightpoint3 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 + adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint3, toprightpoint3, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint3, toprightpoint3, yPosition++));
 
                 if (displayFrameIndex > (Duration - 1) / 2)
                 {
@@ -175,23 +175,23 @@ namespace App.Animation
                     // lower border.
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width - adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 Point buttomleftpoint4 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                 Point toprightpoint4 = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 - adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint4, toprightpoint4, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint4, toprightpoint4, yPosition++));
 
                 if (displayFrameIndex > (Duration - 1) / 2)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height - adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 Point buttomleftpoint5 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                 Point toprightpoint5 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 - adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint5, toprightpoint5, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint5, toprightpoint5, yPosition++));
             }
             else if (Animation.GetEntryEffect() == PpEntryEffect.ppEffectWheel3Spokes)
             {
@@ -204,7 +204,7 @@ namespace App.Animation
                     adjust = 3.5f;
                     Point buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + threeangle2 * adjust * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
 
                 Point buttomleftpoint2 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
@@ -216,7 +216,7 @@ namespace App.Animation
                 {
                     toprightpoint2.X = animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2;
                 }
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
 
                 // This wedge on the right starts at 2/5 of the sweep and grows by 3/4 of Height
                 // per unit rather than 1/2.
@@ -225,7 +225,7 @@ namespace App.Animation
                     adjust = 2.3f;
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + adjust * threeangle_beginPoint * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height * 3 / 4 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 adjust = 8f;
@@ -233,7 +233,7 @@ namespace App.Animation
                 // 8 over Height / 4, it advances twice as fast per frame as a half-height sweep.
                 Point buttomleftpoint3 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height * 3 / 4);
                 Point toprightpoint3 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height * 3 / 4 + adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)4 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint3, toprightpoint3, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint3, toprightpoint3, yPosition++));
 
                 adjust = 2.1f;
                 // This bottom wedge starts at 1/6 of the sweep. Its step has no "/ 2", so with
@@ -242,14 +242,14 @@ namespace App.Animation
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width - adjust * hexangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 // The left-side wedge starts at three quarters of the height and moves upward from
                 // there.
                 Point topmiddlepoint4 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height * 3 / 4);
                 Point toprightpoint4 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height * 3 / 4 - adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height * 3 / (float)4 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint4, toprightpoint4, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint4, toprightpoint4, yPosition++));
             }
             else if (Animation.GetEntryEffect() == PpEntryEffect.ppEffectWheel2Spokes)
             {
@@ -261,12 +261,12 @@ namespace App.Animation
                 {
                     Point buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + triplequarterangle * adjust * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
 
                 Point buttomleftpoint2 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 Point toprightpoint2 = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 + adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
 
                 // These two wedges start at the same quarter threshold, one on the right side and
                 // one on the left, so both halves of the wheel stay in step.
@@ -274,39 +274,39 @@ namespace App.Animation
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + adjust * quarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) / 2)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 + adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) * 3 / 4)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width - adjust * triplequarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 Point topmiddlepoint2 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                 Point toprightpoint2b = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 - adjust * displayFrameIndex * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint2, toprightpoint2b, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint2, toprightpoint2b, yPosition++));
 
                 if (displayFrameIndex > (Duration - 1) / 4)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height - adjust * quarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) / 2)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 - adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
             }
             else if (Animation.GetEntryEffect() == PpEntryEffect.ppEffectWheel1Spoke)
@@ -320,18 +320,18 @@ namespace App.Animation
                 {
                     Point buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + halftriple3quarterangle * adjust * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
 
                 Point buttomleftpoint2 = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 Point toprightpoint2 = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 + adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint2, toprightpoint2, yPosition++));
 
                 if (displayFrameIndex > (Duration - 1) / 8)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + adjust * halfquarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) / 4)
@@ -341,35 +341,35 @@ namespace App.Animation
                     // meet.
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 + 5);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 + adjust * quarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) * 3 / 8)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2 + 5);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width - adjust * halftriplequarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) / 2)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                     Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 - adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) * 5 / 8)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left - 5, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height - adjust * halftriple2quarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
 
                 if (displayFrameIndex > (Duration - 1) * 3 / 4)
                 {
                     Point topmiddlepoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                     Point toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 - adjust * triplequarterangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, topmiddlepoint, toprightpoint, yPosition++));
                 }
             }
             else
@@ -380,46 +380,46 @@ namespace App.Animation
                 adjust = 2.2f;
                 Point buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 Point toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + halfangle * adjust * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
 
                 buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 + adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 if (displayFrameIndex < (Duration - 1) / 2)
                 {
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
 
                 buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
 
                 buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width + 2, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 + adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
                 if (displayFrameIndex < (Duration - 1) / 2)
                 {
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
 
                 buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                 toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width - adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
 
                 buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                 toprightpoint = new Point((int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left + animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / 2 - adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Width / (float)2 / ((Duration - 1))), animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height + 2);
                 if (displayFrameIndex < (Duration - 1) / 2)
                 {
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
 
                 buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height - adjust * halfangle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
-                animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
 
                 buttomleftpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, animeshape.pgCjlOVaU().MA5AoGJ5Q().Top);
                 toprightpoint = new Point(animeshape.pgCjlOVaU().MA5AoGJ5Q().Left, (int)(animeshape.pgCjlOVaU().MA5AoGJ5Q().Top + animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / 2 - adjust * angle * animeshape.pgCjlOVaU().MA5AoGJ5Q().Height / (float)2 / ((Duration - 1))));
                 if (displayFrameIndex < (Duration - 1) / 2)
                 {
-                    animeshape_clip.adh().k5yNtQa03(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
+                    animeshape_clip.adh().Add(CreateSpokeMask(animeshape, center, buttomleftpoint, toprightpoint, yPosition++));
                 }
             }
 
@@ -431,17 +431,17 @@ namespace App.Animation
             }
 
             // The mask group is added before the shape on every frame, including the end frame.
-            container.GetChildren().k5yNtQa03(animeshape_clip);
+            container.GetChildren().Add(animeshape_clip);
 
             // Before the end frame, the cloned shape is added after its masks. On the end frame it
             // is added only when the effect is disabled; otherwise only the mask group is added.
             if (GetTimingFrames() < EndFrameIndex)
             {
-                container.GetChildren().k5yNtQa03(animeshape);
+                container.GetChildren().Add(animeshape);
             }
             else if (GetTimingFrames() == EndFrameIndex && !GetIsEnabled())
             {
-                container.GetChildren().k5yNtQa03(animeshape);
+                container.GetChildren().Add(animeshape);
             }
         }
 
@@ -465,7 +465,7 @@ namespace App.Animation
             // one per mask. With slide index 10, the first mask gets 2810, the next 2809, and so
             // on. Each later mask therefore sits one step below the previous one, and the order in
             // which masks are added decides their stacking.
-            picture.EpR9Am1Hy((ushort)(GetSlideIndex() - depthOffset));
+            picture.SetDepth((ushort)(GetSlideIndex() - depthOffset));
 
             return picture;
         }

@@ -30,23 +30,23 @@ namespace Effects.Shapes2
 				ShapeFrame startFrame = this.GetSlide().Clone() as ShapeFrame;
 				if (startFrame != null)
 				{
-					startFrame.EpR9Am1Hy((ushort)this.GetSlideIndex());
+					startFrame.SetDepth((ushort)this.GetSlideIndex());
 				}
 				node.GetPendingValues().Add((int)this.GetSlideIndex());
-				this.GetTiming().GetChildren().k5yNtQa03(startFrame);
+				this.GetTiming().GetChildren().Add(startFrame);
 			}
 			// This counts the frames since the effect started, and is zero on the first frame.
 			int frameOffset = this.GetTimingFrames() - this.GetStartFrameIndex();
 			ShapeFrame currentFrame = this.GetSlide().Clone() as ShapeFrame;
 			if (currentFrame != null)
 			{
-				currentFrame.EpR9Am1Hy((ushort)this.GetSlideIndex());
+				currentFrame.SetDepth((ushort)this.GetSlideIndex());
 				currentFrame.SetIsCopy(true);
 			}
 			// The mask sits one depth below the slide copy and clips up to the slide's depth. Its
 			// bars and box sit further below it.
 			ShapeFrame maskFrame = new ShapeFrame(this.GetEasing().GetTimeline(), true);
-			maskFrame.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 1));
+			maskFrame.SetDepth((ushort)(this.GetSlideIndex() - 1));
 			maskFrame.AcYYTuLfT(this.GetSlideIndex());
 			// This marks the first frame the masked copy appears. That is offset 1 when the
 			// preview copy took offset 0, and offset 0 otherwise.
@@ -102,7 +102,7 @@ namespace Effects.Shapes2
 					GeometryBuilder topGeometry = new GeometryBuilder(topRect);
 					topGeometry.TP2asknW9(topRect);
 					AnimationTarget topBar = new AnimationTarget(this.GetTiming().GetOwner(), topGeometry.IblHuUQNI(), true);
-					topBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 2));
+					topBar.SetDepth((ushort)(this.GetSlideIndex() - 2));
 					int bottomLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left;
 					// The bottom and right bars are anchored to the far edge by subtracting their
 					// thickness.
@@ -121,7 +121,7 @@ namespace Effects.Shapes2
 					GeometryBuilder bottomGeometry = new GeometryBuilder(bottomRect);
 					bottomGeometry.TP2asknW9(bottomRect);
 					AnimationTarget bottomBar = new AnimationTarget(this.GetTiming().GetOwner(), bottomGeometry.IblHuUQNI(), true);
-					bottomBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 3));
+					bottomBar.SetDepth((ushort)(this.GetSlideIndex() - 3));
 					int leftLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left;
 					int leftTop = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Top;
 					int leftWidth = barWidth;
@@ -138,7 +138,7 @@ namespace Effects.Shapes2
 					GeometryBuilder leftGeometry = new GeometryBuilder(leftRect);
 					leftGeometry.TP2asknW9(leftRect);
 					AnimationTarget leftBar = new AnimationTarget(this.GetTiming().GetOwner(), leftGeometry.IblHuUQNI(), true);
-					leftBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 4));
+					leftBar.SetDepth((ushort)(this.GetSlideIndex() - 4));
 					int rightLeft = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Left + currentFrame.pgCjlOVaU().MA5AoGJ5Q().Width - barWidth;
 					int rightTop = currentFrame.pgCjlOVaU().MA5AoGJ5Q().Top;
 					int rightWidth = barWidth;
@@ -155,11 +155,11 @@ namespace Effects.Shapes2
 					GeometryBuilder rightGeometry = new GeometryBuilder(rightRect);
 					rightGeometry.TP2asknW9(rightRect);
 					AnimationTarget rightBar = new AnimationTarget(this.GetTiming().GetOwner(), rightGeometry.IblHuUQNI(), true);
-					rightBar.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 5));
-					maskFrame.adh().k5yNtQa03(topBar);
-					maskFrame.adh().k5yNtQa03(bottomBar);
-					maskFrame.adh().k5yNtQa03(leftBar);
-					maskFrame.adh().k5yNtQa03(rightBar);
+					rightBar.SetDepth((ushort)(this.GetSlideIndex() - 5));
+					maskFrame.adh().Add(topBar);
+					maskFrame.adh().Add(bottomBar);
+					maskFrame.adh().Add(leftBar);
+					maskFrame.adh().Add(rightBar);
 				}
 			}
 			else
@@ -197,25 +197,25 @@ namespace Effects.Shapes2
 				GeometryBuilder centerGeometry = new GeometryBuilder(centerRect);
 				centerGeometry.TP2asknW9(centerRect);
 				AnimationTarget centerBox = new AnimationTarget(this.GetTiming().GetOwner(), centerGeometry.IblHuUQNI(), true);
-				centerBox.EpR9Am1Hy((ushort)(this.GetSlideIndex() - 2));
-				maskFrame.adh().k5yNtQa03(centerBox);
+				centerBox.SetDepth((ushort)(this.GetSlideIndex() - 2));
+				maskFrame.adh().Add(centerBox);
 			}
 			if (this.GetTimingFrames() == this.EndFrameIndex && currentFrame != null)
 			{
 				currentFrame.ZrggHF33y(true);
 			}
 			// The mask is appended before the copy it clips.
-			node.GetChildren().k5yNtQa03(maskFrame);
+			node.GetChildren().Add(maskFrame);
 			// Before the end frame the copy is always added. At the end frame it is added only
 			// when disabled.
 			if (this.GetTimingFrames() < this.EndFrameIndex)
 			{
-				node.GetChildren().k5yNtQa03(currentFrame);
+				node.GetChildren().Add(currentFrame);
 				return;
 			}
 			if (this.GetTimingFrames() == this.EndFrameIndex && !this.GetIsEnabled())
 			{
-				node.GetChildren().k5yNtQa03(currentFrame);
+				node.GetChildren().Add(currentFrame);
 			}
 		}
 	}

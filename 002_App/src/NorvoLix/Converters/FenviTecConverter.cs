@@ -835,7 +835,7 @@ namespace NorvoLix.Converters
 							false);
 						logoTexts.AddTextEvent(tlrW5Q4c851LwqUm8D0.ElementKind.Hyperlink, "http://www.slideconverter.example",
 							"_blank");
-						masterCanvas.GetChildren().k5yNtQa03(logoTexts);
+						masterCanvas.GetChildren().Add(logoTexts);
 					}
 
 					context.pYXb10A1g().Append(masterCanvas);

@@ -17,15 +17,15 @@ namespace Transitions.Rotate
         {
             base.ApplyTiming(node);
             ShapeFrame sh = GetSlide().Clone() as ShapeFrame;
-            sh.EpR9Am1Hy(GetSlideIndex());
+            sh.SetDepth(GetSlideIndex());
             sh.SetIsCopy(true);
             int csFrames = GetTimingFrames() - GetStartFrameIndex();
             if (csFrames == 0 && GetIsEnabled() && GetIsPreview())
             {
                 ShapeFrame crop = GetSlide().Clone() as ShapeFrame;// Shrink добавляем растянутое для дальнейшей обрезки
-                crop.EpR9Am1Hy(GetSlideIndex());
+                crop.SetDepth(GetSlideIndex());
 
-                GetTiming().GetChildren().k5yNtQa03(crop);
+                GetTiming().GetChildren().Add(crop);
             }
 
             // The final frame(s) are skipped unless disabled. Then only the plain end frame is
@@ -65,13 +65,13 @@ namespace Transitions.Rotate
 
                 sh.E5Kryth5gw(new TransformMatrix(matrix));
 
-                sh.EpR9Am1Hy(GetSlideIndex());
-                node.GetChildren().k5yNtQa03(sh);
+                sh.SetDepth(GetSlideIndex());
+                node.GetChildren().Add(sh);
             }
             else if (csFrames == Duration - 1 && !GetIsEnabled())
             {
-                sh.EpR9Am1Hy(GetSlideIndex());
-                node.GetChildren().k5yNtQa03(sh);
+                sh.SetDepth(GetSlideIndex());
+                node.GetChildren().Add(sh);
                 sh.ZrggHF33y(true);
             }
 

@@ -26,10 +26,10 @@ namespace Transitions.Slide
         {
             base.ApplyTiming(node);
             JSgOr1t5ergTLo1b61R.ShapeFrame frame=GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
             JSgOr1t5ergTLo1b61R.ShapeFrame maskFrame=new JSgOr1t5ergTLo1b61R.ShapeFrame(GetEasing().GetTimeline(),true);
-            maskFrame.EpR9Am1Hy((ushort)(GetSlideIndex()-1));
+            maskFrame.SetDepth((ushort)(GetSlideIndex()-1));
             maskFrame.AcYYTuLfT(GetSlideIndex());
             float[,] matrix;
             // In preview, the first enabled frame also emits a plain copy of the shape into the
@@ -37,9 +37,9 @@ namespace Transitions.Slide
             if(GetStartFrameIndex()==GetTimingFrames()&&GetIsEnabled()&&GetIsPreview())
             {
                 JSgOr1t5ergTLo1b61R.ShapeFrame startFrame=GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
-                startFrame.EpR9Am1Hy(GetSlideIndex());
+                startFrame.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(startFrame);
+                GetTiming().GetChildren().Add(startFrame);
             }
             int left=frame.pgCjlOVaU().MA5AoGJ5Q().Left;
             int top=frame.pgCjlOVaU().MA5AoGJ5Q().Top;
@@ -51,8 +51,8 @@ namespace Transitions.Slide
             ZDlyGFHDLIyIC3Mnub4.GeometryBuilder clip=new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(bounds);
             clip.TP2asknW9(bounds);
             Zix6hlXqDPEU6kUkrKU.AnimationTarget clipTarget=new AnimationTarget(GetTiming().GetOwner(),clip.IblHuUQNI(),true);
-            clipTarget.EpR9Am1Hy((ushort)(GetSlideIndex()-2));
-            maskFrame.adh().k5yNtQa03(clipTarget);
+            clipTarget.SetDepth((ushort)(GetSlideIndex()-2));
+            maskFrame.adh().Add(clipTarget);
             // Only the first frame is flagged as the effect's starting frame.
             if(GetStartFrameIndex()==GetTimingFrames())
                 frame.SetIsFirst(true);
@@ -120,9 +120,9 @@ namespace Transitions.Slide
             // The matrix's translation column holds the offset. It stays identity when the
             // direction matches no case.
             frame.E5Kryth5gw(new TransformMatrix(matrix));
-            frame.EpR9Am1Hy(GetSlideIndex());
-            node.GetChildren().k5yNtQa03(frame);
-            node.GetChildren().k5yNtQa03(maskFrame);
+            frame.SetDepth(GetSlideIndex());
+            node.GetChildren().Add(frame);
+            node.GetChildren().Add(maskFrame);
             // The last frame flags both the shape and its clip as final, so neither carries beyond
             // the effect.
             if(GetTimingFrames()==EndFrameIndex)

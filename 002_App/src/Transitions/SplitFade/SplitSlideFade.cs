@@ -20,7 +20,7 @@ namespace Transitions.SplitFade
             base.ApplyTiming(node);
 
             ShapeFrame sh = GetSlide().Clone() as ShapeFrame;
-            sh.EpR9Am1Hy(GetSlideIndex());
+            sh.SetDepth(GetSlideIndex());
             sh.SetIsCopy(true);
             int csFrames = GetTimingFrames() - GetStartFrameIndex();
 
@@ -31,10 +31,10 @@ namespace Transitions.SplitFade
             if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
             {
                 ShapeFrame crop = GetSlide().Clone() as ShapeFrame;// Shrink добавляем растянутое для дальнейшей обрезки
-                crop.EpR9Am1Hy(GetSlideIndex());
+                crop.SetDepth(GetSlideIndex());
 
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(crop);
+                GetTiming().GetChildren().Add(crop);
             }
 
             if (GetStartFrameIndex() == GetTimingFrames())
@@ -106,11 +106,11 @@ namespace Transitions.SplitFade
             }
 
 
-            sh.EpR9Am1Hy(GetSlideIndex());
+            sh.SetDepth(GetSlideIndex());
             // The alpha set here was computed above and follows the enabled reversal.
             sh.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
 
-            node.GetChildren().k5yNtQa03(sh);
+            node.GetChildren().Add(sh);
             if (GetTimingFrames() == EndFrameIndex)
                 sh.ZrggHF33y(true);
         }

@@ -30,9 +30,9 @@ namespace Transitions.Wipe
             {
                 startFrame=GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
                 if(startFrame!=null)
-                    startFrame.EpR9Am1Hy(GetSlideIndex());
+                    startFrame.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(startFrame);
+                GetTiming().GetChildren().Add(startFrame);
             }
             // Zero on the start frame; it drives every edge length below, so each edge grows
             // linearly with frame count.
@@ -40,13 +40,13 @@ namespace Transitions.Wipe
             JSgOr1t5ergTLo1b61R.ShapeFrame frame=GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame;
             if(frame!=null)
             {
-                frame.EpR9Am1Hy(GetSlideIndex());
+                frame.SetDepth(GetSlideIndex());
                 frame.SetIsCopy(true);
             }
             // The mask sits one depth below the shape frame and is bound to the shape's depth, so
             // the motion targets added to it clip that shape.
             JSgOr1t5ergTLo1b61R.ShapeFrame maskFrame=new JSgOr1t5ergTLo1b61R.ShapeFrame(GetEasing().GetTimeline(),true);
-            maskFrame.EpR9Am1Hy((ushort)(GetSlideIndex()-1));
+            maskFrame.SetDepth((ushort)(GetSlideIndex()-1));
             maskFrame.AcYYTuLfT(GetSlideIndex());
             // Marks the effect's first visible frame. When the preview start copy was emitted,
             // that frame comes one step later, so elapsed is 1 rather than 0.
@@ -83,20 +83,20 @@ namespace Transitions.Wipe
             {
                 start=new Point(bounds.Left+bounds.Width/2,bounds.Top);
                 end=new Point((int)(bounds.Left+bounds.Width/2+spread*horizontalStep*bounds.Width/2f/(Duration-1)),bounds.Top);
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 start=new Point(bounds.Left+bounds.Width/2,bounds.Top);
                 end=new Point((int)(bounds.Left+bounds.Width/2-spread*horizontalStep*bounds.Width/2f/(Duration-1)),bounds.Top);
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 if(elapsed>(Duration-1)/4)
                 {
                     // The two-pixel and five-pixel offsets push the side segments slightly outside
                     // the box rather than along its edge.
                     start=new Point(bounds.Left+bounds.Width+2,bounds.Top);
                     end=new Point(bounds.Left+bounds.Width+2,(int)(bounds.Top+spread*verticalStep*bounds.Height/2f/(Duration-1)));
-                    maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                    maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                     start=new Point(bounds.Left-5,bounds.Top);
                     end=new Point(bounds.Left,(int)(bounds.Top+spread*verticalStep*bounds.Height/2f/(Duration-1)));
-                    maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                    maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 }
                 if(elapsed>(Duration-1)*3/4)
                 {
@@ -106,12 +106,12 @@ namespace Transitions.Wipe
                     // without crossing.
                     if(end.X<bounds.Left+bounds.Width/2)
                         end.X=bounds.Left+bounds.Width/2;
-                    maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                    maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                     start=new Point(bounds.Left,bounds.Top+bounds.Height+2);
                     end=new Point((int)(bounds.Left+spread*bottomStep*bounds.Width/2f/(Duration-1)),bounds.Top+bounds.Height+2);
                     if(end.X>bounds.Left+bounds.Width/2)
                         end.X=bounds.Left+bounds.Width/2;
-                    maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                    maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 }
             }
             else
@@ -122,46 +122,46 @@ namespace Transitions.Wipe
                 end=new Point((int)(bounds.Left+bounds.Width/2+spread*horizontalStep*bounds.Width/2f/(Duration-1)),bounds.Top);
                 if(end.X>bounds.Left+bounds.Width)
                     end.X=bounds.Left+bounds.Width;
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 start=new Point(bounds.Left,bounds.Top);
                 end=new Point((int)(bounds.Left+bounds.Width/2-spread*horizontalStep*bounds.Width/2f/(Duration-1)),bounds.Top);
                 if(end.X<bounds.Left)
                     end.X=bounds.Left;
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 start=new Point(bounds.Left+bounds.Width+2,bounds.Top+bounds.Height);
                 end=new Point(bounds.Left+bounds.Width+2,(int)(bounds.Top+spread*verticalStep*bounds.Height/2f/(Duration-1)));
                 if(end.Y>bounds.Top+bounds.Height)
                     end.Y=bounds.Top+bounds.Height;
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 start=new Point(bounds.Left,bounds.Top+bounds.Height);
                 end=new Point(bounds.Left,(int)(bounds.Top+spread*verticalStep*bounds.Height/2f/(Duration-1)));
                 if(end.Y>bounds.Top+bounds.Height)
                     end.Y=bounds.Top+bounds.Height;
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 start=new Point(bounds.Left+bounds.Width/2,bounds.Top+bounds.Height+2);
                 end=new Point((int)(bounds.Left+bounds.Width-spread*bottomStep*bounds.Width/2f/(Duration-1)),bounds.Top+bounds.Height+2);
                 if(end.X<bounds.Left+bounds.Width/2)
                     end.X=bounds.Left+bounds.Width/2;
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
                 start=new Point(bounds.Left+bounds.Width/2,bounds.Top+bounds.Height+2);
                 end=new Point((int)(bounds.Left+spread*bottomStep*bounds.Width/2f/(Duration-1)),bounds.Top+bounds.Height+2);
                 if(end.X>bounds.Left+bounds.Width/2)
                     end.X=bounds.Left+bounds.Width/2;
-                maskFrame.adh().k5yNtQa03(CreateMotionTarget(frame,center,start,end,depthOffset++));
+                maskFrame.adh().Add(CreateMotionTarget(frame,center,start,end,depthOffset++));
             }
             // Only the last frame flags the shape frame as final.
             if(GetTimingFrames()==EndFrameIndex&&frame!=null)
                 frame.ZrggHF33y(true);
-            node.GetChildren().k5yNtQa03(maskFrame);
+            node.GetChildren().Add(maskFrame);
             // The shape frame is emitted on every frame before the end. On the end frame it is
             // emitted only when the effect is disabled, so the enabled end frame keeps just the
             // mask.
             if(GetTimingFrames()<EndFrameIndex)
-                node.GetChildren().k5yNtQa03(frame);
+                node.GetChildren().Add(frame);
             else
             {
                 if (GetTimingFrames() == EndFrameIndex && !GetIsEnabled())
-                    node.GetChildren().k5yNtQa03(frame);
+                    node.GetChildren().Add(frame);
             }
         }
         /// <summary>
@@ -175,7 +175,7 @@ namespace Transitions.Wipe
             ZDlyGFHDLIyIC3Mnub4.GeometryBuilder builder=new GeometryBuilder(new Rectangle(bounds.Left,bounds.Top,bounds.Width,bounds.Height));
             builder.LWh9TpY5C(center,start,end);
             Zix6hlXqDPEU6kUkrKU.AnimationTarget target=new AnimationTarget(GetTiming().GetOwner(),builder.IblHuUQNI(),true);
-            target.EpR9Am1Hy((ushort)(GetSlideIndex()-depthOffset));
+            target.SetDepth((ushort)(GetSlideIndex()-depthOffset));
             return target;
         }
     }

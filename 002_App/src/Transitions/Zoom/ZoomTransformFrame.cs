@@ -17,7 +17,7 @@ namespace Transitions.Zoom
         {
             base.ApplyTiming(node);
             ShapeFrame sh = GetSlide().Clone() as ShapeFrame;
-            sh.EpR9Am1Hy(GetSlideIndex());
+            sh.SetDepth(GetSlideIndex());
             sh.SetIsCopy(true);
             // csFrames is the zero-based frame offset within this effect.
             int csFrames = GetTimingFrames() - GetStartFrameIndex();
@@ -27,10 +27,10 @@ namespace Transitions.Zoom
             if (csFrames == 0 && GetIsEnabled() && GetIsPreview())
             {
                 ShapeFrame crop = GetSlide().Clone() as ShapeFrame;// Shrink добавляем растянутое для дальнейшей обрезки
-                crop.EpR9Am1Hy(GetSlideIndex());
+                crop.SetDepth(GetSlideIndex());
 
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(crop);
+                GetTiming().GetChildren().Add(crop);
             }
             if (csFrames == 0)
                 sh.SetIsFirst(true);
@@ -74,8 +74,8 @@ namespace Transitions.Zoom
                 matrix[1, 2] += (GetEasing().GetPlaybackOptions().GetStageBounds().Height - sh.pgCjlOVaU().MA5AoGJ5Q().Top)*20 - yOffset;
 
             sh.E5Kryth5gw(new TransformMatrix(matrix));
-            sh.EpR9Am1Hy(GetSlideIndex());
-            node.GetChildren().k5yNtQa03(sh);
+            sh.SetDepth(GetSlideIndex());
+            node.GetChildren().Add(sh);
             // The last frame is marked after being added.
             if (GetTimingFrames() == EndFrameIndex)
                 sh.ZrggHF33y(true);

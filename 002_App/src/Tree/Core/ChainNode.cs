@@ -303,13 +303,13 @@ namespace Tree.Core
 								{
 									foreach (SwfDisplay.GroupElement current2 in (current as PptShapes.SwfMovieWriter).GetEffects())
 									{
-										this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current2.na()));
+										this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current2.GetDepth()));
 									}
 									if ((current as PptShapes.SwfMovieWriter).GetChildren() != null)
 									{
 										foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current3 in (current as PptShapes.SwfMovieWriter).GetChildren())
 										{
-											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current3.na()));
+											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current3.GetDepth()));
 										}
 									}
 								}
@@ -321,25 +321,25 @@ namespace Tree.Core
 										{
 											foreach (SwfDisplay.GroupElement current5 in (current4 as PptShapes.SwfMovieWriter).GetEffects())
 											{
-												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current5.na()));
+												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current5.GetDepth()));
 											}
 											if ((current4 as PptShapes.SwfMovieWriter).GetChildren() != null)
 											{
 												foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current6 in (current4 as PptShapes.SwfMovieWriter).GetChildren())
 												{
-													this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current6.na()));
+													this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current6.GetDepth()));
 												}
 											}
 										}
 										else
 										{
-											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current4.na()));
+											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current4.GetDepth()));
 										}
 									}
 								}
 								else
 								{
-									this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current.na()));
+									this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current.GetDepth()));
 								}
 							}
 						}
@@ -364,13 +364,13 @@ namespace Tree.Core
 									{
 										foreach (SwfDisplay.GroupElement current8 in (current7 as PptShapes.SwfMovieWriter).GetEffects())
 										{
-											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current8.na()));
+											this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current8.GetDepth()));
 										}
 										if ((current7 as PptShapes.SwfMovieWriter).GetChildren() != null)
 										{
 											foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current9 in (current7 as PptShapes.SwfMovieWriter).GetChildren())
 											{
-												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current9.na()));
+												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current9.GetDepth()));
 											}
 										}
 									}
@@ -382,25 +382,25 @@ namespace Tree.Core
 											{
 												foreach (SwfDisplay.GroupElement current11 in (current10 as PptShapes.SwfMovieWriter).GetEffects())
 												{
-													this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current11.na()));
+													this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current11.GetDepth()));
 												}
 												if ((current10 as PptShapes.SwfMovieWriter).GetChildren() != null)
 												{
 													foreach (nJ5Gr8rZLJ3FosRtCxR.ConvertedElement current12 in (current10 as PptShapes.SwfMovieWriter).GetChildren())
 													{
-														this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current12.na()));
+														this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current12.GetDepth()));
 													}
 												}
 											}
 											else
 											{
-												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current10.na()));
+												this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current10.GetDepth()));
 											}
 										}
 									}
 									else
 									{
-										this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current7.na()));
+										this.writer.AddItem(new VniQLyZR6vEIeq1GqJd.CharacterRef(current7.GetDepth()));
 									}
 								}
 							}

@@ -22,7 +22,7 @@ namespace App.Effects.Echo
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = (GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame);
 			if(frame != null)
 			{
-				frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
+				frame.SetDepth((ushort)(GetSlideIndex()));
 				frame.SetIsCopy(true);
 				if(GetIsEnabled())
 				{
@@ -33,8 +33,8 @@ namespace App.Effects.Echo
 						JSgOr1t5ergTLo1b61R.ShapeFrame previewFrame = (GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame);
 						if(previewFrame != null)
 						{
-							previewFrame.EpR9Am1Hy((ushort)(GetSlideIndex()));
-							GetTiming().GetChildren().k5yNtQa03(previewFrame);
+							previewFrame.SetDepth((ushort)(GetSlideIndex()));
+							GetTiming().GetChildren().Add(previewFrame);
 						}
 					}
 					if(GetTimingFrames()==EndFrameIndex)
@@ -47,7 +47,7 @@ namespace App.Effects.Echo
 				{
 					frame.ZrggHF33y(true);
 					frame.SetIsFirst(true);
-					GetActiveTiming().GetChildren().k5yNtQa03(frame);
+					GetActiveTiming().GetChildren().Add(frame);
 				}
 			}
 		}

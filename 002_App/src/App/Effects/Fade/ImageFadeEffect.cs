@@ -27,7 +27,7 @@ namespace App.Effects.Fade
             /* 图形*/
             JSgOr1t5ergTLo1b61R.ShapeFrame frame = GetSlide().Clone()
                as JSgOr1t5ergTLo1b61R.ShapeFrame;
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
             float[,] matrix;
             // On the first timing frame of an enabled preview, a copy of the slide is added to the
@@ -36,9 +36,9 @@ namespace App.Effects.Fade
             {
                 JSgOr1t5ergTLo1b61R.ShapeFrame firstFrame = GetSlide().Clone()
                    as JSgOr1t5ergTLo1b61R.ShapeFrame;
-                firstFrame.EpR9Am1Hy(GetSlideIndex());
+                firstFrame.SetDepth(GetSlideIndex());
                 node.GetPendingValues().Add((int)GetSlideIndex());
-                GetTiming().GetChildren().k5yNtQa03(firstFrame);
+                GetTiming().GetChildren().Add(firstFrame);
             }
             /*  显示overlay时期 */
             int elapsed = GetTimingFrames() - GetStartFrameIndex();
@@ -74,7 +74,7 @@ namespace App.Effects.Fade
             }
             frame.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
             #region 颜色叠加
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             if (GetIsEnabled())
             {
                 // Enabled fades out by inverting alpha; disabled fades in with the rising alpha.
@@ -84,7 +84,7 @@ namespace App.Effects.Fade
             {
                 frame.eggrNKdSAx(new MtkQ65459tmeDsgyXGA.ArgbColor(256, 256, 256, alpha));
             }
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
             // Marks the frame on the last timing frame of the effect.
             if (GetTimingFrames() == EndFrameIndex)
             {

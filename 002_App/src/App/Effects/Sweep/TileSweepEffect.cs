@@ -33,15 +33,15 @@ internal sealed class TileSweepEffect : TimelineAnimation
         if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
         {
             var previewFrame = GetSlide().Clone() as ShapeFrame;
-            previewFrame?.EpR9Am1Hy(GetSlideIndex());
+            previewFrame?.SetDepth(GetSlideIndex());
             node.GetPendingValues().Add(GetSlideIndex());
-            GetTiming().GetChildren().k5yNtQa03(previewFrame);
+            GetTiming().GetChildren().Add(previewFrame);
         }
         var elapsed = GetTimingFrames() - GetStartFrameIndex();
         var frame = GetSlide().Clone() as ShapeFrame;
         if (frame != null)
         {
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
         }
         // Rows are a tenth of the height, but twelve bands are drawn, so the bands extend past the
@@ -51,7 +51,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
         var top = frame.pgCjlOVaU().MA5AoGJ5Q().Top;
         var left = frame.pgCjlOVaU().MA5AoGJ5Q().Left;
         ShapeFrame container = new(GetEasing().GetTimeline(), true);
-        container.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+        container.SetDepth((ushort)(GetSlideIndex() - 1));
         container.AcYYTuLfT(GetSlideIndex());
         var tiles = container;
         // Selects the first frame of the run. That is elapsed 1 for an enabled preview and elapsed
@@ -81,7 +81,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
                 // Each band is three widths wide and starts at the right edge, moving left by 1.6
                 // widths over the run. Each later row lags by width/20. For example, width 400 and
                 // step/(Duration-1) of 0.5 put row 0 at left + 80 and row 1 at left + 100.
-                tiles.adh().k5yNtQa03(CreateTile((int)(left + width - width * 1.6f * step / (Duration - 1) + index * width / 20), top + index * rowHeight, 3 * width, rowHeight, depth++));
+                tiles.adh().Add(CreateTile((int)(left + width - width * 1.6f * step / (Duration - 1) + index * width / 20), top + index * rowHeight, 3 * width, rowHeight, depth++));
                 index++;
             }
         }
@@ -92,7 +92,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
             {
                 // Rows are added bottom to top. Because of the (index - 11) term, the bottom row
                 // leads and the top row lags by 11 * width / 20.
-                tiles.adh().k5yNtQa03(CreateTile((int)(left + width - width * 1.6f * step / (Duration - 1) - (index - 11) * width / 20), top + index * rowHeight, 3 * width, rowHeight, depth++));
+                tiles.adh().Add(CreateTile((int)(left + width - width * 1.6f * step / (Duration - 1) - (index - 11) * width / 20), top + index * rowHeight, 3 * width, rowHeight, depth++));
                 index--;
             }
         }
@@ -103,7 +103,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
             {
                 // Bands grow rightward from the left edge, and each lower row is shorter by
                 // width/20. Early in the run these widths can be negative.
-                tiles.adh().k5yNtQa03(CreateTile(left, top + index * rowHeight, (int)(width * 1.6f * step / (Duration - 1) - index * width / 20), rowHeight, depth++));
+                tiles.adh().Add(CreateTile(left, top + index * rowHeight, (int)(width * 1.6f * step / (Duration - 1) - index * width / 20), rowHeight, depth++));
                 index++;
             }
         }
@@ -114,7 +114,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
             {
                 // Mirror of the previous case. The bottom row is the longest, and each row above
                 // it is shorter by width/20.
-                tiles.adh().k5yNtQa03(CreateTile(left, top + index * rowHeight, (int)(width * 1.6f * step / (Duration - 1) - (11 - index) * width / 20), rowHeight, depth++));
+                tiles.adh().Add(CreateTile(left, top + index * rowHeight, (int)(width * 1.6f * step / (Duration - 1) - (11 - index) * width / 20), rowHeight, depth++));
                 index--;
             }
         }
@@ -122,16 +122,16 @@ internal sealed class TileSweepEffect : TimelineAnimation
         {
             frame.ZrggHF33y(true);
         }
-        node.GetChildren().k5yNtQa03(tiles);
+        node.GetChildren().Add(tiles);
         // The slide is added while the run is in progress. On the final frame it is added only
         // when not enabled.
         if (GetTimingFrames() < EndFrameIndex)
         {
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
         }
         else if (GetTimingFrames() == EndFrameIndex && !GetIsEnabled())
         {
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
         }
     }
 
@@ -158,7 +158,7 @@ internal sealed class TileSweepEffect : TimelineAnimation
 
         // Create the band shape
         AnimationTarget tile = new(GetTiming().GetOwner(), graphicsPath.IblHuUQNI(), true);
-        tile.EpR9Am1Hy((ushort)(GetSlideIndex() - depthOffset));
+        tile.SetDepth((ushort)(GetSlideIndex() - depthOffset));
         return tile;
     }
 }

@@ -19,7 +19,7 @@ namespace App.Effects.Sweep2
 		{
 			base.ApplyTiming(node);
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = (GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame);
-			frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
+			frame.SetDepth((ushort)(GetSlideIndex()));
 			frame.SetIsCopy(true);
 
 			float[,] matrix;
@@ -30,10 +30,10 @@ namespace App.Effects.Sweep2
 			if(GetStartFrameIndex()==GetTimingFrames() && GetIsEnabled() && GetIsPreview())
 			{
 					JSgOr1t5ergTLo1b61R.ShapeFrame previewFrame = (GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame);
-					previewFrame.EpR9Am1Hy((ushort)(GetSlideIndex()));
+					previewFrame.SetDepth((ushort)(GetSlideIndex()));
 					// The preview case queues the slide index only on the starting frame.
 					node.GetPendingValues().Add((int)GetSlideIndex());
-					GetTiming().GetChildren().k5yNtQa03(previewFrame);
+					GetTiming().GetChildren().Add(previewFrame);
 			}
 			float offsetX;
 			float offsetY;
@@ -45,7 +45,7 @@ namespace App.Effects.Sweep2
 			JSgOr1t5ergTLo1b61R.ShapeFrame maskFrame = new JSgOr1t5ergTLo1b61R.ShapeFrame(GetEasing().GetTimeline(), true);
 			// The mask frame sits one below the shape and the mask target two below, keeping the
 			// clipping layer beneath the content.
-			maskFrame.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+			maskFrame.SetDepth((ushort)(GetSlideIndex() - 1));
 			maskFrame.AcYYTuLfT((ushort)GetSlideIndex());
 			if(GetStartFrameIndex()==GetTimingFrames())
 			{
@@ -139,20 +139,20 @@ namespace App.Effects.Sweep2
 			float[,] values = { { 1f, 0f, -3600f+offsetX}, {0f, scaleY , -3520f+offsetY+shift},{0f , 0f, 1f}};
 			matrix = values;
 			frame.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
-			frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
+			frame.SetDepth((ushort)(GetSlideIndex()));
 			// The clip adds 8 to the width and 10 to the height so the mask edges do not cut the
 			// shape.
 			clip = new Rectangle((int)Animation.GetTargetShape().Left,(int)Animation.GetTargetShape().Top+(int)Animation.GetTargetShape().Height-(int)Animation.GetTargetShape().Height*reveal/Duration,(int)Animation.GetTargetShape().Width+8,(int)Animation.GetTargetShape().Height*reveal/Duration+10);
 			geometry = new ZDlyGFHDLIyIC3Mnub4.GeometryBuilder(clip);
 			geometry.TP2asknW9(clip);
 			target = new Zix6hlXqDPEU6kUkrKU.AnimationTarget(GetTiming().GetOwner(),geometry.IblHuUQNI(),true);
-			target.EpR9Am1Hy((ushort)(GetSlideIndex() - 2));
+			target.SetDepth((ushort)(GetSlideIndex() - 2));
 			maskTarget = target;
-			maskFrame.adh().k5yNtQa03(maskTarget);
+			maskFrame.adh().Add(maskTarget);
 			// The mask uses the same matrix so it moves with the shape.
 			maskFrame.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
-			node.GetChildren().k5yNtQa03(frame);
-			node.GetChildren().k5yNtQa03(maskFrame);
+			node.GetChildren().Add(frame);
+			node.GetChildren().Add(maskFrame);
 			if(GetTimingFrames()==EndFrameIndex)
 			{
 				frame.ZrggHF33y(true);

@@ -34,20 +34,20 @@ internal sealed class TileGridEffect : TimelineAnimation
         if (GetStartFrameIndex() == GetTimingFrames() && GetIsEnabled() && GetIsPreview())
         {
             var previewFrame = GetSlide().Clone() as ShapeFrame;
-            previewFrame?.EpR9Am1Hy(GetSlideIndex());
+            previewFrame?.SetDepth(GetSlideIndex());
             node.GetPendingValues().Add(GetSlideIndex());
-            GetTiming().GetChildren().k5yNtQa03(previewFrame);
+            GetTiming().GetChildren().Add(previewFrame);
         }
         var elapsed = GetTimingFrames() - GetStartFrameIndex();
         var frame = GetSlide().Clone() as ShapeFrame;
         if (frame != null)
         {
-            frame.EpR9Am1Hy(GetSlideIndex());
+            frame.SetDepth(GetSlideIndex());
             frame.SetIsCopy(true);
         }
         // The tile container sits one depth below the slide.
         ShapeFrame container = new(GetEasing().GetTimeline(), true);
-        container.EpR9Am1Hy((ushort)(GetSlideIndex() - 1));
+        container.SetDepth((ushort)(GetSlideIndex() - 1));
         container.AcYYTuLfT(GetSlideIndex());
         var tiles = container;
         // Selects the first frame of the run. That is elapsed 1 for an enabled preview, whose own
@@ -101,7 +101,7 @@ internal sealed class TileGridEffect : TimelineAnimation
                     {
                         // Depth starts at -2800 and increments, so each tile gets its own depth of
                         // slide index + 2800 - n, cast to ushort.
-                        tiles.adh().k5yNtQa03(CreateTile(frame.pgCjlOVaU().MA5AoGJ5Q().Left + column * cellSize.X, frame.pgCjlOVaU().MA5AoGJ5Q().Top + row * cellSize.Y, tileWidth, tileHeight, depth++));
+                        tiles.adh().Add(CreateTile(frame.pgCjlOVaU().MA5AoGJ5Q().Left + column * cellSize.X, frame.pgCjlOVaU().MA5AoGJ5Q().Top + row * cellSize.Y, tileWidth, tileHeight, depth++));
                         continue;
                     }
                 }
@@ -109,7 +109,7 @@ internal sealed class TileGridEffect : TimelineAnimation
                 // over their neighbours.
                 if (((row % 2 != 0 && column % 2 != 0) || ((row % 2 == 0 && column % 2 == 0) || (row % 2 != 0 && column % 2 != 0))) && elapsed > (Duration - 1) / 2)
                 {
-                    tiles.adh().k5yNtQa03(CreateTile(frame.pgCjlOVaU().MA5AoGJ5Q().Left + column * cellSize.X, frame.pgCjlOVaU().MA5AoGJ5Q().Top + row * cellSize.Y, tileWidth, tileHeight, depth++));
+                    tiles.adh().Add(CreateTile(frame.pgCjlOVaU().MA5AoGJ5Q().Left + column * cellSize.X, frame.pgCjlOVaU().MA5AoGJ5Q().Top + row * cellSize.Y, tileWidth, tileHeight, depth++));
                 }
             }
         }
@@ -117,16 +117,16 @@ internal sealed class TileGridEffect : TimelineAnimation
         {
             frame.ZrggHF33y(true);
         }
-        node.GetChildren().k5yNtQa03(tiles);
+        node.GetChildren().Add(tiles);
         // The slide is added while the run is in progress. On the final frame it is added only
         // when not enabled.
         if (GetTimingFrames() < EndFrameIndex)
         {
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
         }
         else if (GetTimingFrames() == EndFrameIndex && !GetIsEnabled())
         {
-            node.GetChildren().k5yNtQa03(frame);
+            node.GetChildren().Add(frame);
         }
     }
 
@@ -153,7 +153,7 @@ internal sealed class TileGridEffect : TimelineAnimation
 
         // Create the tile shape
         AnimationTarget tile = new(GetTiming().GetOwner(), graphicsPath.IblHuUQNI(), true);
-        tile.EpR9Am1Hy((ushort)(GetSlideIndex() - depthOffset));
+        tile.SetDepth((ushort)(GetSlideIndex() - depthOffset));
         return tile;
     }
 }

@@ -19,7 +19,7 @@ namespace App.Effects.Zoom
 		{
 			base.ApplyTiming(node);
 			JSgOr1t5ergTLo1b61R.ShapeFrame frame = (GetSlide().Clone() as JSgOr1t5ergTLo1b61R.ShapeFrame);
-			frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
+			frame.SetDepth((ushort)(GetSlideIndex()));
 			frame.SetIsCopy(true);
 			int elapsed = (GetTimingFrames() - GetStartFrameIndex());
 			if(GetTimingFrames() ==GetStartFrameIndex())
@@ -63,9 +63,9 @@ namespace App.Effects.Zoom
 			float[,] values = { { scale, 0f, (float)(frame.pgCjlOVaU().MA5AoGJ5Q().Left*(float)(1-scale)+(frame.pgCjlOVaU().MA5AoGJ5Q().Width-frame.pgCjlOVaU().MA5AoGJ5Q().Width*(float)scale)/2) *(float)(20f)}, {0f, scale , (float)(frame.pgCjlOVaU().MA5AoGJ5Q().Top *(float)(1-scale)+(frame.pgCjlOVaU().MA5AoGJ5Q().Height-frame.pgCjlOVaU().MA5AoGJ5Q().Height *(float)scale)/2)*(float)(20f)},{0 , 0, 1}};
 			matrix = values;
 			frame.E5Kryth5gw(new LqnXFR2oGF9O3AiCosh.TransformMatrix(matrix));
-			frame.EpR9Am1Hy((ushort)(GetSlideIndex()));
+			frame.SetDepth((ushort)(GetSlideIndex()));
 			frame.eggrNKdSAx(new MtkQ65459tmeDsgyXGA.ArgbColor(256,256,256,alpha));
-			node.GetChildren().k5yNtQa03(frame);
+			node.GetChildren().Add(frame);
 			// The end flag is set after the frame is added, so only the final frame carries it.
 			if(GetTimingFrames()==EndFrameIndex)
 			{

@@ -31,7 +31,7 @@ internal sealed class ZoomEffect : TimelineAnimation
     {
         base.ApplyTiming(node);
         ShapeFrame frame = GetSlide().Clone() as ShapeFrame;
-        frame.EpR9Am1Hy(GetSlideIndex());
+        frame.SetDepth(GetSlideIndex());
         frame.SetIsCopy(true);
         var elapsed = GetTimingFrames() - GetStartFrameIndex();
         // Alpha for the non-enabled case rises with elapsed. With Duration 20 and elapsed 0 it is
@@ -42,8 +42,8 @@ internal sealed class ZoomEffect : TimelineAnimation
         if (GetTimingFrames() == GetStartFrameIndex() && GetIsEnabled() && GetIsPreview())
         {
             ShapeFrame previewFrame = GetSlide().Clone() as ShapeFrame;
-            previewFrame.EpR9Am1Hy(GetSlideIndex());
-            GetTiming().GetChildren().k5yNtQa03(previewFrame);
+            previewFrame.SetDepth(GetSlideIndex());
+            GetTiming().GetChildren().Add(previewFrame);
             node.GetPendingValues().Add(GetSlideIndex());
         }
         if (GetTimingFrames() == GetStartFrameIndex())
@@ -103,7 +103,7 @@ internal sealed class ZoomEffect : TimelineAnimation
             { 0f, 0f, 1f }
         };
         frame.E5Kryth5gw(new TransformMatrix(matrix));
-        frame.EpR9Am1Hy(GetSlideIndex());
+        frame.SetDepth(GetSlideIndex());
         if (GetIsEnabled())
         {
             // When enabled, alpha falls with elapsed. With Duration 20, elapsed 0 gives 510 and
@@ -111,7 +111,7 @@ internal sealed class ZoomEffect : TimelineAnimation
             alpha = Convert.ToInt32((float)(255 * (3 * -elapsed + Duration * 2)) / (float)Duration);
         }
         frame.eggrNKdSAx(new ArgbColor(256, 256, 256, alpha));
-        node.GetChildren().k5yNtQa03(frame);
+        node.GetChildren().Add(frame);
         if (GetTimingFrames() == EndFrameIndex)
         {
             frame.ZrggHF33y(true);

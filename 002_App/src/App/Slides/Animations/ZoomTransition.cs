@@ -25,7 +25,7 @@ namespace App.Slides.Animations
         {
             base.ApplyTiming(node);
             ShapeFrame clone = this.GetSlide().Clone() as ShapeFrame;
-            clone.EpR9Am1Hy(this.GetSlideIndex());
+            clone.SetDepth(this.GetSlideIndex());
             clone.SetIsCopy(true);
             // Frames elapsed since this animation's start frame.
             int offset = this.GetTimingFrames() - this.GetStartFrameIndex();
@@ -34,8 +34,8 @@ namespace App.Slides.Animations
             if ((offset == 0) && this.GetIsPreview())
             {
                 ShapeFrame slideClone = this.GetSlide().Clone() as ShapeFrame;
-                slideClone.EpR9Am1Hy(this.GetSlideIndex());
-                this.GetTiming().GetChildren().k5yNtQa03(slideClone);
+                slideClone.SetDepth(this.GetSlideIndex());
+                this.GetTiming().GetChildren().Add(slideClone);
                 node.GetPendingValues().Add((int) this.GetSlideIndex());
             }
             if (offset <= (this.Duration / 2))
@@ -69,8 +69,8 @@ namespace App.Slides.Animations
                 float[,] shrinkResult = shrinkMatrix;
                 clone.E5Kryth5gw(new TransformMatrix(shrinkResult));
             }
-            clone.EpR9Am1Hy(this.GetSlideIndex());
-            node.GetChildren().k5yNtQa03(clone);
+            clone.SetDepth(this.GetSlideIndex());
+            node.GetChildren().Add(clone);
             // Only the last frame's clone gets this flag.
             if (this.GetTimingFrames() == this.EndFrameIndex)
             {

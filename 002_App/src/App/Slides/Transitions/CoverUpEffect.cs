@@ -31,7 +31,7 @@ namespace App.Slides.Transitions
             {
                 if (step == 0)
                 {
-                    frame.GetChildren().k5yNtQa03(this.GetPendingShape());
+                    frame.GetChildren().Add(this.GetPendingShape());
                 }
                 else
                 {
@@ -41,7 +41,7 @@ namespace App.Slides.Transitions
                     if (this.GetPendingShape() != null)
                     {
                         this.GetPendingShape().SetIsFirst(false);
-                        frame.GetChildren().k5yNtQa03(this.GetPendingShape());
+                        frame.GetChildren().Add(this.GetPendingShape());
                     }
                 }
             }
@@ -57,7 +57,7 @@ namespace App.Slides.Transitions
                         elementCopy.SetIsCopy(true);
                         // Only the copies made on step 0 get this flag set.
                         elementCopy.SetIsFirst(step == 0);
-                        frame.GetChildren().k5yNtQa03(elementCopy);
+                        frame.GetChildren().Add(elementCopy);
                     }
                 }
                 foreach (ConvertedElement part in source.GetOwner().pYXb10A1g().BP0vSFIlD(source.GetOwner().akdXwOcOY()).GetChildren())
@@ -67,7 +67,7 @@ namespace App.Slides.Transitions
                         ConvertedElement partCopy = part.Clone();
                         partCopy.SetIsCopy(true);
                         partCopy.SetIsFirst(step == 0);
-                        frame.GetChildren().k5yNtQa03(partCopy);
+                        frame.GetChildren().Add(partCopy);
                     }
                 }
                 foreach (SlideEntry entry in this.GetContext().GetTimeline().oQjjLYZDj())
@@ -83,7 +83,7 @@ namespace App.Slides.Transitions
                                 ConvertedElement entryCopy = entryElement.Clone();
                                 entryCopy.SetIsCopy(true);
                                 entryCopy.SetIsFirst(false);
-                                frame.GetChildren().k5yNtQa03(entryCopy);
+                                frame.GetChildren().Add(entryCopy);
                             }
                         }
                     }
@@ -112,7 +112,7 @@ namespace App.Slides.Transitions
             {
                 clone.SetIsCopy(true);
                 clone.E5Kryth5gw(new TransformMatrix(matrix));
-                frame.GetChildren().k5yNtQa03(clone);
+                frame.GetChildren().Add(clone);
             }
         }
     }
