@@ -223,10 +223,7 @@ namespace AudioPlayback
             uint vol = ((uint)(volRight * 257) << 16) | (uint)(volLeft * 257);
             string messageAlias = "open type waveaudio alias changevol";
             mciSendString(messageAlias, CommandBuffer, 1024, 0);
-            volume = Convert.ToUInt32(vol);
-            // The device ID is looked up by alias, so it is only valid between the open and close
-            // commands around it.
-            uint deviceAlias = mciGetDeviceID("changevol");
+            volume = vol;
             waveOutSetVolume(0, volume);
             mciSendString("close changevol", ReturnBuffer, 128, 0);
         }
@@ -382,10 +379,7 @@ namespace AudioPlayback
                 Console.WriteLine("\n1-MCI error: {0}", ReturnBuffer.ToString());
             }
 
-            uint deviceAlias = mciGetDeviceID("myvoice");
-
-            // set recording properties
-            // The format values are passed as a command string.
+            // set recording properties, passed as a command string
             mciReturnCode = mciSendString("set myvoice format tag pcm channels " + format_tag.Channels + " samplespersec " + format_tag.SamplesPerSecond + " bytespersec " + format_tag.AverageBytesPerSecond + " alignment " + format_tag.BlockAlign + " bitspersample " + format_tag.BitsPerSample + " wait", ReturnBuffer, 128, 0);
             if (mciReturnCode != 0)
             {

@@ -382,20 +382,11 @@ namespace App.Extraction
 
 			stream.Read(buffer, 0,length);
 			stream.Close();
-			foreach (byte atom in buffer) 
-			{
-				// Bytes below 8, bytes 14 to 31, and 255 mark binary data. Backspace, tab, LF, VT,
-				// FF and CR are allowed. For example, a single 0 byte makes the file binary.
-				if (atom < 8 || (atom > 13 && atom < 32) || atom == 255) 
-				{
-					return true;
-				}
-			}
-			return false;
+			return IsBinaryData(buffer, length);
 		}
 
 		/// <summary>
-		/// Same simple binary check, applied to the first bytes of a buffer.
+		/// The simple binary check, applied to the first bytes of a buffer.
 		/// </summary>
 		private static bool IsBinaryData(byte[] buffer, int count)
 		{
@@ -403,6 +394,8 @@ namespace App.Extraction
 			for (int idx = 0; idx < length; idx++) 
 			{
 				byte atom = buffer[idx];
+				// Bytes below 8, bytes 14 to 31, and 255 mark binary data. Backspace, tab, LF, VT,
+				// FF and CR are allowed. For example, a single 0 byte makes the file binary.
 				if (atom < 8 || (atom > 13 && atom < 32) || atom == 255) 
 				{
 					return true;
