@@ -68,6 +68,9 @@ namespace NorvoLix.Tests
 			Assert.NotNull(font.GetGlyph(font.GetGlyphIndex('A', false)));
 			// The regular face (arial.ttf), not another entry whose name contains "Arial".
 			Assert.Equal(1366, font.GetAdvanceWidth(font.GetGlyphIndex('A', false)));
+
+			// A helper built from a font file keeps that file's font for its metrics.
+			Assert.Equal((short)(TrueTypeFont.Load(Liberation).Ascent / 2), new FontHelper(Liberation).Ascent);
 		}
 
 		[Fact]

@@ -146,6 +146,13 @@ namespace NorvoLix.Tests
 			back.ReadData(8, Reader(tag));
 			Assert.True(back.IsReadOnly() && back.IsWordWrap() && back.IsNoSelect() && back.IsHtml());
 			Assert.False(back.IsPassword() || back.IsMultiline() || back.IsAutoSize() || back.IsBorder());
+
+			// An empty initial text is written with its flag, so it reads back as written.
+			text.SetInitialText("");
+			text.UpdateData(8);
+			back = new EditTextTags.EditTextTag();
+			back.ReadData(8, Reader(text.GetData()));
+			Assert.Equal("", back.GetInitialText());
 		}
 
 		[Fact]

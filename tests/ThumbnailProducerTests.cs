@@ -18,6 +18,8 @@ namespace NorvoLix.Tests
 			producer.IndexHTMLName = "index.html";
 			producer.SlidesHTMLName = "slides.html";
 			producer.ImageFormat = "PNG";
+			// Without OnlyForNextSlides every slide is taken, whatever the start index.
+			producer.StartSlideIndex = 2;
 
 			producer.Produce();
 

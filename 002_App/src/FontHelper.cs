@@ -173,6 +173,7 @@ internal class FontHelper
                 throw new Exception("Can't find Font file: " + this.fontFilePath);
             }
             this.trueTypeFont = TrueTypeFont.Load(this.fontFilePath);
+            this.fontLoaded = true;
         }
         catch (Exception ex)
         {

@@ -703,8 +703,8 @@ namespace Deserialization
 						while (offset < 0) {
 							target--;
 							// Walking past the start leaves target at -1. That key sorts first and
-							// is not below list.Count, so its label is appended at the end rather
-							// than placed at the front.
+							// has no instruction, so its label is appended at the end rather than
+							// placed at the front.
 							if ((target < 0)) {
 								break;
 							}
@@ -759,7 +759,7 @@ namespace Deserialization
 			ArrayList targets = new ArrayList(labels.GetKeyList());
 			foreach (int target in targets) {
 				int labelId = (int)labels[target];
-				if ((target < list.Count)) {
+				if ((target >= 0 && target < list.Count)) {
 					Instruction instruction = (Instruction)list[target];
 					// Wrapping the label and the instruction together keeps the list length
 					// unchanged during placement. The wrappers are expanded in the next loop.

@@ -428,7 +428,7 @@ namespace EditTextTags
 
             // flags
             bw.AlignToByte();
-            if ( initialText != null && initialText.Length > 0 )
+            if ( HasInitialText() )
             {
                 bw.WriteBit( true );
             }

@@ -55,12 +55,12 @@ namespace SlideTransitions5
 				// of ticks lift it by up to 10% of the distance from the top of the shape to the
 				// slide bottom.
 				frame.eggrNKdSAx(new ArgbColor(256, 256, 256, 256 - alpha));
-				// (int)(0.1f * Duration) is 0 when Duration is below 10. At elapsed 0 that makes
-				// the division below 0/0, which is NaN in float arithmetic, not an exception.
+				// (int)(0.1f * Duration) is 0 when Duration is below 10; the division then takes 1,
+				// so elapsed 0 gives no lift.
 				if (elapsed <= (int)(0.1f * Duration))
 				{
 					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
-					top = (slideSize.Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.1f * 20 * elapsed / (int)(0.1f * Duration);
+					top = (slideSize.Height - frame.pgCjlOVaU().MA5AoGJ5Q().Top) * 0.1f * 20 * elapsed / System.Math.Max(1, (int)(0.1f * Duration));
 					float[,] bst = { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } };
 					bst[1, 2] = -top;
                     frame.E5Kryth5gw(new TransformMatrix(bst));
@@ -96,7 +96,7 @@ namespace SlideTransitions5
 					Rectangle slideSize = GetEasing().GetPlaybackOptions().GetStageBounds();
 					var slideHeigth = slideSize.Height;
 					Rectangle rectangle = frame.pgCjlOVaU().MA5AoGJ5Q();
-					top = ((slideHeigth - rectangle.Top) * 1.1f * 20 * elapsed / (int)(0.9f * Duration));
+					top = ((slideHeigth - rectangle.Top) * 1.1f * 20 * elapsed / System.Math.Max(1, (int)(0.9f * Duration)));
 				    float[,] bst =
 				    {
 				        {1, 0, 0},

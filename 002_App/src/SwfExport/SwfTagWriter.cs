@@ -132,7 +132,7 @@ System.Int32 yMax=(ellipse.Rectangle.Bottom+ellipse.Rectangle.Height)*20;
 shape.GetBounds().SetXMin(xMin);
 shape.GetBounds().SetXMax(xMax);
 shape.GetBounds().SetYMin(yMin);
-shape.GetBounds().SetXMax(yMax);
+shape.GetBounds().SetYMax(yMax);
 System.Boolean withAlpha=shape is ShapeTag ? true : false;
 if(ellipse.LineStyle != null)
 {
@@ -196,7 +196,7 @@ System.Int32 yMax=(bounds.Bottom+bounds.Height)*20;
 shape.GetBounds().SetXMin(xMin);
 shape.GetBounds().SetXMax(xMax);
 shape.GetBounds().SetYMin(yMin);
-shape.GetBounds().SetXMax(yMax);
+shape.GetBounds().SetYMax(yMax);
 System.Boolean withAlpha= shape is ShapeTag ? true : false;
 if(polygon.LineStyle != null)
 {
@@ -265,7 +265,7 @@ System.Int32 yMax=(bounds.Bottom+bounds.Height)*20;
 shape.GetBounds().SetXMin(xMin);
 shape.GetBounds().SetXMax(xMax);
 shape.GetBounds().SetYMin(yMin);
-shape.GetBounds().SetXMax(yMax);
+shape.GetBounds().SetYMax(yMax);
 if(polyline.LineStyle != null)
 {
 System.Boolean withAlpha= shape is ShapeTag ? true : false;

@@ -283,8 +283,8 @@ namespace SwfFontModel
             {
                 writer.Write((byte)0);
             }
-            writer.Write((byte)fontName.Length);
-            writer.WriteString(fontName);
+            writer.Write((byte)(fontName ?? "").Length);
+            writer.WriteString(fontName ?? "");
             int glyphCount = GetGlyphCount();
             writer.Write((ushort)glyphCount);
             int offsetPosition = (int)writer.BaseStream.Position;

@@ -98,9 +98,10 @@ namespace Animation.SlideSplit
 						try
 						{
 							// Step i keeps the first i-1 animated shapes with animation turned
-							// off; pasting the i-th shape throws and ends the loop, and the empty
-							// catch swallows that stop. So step 1 shows only static shapes, and
-							// step 2 adds the first animated shape.
+							// off; the i-th shape is pasted with its animation, then the throw
+							// ends the loop and the empty catch swallows that stop. So step 1
+							// animates the first animated shape over the static ones, and step 2
+							// shows it still and animates the second.
 							int pastedCount = 0;
 							list.ForEach(delegate(PowerPoint.Shape shape)
 							{

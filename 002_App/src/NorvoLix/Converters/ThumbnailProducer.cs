@@ -594,8 +594,8 @@ namespace NorvoLix.Converters
             }
             else
             {
-                // All slides are taken here, but the indices are still clamped. iStartSlideIndex
-                // feeds the slideshow page below, so it must be at least 1.
+                // All slides are taken here, but the indices are still clamped. The slideshow page
+                // below then starts at slide 1.
                 if (iStartSlideIndex <= 0)
                     iStartSlideIndex = 1;
                 if (iEndSlideIndex <= 0)
@@ -614,6 +614,7 @@ namespace NorvoLix.Converters
             //Create subdirectory structure if it doesn't exist
             Directory.CreateDirectory(strOutputDirectory);
             string html_mode_data = string.Empty;
+            int iFirstSlideIndex = bOnlyForNextSlides ? iStartSlideIndex : 1;
 
             // Braces are doubled because this text goes through string.Format: {0} becomes the
             // slide count and {1} the start index. ImageFormat is joined in before formatting, so
@@ -628,13 +629,13 @@ namespace NorvoLix.Converters
                         "{{ j = j + 1;if (j > p)j=1; document.images.slideShow.src = imgs[j].src;}}" +
                     "</script>" +
                     "<body>" +
-                        "<img src=\"" + iStartSlideIndex.ToString() + "." + ImageFormat + "\"" + " name='slideShow' id='slideShow' onClick='ShowNext()'>" +
+                        "<img src=\"" + iFirstSlideIndex.ToString() + "." + ImageFormat + "\"" + " name='slideShow' id='slideShow' onClick='ShowNext()'>" +
                         "<p>Produced with <a href=\"http://www.converter-vendor.example\">FENVITEC SDK</a></p>" +
                     "</body>" +
                 "</html>";
 
             // Example: with start 2 and 5 selected slides, the script gets p = 5 and k = 2.
-            slide_show_html = string.Format(slide_show_html, lPPTSlides.Count, iStartSlideIndex);
+            slide_show_html = string.Format(slide_show_html, lPPTSlides.Count, iFirstSlideIndex);
 
             foreach (Slide slide in lPPTSlides)
             {

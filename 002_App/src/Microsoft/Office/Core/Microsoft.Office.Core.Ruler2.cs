@@ -8,7 +8,7 @@ namespace Microsoft.Office.Core {
 	/// </summary>
 	[ComImport]
 	[Guid("000C03C1-0000-0000-C000-000000000046")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Ruler2 {
 
 		[DispId(1)]
@@ -25,7 +25,7 @@ namespace Microsoft.Office.Core {
 	/// </summary>
 	[ComImport]
 	[Guid("000C03C2-0000-0000-C000-000000000046")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface RulerLevels2 {
 
 		[DispId(0)]
@@ -39,7 +39,7 @@ namespace Microsoft.Office.Core {
 	/// </summary>
 	[ComImport]
 	[Guid("000C03C3-0000-0000-C000-000000000046")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface RulerLevel2 {
 
 		[DispId(1)]

@@ -20,7 +20,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493450-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Collection : IEnumerable {
 
 		[DispId(-4)]
@@ -39,7 +39,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493462-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Presentations : Collection {
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149349D-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Presentation {
 
 		[DispId(2003)]
@@ -121,7 +121,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493466-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface PageSetup {
 
 		[DispId(2004)]

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("914934DF-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Effect {
 
 		/// <summary>
@@ -67,7 +67,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("914934E1-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface EffectParameters {
 
 		/// <summary>
@@ -86,7 +86,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("914934E3-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface AnimationBehaviors : Collection {
 
 		[DispId(0)]
@@ -102,7 +102,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("914934E4-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface AnimationBehavior {
 		/// <summary>
 		/// The motion of a motion behaviour; PowerPoint refuses it for the others.
@@ -138,7 +138,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("914934F0-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface FilterEffect {
 		[DispId(2004)]
 		MsoAnimFilterEffectSubtype Subtype {
@@ -152,7 +152,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("914934E5-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface MotionEffect {
 		[DispId(2009)]
 		string Path {

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493479-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Shape {
 
 		/// <summary>
@@ -231,7 +231,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149347C-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Adjustments {
 
 		[DispId(0)]
@@ -246,7 +246,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149347F-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface LineFormat {
 
 		[DispId(112)]
@@ -270,7 +270,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493489-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface LinkFormat {
 
 		/// <summary>
@@ -289,7 +289,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149348B-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface AnimationSettings {
 
 		[DispId(2010)]
@@ -314,7 +314,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149348E-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface PlaySettings {
 
 		[DispId(2004)]

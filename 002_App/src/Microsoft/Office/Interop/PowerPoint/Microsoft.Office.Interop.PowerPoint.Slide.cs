@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149346C-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Master {
 
 		/// <summary>
@@ -50,7 +50,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149346F-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ColorScheme : Collection {
 
 		[DispId(0)]
@@ -66,7 +66,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493470-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface RGBColor {
 
 		[DispId(0)]
@@ -81,7 +81,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493474-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface HeadersFooters {
 	}
 
@@ -90,7 +90,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493463-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Design {
 	}
 }

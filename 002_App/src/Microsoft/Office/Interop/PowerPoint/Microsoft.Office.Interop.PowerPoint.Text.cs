@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493495-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Font {
 
 		[DispId(2003)]
@@ -107,7 +107,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493452-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ColorFormat {
 
 		[DispId(0)]
@@ -122,7 +122,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493496-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ParagraphFormat {
 
 		[DispId(2001)]
@@ -164,7 +164,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493497-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface BulletFormat {
 
 		/// <summary>
@@ -225,7 +225,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493490-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Ruler {
 
 		[DispId(2004)]
@@ -241,7 +241,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493491-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface RulerLevels : Collection {
 
 		[DispId(0)]
@@ -258,7 +258,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493492-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface RulerLevel {
 
 		[DispId(2003)]
@@ -279,7 +279,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149348C-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ActionSettings : Collection {
 
 		[DispId(0)]
@@ -295,7 +295,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("9149348D-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ActionSetting {
 
 		[DispId(2003)]
@@ -317,7 +317,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[ComImport]
 	[Guid("91493465-5A91-11CF-8700-00AA0060263B")]
-	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Hyperlink {
 
 		/// <summary>

@@ -3,14 +3,13 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     /// <summary>
     /// COM interface: the runtime matches it to the server's interface by this
-    /// GUID, so the GUID must stay exactly as registered. Early-bound calls on a dual interface go
-    /// through vtable slots in declaration order, and late-bound calls go through the DispIds.
-    /// Reordering members or editing an id sends calls to the wrong member without any compile
-    /// error.
+    /// GUID, so the GUID must stay exactly as registered. The interfaces here declare only the
+    /// members the converter calls, so calls go through IDispatch by the DispIds, not through
+    /// vtable slots. Editing an id sends calls to the wrong member without any compile error.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934E7-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface ScaleEffect {
         
         [System.Runtime.InteropServices.DispIdAttribute(2003)]
@@ -31,7 +30,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934DE-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface Sequence : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
         
         /// <summary>
@@ -66,7 +65,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493480-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface ShadowFormat {
         
         /// <summary>
@@ -85,7 +84,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("9149347A-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface ShapeRange : System.Collections.IEnumerable {
         
         /// <summary>
@@ -106,7 +105,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493475-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface Shapes : System.Collections.IEnumerable {
         
         [System.Runtime.InteropServices.DispIdAttribute(2)]
@@ -152,7 +151,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Reflection.DefaultMemberAttribute("Item")]
     [System.Runtime.InteropServices.GuidAttribute("9149346B-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface SlideRange : System.Collections.IEnumerable {
         
         /// <summary>
@@ -168,7 +167,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("9149345A-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface SlideShowSettings {
         
         /// <summary>
@@ -196,7 +195,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493471-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface SlideShowTransition {
         
         /// <summary>
@@ -250,7 +249,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493469-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface Slides : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
         
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
@@ -282,7 +281,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493473-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface SoundFormat {
         
         /// <summary>
@@ -307,7 +306,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934B9-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface Tags : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
         
         /// <summary>
@@ -324,7 +323,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493482-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface TextEffectFormat {
         
         [System.Runtime.InteropServices.DispIdAttribute(103)]
@@ -354,7 +353,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("91493484-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface TextFrame {
         
         /// <summary>
@@ -442,7 +441,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934F9-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface TextFrame2 {
         
         [System.Runtime.InteropServices.DispIdAttribute(109)]
@@ -473,7 +472,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Reflection.DefaultMemberAttribute("Text")]
     [System.Runtime.InteropServices.GuidAttribute("9149348F-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface TextRange : Microsoft.Office.Interop.PowerPoint.Collection, System.Collections.IEnumerable {
         
         [System.Runtime.InteropServices.DispIdAttribute(11)]
@@ -597,7 +596,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934DC-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface TimeLine {
         
         /// <summary>
@@ -614,7 +613,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("914934E0-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface Timing {
         
         /// <summary>
@@ -667,7 +666,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Reflection.DefaultMemberAttribute("Name")]
     [System.Runtime.InteropServices.GuidAttribute("91493442-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _Application {
         
         /// <summary>

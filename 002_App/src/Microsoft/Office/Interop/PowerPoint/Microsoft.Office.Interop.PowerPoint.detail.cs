@@ -10,6 +10,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
 	[GuidAttribute("9149346A-5A91-11CF-8700-00AA0060263B")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Slide {
 		
 		[DispId(2003)]
