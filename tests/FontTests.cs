@@ -71,6 +71,13 @@ namespace NorvoLix.Tests
 
 			// A helper built from a font file keeps that file's font for its metrics.
 			Assert.Equal((short)(TrueTypeFont.Load(Liberation).Ascent / 2), new FontHelper(Liberation).Ascent);
+
+			// On a machine without the fallback font (ARIALUNI.TTF), a character Arial lacks draws no outline.
+			System.Reflection.FieldInfo fallback = typeof(FontHelper).GetField("fallbackFont", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+			object installed = fallback.GetValue(null);
+			fallback.SetValue(null, null);
+			try { Assert.NotNull(helper.GetGlyphShape('\u4E2D')); }
+			finally { fallback.SetValue(null, installed); }
 		}
 
 		[Fact]

@@ -693,10 +693,10 @@ internal class FontHelper
             {
                 glyph = this.trueTypeFont.GetGlyph(glyphIndex);
             }
-            else
+            else if (fallbackFont != null)
             {   //3rd Step
                 // The fallback font is loaded once in the static constructor. If that load failed,
-                // this line sees null.
+                // the glyph stays null.
                 glyphIndex = fallbackFont.GetGlyphIndex(c, mDrawn);
                 glyph = fallbackFont.GetGlyph(glyphIndex);
             }
@@ -1261,6 +1261,8 @@ internal class FontHelper
         // Gdi32.dll      
         [DllImport("gdi32.dll", EntryPoint = "SelectObject")]
         private static extern IntPtr SelectObject(IntPtr p0, IntPtr p1);
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr p0);
         #endregion
 
         #region Constructor
@@ -1273,14 +1275,14 @@ internal class FontHelper
             IntPtr mem = IntPtr.Zero;
             IntPtr old = InvalidHandle;
             IntPtr hDC = IntPtr.Zero;
+            IntPtr hFont = IntPtr.Zero;
             Graphics graphics = null;
             try
             {
                 graphics = Graphics.FromHwnd(IntPtr.Zero);
                 hDC = graphics.GetHdc();
-                // The HFONT created by ToHfont is selected and then deselected, but it is not
-                // freed here.
-                IntPtr hFont = font.ToHfont();
+                // The HFONT created by ToHfont is selected, then deselected and freed at the end.
+                hFont = font.ToHfont();
                 old = SelectObject(hDC, hFont);
                 if (old == InvalidHandle)
                 {
@@ -1339,6 +1341,10 @@ internal class FontHelper
                         graphics.ReleaseHdc(hDC);
                     }
                     graphics.Dispose();
+                }
+                if (hFont != IntPtr.Zero)
+                {
+                    DeleteObject(hFont);
                 }
             }
         }

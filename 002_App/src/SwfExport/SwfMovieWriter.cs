@@ -299,24 +299,29 @@ namespace SwfExport {
 
             // The ellipse is drawn as 360 / 8 = 45 quadratic curves. Each control point is pushed
             // out along the tangent by tan(4 degrees) times the radius so the curve bulges toward
-            // the true arc.
+            // the true arc. The radii are half the width and height in twips, the curves go round
+            // from the top centre, and each record holds deltas from the point before.
             int step = 8;
-            for (int angle = step; angle <= 360; angle += step) {
-                double anchorX = (shape.GetBounds().Width * Math.Cos(DegreeConverter.cBtrMSB4o(angle)));
-                double anchorY = (shape.GetBounds().Height * Math.Sin(DegreeConverter.cBtrMSB4o(angle)));
+            int lastX = 0;
+            int lastY = -shape.GetBounds().Height * 10;
+            for (int angle = step - 90; angle <= 270; angle += step) {
+                double anchorX = (shape.GetBounds().Width * 10 * Math.Cos(DegreeConverter.cBtrMSB4o(angle)));
+                double anchorY = (shape.GetBounds().Height * 10 * Math.Sin(DegreeConverter.cBtrMSB4o(angle)));
                 //  由中心点计算方法求得曲线上任一点的半径，并计算出这个半径所代表的角度
                 //  * tan(是八等份圆形的角度 / 2) * cos(当前计算出的半径角 减去 90度)
                 //  90度转换为颠倒一条半径的位置
-                double controlX = anchorX + (shape.GetBounds().Width * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Cos(DegreeConverter.cBtrMSB4o(angle - 90)));
-                double controlY = anchorY + (shape.GetBounds().Height * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Sin(DegreeConverter.cBtrMSB4o(angle - 90)));
+                double controlX = anchorX + (shape.GetBounds().Width * 10 * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Cos(DegreeConverter.cBtrMSB4o(angle - 90)));
+                double controlY = anchorY + (shape.GetBounds().Height * 10 * Math.Tan(DegreeConverter.cBtrMSB4o(step / 2)) * Math.Sin(DegreeConverter.cBtrMSB4o(angle - 90)));
 
                 CurvedEdgeRecord curve = new CurvedEdgeRecord();
-                curve.hXUMFd5fq((int)controlX);
-                curve.XfoBOErX4((int)controlY);
-                curve.hjmxLqnUM((int)anchorX);
-                curve.I0tcsWQIF((int)anchorY);
+                curve.hXUMFd5fq((int)controlX - lastX);
+                curve.XfoBOErX4((int)controlY - lastY);
+                curve.hjmxLqnUM((int)anchorX - (int)controlX);
+                curve.I0tcsWQIF((int)anchorY - (int)controlY);
 
                 tag.GetShapeData().QqbnsrHsi().AddRecord(curve);
+                lastX = (int)anchorX;
+                lastY = (int)anchorY;
             }
             #endregion
 

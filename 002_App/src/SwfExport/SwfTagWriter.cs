@@ -127,8 +127,8 @@ return;
 NorvoLix.Converters.Characters.ShapeCharacter shape=NorvoLix.Converters.Characters.ShapeCharacter.CreateByTypeId((System.UInt32)swfVersion);
 System.Int32 xMin=ellipse.Rectangle.Left*20;
 System.Int32 xMax=(ellipse.Rectangle.Width+ellipse.Rectangle.Left)*20;
-System.Int32 yMin=ellipse.Rectangle.Bottom*20;
-System.Int32 yMax=(ellipse.Rectangle.Bottom+ellipse.Rectangle.Height)*20;
+System.Int32 yMin=ellipse.Rectangle.Top*20;
+System.Int32 yMax=(ellipse.Rectangle.Top+ellipse.Rectangle.Height)*20;
 shape.GetBounds().SetXMin(xMin);
 shape.GetBounds().SetXMax(xMax);
 shape.GetBounds().SetYMin(yMin);
@@ -157,20 +157,24 @@ moveTo.SetFillStyle(1);
 shape.GetShapeData().GetRecords().Add(moveTo);
 System.Int32 step=8;
 rectangle=ellipse.Rectangle;
-System.Int32 width=rectangle.Width;
-System.Int32 height=ellipse.Rectangle.Height;
-for (System.Int32 angle = step; angle <= 360; angle=angle+step)
+System.Int32 width=rectangle.Width*10;
+System.Int32 height=ellipse.Rectangle.Height*10;
+System.Int32 lastX=0;
+System.Int32 lastY=-height;
+for (System.Int32 angle = step-90; angle <= 270; angle=angle+step)
 {
 System.Double anchorX = width * System.Math.Cos(MathHelper.DegreesToRadians(angle));
 System.Double anchorY = height * System.Math.Sin(MathHelper.DegreesToRadians(angle));
 System.Double controlX = anchorX + width * System.Math.Tan(MathHelper.DegreesToRadians(step/2)) * System.Math.Cos(MathHelper.DegreesToRadians(angle-90));
 System.Double controlY = anchorY + height * System.Math.Tan(MathHelper.DegreesToRadians(step/2)) * System.Math.Sin(MathHelper.DegreesToRadians(angle-90));
 CurvedEdgeRecord curve=new CurvedEdgeRecord();
-curve.SetControlX((System.Int32)controlX);
-curve.SetControlY((System.Int32)controlY);
-curve.SetAnchorX((System.Int32)anchorX);
-curve.SetAnchorY((System.Int32)anchorY);
+curve.SetControlX((System.Int32)controlX-lastX);
+curve.SetControlY((System.Int32)controlY-lastY);
+curve.SetAnchorX((System.Int32)anchorX-(System.Int32)controlX);
+curve.SetAnchorY((System.Int32)anchorY-(System.Int32)controlY);
 shape.GetShapeData().GetRecords().Add(curve);
+lastX=(System.Int32)anchorX;
+lastY=(System.Int32)anchorY;
 }
 System.UInt16 characterId=movie.NextCharacterId();
 shape.CharacterId = characterId;
@@ -191,8 +195,8 @@ NorvoLix.Converters.Characters.ShapeCharacter shape=NorvoLix.Converters.Characte
 System.Drawing.Rectangle bounds=polygon.GetBounds();
 System.Int32 xMin=bounds.Left*20;
 System.Int32 xMax=(bounds.Width+bounds.Left)*20;
-System.Int32 yMin=bounds.Bottom*20;
-System.Int32 yMax=(bounds.Bottom+bounds.Height)*20;
+System.Int32 yMin=bounds.Top*20;
+System.Int32 yMax=(bounds.Top+bounds.Height)*20;
 shape.GetBounds().SetXMin(xMin);
 shape.GetBounds().SetXMax(xMax);
 shape.GetBounds().SetYMin(yMin);
@@ -260,8 +264,8 @@ NorvoLix.Converters.Characters.ShapeCharacter shape=NorvoLix.Converters.Characte
 System.Drawing.Rectangle bounds=polyline.GetBounds();
 System.Int32 xMin=bounds.Left*20;
 System.Int32 xMax=(bounds.Width+bounds.Left)*20;
-System.Int32 yMin=bounds.Bottom*20;
-System.Int32 yMax=(bounds.Bottom+bounds.Height)*20;
+System.Int32 yMin=bounds.Top*20;
+System.Int32 yMax=(bounds.Top+bounds.Height)*20;
 shape.GetBounds().SetXMin(xMin);
 shape.GetBounds().SetXMax(xMax);
 shape.GetBounds().SetYMin(yMin);
@@ -323,7 +327,7 @@ currentTags.Tags.Append(removeTag);
 }
 else
 {
-System.UInt16 characterId=(System.UInt16)characterIds[entry];
+System.UInt16 characterId=(System.UInt16)characterIds[entry.GetCharacter()];
 RemoveObjectTag removeTag=new RemoveObjectTag(characterId,(System.UInt16)entry.GetDepth());
 currentTags.Tags.Append(removeTag);
 }
@@ -397,6 +401,11 @@ buttonTag.SetTrackAsMenu(false);
 ButtonRecord upRecord;
 if(button.HasUpState())
 {
+if(button.GetUpState().GetSoundInstance() != null &&
+button.GetUpState().GetSoundInstance().GetSound()!=null)
+{
+button.GetUpState().GetSoundInstance().GetSound().Compile(this);
+}
 button.GetUpState().GetCharacter().Compile(this);
 upRecord=new ButtonRecord();
 upRecord.SetStateUp(true);

@@ -206,7 +206,7 @@ namespace SwfFontModel
         /// Calculates the size of the byte array gleaned by this FontTag when the UpdateData() method was called
         /// </summary>
         /// <returns></returns>
-        internal int ComputeSize()
+        internal int ComputeSize(byte version)
         {
             bool wideOffsets = UseWideOffsets();
             int size = 5; //id, flags, language code and name length, not the name itself
@@ -244,7 +244,7 @@ namespace SwfFontModel
                 size += 6;
                 size += advanceTable.CalculateSize();
                 size += kerningTable.CalculateSize();
-                size += glyphBounds.CalculateSize();
+                size += version >= 7 ? 2 : glyphBounds.CalculateSize(); // version 7 and later write it empty
             }
             return size;
         }
@@ -263,7 +263,7 @@ namespace SwfFontModel
             }
             MemoryStream stream = new MemoryStream();
             BinaryTagWriter writer = new BinaryTagWriter(stream);
-            TagContext context = new TagContext(base.GetTagType(), ComputeSize());
+            TagContext context = new TagContext(base.GetTagType(), ComputeSize(version));
             context.WriteHeader(writer);
             writer.Write(characterId);
             //flags

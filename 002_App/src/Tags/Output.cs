@@ -44,14 +44,10 @@ namespace BasicTags {
 			}
 
 		/// <summary>
-		/// This reads and discards fields of 17, 5 and 8 bits, 30 bits in all, so the reader is
-		/// left past this tag.
+		/// An empty tag has no body, so nothing is read and the reader is already past this tag.
 		/// </summary>
 		internal override void ReadData( BitIO.BinaryDataReader reader)
 		{
-			reader.ReadBits(17);
-			reader.ReadBits(5);
-			reader.ReadBits(8);
 		}
 
 		internal override void Serialize( XmlWriter writer)
